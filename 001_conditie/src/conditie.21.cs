@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Forms;
+
+
+namespace conditie {
+    public partial class conditie : System.Windows.Forms.Form {
+        /// <summary>
+        /// Logs local time plus marker before delegating to ads with false.
+        /// </summary>
+        private void adr(string e) { DateTime l1 = DateTime.Now; System.Console.WriteLine(l1.ToLongTimeString() + "fazi"); ads(e ,false); }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Windows.Forms;
+using edgelocatie;
+
+static class Program
+{
+    /// <summary>
+    /// The main entry point for the application.
+    /// </summary>
+    [STAThread]
+    static void Main()
+    {
+        Application.EnableVisualStyles();
+        // This must run before the first window is created, or it throws.
+        Application.SetCompatibleTextRenderingDefault(false);
+        Application.Run(new weblocatie());
+    }
+}
