@@ -35,7 +35,7 @@ namespace conditie
                 odbcAdapter.SelectCommand.Parameters.AddWithValue("@proname", this.clientName);
                 odbcTable = new DataSet();
                 odbcAdapter.Fill(odbcTable);
-                Console.WriteLine("@audit filepath conditie_octa : " + DateTime.Now.ToString(TextResources.cau(15142)));
+                Console.WriteLine("@audit filepath conditie_octa : " + DateTime.Now.ToString(StringTable.cau(15142)));
                 try
                 {
                     this.photoFolder = odbcTable.Tables[0].Rows[0]["filedraai"].ToString().Trim();
@@ -73,7 +73,7 @@ namespace conditie
                 odbcTable = new DataSet();
                 odbcAdapter.Fill(odbcTable);
 
-                Console.WriteLine("@audit filepath_open_logo : " + DateTime.Now.ToString(TextResources.cau(15142)));
+                Console.WriteLine("@audit filepath_open_logo : " + DateTime.Now.ToString(StringTable.cau(15142)));
 
                 try
                 {
@@ -93,7 +93,7 @@ namespace conditie
             odbcAdapter = new OdbcDataAdapter(this.CurrentQuery, odbc);
             DataSet table = new DataSet();
             odbcAdapter.Fill(table);
-            Console.WriteLine("@audit type_gebrek_octa : " + DateTime.Now.ToString(TextResources.cau(15142)));
+            Console.WriteLine("@audit type_gebrek_octa : " + DateTime.Now.ToString(StringTable.cau(15142)));
 
             foreach (DataRow dr in table.Tables[0].Rows)
             {
@@ -105,7 +105,7 @@ namespace conditie
             table = new DataSet();
             odbcAdapter.Fill(table);
 
-            Console.WriteLine("@audit funet_conditie_gebrek : " + DateTime.Now.ToString(TextResources.cau(15142)));
+            Console.WriteLine("@audit funet_conditie_gebrek : " + DateTime.Now.ToString(StringTable.cau(15142)));
 
             foreach (DataRow dr in table.Tables[0].Rows)
             {
@@ -120,7 +120,7 @@ namespace conditie
             table = new DataSet();
             odbcAdapter.Fill(table);
 
-            Console.WriteLine("@audit funet_conditie_opslagtabel: " + DateTime.Now.ToString(TextResources.cau(15142)));
+            Console.WriteLine("@audit funet_conditie_opslagtabel: " + DateTime.Now.ToString(StringTable.cau(15142)));
 
             foreach (DataRow dr in table.Tables[0].Rows)
             {
@@ -162,7 +162,7 @@ namespace conditie
                 }
                 catch (Exception odbcException)
                 {
-                    MessageBox.Show(odbcException.Message, TextResources.cau(8381));
+                    MessageBox.Show(odbcException.Message, StringTable.cau(8381));
                     return;
                 }
                 bConnectionGiven = false;
@@ -194,7 +194,7 @@ namespace conditie
             this.progressGroup.BringToFront();
             this.betterResultList.BeginUpdate();
 
-            string sLookupSql = TextResources.cau(8355) + this.clientName + TextResources.cau(15964);
+            string sLookupSql = StringTable.cau(8355) + this.clientName + StringTable.cau(15964);
             odbcAdapter = new OdbcDataAdapter(sLookupSql, odbc);
             DataView dvRemarks = null;
             DataTable tblRemarks = new DataTable();
@@ -202,18 +202,18 @@ namespace conditie
             {
                 odbcAdapter.Fill(tblRemarks);
                 odbcAdapter.Dispose();
-                dvRemarks = new DataView(tblRemarks, "", TextResources.cau(9058), DataViewRowState.CurrentRows);
+                dvRemarks = new DataView(tblRemarks, "", StringTable.cau(9058), DataViewRowState.CurrentRows);
             }
             catch
             {
             }
 
-            sLookupSql = TextResources.cau(8976) + this.clientName + TextResources.cau(4957);
+            sLookupSql = StringTable.cau(8976) + this.clientName + StringTable.cau(4957);
             odbcAdapter = new OdbcDataAdapter(sLookupSql, odbc);
             DataView dvTypes = null;
             DataTable tblTypes = new DataTable();
             odbcAdapter.Fill(tblTypes);
-            dvTypes = new DataView(tblTypes, "", TextResources.cau(4411), DataViewRowState.CurrentRows);
+            dvTypes = new DataView(tblTypes, "", StringTable.cau(4411), DataViewRowState.CurrentRows);
 
             string sPercent = "geen";
             foreach (DataRow dr in odbcTable.Tables[0].Rows)
@@ -221,7 +221,7 @@ namespace conditie
                 this.progressBar.Value = this.objectList.Items.Count;
                 try
                 {
-                    sPercent = (this.objectList.Items.Count * 100 / odbcTable.Tables[0].Rows.Count).ToString() + TextResources.cau(9018);
+                    sPercent = (this.objectList.Items.Count * 100 / odbcTable.Tables[0].Rows.Count).ToString() + StringTable.cau(9018);
                 }
                 catch
                 {
@@ -229,34 +229,34 @@ namespace conditie
                 this.progressBar.CenterText = sPercent;
                 this.progressBar.Refresh();
 
-                ListViewItem item = this.objectList.Items.Add(dr[TextResources.cau(4411)].ToString().Trim());
-                item.SubItems.Add(dr[TextResources.cau(6945)].ToString().Trim());
-                item.SubItems.Add(dr[TextResources.cau(4874)].ToString().Trim());
-                item.SubItems.Add(this.FindValueByKey(dvTypes, dr[TextResources.cau(6945)].ToString()));
-                item.SubItems.Add(dr[TextResources.cau(9001)].ToString().Trim());
-                item.SubItems.Add(dr[TextResources.cau(9171)].ToString().Trim());
-                item.SubItems[this.ColumnDetail3.Index].Tag = this.ExtractAfterAt(dr[TextResources.cau(9178)].ToString().Trim());
-                item.SubItems.Add(dr[TextResources.cau(9152)].ToString().Trim());
-                item.SubItems.Add(dr[TextResources.cau(9206)].ToString().Trim());
-                item.SubItems.Add(dr[TextResources.cau(7573)].ToString().Trim());
-                item.SubItems.Add(dr[TextResources.cau(9203)].ToString().Trim());
-                item.SubItems.Add(dr[TextResources.cau(9209)].ToString().Trim());
+                ListViewItem item = this.objectList.Items.Add(dr[StringTable.cau(4411)].ToString().Trim());
+                item.SubItems.Add(dr[StringTable.cau(6945)].ToString().Trim());
+                item.SubItems.Add(dr[StringTable.cau(4874)].ToString().Trim());
+                item.SubItems.Add(this.FindValueByKey(dvTypes, dr[StringTable.cau(6945)].ToString()));
+                item.SubItems.Add(dr[StringTable.cau(9001)].ToString().Trim());
+                item.SubItems.Add(dr[StringTable.cau(9171)].ToString().Trim());
+                item.SubItems[this.ColumnDetail3.Index].Tag = this.ExtractAfterAt(dr[StringTable.cau(9178)].ToString().Trim());
+                item.SubItems.Add(dr[StringTable.cau(9152)].ToString().Trim());
+                item.SubItems.Add(dr[StringTable.cau(9206)].ToString().Trim());
+                item.SubItems.Add(dr[StringTable.cau(7573)].ToString().Trim());
+                item.SubItems.Add(dr[StringTable.cau(9203)].ToString().Trim());
+                item.SubItems.Add(dr[StringTable.cau(9209)].ToString().Trim());
 
-                if (dr[TextResources.cau(9209)].ToString().Trim() == TextResources.cau(15210))
+                if (dr[StringTable.cau(9209)].ToString().Trim() == StringTable.cau(15210))
                     item.ForeColor = Color.Red;
                 else
                     item.ForeColor = Color.Blue;
 
-                if (dr[TextResources.cau(9209)].ToString().Trim() == TextResources.cau(15210))
+                if (dr[StringTable.cau(9209)].ToString().Trim() == StringTable.cau(15210))
                     redCount++;
 
                 try
                 {
-                    bool bParsed = int.TryParse(dr[TextResources.cau(9203)].ToString(), out value);
+                    bool bParsed = int.TryParse(dr[StringTable.cau(9203)].ToString(), out value);
                     if (bParsed)
                     {
                         sumTotal += value;
-                        if (dr[TextResources.cau(9209)].ToString().Trim() == TextResources.cau(15210))
+                        if (dr[StringTable.cau(9209)].ToString().Trim() == StringTable.cau(15210))
                             sumRed += value;
                         else
                             sumOther += value;
@@ -268,15 +268,15 @@ namespace conditie
 
                 item.SubItems.Add("");
                 item.SubItems.Add("");
-                item.SubItems.Add(dr[TextResources.cau(5668)].ToString());
-                item.SubItems.Add(dr[TextResources.cau(5673)].ToString());
+                item.SubItems.Add(dr[StringTable.cau(5668)].ToString());
+                item.SubItems.Add(dr[StringTable.cau(5673)].ToString());
 
-                BetterListViewItem resultItem = this.betterResultList.Items.Add(dr[TextResources.cau(4411)].ToString().Trim());
-                resultItem.SubItems.Add(dr[TextResources.cau(6945)].ToString().Trim());
-                resultItem.SubItems.Add(dr[TextResources.cau(4874)].ToString().Trim());
-                resultItem.SubItems.Add(dr[TextResources.cau(4411)].ToString().Trim().Trim() + TextResources.cau(15241) + dr[TextResources.cau(6945)].ToString().Trim());
+                BetterListViewItem resultItem = this.betterResultList.Items.Add(dr[StringTable.cau(4411)].ToString().Trim());
+                resultItem.SubItems.Add(dr[StringTable.cau(6945)].ToString().Trim());
+                resultItem.SubItems.Add(dr[StringTable.cau(4874)].ToString().Trim());
+                resultItem.SubItems.Add(dr[StringTable.cau(4411)].ToString().Trim().Trim() + StringTable.cau(15241) + dr[StringTable.cau(6945)].ToString().Trim());
 
-                if (dr[TextResources.cau(9209)].ToString().Trim() == TextResources.cau(15210))
+                if (dr[StringTable.cau(9209)].ToString().Trim() == StringTable.cau(15210))
                     resultItem.ForeColor = Color.Red;
                 else
                     resultItem.ForeColor = Color.Blue;
@@ -284,29 +284,29 @@ namespace conditie
                 if (dvRemarks != null)
                 {
                     object[] key = new object[2];
-                    key[0] = dr[TextResources.cau(4411)].ToString();
-                    key[1] = dr[TextResources.cau(6945)].ToString();
+                    key[0] = dr[StringTable.cau(4411)].ToString();
+                    key[1] = dr[StringTable.cau(6945)].ToString();
                     int index = dvRemarks.Find(key);
                     if (index > -1)
                     {
-                        resultItem.SubItems.Add(dvRemarks[index][TextResources.cau(5547)].ToString().Trim());
+                        resultItem.SubItems.Add(dvRemarks[index][StringTable.cau(5547)].ToString().Trim());
                         resultItem.SubItems[4].Tag = "y";
                     }
                     else
                     {
                         resultItem.SubItems.Add("");
-                        resultItem.SubItems[4].Tag = TextResources.cau(15210);
+                        resultItem.SubItems[4].Tag = StringTable.cau(15210);
                         resultItem.ForeColor = Color.Red;
                     }
                 }
                 else
                 {
                     resultItem.SubItems.Add("");
-                    resultItem.SubItems[4].Tag = TextResources.cau(15210);
+                    resultItem.SubItems[4].Tag = StringTable.cau(15210);
                     resultItem.ForeColor = Color.Red;
                 }
 
-                resultItem.Tag = dr[TextResources.cau(4411)].ToString().Trim() + TextResources.cau(12935) + dr[TextResources.cau(6945)].ToString().Trim();
+                resultItem.Tag = dr[StringTable.cau(4411)].ToString().Trim() + StringTable.cau(12935) + dr[StringTable.cau(6945)].ToString().Trim();
             }
 
             this.betterResultList.SearchSettings = new BetterListViewSearchSettings(BetterListViewSearchMode.Prefix);
@@ -328,7 +328,7 @@ namespace conditie
             this.OtherCount.Text = (this.objectList.Items.Count - redCount).ToString();
             this.SumOther.Text = sumOther.ToString();
             this.SumRed.Text = sumRed.ToString();
-            this.statusLabel.Text = TextResources.cau(9184) + this.objectList.Items.Count.ToString();
+            this.statusLabel.Text = StringTable.cau(9184) + this.objectList.Items.Count.ToString();
             this.statusLabel2.Text = "";
 
             Cursor.Current = Cursors.Default;
@@ -358,17 +358,17 @@ namespace conditie
                 }
                 catch (Exception odbcException)
                 {
-                    MessageBox.Show(odbcException.Message, TextResources.cau(8381));
+                    MessageBox.Show(odbcException.Message, StringTable.cau(8381));
                     return;
                 }
             }
 
-            string sSql = TextResources.cau(3793) + this.clientName + TextResources.cau(4957);
+            string sSql = StringTable.cau(3793) + this.clientName + StringTable.cau(4957);
             OdbcDataAdapter odbcAdapter = new OdbcDataAdapter(sSql, odbc);
             DataSet odbcTable = new DataSet();
             odbcAdapter.Fill(odbcTable);
 
-            DataView dv = new DataView(odbcTable.Tables[0], "", TextResources.cau(9058), DataViewRowState.CurrentRows);
+            DataView dv = new DataView(odbcTable.Tables[0], "", StringTable.cau(9058), DataViewRowState.CurrentRows);
             this.PositionProgressPanel(0, this.objectList.Items.Count + 1);
             this.progressGroup.Visible = true;
             this.progressGroup.BringToFront();
@@ -380,7 +380,7 @@ namespace conditie
                 try
                 {
                     int percent = i * 100 / this.objectList.Items.Count;
-                    sPercent = percent.ToString() + TextResources.cau(9111);
+                    sPercent = percent.ToString() + StringTable.cau(9111);
                 }
                 catch
                 {
@@ -396,16 +396,16 @@ namespace conditie
 
                 foreach (DataRowView rv in dv.FindRows(key))
                 {
-                    if (rv[TextResources.cau(9209)].ToString().Trim() == "y")
+                    if (rv[StringTable.cau(9209)].ToString().Trim() == "y")
                     {
                         status = 2;
-                        remark = rv[TextResources.cau(5547)].ToString();
+                        remark = rv[StringTable.cau(5547)].ToString();
                         break;
                     }
-                    if (rv[TextResources.cau(9209)].ToString().Trim() == TextResources.cau(15210) && status == 0)
+                    if (rv[StringTable.cau(9209)].ToString().Trim() == StringTable.cau(15210) && status == 0)
                     {
                         status = 1;
-                        remark = rv[TextResources.cau(5547)].ToString();
+                        remark = rv[StringTable.cau(5547)].ToString();
                     }
                 }
 
@@ -413,13 +413,13 @@ namespace conditie
                 {
                     OAKControls.OAKListView.LV_ITEM lvi = this.CreateListItem(i, this.ColumnStatus.Index, 3, "");
                     OAKControls.OAKListView.SendMessage(this.objectList.Handle, LVM_SETITEM, 0, ref lvi);
-                    this.objectList.Items[i].SubItems[this.ColumnStatus.Index].Text = TextResources.cau(15210);
+                    this.objectList.Items[i].SubItems[this.ColumnStatus.Index].Text = StringTable.cau(15210);
                     this.objectList.Items[i].SubItems[this.CardNumberColumn.Index].Text = remark;
                 }
 
                 if (status == 2)
                 {
-                    OAKControls.OAKListView.LV_ITEM lvi = this.CreateListItem(i, this.ColumnStatus.Index, 1, TextResources.cau(9089));
+                    OAKControls.OAKListView.LV_ITEM lvi = this.CreateListItem(i, this.ColumnStatus.Index, 1, StringTable.cau(9089));
                     OAKControls.OAKListView.SendMessage(this.objectList.Handle, LVM_SETITEM, 0, ref lvi);
                     this.objectList.Items[i].SubItems[this.ColumnStatus.Index].Text = "y";
                     this.objectList.Items[i].SubItems[this.CardNumberColumn.Index].Text = remark;
@@ -427,9 +427,9 @@ namespace conditie
 
                 if (status == 0)
                 {
-                    OAKControls.OAKListView.LV_ITEM lvi = this.CreateListItem(i, this.ColumnStatus.Index, 2, TextResources.cau(9089));
+                    OAKControls.OAKListView.LV_ITEM lvi = this.CreateListItem(i, this.ColumnStatus.Index, 2, StringTable.cau(9089));
                     OAKControls.OAKListView.SendMessage(this.objectList.Handle, LVM_SETITEM, 0, ref lvi);
-                    this.objectList.Items[i].SubItems[this.ColumnStatus.Index].Text = TextResources.cau(7728);
+                    this.objectList.Items[i].SubItems[this.ColumnStatus.Index].Text = StringTable.cau(7728);
                     this.objectList.Items[i].SubItems[this.CardNumberColumn.Index].Text = remark;
                 }
             }
@@ -451,14 +451,14 @@ namespace conditie
             DataSet odbcTable;
 
             string sSql =
-                TextResources.cau(8856) + sTabel + TextResources.cau(7705) + this.clientName +
-                                        TextResources.cau(3608) + sInhoud + TextResources.cau(4957);
+                StringTable.cau(8856) + sTabel + StringTable.cau(7705) + this.clientName +
+                                        StringTable.cau(3608) + sInhoud + StringTable.cau(4957);
 
             if (sTabel == "TYPE_AANSLUITING")
             {
                 sSql =
-                    TextResources.cau(8856) + sTabel + TextResources.cau(7705) + this.clientName +
-                                            TextResources.cau(8895) + sInhoud + TextResources.cau(4957);
+                    StringTable.cau(8856) + sTabel + StringTable.cau(7705) + this.clientName +
+                                            StringTable.cau(8895) + sInhoud + StringTable.cau(4957);
             }
 
             odbcAdapter = new OdbcDataAdapter(sSql, odbc);
@@ -479,7 +479,7 @@ namespace conditie
             if (this.objectList.Tag.ToString() == "auditstop")
                 return;
 
-            if (this.objectList.Tag.ToString() == TextResources.cau(8784))
+            if (this.objectList.Tag.ToString() == StringTable.cau(8784))
                 return;
 
             this.detailTab.Enabled = this.ExtraTabPage.Enabled = true;
@@ -535,12 +535,12 @@ namespace conditie
             this.SelectionLabel.Text = objnr + "/" + volgnr;
             this.SelectionLabel.Tag = objnr + "/" + volgnr;
 
-            DataView dv = new DataView(this.dataSet.Tables[0], TextResources.cau(8734),
-                    TextResources.cau(4411), DataViewRowState.CurrentRows);
+            DataView dv = new DataView(this.dataSet.Tables[0], StringTable.cau(8734),
+                    StringTable.cau(4411), DataViewRowState.CurrentRows);
             int index = dv.Find(volgnr);
             if (index > -1)
             {
-                this.SelectionLabel.Text = this.SelectionLabel.Text + TextResources.cau(6227) + dv[index][TextResources.cau(5141)].ToString();
+                this.SelectionLabel.Text = this.SelectionLabel.Text + StringTable.cau(6227) + dv[index][StringTable.cau(5141)].ToString();
             }
             dv.Dispose();
 
@@ -556,10 +556,10 @@ namespace conditie
             this.PhotoCaption3.Text = this.DetailField2.Text;
             this.PhotoCaption4.Text = this.DetailField3.Text;
 
-            this.FieldDescription1.Text = this._GetInfoTable(odbc, this.FieldValue1.Text, TextResources.cau(8759));
-            this.FieldDescription2.Text = this._GetInfoTable(odbc, this.FieldValue2.Text, TextResources.cau(8752));
-            this.FieldDescription7.Text = this._GetInfoTable(odbc, this.FieldValue7.Text, TextResources.cau(8765));
-            this.FieldDescription6.Text = this._GetInfoTable(odbc, this.FieldValue6.Text, TextResources.cau(8742));
+            this.FieldDescription1.Text = this._GetInfoTable(odbc, this.FieldValue1.Text, StringTable.cau(8759));
+            this.FieldDescription2.Text = this._GetInfoTable(odbc, this.FieldValue2.Text, StringTable.cau(8752));
+            this.FieldDescription7.Text = this._GetInfoTable(odbc, this.FieldValue7.Text, StringTable.cau(8765));
+            this.FieldDescription6.Text = this._GetInfoTable(odbc, this.FieldValue6.Text, StringTable.cau(8742));
             this.FieldDescription5.Text = this._GetInfoTable(odbc, this.FieldValue5.Text, "TYPE_STELSEL");
             this.FieldDescription4.Text = this._GetInfoTable(odbc, this.FieldValue4.Text, "RELTOEST");
             this.FieldDescription3.Text = this._GetInfoTable(odbc, this.FieldValue3.Text, "BELEGGING");
@@ -572,7 +572,7 @@ namespace conditie
 
             // Kijken of ie een foto heeft
             this.detailTab.ForeColor = System.Drawing.Color.Black;
-            sSql = TextResources.cau(8914) + this.clientName + TextResources.cau(1863) + objnr + TextResources.cau(8935);
+            sSql = StringTable.cau(8914) + this.clientName + StringTable.cau(1863) + objnr + StringTable.cau(8935);
 
             odbcAdapter = this.CreateAdapter(sSql, odbc);
             if (odbcAdapter == null)

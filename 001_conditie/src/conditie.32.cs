@@ -13,14 +13,14 @@ namespace conditie
             string Result = "";
             while (true)
             {
-                System.Data.DataTable table = dataSet.Tables[TextResources.cau(9531)];
+                System.Data.DataTable table = dataSet.Tables[StringTable.cau(9531)];
                 System.Data.DataView dataview;
                 string[] sArraySearch = {
-                                            TextResources.cau(32897),
+                                            StringTable.cau(32897),
                                             TabelConditie,
-                                            TextResources.cau(3608),
+                                            StringTable.cau(3608),
                                             Conditie,
-                                            TextResources.cau(4957)
+                                            StringTable.cau(4957)
                                         };
                 // The five parts form one RowFilter expression from the table name and the
                 // condition code.
@@ -32,7 +32,7 @@ namespace conditie
                 // Runs at most once: only the first matching row is read, and no match leaves "".
                 for (int iConditie = 0; iConditie < iCount; iConditie++)
                 {
-                    Result = dataview[0][TextResources.cau(5141)].ToString().Trim();
+                    Result = dataview[0][StringTable.cau(5141)].ToString().Trim();
                     break;
                 }
 
@@ -53,7 +53,7 @@ namespace conditie
                 int iLocal = DataView.Find(Conditie);
                 if (iLocal > -1)
                 {
-                    Result = DataView[iLocal][TextResources.cau(5082)].ToString().Trim();
+                    Result = DataView[iLocal][StringTable.cau(5082)].ToString().Trim();
                 }
                 break;
             }
@@ -108,27 +108,27 @@ namespace conditie
         {
             string Location = Environment.GetFolderPath(
                 Environment.SpecialFolder.ApplicationData)
-                + TextResources.cau(32951);
+                + StringTable.cau(32951);
 
             while (true)
             {
-                if (System.IO.File.Exists(Location + TextResources.cau(32945)) == false)
+                if (System.IO.File.Exists(Location + StringTable.cau(32945)) == false)
                 {
                     LoadColumnLayout();
                     break;
                 }
                 // Deleted before LoadColumnLayout, so the reload never sees the removed file; the
                 // layout is reloaded either way.
-                System.IO.File.Delete(Location + TextResources.cau(32945));
+                System.IO.File.Delete(Location + StringTable.cau(32945));
                 LoadColumnLayout();
                 break;
             }
 
             while (true)
             {
-                if (System.IO.File.Exists(Location + TextResources.cau(32942)) == true)
+                if (System.IO.File.Exists(Location + StringTable.cau(32942)) == true)
                 {
-                    System.IO.File.Delete(Location + TextResources.cau(32942));
+                    System.IO.File.Delete(Location + StringTable.cau(32942));
                 }
                 break;
             }

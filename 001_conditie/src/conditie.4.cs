@@ -84,12 +84,12 @@ namespace conditie
             DataView productView = new DataView(
                 this.ObjectDataSet.Tables["oasdata_productcode_geschiktekp"],
                 "",
-                TextResources.cau(9521),
+                StringTable.cau(9521),
                 DataViewRowState.CurrentRows);
             DataView codeView = new DataView(
                 this.dataSet.Tables["cm_code"],
                 "",
-                TextResources.cau(9505),
+                StringTable.cau(9505),
                 DataViewRowState.CurrentRows);
             DataView matrixView = new DataView(
                 this.LookupData.Tables["oasdata_faalklassematrix"],
@@ -99,7 +99,7 @@ namespace conditie
             DataView countView = new DataView(
                 this.LookupData.Tables["oasdata_faalklasse_teltabel"],
                 "",
-                TextResources.cau(9521),
+                StringTable.cau(9521),
                 DataViewRowState.CurrentRows);
             // The measurement table for this client is loaded once, before the loop, and is shared
             // by every selected run.
@@ -111,12 +111,12 @@ namespace conditie
             DataView measurementView = new DataView(
                 resultSet.Tables[0],
                 "",
-                TextResources.cau(9305),
+                StringTable.cau(9305),
                 DataViewRowState.CurrentRows);
             DataView materialView = new DataView(
                 this.LookupData.Tables["oasdata_matrix_materiaalmeting"],
                 "",
-                TextResources.cau(9315),
+                StringTable.cau(9315),
                 DataViewRowState.CurrentRows);
             // Cancellation is checked once per measurement row, after DoEvents has let a pending
             // click run.
@@ -159,7 +159,7 @@ namespace conditie
                     // minimum depth.
                     fields = this.DetailListView.Items[reportIndex].Tag.ToString().Split(new char[] { '|' });
                     reportIndex++;
-                    relationSql = TextResources.cau(9410) + EscapeSql(this.clientName) + TextResources.cau(10124) + EscapeSql(parts[0])
+                    relationSql = StringTable.cau(9410) + EscapeSql(this.clientName) + StringTable.cau(10124) + EscapeSql(parts[0])
                                   + "' and begintijd = '" + EscapeSql(parts[1]) + ";";
                 }
                 else
@@ -179,7 +179,7 @@ namespace conditie
                         failed = true;
                     }
                     fields = item.Tag.ToString().Split(new char[] { '|' });
-                    relationSql = TextResources.cau(9410) + EscapeSql(this.clientName) + TextResources.cau(10124) + EscapeSql(parts[0])
+                    relationSql = StringTable.cau(9410) + EscapeSql(this.clientName) + StringTable.cau(10124) + EscapeSql(parts[0])
                                   + "' and begintijd = '" + EscapeSql(parts[1]) + "' and weging_key = " + NumericSql(item.SubItems[0].Text) + ";";
                 }
                 // The bar shows which run is being loaded until it is reset and reused for the row
@@ -238,7 +238,7 @@ namespace conditie
                         "meting_key",
                         DataViewRowState.CurrentRows);
                     DataTable elements = new DataTable();
-                    adapter = new OdbcDataAdapter(TextResources.cau(9747) + EscapeSql(this.clientName) + ";", dbase);
+                    adapter = new OdbcDataAdapter(StringTable.cau(9747) + EscapeSql(this.clientName) + ";", dbase);
                     adapter.Fill(elements);
                     gewogen.score score = new gewogen.score();
                     // Weighted scores are computed over all of this run's measurement rows
@@ -249,7 +249,7 @@ namespace conditie
                     DataView scoreView = new DataView(
                         weighted,
                         "",
-                        TextResources.cau(9521),
+                        StringTable.cau(9521),
                         DataViewRowState.CurrentRows);
                     // Value is incremented once per row, so it never exceeds this Maximum.
                     this.progressBar.Maximum = measurementRows.Count;
@@ -294,7 +294,7 @@ namespace conditie
                             string date = row["mdatum"].ToString().Trim();
                             values[0] = location;
                             values[1] = date;
-                            string reference = row[TextResources.cau(10478)].ToString().Trim();
+                            string reference = row[StringTable.cau(10478)].ToString().Trim();
                             values[3] = reference;
                             values[4] = "fout";
                             if (!failed)
@@ -317,12 +317,12 @@ namespace conditie
                             string specification = row["specificatie_key"].ToString().Trim();
                             // The code table is keyed on two columns, code group and code. Each
                             // lookup passes both.
-                            index = codeView.Find(new object[] { TextResources.cau(9958), row[TextResources.cau(5524)].ToString().Trim() });
+                            index = codeView.Find(new object[] { StringTable.cau(9958), row[StringTable.cau(5524)].ToString().Trim() });
                             if (index > -1)
                             {
                                 problems[5] = codeView[index]["code_omschr"].ToString().ToLower().Trim();
                             }
-                            values[5] = row[TextResources.cau(5524)].ToString().Trim();
+                            values[5] = row[StringTable.cau(5524)].ToString().Trim();
                             // This pipe-joined key becomes the item's Tag and is also used by
                             // FindRecordRow, so its field order must stay the same for both.
                             string recordKey = location + "|" + date
@@ -349,7 +349,7 @@ namespace conditie
                                         + "|"
                                         + row["conditie_key"].ToString().Trim()
                                         + "|"
-                                        + row[TextResources.cau(9969)].ToString().Trim()
+                                        + row[StringTable.cau(9969)].ToString().Trim()
                                         + "|"
                                         + row["bediening_hoofd_loc"].ToString().Trim();
                             index = pointView.Find(horizontal);
@@ -366,7 +366,7 @@ namespace conditie
                                 problems[7] = productView[index]["code_omschr"].ToString().ToLower().Trim();
                             }
                             values[7] = vertical;
-                            index = codeView.Find(new object[] { TextResources.cau(9878), pieceKey });
+                            index = codeView.Find(new object[] { StringTable.cau(9878), pieceKey });
                             problems[8] = "";
                             if (index > -1)
                             {
@@ -378,7 +378,7 @@ namespace conditie
                             values[11] = row["bediening_code"].ToString().Trim();
                             values[12] = row["systeem_code"].ToString().Trim();
                             values[13] = row["software_code"].ToString().Trim();
-                            index = codeView.Find(new object[] { TextResources.cau(9875), row["bediening_hoofd_loc"].ToString().Trim() });
+                            index = codeView.Find(new object[] { StringTable.cau(9875), row["bediening_hoofd_loc"].ToString().Trim() });
                             if (index > -1)
                             {
                                 problems[14] = codeView[index]["code_omschr"].ToString().ToLower().Trim();
@@ -428,7 +428,7 @@ namespace conditie
                             values[15] = row["specificatie_key"].ToString().Trim();
                             problems[15] = description;
                             values[16] = comment;
-                            index = codeView.Find(new object[] { TextResources.cau(10473), row["wp_verharding_code"].ToString().Trim() });
+                            index = codeView.Find(new object[] { StringTable.cau(10473), row["wp_verharding_code"].ToString().Trim() });
                             if (index > -1)
                             {
                                 problems[17] = codeView[index]["code_omschr"].ToString().ToLower().Trim();
@@ -440,10 +440,10 @@ namespace conditie
                             index = materialView.Find(new object[] { comment, row["wp_verharding_code"].ToString().Trim() });
                             if (index > -1)
                             {
-                                description = materialView[index][TextResources.cau(9907)].ToString();
+                                description = materialView[index][StringTable.cau(9907)].ToString();
                             }
                             values[18] = description;
-                            index = codeView.Find(new object[] { TextResources.cau(9916), row["productcode"].ToString().Trim() });
+                            index = codeView.Find(new object[] { StringTable.cau(9916), row["productcode"].ToString().Trim() });
                             if (index > -1)
                             {
                                 problems[19] = codeView[index]["code_omschr"].ToString().ToLower().Trim();
@@ -453,8 +453,8 @@ namespace conditie
                             problems[20] = this.Calculator.FindValueInDataSet(
                                 row["wp_diameter"].ToString().Trim(),
                                 this.dataSet,
-                                row[TextResources.cau(3201)].ToString());
-                            index = codeView.Find(new object[] { TextResources.cau(9913), row["conditie_key"].ToString().Trim() });
+                                row[StringTable.cau(3201)].ToString());
+                            index = codeView.Find(new object[] { StringTable.cau(9913), row["conditie_key"].ToString().Trim() });
                             if (index > -1)
                             {
                                 problems[21] = codeView[index]["code_omschr"].ToString().ToLower().Trim();
@@ -515,14 +515,14 @@ namespace conditie
                                     // Depending on the two flags, a cell shows the value, the
                                     // description, or both as "K1 | beton". A description-only
                                     // cell stays empty when no description was found.
-                                    if (attributes[index][TextResources.cau(4411)].ToString() == "true")
+                                    if (attributes[index][StringTable.cau(4411)].ToString() == "true")
                                     {
                                         description = description + values[position];
                                     }
                                     if ((attributes[index]["code_omschr"].ToString() == "true")
                                         && (problems[position].Length > 0))
                                     {
-                                        if (attributes[index][TextResources.cau(4411)].ToString() == "true")
+                                        if (attributes[index][StringTable.cau(4411)].ToString() == "true")
                                         {
                                             description = description + " | ";
                                         }
@@ -675,7 +675,7 @@ namespace conditie
                 this.RefreshDefectCounts(dbase);
                 this.ConnectionPlaceholder(dbase);
                 this.LoadItemDetails(dbase);
-                this.countLabel.Text = TextResources.cau(10598) + this.itemList.Items.Count.ToString().Trim();
+                this.countLabel.Text = StringTable.cau(10598) + this.itemList.Items.Count.ToString().Trim();
                 this.countLabel.Visible = true;
             }
             resultSet.Dispose();
@@ -693,7 +693,7 @@ namespace conditie
             this.statusLabel2.Text = "Aantal loc/mof codes: " + this.itemList.Items.Count.ToString();
             // The photo group is shown again only when the status picture carries this resource's
             // tag.
-            if (this.statusPicture.Tag.ToString() == TextResources.cau(15303))
+            if (this.statusPicture.Tag.ToString() == StringTable.cau(15303))
             {
                 this.PhotoGroup.Visible = true;
             }
@@ -767,7 +767,7 @@ namespace conditie
             this.CurrentQuery = "READ uitval loc / loc_code: " + EscapeSql(this.clientName) + ";";
             if (this.searchTextBox.Text.Trim() != "")
             {
-                this.CurrentQuery = this.CurrentQuery + this.ParseCondition(TextResources.cau(4411), this.searchTextBox.Text);
+                this.CurrentQuery = this.CurrentQuery + this.ParseCondition(StringTable.cau(4411), this.searchTextBox.Text);
             }
             if (this.FilterCategory.Text.Trim() != "")
             {

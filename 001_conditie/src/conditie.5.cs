@@ -133,7 +133,7 @@ namespace conditie
                     // selection are not listed at all.
                     return;
                 }
-                DataView photoView = new DataView(photoTable, "", TextResources.cau(11129), System.Data.DataViewRowState.CurrentRows);
+                DataView photoView = new DataView(photoTable, "", StringTable.cau(11129), System.Data.DataViewRowState.CurrentRows);
 
                 DataTable taskTable = QueryCommands._T721Get(code, name);
                 if (taskTable.Rows.Count == 0)
@@ -145,7 +145,7 @@ namespace conditie
                 }
 
                 DataTable conditionTable = QueryCommands._T720Foto(code, name);
-                DataView conditionView = new DataView(conditionTable, "", TextResources.cau(11012), System.Data.DataViewRowState.CurrentRows);
+                DataView conditionView = new DataView(conditionTable, "", StringTable.cau(11012), System.Data.DataViewRowState.CurrentRows);
                 foreach (DataRow taskRow in taskTable.Rows)
                 {
                     int photoIndex;
@@ -155,43 +155,43 @@ namespace conditie
                     string photoPath;
                     int conditionIndex;
 
-                    photoIndex = photoView.Find(new object[] { taskRow[TextResources.cau(7123)].ToString().Trim()
-                        , taskRow[TextResources.cau(5226)].ToString().Trim()
-                       , taskRow[TextResources.cau(5337)].ToString().Trim()
-                       , taskRow[TextResources.cau(7126)].ToString().Trim()
-                       ,taskRow[TextResources.cau(5264)].ToString().Trim()});
+                    photoIndex = photoView.Find(new object[] { taskRow[StringTable.cau(7123)].ToString().Trim()
+                        , taskRow[StringTable.cau(5226)].ToString().Trim()
+                       , taskRow[StringTable.cau(5337)].ToString().Trim()
+                       , taskRow[StringTable.cau(7126)].ToString().Trim()
+                       ,taskRow[StringTable.cau(5264)].ToString().Trim()});
 
-                    key = taskRow[TextResources.cau(5202)].ToString().Trim()
-                    + TextResources.cau(12935) + taskRow[TextResources.cau(5226)].ToString().Trim()
-                    + TextResources.cau(12935) + taskRow[TextResources.cau(5337)].ToString().Trim()
-                    + TextResources.cau(12935) + taskRow[TextResources.cau(5264)].ToString().Trim()
-                    + TextResources.cau(12935) + taskRow[TextResources.cau(7126)].ToString().Trim()
-                    + TextResources.cau(12935) + taskRow[TextResources.cau(5911)].ToString().Trim();
+                    key = taskRow[StringTable.cau(5202)].ToString().Trim()
+                    + StringTable.cau(12935) + taskRow[StringTable.cau(5226)].ToString().Trim()
+                    + StringTable.cau(12935) + taskRow[StringTable.cau(5337)].ToString().Trim()
+                    + StringTable.cau(12935) + taskRow[StringTable.cau(5264)].ToString().Trim()
+                    + StringTable.cau(12935) + taskRow[StringTable.cau(7126)].ToString().Trim()
+                    + StringTable.cau(12935) + taskRow[StringTable.cau(5911)].ToString().Trim();
 
                     if (photoIndex > -1)
                     {
                         if (key.Length > 0)
                         {
-                            item = ContextListView.Items.Add(photoView[photoIndex][TextResources.cau(5547)].ToString().Trim());
-                            item.SubItems.Add(photoView[photoIndex][TextResources.cau(11048)].ToString().Trim());
-                            item.SubItems.Add(photoView[photoIndex][TextResources.cau(11217)].ToString().Trim());
-                            item.SubItems.Add(photoView[photoIndex][TextResources.cau(11206)].ToString().Trim());
-                            item.SubItems.Add(photoView[photoIndex][TextResources.cau(11213)].ToString().Trim());
-                            item.SubItems.Add(photoView[photoIndex][TextResources.cau(11249)].ToString().Trim());
-                            item.SubItems.Add(photoView[photoIndex][TextResources.cau(11257)].ToString().Trim());
-                            item.SubItems.Add(photoView[photoIndex][TextResources.cau(11247)].ToString().Trim());
-                            photoLocation = photoView[photoIndex][TextResources.cau(11157)].ToString().Trim();
+                            item = ContextListView.Items.Add(photoView[photoIndex][StringTable.cau(5547)].ToString().Trim());
+                            item.SubItems.Add(photoView[photoIndex][StringTable.cau(11048)].ToString().Trim());
+                            item.SubItems.Add(photoView[photoIndex][StringTable.cau(11217)].ToString().Trim());
+                            item.SubItems.Add(photoView[photoIndex][StringTable.cau(11206)].ToString().Trim());
+                            item.SubItems.Add(photoView[photoIndex][StringTable.cau(11213)].ToString().Trim());
+                            item.SubItems.Add(photoView[photoIndex][StringTable.cau(11249)].ToString().Trim());
+                            item.SubItems.Add(photoView[photoIndex][StringTable.cau(11257)].ToString().Trim());
+                            item.SubItems.Add(photoView[photoIndex][StringTable.cau(11247)].ToString().Trim());
+                            photoLocation = photoView[photoIndex][StringTable.cau(11157)].ToString().Trim();
                             // A colon is taken as a drive-qualified path and used as is. Anything
                             // else is appended to Project.sMapFoto with nothing in between, so
                             // "fotos\12.jpg" becomes that folder followed by "fotos\12.jpg", and
                             // the folder value has to end in a separator.
                             if (photoLocation.IndexOf(':') > -1)
                             {
-                                photoPath = photoView[photoIndex][TextResources.cau(11157)].ToString().Trim();
+                                photoPath = photoView[photoIndex][StringTable.cau(11157)].ToString().Trim();
                             }
                             else
                             {
-                                photoPath = Project.sMapFoto + photoView[photoIndex][TextResources.cau(11157)].ToString().Trim();
+                                photoPath = Project.sMapFoto + photoView[photoIndex][StringTable.cau(11157)].ToString().Trim();
                             }
 
 
@@ -199,7 +199,7 @@ namespace conditie
                             item.SubItems.Add(photoPath);
 
                             item.SubItems.Add(key);
-                            item.SubItems.Add(taskRow[TextResources.cau(865)].ToString().Trim());
+                            item.SubItems.Add(taskRow[StringTable.cau(865)].ToString().Trim());
 
                             // Subitem 9 is the key. The item text is subitem 0 and the eight adds
                             // above fill subitems 1 to 8, so the photo path sits at 8, the key at
@@ -222,11 +222,11 @@ namespace conditie
                             // These values are passed untrimmed, unlike the photo lookup, so they
                             // must equal the stored values exactly. Their order has to follow the
                             // sort of conditionView.
-                            conditionIndex = conditionView.Find(new object[] { taskRow[TextResources.cau(5202)].ToString(), taskRow[TextResources.cau(5226)].ToString(), taskRow[TextResources.cau(5337)].ToString(), taskRow[TextResources.cau(5264)].ToString(), taskRow[TextResources.cau(7126)].ToString(), taskRow[TextResources.cau(5911)].ToString() });
+                            conditionIndex = conditionView.Find(new object[] { taskRow[StringTable.cau(5202)].ToString(), taskRow[StringTable.cau(5226)].ToString(), taskRow[StringTable.cau(5337)].ToString(), taskRow[StringTable.cau(5264)].ToString(), taskRow[StringTable.cau(7126)].ToString(), taskRow[StringTable.cau(5911)].ToString() });
                             if (conditionIndex == -1)
                             {//gewenste conditie is er niet
                                 item.ForeColor = Color.Chocolate;
-                                item.SubItems[1].Text = TextResources.cau(11165);
+                                item.SubItems[1].Text = StringTable.cau(11165);
 
                             }
 
@@ -234,9 +234,9 @@ namespace conditie
 
                             // The tag joins client, object code and name with the same separator
                             // as the key.
-                            item.Tag = clientName + TextResources.cau(12935) + code + TextResources.cau(12935) + name;
+                            item.Tag = clientName + StringTable.cau(12935) + code + StringTable.cau(12935) + name;
 
-                            if (photoView[photoIndex][TextResources.cau(11249)].ToString().Trim() == TextResources.cau(15492))
+                            if (photoView[photoIndex][StringTable.cau(11249)].ToString().Trim() == StringTable.cau(15492))
                             {
                                 if (!File.Exists(photoPath))
                                 {
@@ -252,8 +252,8 @@ namespace conditie
                     }
                     else
                     {//niet aanwezig
-                        missingItem = ContextListView.Items.Add(taskRow[TextResources.cau(7123)].ToString().Trim());
-                        missingItem.SubItems.Add(TextResources.cau(11189));
+                        missingItem = ContextListView.Items.Add(taskRow[StringTable.cau(7123)].ToString().Trim());
+                        missingItem.SubItems.Add(StringTable.cau(11189));
                         missingItem.SubItems.Add("");
                         missingItem.SubItems.Add("");
                         missingItem.SubItems.Add("");
@@ -267,7 +267,7 @@ namespace conditie
                         // stays empty, File.Exists returns false for it, and no preview or open
                         // happens.
                         missingItem.SubItems.Add(key);
-                        missingItem.SubItems.Add(taskRow[TextResources.cau(865)].ToString().Trim());
+                        missingItem.SubItems.Add(taskRow[StringTable.cau(865)].ToString().Trim());
 
                         missingItem.SubItems[9].Text = key.Replace('|', '.');
                         missingItem.SubItems[9].Tag = key;
@@ -379,7 +379,7 @@ namespace conditie
                 // The path is lowercased before the extension is taken, so the extensions it is
                 // compared with must be lower case.
                 string extension = Path.GetExtension(this.ContextListView.Items[this.ContextListView.FocusedItem.Index].SubItems[8].Text.ToLower());
-                if (extension == TextResources.cau(11123))
+                if (extension == StringTable.cau(11123))
                 {
                     FileStream stream = System.IO.File.Open(this.ContextListView.Items[this.ContextListView.FocusedItem.Index].SubItems[8].Text, FileMode.Open, FileAccess.Read);
                     this.picturePreview.Image = Image.FromStream(stream);
@@ -390,7 +390,7 @@ namespace conditie
                 }
                 else
                 {
-                    if (extension == TextResources.cau(11132))
+                    if (extension == StringTable.cau(11132))
                     {
                         this.picturePreview.Image = this.imageIcons.Images[0];
                     }
@@ -409,7 +409,7 @@ namespace conditie
             // When subitem 7 is filled, it is added to the title after subitem 0.
             if (this.ContextListView.Items[this.ContextListView.FocusedItem.Index].SubItems[7].Text != "")
             {
-                lblSelectedTitle.Text = this.ContextListView.Items[this.ContextListView.FocusedItem.Index].SubItems[0].Text + TextResources.cau(1615) + this.ContextListView.Items[this.ContextListView.FocusedItem.Index].SubItems[7].Text;
+                lblSelectedTitle.Text = this.ContextListView.Items[this.ContextListView.FocusedItem.Index].SubItems[0].Text + StringTable.cau(1615) + this.ContextListView.Items[this.ContextListView.FocusedItem.Index].SubItems[7].Text;
             }
             else
             {
@@ -445,47 +445,47 @@ namespace conditie
             // Table 0 (four columns) and table 1 (two columns) are created first and in this
             // order, because LoadTable writes to dataSet.Tables[0] and [1] by position.
             dataSet = new DataSet();
-            dataSet.Tables.Add(TextResources.cau(11181));
-            dataSet.Tables[TextResources.cau(11181)].Columns.Add(TextResources.cau(1225));
-            dataSet.Tables[TextResources.cau(11181)].Columns.Add(TextResources.cau(4411));
-            dataSet.Tables[TextResources.cau(11181)].Columns.Add(TextResources.cau(5141));
-            dataSet.Tables[TextResources.cau(11181)].Columns.Add(TextResources.cau(4874));
+            dataSet.Tables.Add(StringTable.cau(11181));
+            dataSet.Tables[StringTable.cau(11181)].Columns.Add(StringTable.cau(1225));
+            dataSet.Tables[StringTable.cau(11181)].Columns.Add(StringTable.cau(4411));
+            dataSet.Tables[StringTable.cau(11181)].Columns.Add(StringTable.cau(5141));
+            dataSet.Tables[StringTable.cau(11181)].Columns.Add(StringTable.cau(4874));
 
-            dataSet.Tables.Add(TextResources.cau(10835));
-            dataSet.Tables[TextResources.cau(10835)].Columns.Add(TextResources.cau(1225));
-            dataSet.Tables[TextResources.cau(10835)].Columns.Add(TextResources.cau(5141));
+            dataSet.Tables.Add(StringTable.cau(10835));
+            dataSet.Tables[StringTable.cau(10835)].Columns.Add(StringTable.cau(1225));
+            dataSet.Tables[StringTable.cau(10835)].Columns.Add(StringTable.cau(5141));
             // LoadTable fills the dataSet field itself and returns that same object, so each call
             // only adds rows in sequence.
-            dataSet = LoadTable(connection, TextResources.cau(14333), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(14310), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(14307), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(14316), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(14313), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(14226), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(14239), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(10840), 5, TextResources.cau(5693));
-            dataSet = LoadTable(connection, TextResources.cau(14213), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(10819), 2, TextResources.cau(9152));
-            dataSet = LoadTable(connection, TextResources.cau(10828), 2, TextResources.cau(9171));
-            dataSet = LoadTable(connection, TextResources.cau(10825), 2, TextResources.cau(9206));
-            dataSet = LoadTable(connection, TextResources.cau(14333), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(10866), 3, "");
-            dataSet = LoadTable(connection, TextResources.cau(10879), 4, "");
+            dataSet = LoadTable(connection, StringTable.cau(14333), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(14310), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(14307), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(14316), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(14313), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(14226), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(14239), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(10840), 5, StringTable.cau(5693));
+            dataSet = LoadTable(connection, StringTable.cau(14213), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(10819), 2, StringTable.cau(9152));
+            dataSet = LoadTable(connection, StringTable.cau(10828), 2, StringTable.cau(9171));
+            dataSet = LoadTable(connection, StringTable.cau(10825), 2, StringTable.cau(9206));
+            dataSet = LoadTable(connection, StringTable.cau(14333), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(10866), 3, "");
+            dataSet = LoadTable(connection, StringTable.cau(10879), 4, "");
 
 
-            dataSet = LoadTable(connection, TextResources.cau(10872), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(10853), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(10853), 6, "");
-            dataSet = LoadTable(connection, TextResources.cau(9958), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(9878), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(9916), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(14232), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(9913), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(9910), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(9875), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(10872), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(10853), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(10853), 6, "");
+            dataSet = LoadTable(connection, StringTable.cau(9958), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(9878), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(9916), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(14232), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(9913), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(9910), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(9875), 1, "");
 
-            dataSet = LoadTable(connection, TextResources.cau(10862), 1, "");
-            dataSet = LoadTable(connection, TextResources.cau(10859), 7, "");
+            dataSet = LoadTable(connection, StringTable.cau(10862), 1, "");
+            dataSet = LoadTable(connection, StringTable.cau(10859), 7, "");
             DataTable codeTable = Calculator.LoadCodeTable(connection, clientName, IsSigned);
 
             // The code table rows are merged into table 0 next to the rows LoadTable added.
@@ -493,65 +493,65 @@ namespace conditie
             codeTable.Dispose();
 
 
-            string query = TextResources.cau(10773) + clientName + TextResources.cau(4957);
+            string query = StringTable.cau(10773) + clientName + StringTable.cau(4957);
 
             // Tables.Add throws when a table of that name already exists, so both tables from an
             // earlier load are dropped before reloading.
-            if (ObjectDataSet.Tables.Contains(TextResources.cau(9482)))
+            if (ObjectDataSet.Tables.Contains(StringTable.cau(9482)))
             {
-                ObjectDataSet.Tables.Remove(TextResources.cau(9482));
+                ObjectDataSet.Tables.Remove(StringTable.cau(9482));
                 
             }
-            if (ObjectDataSet.Tables.Contains(TextResources.cau(9525)))
+            if (ObjectDataSet.Tables.Contains(StringTable.cau(9525)))
             {
-                ObjectDataSet.Tables.Remove(TextResources.cau(9525));
+                ObjectDataSet.Tables.Remove(StringTable.cau(9525));
                 
             }
 
 
             DataSet result = QueryCommands._GetTDataB(query, connection);
-            result.Tables[0].TableName = TextResources.cau(9482);
+            result.Tables[0].TableName = StringTable.cau(9482);
             // A DataTable can belong to only one DataSet, so a copy is added rather than the table
             // from the query result.
             ObjectDataSet.Tables.Add(result.Tables[0].Copy());
             result.Dispose();
 
-            query = TextResources.cau(10951) + clientName + TextResources.cau(4957);
+            query = StringTable.cau(10951) + clientName + StringTable.cau(4957);
             result = QueryCommands._GetTDataB(query, connection);
-            result.Tables[0].TableName = TextResources.cau(9525);
+            result.Tables[0].TableName = StringTable.cau(9525);
             ObjectDataSet.Tables.Add(result.Tables[0].Copy());
             result.Dispose();
             LookupData = new DataSet();
-            LookupData.Tables.Add(TextResources.cau(9684));
-            LookupData.Tables[TextResources.cau(9684)].Columns.Add(TextResources.cau(9526));
-            LookupData.Tables[TextResources.cau(9684)].Columns.Add(TextResources.cau(11634));
-            LookupData.Tables[TextResources.cau(9684)].Columns.Add(TextResources.cau(11633));
-            LookupData.Tables[TextResources.cau(9684)].Columns.Add(TextResources.cau(11644));
-            LookupData.Tables[TextResources.cau(9684)].Columns.Add(TextResources.cau(9884));
-            LookupData.Tables[TextResources.cau(9684)].Columns.Add(TextResources.cau(5141));
-            LookupData.Tables[TextResources.cau(9684)].Columns.Add(TextResources.cau(11623));
-            LookupData.Tables[TextResources.cau(9684)].Columns.Add(TextResources.cau(11630));
-            LookupData.Tables[TextResources.cau(9684)].Columns.Add(TextResources.cau(11543));
-            LookupData.Tables[TextResources.cau(9684)].Columns.Add(TextResources.cau(9693));
-            LookupData.Tables[TextResources.cau(9684)].Columns.Add(TextResources.cau(11548));
-            LookupData.Tables[TextResources.cau(9684)].Columns.Add(TextResources.cau(11527));
+            LookupData.Tables.Add(StringTable.cau(9684));
+            LookupData.Tables[StringTable.cau(9684)].Columns.Add(StringTable.cau(9526));
+            LookupData.Tables[StringTable.cau(9684)].Columns.Add(StringTable.cau(11634));
+            LookupData.Tables[StringTable.cau(9684)].Columns.Add(StringTable.cau(11633));
+            LookupData.Tables[StringTable.cau(9684)].Columns.Add(StringTable.cau(11644));
+            LookupData.Tables[StringTable.cau(9684)].Columns.Add(StringTable.cau(9884));
+            LookupData.Tables[StringTable.cau(9684)].Columns.Add(StringTable.cau(5141));
+            LookupData.Tables[StringTable.cau(9684)].Columns.Add(StringTable.cau(11623));
+            LookupData.Tables[StringTable.cau(9684)].Columns.Add(StringTable.cau(11630));
+            LookupData.Tables[StringTable.cau(9684)].Columns.Add(StringTable.cau(11543));
+            LookupData.Tables[StringTable.cau(9684)].Columns.Add(StringTable.cau(9693));
+            LookupData.Tables[StringTable.cau(9684)].Columns.Add(StringTable.cau(11548));
+            LookupData.Tables[StringTable.cau(9684)].Columns.Add(StringTable.cau(11527));
 
             // The status label text picks the query, and the same test below decides whether the
             // last column is copied from the result or left blank.
-            if (statusLabel3.Text == TextResources.cau(11535))
+            if (statusLabel3.Text == StringTable.cau(11535))
             {
-                query = TextResources.cau(11574) + clientName + TextResources.cau(4957);
+                query = StringTable.cau(11574) + clientName + StringTable.cau(4957);
             }
             else
             {
-                query = TextResources.cau(11755) + clientName + TextResources.cau(4957);
+                query = StringTable.cau(11755) + clientName + StringTable.cau(4957);
             }
 
             // bQuest appends an extra clause to whichever query was chosen; LoadTable kind 7 does
             // the same.
             if (bQuest)
             {
-                query = query + TextResources.cau(11380);
+                query = query + StringTable.cau(11380);
             }
 
 
@@ -561,42 +561,42 @@ namespace conditie
                 foreach (DataRow row in result.Tables[0].Rows)
                 {
                     DataRow lookupRow;
-                    lookupRow = LookupData.Tables[TextResources.cau(9684)].Rows.Add();
-                    lookupRow[TextResources.cau(9526)] = row[TextResources.cau(5226)].ToString().Trim();
-                    lookupRow[TextResources.cau(11634)] = row[TextResources.cau(5337)].ToString().Trim();
-                    lookupRow[TextResources.cau(11633)] = row[TextResources.cau(5264)].ToString().Trim();
-                    lookupRow[TextResources.cau(11644)] = row[TextResources.cau(4411)].ToString().Trim();
-                    lookupRow[TextResources.cau(5141)] = row[TextResources.cau(5082)].ToString().Trim();
-                    lookupRow[TextResources.cau(9884)] = row[TextResources.cau(5916)].ToString().Trim();
-                    lookupRow[TextResources.cau(11623)] = row[TextResources.cau(11305)].ToString().Trim();
-                    lookupRow[TextResources.cau(11630)] = row[TextResources.cau(5226)].ToString().Trim() + TextResources.cau(6227) + row[TextResources.cau(5337)].ToString().Trim();
-                    lookupRow[TextResources.cau(11543)] = row[TextResources.cau(5226)].ToString().Trim() + TextResources.cau(6227) + row[TextResources.cau(5337)].ToString().Trim() + TextResources.cau(6227) + row[TextResources.cau(5264)].ToString().Trim();
-                    lookupRow[TextResources.cau(9693)] = row[TextResources.cau(5226)].ToString().Trim() + TextResources.cau(6227) + row[TextResources.cau(5337)].ToString().Trim() + TextResources.cau(6227) + row[TextResources.cau(5264)].ToString().Trim() + TextResources.cau(6227) + row[TextResources.cau(4411)].ToString().Trim();
-                    lookupRow[TextResources.cau(11548)] = row[TextResources.cau(5226)].ToString().Trim() + row[TextResources.cau(5337)].ToString().Trim() + row[TextResources.cau(5264)].ToString().Trim();
-                    if (statusLabel3.Text == TextResources.cau(11535))
+                    lookupRow = LookupData.Tables[StringTable.cau(9684)].Rows.Add();
+                    lookupRow[StringTable.cau(9526)] = row[StringTable.cau(5226)].ToString().Trim();
+                    lookupRow[StringTable.cau(11634)] = row[StringTable.cau(5337)].ToString().Trim();
+                    lookupRow[StringTable.cau(11633)] = row[StringTable.cau(5264)].ToString().Trim();
+                    lookupRow[StringTable.cau(11644)] = row[StringTable.cau(4411)].ToString().Trim();
+                    lookupRow[StringTable.cau(5141)] = row[StringTable.cau(5082)].ToString().Trim();
+                    lookupRow[StringTable.cau(9884)] = row[StringTable.cau(5916)].ToString().Trim();
+                    lookupRow[StringTable.cau(11623)] = row[StringTable.cau(11305)].ToString().Trim();
+                    lookupRow[StringTable.cau(11630)] = row[StringTable.cau(5226)].ToString().Trim() + StringTable.cau(6227) + row[StringTable.cau(5337)].ToString().Trim();
+                    lookupRow[StringTable.cau(11543)] = row[StringTable.cau(5226)].ToString().Trim() + StringTable.cau(6227) + row[StringTable.cau(5337)].ToString().Trim() + StringTable.cau(6227) + row[StringTable.cau(5264)].ToString().Trim();
+                    lookupRow[StringTable.cau(9693)] = row[StringTable.cau(5226)].ToString().Trim() + StringTable.cau(6227) + row[StringTable.cau(5337)].ToString().Trim() + StringTable.cau(6227) + row[StringTable.cau(5264)].ToString().Trim() + StringTable.cau(6227) + row[StringTable.cau(4411)].ToString().Trim();
+                    lookupRow[StringTable.cau(11548)] = row[StringTable.cau(5226)].ToString().Trim() + row[StringTable.cau(5337)].ToString().Trim() + row[StringTable.cau(5264)].ToString().Trim();
+                    if (statusLabel3.Text == StringTable.cau(11535))
                     {
-                        lookupRow[TextResources.cau(11527)] = "";
+                        lookupRow[StringTable.cau(11527)] = "";
                     }
                     else
                     {
-                        lookupRow[TextResources.cau(11527)] = row[TextResources.cau(11527)].ToString().Trim();
+                        lookupRow[StringTable.cau(11527)] = row[StringTable.cau(11527)].ToString().Trim();
                     }
                 }
             }
             result.Dispose();
-            query = TextResources.cau(11482) + clientName + TextResources.cau(4957);
+            query = StringTable.cau(11482) + clientName + StringTable.cau(4957);
             result = QueryCommands._GetTDataB(query, connection);
-            result.Tables[0].TableName = TextResources.cau(9341);
+            result.Tables[0].TableName = StringTable.cau(9341);
             LookupData.Tables.Add(result.Tables[0].Copy());
             result.Dispose();
-            query = TextResources.cau(11448) + clientName + TextResources.cau(4957);
+            query = StringTable.cau(11448) + clientName + StringTable.cau(4957);
             result = QueryCommands._GetTDataB(query, connection);
 
-            result.Tables[0].TableName = TextResources.cau(9666);
+            result.Tables[0].TableName = StringTable.cau(9666);
             LookupData.Tables.Add(result.Tables[0].Copy());
             result.Dispose();
             result.Dispose();
-            DataTable lookupTable = LookupData.Tables[TextResources.cau(9684)];
+            DataTable lookupTable = LookupData.Tables[StringTable.cau(9684)];
             // The connection passed in is closed here, so the caller has to reopen it before using
             // it again.
             connection.Close();
@@ -621,29 +621,29 @@ namespace conditie
             switch (kind)
             {
                 case 1:
-                    query = TextResources.cau(12178) + tableName + TextResources.cau(7705) + clientName + TextResources.cau(4957);
+                    query = StringTable.cau(12178) + tableName + StringTable.cau(7705) + clientName + StringTable.cau(4957);
                     break;
                 case 2:
-                    query = TextResources.cau(12171) + columnName + TextResources.cau(12211) + tableName + TextResources.cau(7705) + clientName + TextResources.cau(4957);
+                    query = StringTable.cau(12171) + columnName + StringTable.cau(12211) + tableName + StringTable.cau(7705) + clientName + StringTable.cau(4957);
                     break;
                 case 3:
-                    query = TextResources.cau(12218) + tableName + TextResources.cau(7705) + clientName + TextResources.cau(4957);
+                    query = StringTable.cau(12218) + tableName + StringTable.cau(7705) + clientName + StringTable.cau(4957);
                     break;
                 case 4:
-                    query = TextResources.cau(11866) + tableName + TextResources.cau(7705) + clientName + TextResources.cau(4957);
+                    query = StringTable.cau(11866) + tableName + StringTable.cau(7705) + clientName + StringTable.cau(4957);
                     break;
                 case 5:
-                    query = TextResources.cau(11893) + tableName + TextResources.cau(7705) + clientName + TextResources.cau(4957);
+                    query = StringTable.cau(11893) + tableName + StringTable.cau(7705) + clientName + StringTable.cau(4957);
                     break;
                 case 6:
-                    query = TextResources.cau(11880) + tableName + TextResources.cau(7705) + clientName + TextResources.cau(4957);
+                    query = StringTable.cau(11880) + tableName + StringTable.cau(7705) + clientName + StringTable.cau(4957);
                     break;
                 case 7:
-                    query = TextResources.cau(11786) + clientName + TextResources.cau(4957);
+                    query = StringTable.cau(11786) + clientName + StringTable.cau(4957);
 
                     if (bQuest)
                     {//(vragenlijst)
-                        query = query + TextResources.cau(11380);
+                        query = query + StringTable.cau(11380);
                     }
                     break;
             }
@@ -652,15 +652,15 @@ namespace conditie
             // matches columns by name and adds any columns that table 0 lacks.
             if (kind == 3)
             {
-                query = TextResources.cau(11976) + tableName + TextResources.cau(12030) + tableName + TextResources.cau(7705) + clientName + TextResources.cau(4957);
-                Console.WriteLine(TextResources.cau(11947) + DateTime.Now.ToString(TextResources.cau(15142)));
+                query = StringTable.cau(11976) + tableName + StringTable.cau(12030) + tableName + StringTable.cau(7705) + clientName + StringTable.cau(4957);
+                Console.WriteLine(StringTable.cau(11947) + DateTime.Now.ToString(StringTable.cau(15142)));
                 OdbcDataAdapter mergeAdapter;
                 mergeAdapter = new System.Data.Odbc.OdbcDataAdapter(query, connection);
                 DataSet mergeData = new DataSet();
                 mergeAdapter.Fill(mergeData);
                 dataSet.Tables[0].Merge(mergeData.Tables[0].Copy());
 
-                Console.WriteLine(TextResources.cau(20818) + DateTime.Now.ToString(TextResources.cau(15142)));
+                Console.WriteLine(StringTable.cau(20818) + DateTime.Now.ToString(StringTable.cau(15142)));
 
                 return dataSet;
 
@@ -680,52 +680,52 @@ namespace conditie
                     {
                         case 1:
                             DataRow codeRow = dataSet.Tables[0].Rows.Add();
-                            codeRow[TextResources.cau(1225)] = tableName;
-                            codeRow[TextResources.cau(4411)] = source[TextResources.cau(4411)].ToString().Trim();
-                            codeRow[TextResources.cau(5141)] = source[TextResources.cau(5082)].ToString().Trim();
+                            codeRow[StringTable.cau(1225)] = tableName;
+                            codeRow[StringTable.cau(4411)] = source[StringTable.cau(4411)].ToString().Trim();
+                            codeRow[StringTable.cau(5141)] = source[StringTable.cau(5082)].ToString().Trim();
                             break;
                         case 2:
                             DataRow nameRow = dataSet.Tables[1].Rows.Add();
-                            nameRow[TextResources.cau(1225)] = tableName;
+                            nameRow[StringTable.cau(1225)] = tableName;
                             // Kind 2 reads the first result column by position, whatever its name.
-                            nameRow[TextResources.cau(5141)] = source[0].ToString().Trim();
+                            nameRow[StringTable.cau(5141)] = source[0].ToString().Trim();
                             break;
 
                         case 3:
                             DataRow descriptionRow = dataSet.Tables[0].Rows.Add();
-                            descriptionRow[TextResources.cau(1225)] = tableName;
-                            descriptionRow[TextResources.cau(4411)] = source[TextResources.cau(4411)].ToString().Trim();
-                            descriptionRow[TextResources.cau(5141)] = source[TextResources.cau(6945)].ToString().Trim();
-                            descriptionRow[TextResources.cau(4874)] = source[TextResources.cau(4874)].ToString().Trim();
+                            descriptionRow[StringTable.cau(1225)] = tableName;
+                            descriptionRow[StringTable.cau(4411)] = source[StringTable.cau(4411)].ToString().Trim();
+                            descriptionRow[StringTable.cau(5141)] = source[StringTable.cau(6945)].ToString().Trim();
+                            descriptionRow[StringTable.cau(4874)] = source[StringTable.cau(4874)].ToString().Trim();
                             break;
 
                         case 4:
                             DataRow unitRow = dataSet.Tables[0].Rows.Add();
-                            unitRow[TextResources.cau(1225)] = tableName;
-                            unitRow[TextResources.cau(4411)] = source[TextResources.cau(4411)].ToString().Trim();
-                            unitRow[TextResources.cau(5141)] = source[TextResources.cau(4874)].ToString().Trim();
+                            unitRow[StringTable.cau(1225)] = tableName;
+                            unitRow[StringTable.cau(4411)] = source[StringTable.cau(4411)].ToString().Trim();
+                            unitRow[StringTable.cau(5141)] = source[StringTable.cau(4874)].ToString().Trim();
                             break;
                         case 5:
                             DataRow fieldRow = dataSet.Tables[0].Rows.Add();
-                            fieldRow[TextResources.cau(1225)] = tableName;
-                            fieldRow[TextResources.cau(4411)] = source[TextResources.cau(5693)].ToString().Trim();
-                            fieldRow[TextResources.cau(5141)] = source[TextResources.cau(5082)].ToString().Trim();
+                            fieldRow[StringTable.cau(1225)] = tableName;
+                            fieldRow[StringTable.cau(4411)] = source[StringTable.cau(5693)].ToString().Trim();
+                            fieldRow[StringTable.cau(5141)] = source[StringTable.cau(5082)].ToString().Trim();
                             break;
                         case 6:
                             DataRow totalRow = dataSet.Tables[0].Rows.Add();
                             // These rows are stored under the table name plus a suffix, which
                             // keeps them apart from the kind-1 rows of the same table;
                             // LoadDataSets loads both.
-                            totalRow[TextResources.cau(1225)] = tableName + TextResources.cau(20826);
-                            totalRow[TextResources.cau(4411)] = source[TextResources.cau(4411)].ToString().Trim();
-                            totalRow[TextResources.cau(5141)] = source[TextResources.cau(20824)].ToString().Trim();
+                            totalRow[StringTable.cau(1225)] = tableName + StringTable.cau(20826);
+                            totalRow[StringTable.cau(4411)] = source[StringTable.cau(4411)].ToString().Trim();
+                            totalRow[StringTable.cau(5141)] = source[StringTable.cau(20824)].ToString().Trim();
                             break;
                         case 7:
                             DataRow questionRow = dataSet.Tables[0].Rows.Add();
-                            questionRow[TextResources.cau(1225)] = TextResources.cau(10859);
-                            questionRow[TextResources.cau(4411)] = source[TextResources.cau(4411)].ToString().Trim();
-                            questionRow[TextResources.cau(5141)] = source[TextResources.cau(5082)].ToString().Trim();
-                            questionRow[TextResources.cau(4874)] = source[TextResources.cau(5916)].ToString().Trim();
+                            questionRow[StringTable.cau(1225)] = StringTable.cau(10859);
+                            questionRow[StringTable.cau(4411)] = source[StringTable.cau(4411)].ToString().Trim();
+                            questionRow[StringTable.cau(5141)] = source[StringTable.cau(5082)].ToString().Trim();
+                            questionRow[StringTable.cau(4874)] = source[StringTable.cau(5916)].ToString().Trim();
 
                             break;
 
@@ -774,12 +774,12 @@ namespace conditie
             bar = progressBar;
             bar.Value = value;
 
-            string text = TextResources.cau(20812);
+            string text = StringTable.cau(20812);
             try
             {
                 // This is an integer percentage: 7 of 20 gives 35. A maximum of 0 throws
                 // DivideByZeroException, which is caught, and the default text stays.
-                text = (value * 100 / maximum).ToString() + TextResources.cau(20859);
+                text = (value * 100 / maximum).ToString() + StringTable.cau(20859);
             }
             catch
             {

@@ -28,7 +28,7 @@ namespace conditie
 					filter.Dispose();
 					return;
 				}
-				DataView view = new DataView(filter.dt, "", TextResources.cau(5141), DataViewRowState.CurrentRows);
+				DataView view = new DataView(filter.dt, "", StringTable.cau(5141), DataViewRowState.CurrentRows);
 				filter.Dispose();
 				string text;
 				int index;
@@ -38,19 +38,19 @@ namespace conditie
 					index = view.Find(text);
 					if (index > -1)
 					{
-						if (view[index][TextResources.cau(20841)].ToString() == TextResources.cau(14403))
+						if (view[index][StringTable.cau(20841)].ToString() == StringTable.cau(14403))
 						{
-							Console.WriteLine(TextResources.cau(20757) + text);
+							Console.WriteLine(StringTable.cau(20757) + text);
 							item.Remove();
 						}
 						else
 						{
-							Console.WriteLine(TextResources.cau(20763) + text);
+							Console.WriteLine(StringTable.cau(20763) + text);
 						}
 					}
 					else
 					{
-						Console.WriteLine(TextResources.cau(20749) + text);
+						Console.WriteLine(StringTable.cau(20749) + text);
 					}
 				}
 				return;
@@ -60,19 +60,19 @@ namespace conditie
 				if (columnSorter.Order == SortOrder.Ascending)
 				{
 					columnSorter.Order = SortOrder.Descending;
-					sortDescription = e.Column.ToString() + TextResources.cau(20785);
+					sortDescription = e.Column.ToString() + StringTable.cau(20785);
 				}
 				else
 				{
 					columnSorter.Order = SortOrder.Ascending;
-					sortDescription = e.Column.ToString() + TextResources.cau(20796);
+					sortDescription = e.Column.ToString() + StringTable.cau(20796);
 				}
 			}
 			else
 			{
 				columnSorter.SortColumn = e.Column;
 				columnSorter.Order = SortOrder.Ascending;
-				sortDescription = e.Column.ToString() + TextResources.cau(20796);
+				sortDescription = e.Column.ToString() + StringTable.cau(20796);
 			}
 			itemList.Sort();
 		}
@@ -96,7 +96,7 @@ namespace conditie
 					filter.Dispose();
 					return;
 				}
-				DataView view = new DataView(filter.dt, "", TextResources.cau(5141), DataViewRowState.CurrentRows);
+				DataView view = new DataView(filter.dt, "", StringTable.cau(5141), DataViewRowState.CurrentRows);
 				filter.Dispose();
 				string text;
 				int index;
@@ -106,19 +106,19 @@ namespace conditie
 					index = view.Find(text);
 					if (index > -1)
 					{
-						if (view[index][TextResources.cau(20841)].ToString() == TextResources.cau(14403))
+						if (view[index][StringTable.cau(20841)].ToString() == StringTable.cau(14403))
 						{
-							Console.WriteLine(TextResources.cau(20757) + text);
+							Console.WriteLine(StringTable.cau(20757) + text);
 							item.Remove();
 						}
 						else
 						{
-							Console.WriteLine(TextResources.cau(20763) + text);
+							Console.WriteLine(StringTable.cau(20763) + text);
 						}
 					}
 					else
 					{
-						Console.WriteLine(TextResources.cau(20749) + text);
+						Console.WriteLine(StringTable.cau(20749) + text);
 					}
 				}
 				return;
@@ -182,12 +182,12 @@ namespace conditie
 		private void OpenReport(object sender, EventArgs e)
 		{
 			string folder = Path.GetDirectoryName(Application.ExecutablePath);
-			string program = folder + TextResources.cau(15102);
+			string program = folder + StringTable.cau(15102);
 			string[] arguments = new string[5];
 			arguments[0] = sPar_Server;
-			arguments[1] = TextResources.cau(7137);
+			arguments[1] = StringTable.cau(7137);
 			arguments[2] = sPar_User;
-			arguments[3] = TextResources.cau(7137);
+			arguments[3] = StringTable.cau(7137);
 			arguments[4] = sPar_Klant;
 			System.Diagnostics.Process.Start(program, string.Concat(arguments));
 		}
@@ -204,19 +204,19 @@ namespace conditie
 			objectList.ListViewItemSorter = null;
 			string query;
 			string[] parts = new string[5];
-			parts[0] = TextResources.cau(10399);
+			parts[0] = StringTable.cau(10399);
 			parts[1] = clientName;
-			parts[2] = TextResources.cau(4957);
+			parts[2] = StringTable.cau(4957);
 			parts[3] = clientCode;
-			parts[4] = TextResources.cau(8705);
+			parts[4] = StringTable.cau(8705);
 			query = string.Concat(parts);
 			search.sZoekstring = search.sZoekstring.ToLower().Replace("'", "''");
-			query = query + TextResources.cau(20795) + search.sZoekstring + TextResources.cau(4957);
-			query = query + TextResources.cau(20957) + search.sZoekstring + TextResources.cau(4957);
-			query = query + TextResources.cau(20979) + search.sZoekstring + TextResources.cau(4957);
-			query = query + TextResources.cau(20882) + search.sZoekstring + TextResources.cau(4957);
-			query = query + TextResources.cau(20872) + search.sZoekstring + TextResources.cau(4957);
-			query = query + TextResources.cau(20910) + search.sZoekstring + TextResources.cau(6275);
+			query = query + StringTable.cau(20795) + search.sZoekstring + StringTable.cau(4957);
+			query = query + StringTable.cau(20957) + search.sZoekstring + StringTable.cau(4957);
+			query = query + StringTable.cau(20979) + search.sZoekstring + StringTable.cau(4957);
+			query = query + StringTable.cau(20882) + search.sZoekstring + StringTable.cau(4957);
+			query = query + StringTable.cau(20872) + search.sZoekstring + StringTable.cau(4957);
+			query = query + StringTable.cau(20910) + search.sZoekstring + StringTable.cau(6275);
 			search.Dispose();
 			objectList.BeginUpdate();
 			ClearLabels();
@@ -231,7 +231,7 @@ namespace conditie
 		{
 			if (e.KeyCode == Keys.A && e.Modifiers == Keys.Control)
 			{
-				objectList.Tag = TextResources.cau(9130);
+				objectList.Tag = StringTable.cau(9130);
 				for (int i = 0; i < objectList.Items.Count; i = i + 1)
 				{
 					objectList.Items[i].Selected = true;
@@ -240,7 +240,7 @@ namespace conditie
 			}
 			if (e.KeyCode == Keys.Escape)
 			{
-				if (MessageBox.Show(TextResources.cau(20549), TextResources.cau(13820), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+				if (MessageBox.Show(StringTable.cau(20549), StringTable.cau(13820), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
 					cancelRequested = true;
 				}
@@ -249,7 +249,7 @@ namespace conditie
 
 		private void SetMouseTagHint(object sender, MouseEventArgs e)
 		{
-			objectList.Tag = TextResources.cau(8784);
+			objectList.Tag = StringTable.cau(8784);
 		}
 
 		private void ClearListTag(object sender, EventArgs e)
@@ -266,7 +266,7 @@ namespace conditie
 		private bool ApplyMenuVisibility(string level)
 		{
 			bool result = true;
-			if (level == TextResources.cau(15210))
+			if (level == StringTable.cau(15210))
 			{
 				openMenuItem.Visible = (layoutMenuItem.Visible = (pasteMenuItem.Visible = (copyMenuItem2.Visible = false)));
 				fourthSeparator.Visible = (firstSeparator2.Visible = false);
@@ -293,10 +293,10 @@ namespace conditie
 			{
 				return true;
 			}
-			int index = ResultView.Find(TextResources.cau(4762));
+			int index = ResultView.Find(StringTable.cau(4762));
 			if (index > -1)
 			{
-				if (ResultView[index][TextResources.cau(20588)].ToString() == TextResources.cau(15492))
+				if (ResultView[index][StringTable.cau(20588)].ToString() == StringTable.cau(15492))
 				{
 					openMenuItem.Visible = (layoutMenuItem.Visible = (pasteMenuItem.Visible = (copyMenuItem2.Visible = true)));
 					editMenuItem2.Visible = (deleteMenuItem.Visible = (copyMenuItem.Visible = (deleteMenuItem2.Visible = true)));
@@ -316,10 +316,10 @@ namespace conditie
 					classicGrid.DisableEdit();
 				}
 			}
-			index = ResultView.Find(TextResources.cau(4937));
+			index = ResultView.Find(StringTable.cau(4937));
 			if (index > -1)
 			{
-				if (ResultView[index][TextResources.cau(20588)].ToString() == TextResources.cau(15492))
+				if (ResultView[index][StringTable.cau(20588)].ToString() == StringTable.cau(15492))
 				{
 					editMenuItem2.Visible = (deleteMenuItem.Visible = (copyMenuItem.Visible = (deleteMenuItem2.Visible = true)));
 					firstSeparator.Visible = (secondSeparator.Visible = (firstSeparator2.Visible = (fourthSeparator.Visible = false)));
@@ -357,7 +357,7 @@ namespace conditie
 			string location = objectList.FocusedItem.SubItems[ColumnDetail2.Index].Text;
 			try
 			{
-				location = location.Substring(0, location.IndexOf(TextResources.cau(20501)));
+				location = location.Substring(0, location.IndexOf(StringTable.cau(20501)));
 			}
 			catch
 			{
@@ -365,7 +365,7 @@ namespace conditie
 			}
 			try
 			{
-				location = location.Substring(0, location.IndexOf(TextResources.cau(20510)));
+				location = location.Substring(0, location.IndexOf(StringTable.cau(20510)));
 			}
 			catch
 			{
@@ -373,7 +373,7 @@ namespace conditie
 			}
 			try
 			{
-				location = location.Replace(TextResources.cau(20509), TextResources.cau(20486));
+				location = location.Replace(StringTable.cau(20509), StringTable.cau(20486));
 			}
 			catch
 			{
@@ -381,17 +381,17 @@ namespace conditie
 			}
 			try
 			{
-				location = location.Replace(TextResources.cau(20481), "");
+				location = location.Replace(StringTable.cau(20481), "");
 			}
 			catch
 			{
 				// ignored
 			}
-			location = location + TextResources.cau(7137) + objectList.FocusedItem.SubItems[ColumnDetail3.Index].Text;
-			string address = TextResources.cau(20493) + location;
+			location = location + StringTable.cau(7137) + objectList.FocusedItem.SubItems[ColumnDetail3.Index].Text;
+			string address = StringTable.cau(20493) + location;
 			if (objectList.FocusedItem.SubItems[ColumnDetail3.Index].Tag != null && objectList.FocusedItem.SubItems[ColumnDetail3.Index].Tag.ToString() != "")
 			{
-				address = TextResources.cau(20525) + objectList.FocusedItem.SubItems[ColumnDetail3.Index].Tag.ToString() + TextResources.cau(20681);
+				address = StringTable.cau(20525) + objectList.FocusedItem.SubItems[ColumnDetail3.Index].Tag.ToString() + StringTable.cau(20681);
 			}
 			if (frmLocatie.sLastLocatie != address)
 			{
@@ -427,14 +427,14 @@ namespace conditie
 			{
 				return;
 			}
-			if (e.NextTab.Text == TextResources.cau(20723))
+			if (e.NextTab.Text == StringTable.cau(20723))
 			{
 				EditGroup.Enabled = false;
 				WaitImage.Visible = false;
 				PhotoGroup.Visible = false;
 				LoadPhotoList();
 			}
-			if (e.NextTab.Text == TextResources.cau(4545))
+			if (e.NextTab.Text == StringTable.cau(4545))
 			{
 				EditGroup.Enabled = false;
 				WaitImage.Visible = false;
@@ -445,7 +445,7 @@ namespace conditie
 					connection.ConnectionString = connectionString;
 					yj(connection);
 					connection.Close();
-					if (statusPicture.Image.Tag.ToString() == TextResources.cau(15303))
+					if (statusPicture.Image.Tag.ToString() == StringTable.cau(15303))
 					{
 						PhotoGroup.Visible = true;
 					}
@@ -454,18 +454,18 @@ namespace conditie
 						PhotoGroup.Visible = false;
 					}
 				}
-				else if (statusPicture.Image.Tag.ToString() == TextResources.cau(15303))
+				else if (statusPicture.Image.Tag.ToString() == StringTable.cau(15303))
 				{
 					PhotoGroup.Visible = true;
 				}
 			}
-			if (e.NextTab.Text == TextResources.cau(20730))
+			if (e.NextTab.Text == StringTable.cau(20730))
 			{
 				EditGroup.Enabled = true;
 				WaitImage.Visible = true;
 				PhotoGroup.Visible = false;
 			}
-			if (e.NextTab.Text == TextResources.cau(20707))
+			if (e.NextTab.Text == StringTable.cau(20707))
 			{
 				RestoreSelection();
 			}
@@ -493,13 +493,13 @@ namespace conditie
 				LayoutDataSet = new DataSet();
 				LayoutDataSet = form.dsOpmaak.Copy();
 				string folder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-				folder = Path.Combine(folder, TextResources.cau(20715));
+				folder = Path.Combine(folder, StringTable.cau(20715));
 				if (!Directory.Exists(folder))
 				{
 					Directory.CreateDirectory(folder);
 				}
-				LayoutDataSet.WriteXml(folder + TextResources.cau(15973));
-				DataView view = new DataView(LayoutDataSet.Tables[TextResources.cau(16313)], "", TextResources.cau(15891), DataViewRowState.CurrentRows);
+				LayoutDataSet.WriteXml(folder + StringTable.cau(15973));
+				DataView view = new DataView(LayoutDataSet.Tables[StringTable.cau(16313)], "", StringTable.cau(15891), DataViewRowState.CurrentRows);
 				DetailList.BeginUpdate();
 				int i;
 				int index;
@@ -508,37 +508,37 @@ namespace conditie
 					index = view.Find(itemList.Columns[i].Tag);
 					if (index > -1)
 					{
-						if (view[index][TextResources.cau(15883)].ToString() == TextResources.cau(20631))
+						if (view[index][StringTable.cau(15883)].ToString() == StringTable.cau(20631))
 						{
 							itemList.Columns[i].Width = 20;
 						}
-						if (view[index][TextResources.cau(15934)].ToString() == TextResources.cau(14403))
+						if (view[index][StringTable.cau(15934)].ToString() == StringTable.cau(14403))
 						{
 							itemList.Columns[i].Width = 0;
 						}
-						if (view[index][TextResources.cau(15891)].ToString() == TextResources.cau(8563))
+						if (view[index][StringTable.cau(15891)].ToString() == StringTable.cau(8563))
 						{
-							columnWidths[0] = int.Parse(view[index][TextResources.cau(15883)].ToString());
+							columnWidths[0] = int.Parse(view[index][StringTable.cau(15883)].ToString());
 						}
-						if (view[index][TextResources.cau(15891)].ToString() == TextResources.cau(8550))
+						if (view[index][StringTable.cau(15891)].ToString() == StringTable.cau(8550))
 						{
-							columnWidths[1] = int.Parse(view[index][TextResources.cau(15883)].ToString());
+							columnWidths[1] = int.Parse(view[index][StringTable.cau(15883)].ToString());
 						}
-						if (view[index][TextResources.cau(15891)].ToString() == TextResources.cau(8556))
+						if (view[index][StringTable.cau(15891)].ToString() == StringTable.cau(8556))
 						{
-							columnWidths[2] = int.Parse(view[index][TextResources.cau(15883)].ToString());
+							columnWidths[2] = int.Parse(view[index][StringTable.cau(15883)].ToString());
 						}
-						if (view[index][TextResources.cau(15891)].ToString() == TextResources.cau(8466))
+						if (view[index][StringTable.cau(15891)].ToString() == StringTable.cau(8466))
 						{
-							columnWidths[3] = int.Parse(view[index][TextResources.cau(15883)].ToString());
+							columnWidths[3] = int.Parse(view[index][StringTable.cau(15883)].ToString());
 						}
-						if (view[index][TextResources.cau(15891)].ToString() == TextResources.cau(8454))
+						if (view[index][StringTable.cau(15891)].ToString() == StringTable.cau(8454))
 						{
-							columnWidths[4] = int.Parse(view[index][TextResources.cau(15883)].ToString());
+							columnWidths[4] = int.Parse(view[index][StringTable.cau(15883)].ToString());
 						}
-						if (view[index][TextResources.cau(15891)].ToString() == TextResources.cau(8461))
+						if (view[index][StringTable.cau(15891)].ToString() == StringTable.cau(8461))
 						{
-							columnWidths[5] = int.Parse(view[index][TextResources.cau(15883)].ToString());
+							columnWidths[5] = int.Parse(view[index][StringTable.cau(15883)].ToString());
 						}
 					}
 				}

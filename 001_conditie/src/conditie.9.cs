@@ -241,7 +241,7 @@ namespace conditie
 				}
 				if (j != -1)
 				{
-					var item = CreateListItem(j, ColumnStatus.Index, 1, TextResources.text(9089));
+					var item = CreateListItem(j, ColumnStatus.Index, 1, StringTable.text(9089));
 					OAKListView.SendMessage(objectList.Handle, LvmSetItemA, 0, ref item);
 					objectList.Items[j].SubItems[ColumnStatus.Index].Text = "0";
 					objectList.Items[j].SubItems[CardNumberColumn.Index].Text = f.sMeetNr.Trim();
@@ -288,7 +288,7 @@ namespace conditie
 					
 					if (j != -1)
 					{
-						var item = CreateListItem(j, ColumnStatus.Index, 2, TextResources.text(9089));
+						var item = CreateListItem(j, ColumnStatus.Index, 2, StringTable.text(9089));
 						OAKListView.SendMessage(objectList.Handle, LvmSetItemA, 0, ref item);
 						objectList.Items[j].SubItems[ColumnStatus.Index].Text = "1";
 						objectList.Items[j].SubItems[CardNumberColumn.Index].Text = f.sMeetNr.Trim();
@@ -455,7 +455,7 @@ namespace conditie
 			{
 				var item = CreateListItem(j, ColumnStatus.Index, 2, "");
 				OAKListView.SendMessage(objectList.Handle, LvmSetItemA, 0, ref item);
-				objectList.Items[j].SubItems[ColumnStatus.Index].Text = TextResources.text(15210);
+				objectList.Items[j].SubItems[ColumnStatus.Index].Text = StringTable.text(15210);
 				// status
 
 				if (maxi != -1) objectList.Items[j].SubItems[CardNumberColumn.Index].Text = maxi.ToString();

@@ -236,19 +236,19 @@ namespace conditie
                 userRole = drow["objectcode"].ToString().Trim();
                 if (drow["letmeteruser"].ToString().Trim() != "") { firstFilterValue = drow["letmeteruser"].ToString().Trim();}
                 if (drow["peilruimtelock"].ToString().Trim() != ""){ secondFilterValue = drow["peilruimtelock"].ToString().Trim();}
-                if (drow[TextResources.cau(14617)].ToString().Trim() != ""){ thirdFilterValue = drow[TextResources.cau(14617)].ToString().Trim();}
+                if (drow[StringTable.cau(14617)].ToString().Trim() != ""){ thirdFilterValue = drow[StringTable.cau(14617)].ToString().Trim();}
                 // clientCode collects the user's filter clauses. It must be complete before
                 // LoadResults appends it to the I602 query.
-                if (drow["letmeteruser"].ToString().Trim() != "") { clientCode = clientCode + TextResources.cau(15422) + firstFilterValue + TextResources.cau(4957);}
-                if (drow["peilruimtelock"].ToString().Trim() != "") { clientCode = clientCode + TextResources.cau(15404) + secondFilterValue + TextResources.cau(4957);}
-                if (drow[TextResources.cau(14617)].ToString().Trim() != "") { clientCode = clientCode + TextResources.cau(15578) + thirdFilterValue + TextResources.cau(4957);}
+                if (drow["letmeteruser"].ToString().Trim() != "") { clientCode = clientCode + StringTable.cau(15422) + firstFilterValue + StringTable.cau(4957);}
+                if (drow["peilruimtelock"].ToString().Trim() != "") { clientCode = clientCode + StringTable.cau(15404) + secondFilterValue + StringTable.cau(4957);}
+                if (drow[StringTable.cau(14617)].ToString().Trim() != "") { clientCode = clientCode + StringTable.cau(15578) + thirdFilterValue + StringTable.cau(4957);}
 			    dsBenaming.Dispose();
-                if (userRole == TextResources.cau(15560))
+                if (userRole == StringTable.cau(15560))
                 {
-                    CurrentQuery = TextResources.cau(15606) + sPar_User.Replace("'", "''") + TextResources.cau(4957);
+                    CurrentQuery = StringTable.cau(15606) + sPar_User.Replace("'", "''") + StringTable.cau(4957);
                     drBenaming = CreateAdapter(CurrentQuery, objConnection);
                     DataSet dsView = new DataSet(); drBenaming.Fill(dsView);
-                    ResultView = new DataView(dsView.Tables[0], "", TextResources.cau(15516), DataViewRowState.CurrentRows);
+                    ResultView = new DataView(dsView.Tables[0], "", StringTable.cau(15516), DataViewRowState.CurrentRows);
                 }
                 drBenaming.Dispose();
             }
@@ -272,47 +272,47 @@ namespace conditie
                     // captions already held.
                     if (cFilters == null)
                     {
-                        strHaal = TextResources.cau(15535) + clientName.Replace("'", "''") + TextResources.cau(4957);
+                        strHaal = StringTable.cau(15535) + clientName.Replace("'", "''") + StringTable.cau(4957);
                         hCUSTOMERS = CreateAdapter(strHaal, objConnection);
                         dCUSTOMERS = new DataSet(); hCUSTOMERS.Fill(dCUSTOMERS);
                         DataRow drFilter = dCUSTOMERS.Tables[0].Rows[0];
                         cFilters = new cFilterNaam();
-                        cFilters.obj1_naam = drFilter[TextResources.cau(16201)].ToString().Trim();
-                        cFilters.obj2_naam = drFilter[TextResources.cau(16255)].ToString().Trim();
-                        cFilters.obj3_naam = drFilter[TextResources.cau(16229)].ToString().Trim();
-                        cFilters.obj4_naam = drFilter[TextResources.cau(16235)].ToString().Trim();
-                        cFilters.obj5_naam = drFilter[TextResources.cau(16145)].ToString().Trim();
-                        cFilters.objreg1_naam = drFilter[TextResources.cau(16135)].ToString().Trim();
-                        cFilters.rel1_naam = drFilter[TextResources.cau(16136)].ToString().Trim();
-                        cFilters.rel2_naam = drFilter[TextResources.cau(16190)].ToString().Trim();
-                        cFilters.rel3_naam = drFilter[TextResources.cau(16164)].ToString().Trim();
-                        cFilters.rel4_naam = drFilter[TextResources.cau(16170)].ToString().Trim();
-                        cFilters.rel5_naam = drFilter[TextResources.cau(16336)].ToString().Trim();
-                        cFilters.rel6_naam = drFilter[TextResources.cau(16326)].ToString().Trim();
-                        cFilters.rel7_naam = drFilter[TextResources.cau(16332)].ToString().Trim();
-                        cFilters.rel8_naam = drFilter[TextResources.cau(16370)].ToString().Trim();
-                        cFilters.cp1_naam = drFilter[TextResources.cau(16376)].ToString().Trim();
-                        cFilters.cp2_naam = drFilter[TextResources.cau(16353)].ToString().Trim();
-                        cFilters.cp3_naam = drFilter[TextResources.cau(16278)].ToString().Trim();
+                        cFilters.obj1_naam = drFilter[StringTable.cau(16201)].ToString().Trim();
+                        cFilters.obj2_naam = drFilter[StringTable.cau(16255)].ToString().Trim();
+                        cFilters.obj3_naam = drFilter[StringTable.cau(16229)].ToString().Trim();
+                        cFilters.obj4_naam = drFilter[StringTable.cau(16235)].ToString().Trim();
+                        cFilters.obj5_naam = drFilter[StringTable.cau(16145)].ToString().Trim();
+                        cFilters.objreg1_naam = drFilter[StringTable.cau(16135)].ToString().Trim();
+                        cFilters.rel1_naam = drFilter[StringTable.cau(16136)].ToString().Trim();
+                        cFilters.rel2_naam = drFilter[StringTable.cau(16190)].ToString().Trim();
+                        cFilters.rel3_naam = drFilter[StringTable.cau(16164)].ToString().Trim();
+                        cFilters.rel4_naam = drFilter[StringTable.cau(16170)].ToString().Trim();
+                        cFilters.rel5_naam = drFilter[StringTable.cau(16336)].ToString().Trim();
+                        cFilters.rel6_naam = drFilter[StringTable.cau(16326)].ToString().Trim();
+                        cFilters.rel7_naam = drFilter[StringTable.cau(16332)].ToString().Trim();
+                        cFilters.rel8_naam = drFilter[StringTable.cau(16370)].ToString().Trim();
+                        cFilters.cp1_naam = drFilter[StringTable.cau(16376)].ToString().Trim();
+                        cFilters.cp2_naam = drFilter[StringTable.cau(16353)].ToString().Trim();
+                        cFilters.cp3_naam = drFilter[StringTable.cau(16278)].ToString().Trim();
                         dCUSTOMERS.Dispose();
                         // These numbers stay empty when the lookup fails or finds no row.
                         cFilters.t232nr = cFilters.t234nr = cFilters.t236nr = "";
                         try
                         {
-                            strHaal = TextResources.cau(16287) + clientName.Replace("'", "''") + TextResources.cau(4957);
+                            strHaal = StringTable.cau(16287) + clientName.Replace("'", "''") + StringTable.cau(4957);
                             hCUSTOMERS = CreateAdapter(strHaal, objConnection);
                             dCUSTOMERS = new DataSet(); hCUSTOMERS.Fill(dCUSTOMERS);
                             if (dCUSTOMERS.Tables[0].Rows.Count > 0)
                             {
-                                DataView dvNummers = new DataView(dCUSTOMERS.Tables[0], "", TextResources.cau(16313), DataViewRowState.CurrentRows);
+                                DataView dvNummers = new DataView(dCUSTOMERS.Tables[0], "", StringTable.cau(16313), DataViewRowState.CurrentRows);
                                 // DataView.Find searches on the view's sort column, so the sort
                                 // string given above must name the key column.
-                                int iFound = dvNummers.Find(TextResources.cau(16291));
-                                if (iFound > -1) { cFilters.t232nr = dvNummers[iFound][TextResources.cau(5082)].ToString().Trim(); }
-                                iFound = dvNummers.Find(TextResources.cau(16298));
-                                if (iFound > -1) { cFilters.t234nr = dvNummers[iFound][TextResources.cau(5082)].ToString().Trim(); }
-                                iFound = dvNummers.Find(TextResources.cau(15957));
-                                if (iFound > -1) { cFilters.t236nr = dvNummers[iFound][TextResources.cau(5082)].ToString().Trim(); }
+                                int iFound = dvNummers.Find(StringTable.cau(16291));
+                                if (iFound > -1) { cFilters.t232nr = dvNummers[iFound][StringTable.cau(5082)].ToString().Trim(); }
+                                iFound = dvNummers.Find(StringTable.cau(16298));
+                                if (iFound > -1) { cFilters.t234nr = dvNummers[iFound][StringTable.cau(5082)].ToString().Trim(); }
+                                iFound = dvNummers.Find(StringTable.cau(15957));
+                                if (iFound > -1) { cFilters.t236nr = dvNummers[iFound][StringTable.cau(5082)].ToString().Trim(); }
                                 dvNummers.Dispose();
                             }
                             dCUSTOMERS.Dispose();
@@ -331,7 +331,7 @@ namespace conditie
                 // This lets the loading dialog repaint between the two loads.
                 Application.DoEvents();
                 ClearLabels();
-                LoadResults("select * from I602 where I602.RD02L1NR= \'" + clientName.Replace("'", "''") + TextResources.cau(15964) + clientCode, objConnection);
+                LoadResults("select * from I602 where I602.RD02L1NR= \'" + clientName.Replace("'", "''") + StringTable.cau(15964) + clientCode, objConnection);
                 LoadedCheckBox.Checked = true;
                 Application.DoEvents();
                 objConnection.Close();
@@ -397,34 +397,34 @@ namespace conditie
 			Boolean igret = false; 
 			// If no row exists for this column, the four default rows below are added. That way
 			// layout files without these columns still get them.
-			foreach(DataRow dr in LayoutDataSet.Tables[TextResources.cau(16313)].Rows)
+			foreach(DataRow dr in LayoutDataSet.Tables[StringTable.cau(16313)].Rows)
 			{
-				if (dr[TextResources.cau(15891)].ToString()==TextResources.cau(15903))
+				if (dr[StringTable.cau(15891)].ToString()==StringTable.cau(15903))
 				{
  					igret = !false;break;
 				}
 			}
 			if (igret==false)
 			{
-				AddLayoutRow(TextResources.cau(15872), TextResources.cau(15923), TextResources.cau(15911), TextResources.cau(15915), TextResources.cau(15903));
-				AddLayoutRow(TextResources.cau(16094), TextResources.cau(15923), TextResources.cau(16093), TextResources.cau(16067), TextResources.cau(16065));
-				AddLayoutRow(TextResources.cau(16119), TextResources.cau(15923), TextResources.cau(16114), TextResources.cau(7740), TextResources.cau(16122));
-				AddLayoutRow(TextResources.cau(16096), TextResources.cau(15923), TextResources.cau(16111), TextResources.cau(16020), TextResources.cau(16018));
+				AddLayoutRow(StringTable.cau(15872), StringTable.cau(15923), StringTable.cau(15911), StringTable.cau(15915), StringTable.cau(15903));
+				AddLayoutRow(StringTable.cau(16094), StringTable.cau(15923), StringTable.cau(16093), StringTable.cau(16067), StringTable.cau(16065));
+				AddLayoutRow(StringTable.cau(16119), StringTable.cau(15923), StringTable.cau(16114), StringTable.cau(7740), StringTable.cau(16122));
+				AddLayoutRow(StringTable.cau(16096), StringTable.cau(15923), StringTable.cau(16111), StringTable.cau(16020), StringTable.cau(16018));
 			}
 			igret = false; 
 			// The same check is made for a second group of columns, which get three default rows.
-			foreach(DataRow dr in LayoutDataSet.Tables[TextResources.cau(16313)].Rows)
+			foreach(DataRow dr in LayoutDataSet.Tables[StringTable.cau(16313)].Rows)
 			{
-				if (dr[TextResources.cau(15891)].ToString()==TextResources.cau(16024))
+				if (dr[StringTable.cau(15891)].ToString()==StringTable.cau(16024))
 				{
  					igret = !false;break;
 				}
 			}
 			if (igret==false)
 			{
-				AddLayoutRow(TextResources.cau(15923), TextResources.cau(16001), TextResources.cau(16012), TextResources.cau(16053), TextResources.cau(16024));
-				AddLayoutRow(TextResources.cau(7900), TextResources.cau(16001), TextResources.cau(16059), TextResources.cau(16032), TextResources.cau(8534));
-				AddLayoutRow(TextResources.cau(7899), TextResources.cau(15923), TextResources.cau(8543), TextResources.cau(8516), TextResources.cau(8522));
+				AddLayoutRow(StringTable.cau(15923), StringTable.cau(16001), StringTable.cau(16012), StringTable.cau(16053), StringTable.cau(16024));
+				AddLayoutRow(StringTable.cau(7900), StringTable.cau(16001), StringTable.cau(16059), StringTable.cau(16032), StringTable.cau(8534));
+				AddLayoutRow(StringTable.cau(7899), StringTable.cau(15923), StringTable.cau(8543), StringTable.cau(8516), StringTable.cau(8522));
 			}
 			int iv= 0;
 			while (iv< itemList.Columns.Count)
@@ -433,28 +433,28 @@ namespace conditie
 				// have a non-null Tag.
 				itemList.Columns[iv].Name = itemList.Columns[iv].Tag.ToString(); iv++ ;
 			}
-			DataView layoutView = new DataView(LayoutDataSet.Tables[TextResources.cau(16313)], "", TextResources.cau(15887), DataViewRowState.CurrentRows);  
+			DataView layoutView = new DataView(LayoutDataSet.Tables[StringTable.cau(16313)], "", StringTable.cau(15887), DataViewRowState.CurrentRows);  
 			String fo;
 			foreach(DataRowView drigv in layoutView)
 			{
-				fo=drigv[TextResources.cau(15891)].ToString();
+				fo=drigv[StringTable.cau(15891)].ToString();
 				// Position and width must be integers, or int.Parse throws.
-				itemList.Columns[fo].DisplayIndex=int.Parse(drigv[TextResources.cau(15887)].ToString());
-				itemList.Columns[fo].Width=int.Parse(drigv[TextResources.cau(15883)].ToString());
-				itemList.Columns[fo].Text=drigv[TextResources.cau(15905)].ToString();
+				itemList.Columns[fo].DisplayIndex=int.Parse(drigv[StringTable.cau(15887)].ToString());
+				itemList.Columns[fo].Width=int.Parse(drigv[StringTable.cau(15883)].ToString());
+				itemList.Columns[fo].Text=drigv[StringTable.cau(15905)].ToString();
 				// These six columns keep their layout width in columnWidths and are hidden with
 				// width 0.
-				if (fo == TextResources.cau(8563)) { columnWidths[0] = int.Parse(drigv[TextResources.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
-				if (fo == TextResources.cau(8550)) { columnWidths[1] = int.Parse(drigv[TextResources.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
-				if (fo == TextResources.cau(8556)) { columnWidths[2] = int.Parse(drigv[TextResources.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
-				if (fo == TextResources.cau(8466)) { columnWidths[3] = int.Parse(drigv[TextResources.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
-				if (fo == TextResources.cau(8454)) { columnWidths[4] = int.Parse(drigv[TextResources.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
-				if (fo == TextResources.cau(8461)) { columnWidths[5] = int.Parse(drigv[TextResources.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
+				if (fo == StringTable.cau(8563)) { columnWidths[0] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
+				if (fo == StringTable.cau(8550)) { columnWidths[1] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
+				if (fo == StringTable.cau(8556)) { columnWidths[2] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
+				if (fo == StringTable.cau(8466)) { columnWidths[3] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
+				if (fo == StringTable.cau(8454)) { columnWidths[4] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
+				if (fo == StringTable.cau(8461)) { columnWidths[5] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
 			} 
       		try
 			{
-				DataRow drALCV = LayoutDataSet.Tables[TextResources.cau(8511)].Rows[0];
-				String[] brcs  = drALCV[TextResources.cau(15883)].ToString().Split('|');
+				DataRow drALCV = LayoutDataSet.Tables[StringTable.cau(8511)].Rows[0];
+				String[] brcs  = drALCV[StringTable.cau(15883)].ToString().Split('|');
 				// An older layout stores 15 widths. Entries 4..13 move one place right and "86"
 				// goes into slot 4, so a0..a14 becomes a0..a3, 86, a4..a13. The old a14 is
 				// overwritten, and the array stays at 15 entries.
@@ -468,13 +468,13 @@ namespace conditie
 		}
 		private void AddLayoutRow(String sPositie, String sBreedte, String sWaarde, String sKop, String sKolom)
 		{
-			DataRow drig = LayoutDataSet.Tables[TextResources.cau(16313)].Rows.Add(new object[]{});
-			drig[TextResources.cau(15877)]=sPositie;drig[TextResources.cau(15887)]=sPositie;
-			drig[TextResources.cau(15883)]=sBreedte;drig[TextResources.cau(15934)]=TextResources.cau(1230);
-			drig[TextResources.cau(4411)]=TextResources.cau(1230);drig[TextResources.cau(5141)]=TextResources.cau(14403);
-			drig[TextResources.cau(15930)]=TextResources.cau(14403);
-			drig[TextResources.cau(4874)]=sWaarde;drig[TextResources.cau(15905)]=sKop;drig[TextResources.cau(15891)]=sKolom;
-			drig.SetParentRow(LayoutDataSet.Tables[TextResources.cau(15913)].Rows[0]);drig.EndEdit();
+			DataRow drig = LayoutDataSet.Tables[StringTable.cau(16313)].Rows.Add(new object[]{});
+			drig[StringTable.cau(15877)]=sPositie;drig[StringTable.cau(15887)]=sPositie;
+			drig[StringTable.cau(15883)]=sBreedte;drig[StringTable.cau(15934)]=StringTable.cau(1230);
+			drig[StringTable.cau(4411)]=StringTable.cau(1230);drig[StringTable.cau(5141)]=StringTable.cau(14403);
+			drig[StringTable.cau(15930)]=StringTable.cau(14403);
+			drig[StringTable.cau(4874)]=sWaarde;drig[StringTable.cau(15905)]=sKop;drig[StringTable.cau(15891)]=sKolom;
+			drig.SetParentRow(LayoutDataSet.Tables[StringTable.cau(15913)].Rows[0]);drig.EndEdit();
 		}
 		private String ShiftCharsBack(String dYCCSID)
 		{

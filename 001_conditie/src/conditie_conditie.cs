@@ -29,7 +29,7 @@ namespace conditie
 			theAdapter = CreateAdapter(CurrentQuery, theConnection);
 			if (theAdapter == null)
 			{
-				sReturn += TextResources.cau(22207);
+				sReturn += StringTable.cau(22207);
 			}
 			else
 			{
@@ -39,18 +39,18 @@ namespace conditie
 				theAdapter.Fill(theDataset);
 				if (theDataset.Tables[0].Rows.Count > 0)
 				{
-					sReturn += TextResources.cau(22205);
+					sReturn += StringTable.cau(22205);
 				}
 				else
 				{
-					sReturn += TextResources.cau(22207);
+					sReturn += StringTable.cau(22207);
 				}
 			}
 			CurrentQuery = "select total, contrl_nm from conditie where " + sWhere + "contr_id = ?";
 			theAdapter = CreateAdapter(CurrentQuery, theConnection);
 			if (theAdapter == null)
 			{
-				sReturn += TextResources.cau(22207);
+				sReturn += StringTable.cau(22207);
 			}
 			else
 			{
@@ -60,18 +60,18 @@ namespace conditie
 				theAdapter.Fill(theDataset);
 				if (theDataset.Tables[0].Rows.Count > 0)
 				{
-					sReturn += TextResources.cau(22907);
+					sReturn += StringTable.cau(22907);
 				}
 				else
 				{
-					sReturn += TextResources.cau(22207);
+					sReturn += StringTable.cau(22207);
 				}
 			}
 			CurrentQuery = "SELECT p_belang,total FROM conditie where " + sWhere + "contr_id = ?";
 			theAdapter = CreateAdapter(CurrentQuery, theConnection);
 			if (theAdapter == null)
 			{
-				sReturn += TextResources.cau(22207);
+				sReturn += StringTable.cau(22207);
 			}
 			else
 			{
@@ -80,10 +80,10 @@ namespace conditie
 				DataSet theDataset = new DataSet();
 				theAdapter.Fill(theDataset);
 				if (theDataset.Tables[0].Rows.Count > 0){
-					sReturn += TextResources.cau(20826);
+					sReturn += StringTable.cau(20826);
 				}
 				else{
-					sReturn += TextResources.cau(22207);
+					sReturn += StringTable.cau(22207);
 				}
 			}
 			return sReturn;
@@ -165,7 +165,7 @@ namespace conditie
                             "and lft_tm = '" + sParam[4].ToString() + "' " +
                             "and btr_van = '" + sParam[5].ToString() + "' " +
                             "and btr_tm ='" + sParam[6].ToString() + "' " +
-                            "and opm_blob ='" + sParam[7].ToString() + TextResources.cau(22144) + sParam[8].ToString() + TextResources.cau(7733);
+                            "and opm_blob ='" + sParam[7].ToString() + StringTable.cau(22144) + sParam[8].ToString() + StringTable.cau(7733);
             string sQuery;
            
             System.Data.Odbc.OdbcDataAdapter theAdapter;
@@ -202,16 +202,16 @@ namespace conditie
             {
                 return null;
             }
-            if (sText.Contains(TextResources.cau(4957)))
+            if (sText.Contains(StringTable.cau(4957)))
             {
-                sText = sText.Replace(TextResources.cau(4957), TextResources.cau(14282));
+                sText = sText.Replace(StringTable.cau(4957), StringTable.cau(14282));
             }
             return sText.Trim();
         }
         private string ConvertDecimalSeparator(string sValue)
         {
             sValue = sValue.Replace(',', '.');
-            if (sDecimal == TextResources.cau(7137))
+            if (sDecimal == StringTable.cau(7137))
             {
                 sValue = sValue.Replace('.', ',');
             }
@@ -306,7 +306,7 @@ namespace conditie
         private void ShowSelectedDetail(object sender, System.EventArgs e)
         {
             if (DetailListView.FocusedItem == null) { return; }
-            if (DetailListView.FocusedItem.Text != TextResources.cau(14322))
+            if (DetailListView.FocusedItem.Text != StringTable.cau(14322))
             {
                 string[] sValues = DetailListView.FocusedItem.Tag.ToString().Split('|');
                 FirstValueLabel.Text = sValues[0].ToString();
@@ -333,21 +333,21 @@ namespace conditie
             {
                 progressBar.Value = iCount;
                 int iPercent = (int)((double)(progressBar.Value - progressBar.Minimum) / (double)(progressBar.Maximum - progressBar.Minimum) * 100d);
-                progressBar.CenterText = TextResources.cau(22576) + iPercent.ToString() + TextResources.cau(22572);
+                progressBar.CenterText = StringTable.cau(22576) + iPercent.ToString() + StringTable.cau(22572);
                 ((System.Windows.Forms.Control)progressBar).Refresh();
                 string sCont = itemList.Items[iCount].Tag.ToString();
                 string[] sParam = sCont.Split('|');
-                DataTable theTable = QueryCommands._GetTable_OSM(TextResources.cau(5027), sParam[0].ToString(), sParam[1].ToString(), sParam[2].ToString());
-                string sFilter = TextResources.cau(10251) + sParam[0].ToString() +
-                                 TextResources.cau(1906) + sParam[1].ToString() +
-                                 TextResources.cau(12784) + sParam[2].ToString() +
-                                 TextResources.cau(21250) + sParam[3].ToString() +
-                                 TextResources.cau(21299) + sParam[4].ToString() +
-                                 TextResources.cau(21280) + sParam[5].ToString() +
-                                 TextResources.cau(21457) + sParam[6].ToString() +
-                                 TextResources.cau(21440) + sParam[7].ToString() +
-                                 TextResources.cau(7733);
-                DataView theView = new DataView(theTable, sFilter, TextResources.cau(7126), DataViewRowState.CurrentRows);
+                DataTable theTable = QueryCommands._GetTable_OSM(StringTable.cau(5027), sParam[0].ToString(), sParam[1].ToString(), sParam[2].ToString());
+                string sFilter = StringTable.cau(10251) + sParam[0].ToString() +
+                                 StringTable.cau(1906) + sParam[1].ToString() +
+                                 StringTable.cau(12784) + sParam[2].ToString() +
+                                 StringTable.cau(21250) + sParam[3].ToString() +
+                                 StringTable.cau(21299) + sParam[4].ToString() +
+                                 StringTable.cau(21280) + sParam[5].ToString() +
+                                 StringTable.cau(21457) + sParam[6].ToString() +
+                                 StringTable.cau(21440) + sParam[7].ToString() +
+                                 StringTable.cau(7733);
+                DataView theView = new DataView(theTable, sFilter, StringTable.cau(7126), DataViewRowState.CurrentRows);
                 int iFound = theView.Count;
                 if (iFound > 0)
                 {
@@ -369,7 +369,7 @@ namespace conditie
             PositionProgressPanel(0, itemList.Items.Count);
             progressGroup.Visible = true;
             progressBar.ShowPercentage = false;
-            System.Data.Odbc.OdbcDataAdapter theAdapter = new System.Data.Odbc.OdbcDataAdapter(TextResources.cau(22570) + clientName + TextResources.cau(4957), theConnection);
+            System.Data.Odbc.OdbcDataAdapter theAdapter = new System.Data.Odbc.OdbcDataAdapter(StringTable.cau(22570) + clientName + StringTable.cau(4957), theConnection);
             DataSet theDataset = new DataSet();
             theAdapter.Fill(theDataset);
             theAdapter.Dispose();
@@ -378,21 +378,21 @@ namespace conditie
             {
                 progressBar.Value = iCount;
                 int iPercent = (int)((double)(progressBar.Value - progressBar.Minimum) / (double)(progressBar.Maximum - progressBar.Minimum) * 100d);
-                progressBar.CenterText = TextResources.cau(22772) + iPercent.ToString() + TextResources.cau(22572);
+                progressBar.CenterText = StringTable.cau(22772) + iPercent.ToString() + StringTable.cau(22572);
                 ((System.Windows.Forms.Control)progressBar).Refresh();
                 string sCont = itemList.Items[iCount].Tag.ToString();
                 string[] sParam = sCont.Split('|');
-                string sFilter = TextResources.cau(22766) + sParam[0].ToString() +
-                                 TextResources.cau(1906) + sParam[1].ToString() +
-                                 TextResources.cau(12784) + sParam[2].ToString() +
-                                 TextResources.cau(21250) + sParam[3].ToString() +
-                                 TextResources.cau(21299) + sParam[4].ToString() +
-                                 TextResources.cau(21280) + sParam[5].ToString() +
-                                 TextResources.cau(21457) + sParam[6].ToString() +
-                                 TextResources.cau(21440) + sParam[7].ToString() +
-                                 TextResources.cau(22675) + sParam[8].ToString() +
-                                 TextResources.cau(7733);
-                DataView theView = new DataView(theDataset.Tables[0], sFilter, TextResources.cau(7126), DataViewRowState.CurrentRows);
+                string sFilter = StringTable.cau(22766) + sParam[0].ToString() +
+                                 StringTable.cau(1906) + sParam[1].ToString() +
+                                 StringTable.cau(12784) + sParam[2].ToString() +
+                                 StringTable.cau(21250) + sParam[3].ToString() +
+                                 StringTable.cau(21299) + sParam[4].ToString() +
+                                 StringTable.cau(21280) + sParam[5].ToString() +
+                                 StringTable.cau(21457) + sParam[6].ToString() +
+                                 StringTable.cau(21440) + sParam[7].ToString() +
+                                 StringTable.cau(22675) + sParam[8].ToString() +
+                                 StringTable.cau(7733);
+                DataView theView = new DataView(theDataset.Tables[0], sFilter, StringTable.cau(7126), DataViewRowState.CurrentRows);
                 theView.Dispose();
             }
             itemList.EndUpdate();
@@ -401,31 +401,31 @@ namespace conditie
         }
         private void LoadLookupTable(System.Data.Odbc.OdbcConnection theConnection)
         {
-            string sQuery = TextResources.cau(23422) + clientName + TextResources.cau(4957);
+            string sQuery = StringTable.cau(23422) + clientName + StringTable.cau(4957);
             if (bQuest)
             {
-                sQuery = sQuery + TextResources.cau(11380);
+                sQuery = sQuery + StringTable.cau(11380);
             }
-            if (ArticleDataSet.Tables.Contains(TextResources.cau(22046)))
+            if (ArticleDataSet.Tables.Contains(StringTable.cau(22046)))
             {
-                ArticleDataSet.Tables.Remove(TextResources.cau(22046));
+                ArticleDataSet.Tables.Remove(StringTable.cau(22046));
             }
             System.Data.Odbc.OdbcDataAdapter theAdapter = new System.Data.Odbc.OdbcDataAdapter(sQuery, theConnection);
             DataSet theDataset = new DataSet();
             theAdapter.Fill(theDataset);
             theAdapter.Dispose();
-            ArticleDataSet.Tables.Add(TextResources.cau(22046));
-            ArticleDataSet.Tables[TextResources.cau(22046)].Columns.Add(TextResources.cau(5547));
-            ArticleDataSet.Tables[TextResources.cau(22046)].Columns.Add(TextResources.cau(5141));
-            ArticleDataSet.Tables[TextResources.cau(22046)].Columns.Add(TextResources.cau(9521));
+            ArticleDataSet.Tables.Add(StringTable.cau(22046));
+            ArticleDataSet.Tables[StringTable.cau(22046)].Columns.Add(StringTable.cau(5547));
+            ArticleDataSet.Tables[StringTable.cau(22046)].Columns.Add(StringTable.cau(5141));
+            ArticleDataSet.Tables[StringTable.cau(22046)].Columns.Add(StringTable.cau(9521));
             foreach (DataRow theRow in theDataset.Tables[0].Rows)
             {
-                DataRow newRow = ArticleDataSet.Tables[TextResources.cau(22046)].Rows.Add();
-                newRow[TextResources.cau(5547)] = theRow[TextResources.cau(4411)].ToString().Trim();
-                newRow[TextResources.cau(5141)] = theRow[TextResources.cau(5082)].ToString().Trim().ToLower();
-                newRow[TextResources.cau(9521)] = theRow[TextResources.cau(5226)].ToString().Trim() + TextResources.cau(12935) +
-                                                  theRow[TextResources.cau(5337)].ToString().Trim() + TextResources.cau(12935) +
-                                                  theRow[TextResources.cau(5264)].ToString().Trim();
+                DataRow newRow = ArticleDataSet.Tables[StringTable.cau(22046)].Rows.Add();
+                newRow[StringTable.cau(5547)] = theRow[StringTable.cau(4411)].ToString().Trim();
+                newRow[StringTable.cau(5141)] = theRow[StringTable.cau(5082)].ToString().Trim().ToLower();
+                newRow[StringTable.cau(9521)] = theRow[StringTable.cau(5226)].ToString().Trim() + StringTable.cau(12935) +
+                                                  theRow[StringTable.cau(5337)].ToString().Trim() + StringTable.cau(12935) +
+                                                  theRow[StringTable.cau(5264)].ToString().Trim();
             }
             theDataset.Dispose();
         }
@@ -446,19 +446,19 @@ namespace conditie
             }
             sParam = sCont.Split('|');
 
-            string sQuery = TextResources.cau(22924) + clientName +
-                            TextResources.cau(1863) + sParam[0].ToString() +
-                            TextResources.cau(1906) + sParam[1].ToString() +
-                            TextResources.cau(12784) + sParam[2].ToString() +
-                            TextResources.cau(21250) + sParam[3].ToString() +
-                            TextResources.cau(21299) + sParam[4].ToString() +
-                            TextResources.cau(21280) + sParam[5].ToString() +
-                            TextResources.cau(21457) + sParam[6].ToString() +
-                            TextResources.cau(21440) + sParam[7].ToString() +
-                            TextResources.cau(7733);
+            string sQuery = StringTable.cau(22924) + clientName +
+                            StringTable.cau(1863) + sParam[0].ToString() +
+                            StringTable.cau(1906) + sParam[1].ToString() +
+                            StringTable.cau(12784) + sParam[2].ToString() +
+                            StringTable.cau(21250) + sParam[3].ToString() +
+                            StringTable.cau(21299) + sParam[4].ToString() +
+                            StringTable.cau(21280) + sParam[5].ToString() +
+                            StringTable.cau(21457) + sParam[6].ToString() +
+                            StringTable.cau(21440) + sParam[7].ToString() +
+                            StringTable.cau(7733);
             if (IncludeExtraOption.CheckState == CheckState.Checked)
             {
-                sQuery = sQuery + TextResources.cau(22614) + sParam[8].ToString() + TextResources.cau(7733);
+                sQuery = sQuery + StringTable.cau(22614) + sParam[8].ToString() + StringTable.cau(7733);
             }
             System.Data.Odbc.OdbcDataAdapter theAdapter = OpenAdapter(sQuery);
             if (theAdapter == null) { return; }
@@ -479,19 +479,19 @@ namespace conditie
                 int iRow = 0;
                 foreach (DataRow theRow in theDataset.Tables[0].Rows)
                 {
-                    sCodes[iRow] = theRow[TextResources.cau(7123)].ToString().Trim();
-                    string sFilter = TextResources.cau(22042) + sParam[4].ToString() + TextResources.cau(12935) + sParam[5].ToString() + TextResources.cau(12935) + sParam[7].ToString() + TextResources.cau(4957);
-                    sDescriptions[iRow] = theRow[TextResources.cau(22599)].ToString().Trim() + TextResources.cau(4024) +
-                                          LookupDisplayValue(1, TextResources.cau(22046), sFilter, TextResources.cau(5547), theRow[TextResources.cau(22599)].ToString().Trim());
-                    sKeys[iRow] = theRow[TextResources.cau(6968)].ToString().Trim() + TextResources.cau(12935) + theRow[TextResources.cau(6945)].ToString().Trim();
+                    sCodes[iRow] = theRow[StringTable.cau(7123)].ToString().Trim();
+                    string sFilter = StringTable.cau(22042) + sParam[4].ToString() + StringTable.cau(12935) + sParam[5].ToString() + StringTable.cau(12935) + sParam[7].ToString() + StringTable.cau(4957);
+                    sDescriptions[iRow] = theRow[StringTable.cau(22599)].ToString().Trim() + StringTable.cau(4024) +
+                                          LookupDisplayValue(1, StringTable.cau(22046), sFilter, StringTable.cau(5547), theRow[StringTable.cau(22599)].ToString().Trim());
+                    sKeys[iRow] = theRow[StringTable.cau(6968)].ToString().Trim() + StringTable.cau(12935) + theRow[StringTable.cau(6945)].ToString().Trim();
                     iRow++;
                 }
                 theDataset.Dispose();
                 for (int i = 0; i < iCount; i++)
                 {
                     string[] sKey = sKeys[i].Split('|');
-                    sQuery = TextResources.cau(22604) + clientName + TextResources.cau(3835) + sCodes[i].ToString() + TextResources.cau(4957);
-                    sQuery = sQuery + TextResources.cau(22544) + sKey[0] + TextResources.cau(1906) + sKey[1] + TextResources.cau(4957);
+                    sQuery = StringTable.cau(22604) + clientName + StringTable.cau(3835) + sCodes[i].ToString() + StringTable.cau(4957);
+                    sQuery = sQuery + StringTable.cau(22544) + sKey[0] + StringTable.cau(1906) + sKey[1] + StringTable.cau(4957);
                     theAdapter = OpenAdapter(sQuery);
                     if (theAdapter == null) { return; }
                     theDataset = new DataSet();
@@ -499,7 +499,7 @@ namespace conditie
                     theAdapter.Dispose();
                     if (theDataset.Tables[0].Rows.Count > 0)
                     {
-                        sFiles[i] = theDataset.Tables[0].Rows[0][TextResources.cau(11157)].ToString().Trim();
+                        sFiles[i] = theDataset.Tables[0].Rows[0][StringTable.cau(11157)].ToString().Trim();
                     }
                     else
                     {
@@ -508,10 +508,10 @@ namespace conditie
                 }
                 if (PhotoDataSet.Tables.Count == 0)
                 {
-                    PhotoDataSet.Tables.Add(TextResources.cau(22542));
-                    PhotoDataSet.Tables[0].Columns.Add(TextResources.cau(22539));
-                    PhotoDataSet.Tables[0].Columns.Add(TextResources.cau(22582));
-                    PhotoDataSet.Tables[0].Columns.Add(TextResources.cau(22581));
+                    PhotoDataSet.Tables.Add(StringTable.cau(22542));
+                    PhotoDataSet.Tables[0].Columns.Add(StringTable.cau(22539));
+                    PhotoDataSet.Tables[0].Columns.Add(StringTable.cau(22582));
+                    PhotoDataSet.Tables[0].Columns.Add(StringTable.cau(22581));
                 }
                 else
                 {
@@ -527,15 +527,15 @@ namespace conditie
                     if (sFile != "")
                     {
                         DataRow newRow = PhotoDataSet.Tables[0].Rows.Add();
-                        newRow[TextResources.cau(22539)] = sCodes[i].ToString();
-                        newRow[TextResources.cau(22582)] = sFile;
-                        newRow[TextResources.cau(22581)] = sDescriptions[i].ToString();
+                        newRow[StringTable.cau(22539)] = sCodes[i].ToString();
+                        newRow[StringTable.cau(22582)] = sFile;
+                        newRow[StringTable.cau(22581)] = sDescriptions[i].ToString();
                         newRow.EndEdit();
                     }
                 }
                 frmFloaterGebreken.dsFoto = PhotoDataSet;
                 frmFloaterGebreken.sGebrek = sGebrek;
-                frmFloaterGebreken._ChangePicture(PhotoDataSet.Tables[0].Rows[0][TextResources.cau(22582)].ToString());
+                frmFloaterGebreken._ChangePicture(PhotoDataSet.Tables[0].Rows[0][StringTable.cau(22582)].ToString());
             }
             else
             {
