@@ -1,21 +1,9 @@
 using System;
 using System.Drawing;
-using System.Drawing.Printing;
-using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using System.IO;
 using System.Data.Odbc;
-using CrystalDecisions.Shared;
-using CrystalDecisions.CrystalReports.Engine;
-using RalmebexUsr;
-using matrices;
-using SelectReport;
-using clipboard;
-using validatie_cm;
-using cm_quick;
-using resizepictures;
-using rapportages;
 
 namespace conditie
 {

@@ -1,12 +1,6 @@
 using System;
-using System.Data;
 using System.Data.Odbc;
 using System.Windows.Forms;
-using System.IO;
-using System.Data.Sql;
-using ConditieMetingModel;
-using IbvUsr;
-using System.Data.SqlClient;
 
 namespace conditie
 {

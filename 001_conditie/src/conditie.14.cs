@@ -1,24 +1,11 @@
-using System;
-using System.IO;
-using System.Drawing;
 using System.Windows.Forms;
 using System.Data.Odbc;
 using System.Data;
-using RalmebexUsr;
-using Syncfusion.Windows.Forms;
-using Syncfusion.Windows.Forms.Tools;
 
 namespace conditie
 {
 	public partial class conditie : System.Windows.Forms.Form
 	{
-		/// <summary>
-		/// Doubles single quotes so a value can sit inside a quoted SQL literal. A null stays null.
-		/// </summary>
-		private static string EscapeSql(string value) {
-			return value == null ? null : value.Replace("'", "''");
-		}
-		
 		private void LoadArticles(object sender, System.EventArgs e) {
 			if (itemList.FocusedItem == null) return;
 			

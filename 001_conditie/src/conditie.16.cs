@@ -2,11 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.Odbc;
-using OAKControls;
-using matrices;
-using BGC = Gdbc.cDBgdbc;
-using IbvUsr;
-using printmenu;
 
 namespace conditie
 {

@@ -2,22 +2,10 @@ using System;
 using System.IO;
 using System.Data;
 using System.Data.Odbc;
-using System.ComponentModel;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using ControlArtist;
-using OAKControls;
-using Documents;
-using conditiemeting;
-using conditie.objectbaan;
-using cm_cob;
-using cm_class;
-using Gios.Gdbc;
-using CrystalDecisions.Shared;
-using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
-using cm;
 using cm.Properties;
 
 namespace conditie {

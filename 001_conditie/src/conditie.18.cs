@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using CustomControls;
 using System.Data.Odbc;
-using System.IO;
 
 namespace conditie
 {

@@ -1,16 +1,10 @@
-using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using System.IO;
-using Microsoft.Win32;
 
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 
 
 using OAKControls;
-using System.Data.Odbc;
 
 
 

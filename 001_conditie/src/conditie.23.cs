@@ -1,13 +1,4 @@
-using System;
-using System.Windows.Forms;
 using System.Data;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
-using IbvFuncties;
-using Gdbc;
-using CmFuncties;
-using ReportSource;
-using ConditieMetingModel;
 namespace conditie
 {
     public partial class conditie : System.Windows.Forms.Form

@@ -1,6 +1,5 @@
 namespace conditie {
     using System;
-    using System.ComponentModel;
     using System.Data;
     using System.Data.Odbc;
     using System.Drawing;

@@ -1,17 +1,10 @@
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.Data.Odbc;
-using System.Data.OleDb;
-using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
-using BetterListView;
-using Dotnetrix.Controls;
 
-using RalmebexUsr;
 using speciaalfilter;
-using System.Data.Common;
 
 namespace conditie
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.Odbc;
-using Microsoft.Win32;
 
 namespace conditie
 {

@@ -1,7 +1,5 @@
 namespace conditie
 {
-    using cm_diversen;
-    using cm_quick;
     using ConditieMetingModel;
     using IbvUsr;
     using System;

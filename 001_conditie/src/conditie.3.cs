@@ -2,16 +2,8 @@ using System;
 using System.Data;
 using System.Data.Odbc;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using ibv;
-using OAKControls;
-using CustomControls;
-using settings.data;
-using conditie;
-using CrystalDecisions.Shared;
-using CrystalDecisions.CrystalReports.Engine;
 
 namespace conditie
 {

@@ -4,11 +4,8 @@ using System.Data;
 using System.Data.Odbc;
 using System.IO;
 using System.Windows.Forms;
-using conditie.commands;
 using conditie.usercontrols;
 using ComponentOwl.BetterListView;
-using CustomControls;
-using OAKControls;
 
 namespace conditie
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.Odbc;
-using System.IO;
 using System.Windows.Forms;
 
 namespace conditie

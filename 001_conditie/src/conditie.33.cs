@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using conditie.Properties;
-using OAKControls;
 using ComponentOwl.BetterListView;
 using Dotnetrix.Controls;
 

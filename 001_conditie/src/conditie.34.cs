@@ -1,6 +1,5 @@
 #region Using
 
-using System.Windows.Forms;
 #endregion
 namespace conditie {
     public partial class conditie : System.Windows.Forms.Form

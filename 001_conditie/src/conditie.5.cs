@@ -1,14 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.Data;
 using System.Data.Odbc;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 
-using IbvUsr;
 
 namespace conditie
 {

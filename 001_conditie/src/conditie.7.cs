@@ -1,10 +1,6 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
 using System.Data.Odbc;
-using OAKControls;
 
 
 namespace conditie

@@ -1,11 +1,3 @@
-using gewogen;
-using CrystalDecisions.Windows.Forms;
-using ColumnFilter.BL;
-using selectreport;
-using conditie_cob;
-using diversen;
-using diversen.test;
-using cm_diversen;
 
 
 namespace conditie

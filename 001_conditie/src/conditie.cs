@@ -2,17 +2,11 @@ using System;
 using System.IO;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Linq;
-using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using System.Reflection;
 using System.Data;
 using System.Data.Odbc;
 using Microsoft.Win32;
 using conditie.commands;
-using conditie.functions;
-using conditie.reports;
 using conditie.usercontrols;
 using RalmebexUsr;
 

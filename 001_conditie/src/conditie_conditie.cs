@@ -1,9 +1,4 @@
-using System;
 using System.Windows.Forms;
-using System.Data; using System.Data.Odbc;
-using System.Drawing.Drawing2D;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 namespace conditie
 {
     public partial class conditie : System.Windows.Forms.Form
