@@ -8,7 +8,6 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 using Gdbc;
-using Ibv.Users;
 using ConditieMetingModel;
 
 class MeasurementCardImporter

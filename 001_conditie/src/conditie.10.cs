@@ -579,7 +579,7 @@ namespace conditie
 				return;
 			//
 			deleteMenuItem.Enabled = copyMenuItem.Enabled = editMenuItem2.Enabled = deleteMenuItem2.Enabled = printMenuItem.Enabled = refreshMenuItem.Enabled = true;
-			statusMenuItem.Enabled = archiveMenuItem.Enabled = exportMenuItem.Enabled = true;
+			bulkStatusMenuItem.Enabled = archiveMenuItem.Enabled = exportMenuItem.Enabled = true;
 			//
 			if(DetailListView.FocusedItem.Text != StringTable.cau(14322) && DetailListView.SelectedIndices.Count > 0)
 			{
@@ -597,7 +597,7 @@ namespace conditie
 					copyMenuItem.Enabled = false;
 					editMenuItem2.Enabled = true;
 					deleteMenuItem2.Enabled = false;
-					statusMenuItem.Enabled = archiveMenuItem.Enabled = exportMenuItem.Enabled = false;
+					bulkStatusMenuItem.Enabled = archiveMenuItem.Enabled = exportMenuItem.Enabled = false;
 				}
 			}
 			else
@@ -607,7 +607,7 @@ namespace conditie
 				deleteMenuItem2.Enabled = false;
 				printMenuItem.Enabled = false;
 				saveToClientMenuItem.Enabled = false; //save to customer file
-				statusMenuItem.Enabled = archiveMenuItem.Enabled = exportMenuItem.Enabled = false;
+				bulkStatusMenuItem.Enabled = archiveMenuItem.Enabled = exportMenuItem.Enabled = false;
 			}
 		}
 

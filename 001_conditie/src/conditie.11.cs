@@ -16,9 +16,9 @@ namespace conditie
                 Console.WriteLine("Start XML export: " + System.DateTime.Now.ToString("HH:mm"));
 
                 DataBuilder builder = new DataBuilder();
-                builder.bxb = connectionString;
-                builder.bxa = clientName;
-                System.Data.DataTable t = builder.bxc();
+                builder.ConnectionString = connectionString;
+                builder.ClientName = clientName;
+                System.Data.DataTable t = builder.BuildRuleTable();
 
                 // WriteXml writes the file next to the executable and replaces any file already
                 // there.

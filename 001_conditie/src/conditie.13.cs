@@ -597,7 +597,7 @@ namespace conditie
         return;
       }
 
-      ShowInventoryReport();
+      adq();
     }
 
     //*****************************************************************
@@ -618,7 +618,7 @@ namespace conditie
         return;
       }
 
-      PrintReport(reportPath);
+      adr(reportPath);
     }
 
 //*************************************************************************
@@ -640,7 +640,7 @@ private void OnSelectMapReportClick(object sender, EventArgs e)
         return;
       }
 
-      PrintReport(param);
+      adr(param);
     }
   }
 }

@@ -68,7 +68,7 @@ namespace conditie
 			// succeeded.
 			if (MessageBox.Show("JPEG bestand opslaan in CTN-Foto map?","Afbeelding uploaden", MessageBoxButtons.YesNo) == DialogResult.Yes) {
 				PhotoExportRunner runner = new PhotoExportRunner();
-				runner.bxf(connectionString, clientName, sDateFor, Project.sMapFoto , openFileDialog.FileName);
+				runner.Run(connectionString, clientName, sDateFor, Project.sMapFoto , openFileDialog.FileName);
 			}
 		}
 

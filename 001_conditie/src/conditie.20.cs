@@ -18,7 +18,7 @@ namespace conditie
 			System.Console.WriteLine(DateTime.Now.ToLongTimeString() + ": Start");
 			OdbcConnection cnn;
 			cnn = new OdbcConnection();
-			cnn.ConnectionString = sDataConnectie;
+			cnn.ConnectionString = connectionString;
 			try
 			{
 				cnn.Open();
@@ -31,41 +31,41 @@ namespace conditie
 
 			System.Console.WriteLine(DateTime.Now.ToLongTimeString() + ": Me_sel_tmpC");
 			DataSet tempCond;
-			tempCond = me_sel_tmpC();
+			tempCond = CreateDataSet();
 
 			System.Console.WriteLine(DateTime.Now.ToLongTimeString() + ": Controle SELECTED");
 			//controle dubbele record
 			System.Windows.Forms.ListView.SelectedIndexCollection lsvItems;
-			lsvItems = myListView1.SelectedIndices;
+			lsvItems = objectList.SelectedIndices;
 			foreach (int i in lsvItems)
 			{
 				ListViewItem lsvItem;
-				lsvItem = (ListViewItem)myListView1.Items[i];
+				lsvItem = (ListViewItem)objectList.Items[i];
 
 				DataRow newRow;
 				// One __Controle row is added per selected list item. Later steps look up sjabloon
 				// and norm here by registration number and part.
 				newRow = tempCond.Tables["__Controle"].Rows.Add(new object[] { });
-				newRow["cnd_project"] = sProject.Trim();
-				newRow["cnd_proefnr"] = sProefelement.Trim();
-				newRow["cnd_reg_nr"] = lsvItem.SubItems[myColY08.Index].Text;
-				newRow["cnd_EART"] = lsvItem.SubItems[myColY10.Index].Text;
-				newRow["cnd_dnr_deel"] = lsvItem.SubItems[myColY09.Index].Text;
-				newRow["cnd_aspect"] = lsvItem.SubItems[myColY11.Index].Text;
-				newRow["cnd_eenheid"] = lsvItem.SubItems[myColY12.Index].Text;
-				newRow["cnd_positie"] = lsvItem.SubItems[myColY13.Index].Text;
-				newRow["cnd_locatie"] = lsvItem.SubItems[myColY14.Index].Text;
-				newRow["cnd_sjabloon"] = lsvItem.SubItems[myColY15.Index].Text;
-				newRow["cnd_norm"] = lsvItem.SubItems[myColY16.Index].Text;
-				newRow["cnd_colISGOED"] = bWaardering.ToString().ToLower();
-				newRow["cnd_code_eis"] = sCode;
-				newRow["cnd_locatie_edge"] = me_sel_loceet();
+				newRow["cnd_project"] = clientName.Trim();
+				newRow["cnd_proefnr"] = ContactName.Trim();
+				newRow["cnd_reg_nr"] = lsvItem.SubItems[CodeColumn.Index].Text;
+				newRow["cnd_EART"] = lsvItem.SubItems[ColumnDetail1.Index].Text;
+				newRow["cnd_dnr_deel"] = lsvItem.SubItems[ColumnName.Index].Text;
+				newRow["cnd_aspect"] = lsvItem.SubItems[ColumnDetail2.Index].Text;
+				newRow["cnd_eenheid"] = lsvItem.SubItems[ColumnDetail3.Index].Text;
+				newRow["cnd_positie"] = lsvItem.SubItems[ColumnDetail6.Index].Text;
+				newRow["cnd_locatie"] = lsvItem.SubItems[ColumnDetail7.Index].Text;
+				newRow["cnd_sjabloon"] = lsvItem.SubItems[HeaderDatum.Index].Text;
+				newRow["cnd_norm"] = lsvItem.SubItems[HeaderNaam.Index].Text;
+				newRow["cnd_colISGOED"] = IsSigned.ToString().ToLower();
+				newRow["cnd_code_eis"] = logoPath;
+				newRow["cnd_locatie_edge"] = QueryCommands._FotoObject(lsvItem.SubItems[CodeColumn.Index].Text, lsvItem.SubItems[ColumnName.Index].Text);
 				newRow["cnd_foto_pad"] = "";
 
 				DataView dv;
 				// Rows with an empty V09281 are left out of the view so that Find on the part
 				// number only hits real entries.
-				dv = new DataView(dstData.Tables[0], "V09281 <> ''", "V09281", DataViewRowState.CurrentRows);
+				dv = new DataView(dataSet.Tables[0], "V09281 <> ''", "V09281", DataViewRowState.CurrentRows);
 				int rowIndex = dv.Find(newRow["cnd_dnr_deel"]);
 				if (rowIndex > -1)
 				{
@@ -79,11 +79,11 @@ namespace conditie
 
 			//gecombineerde tabellen realiseren
 			DataView dvV09755, dvV00313, dvV09311, dvV08301, dvV16325;
-			dvV09755 = new DataView(dstDataTexPoo.Tables["V09755"], "", "VPL", DataViewRowState.CurrentRows);
-			dvV00313 = new DataView(dstDataTexPoo.Tables["V00313"], "", "__Filter", DataViewRowState.CurrentRows);
-			dvV09311 = new DataView(dstData.Tables["V09311"], "", "VPL_SOORT,VPL", DataViewRowState.CurrentRows);
-			dvV08301 = new DataView(dstRef.Tables["V08301_INS"], "", "V05524,V05911", DataViewRowState.CurrentRows);
-			dvV16325 = new DataView(dstRef.Tables["V16325"], "", "__Filter", DataViewRowState.CurrentRows);
+			dvV09755 = new DataView(ObjectDataSet.Tables["V09755"], "", "VPL", DataViewRowState.CurrentRows);
+			dvV00313 = new DataView(ObjectDataSet.Tables["V00313"], "", "__Filter", DataViewRowState.CurrentRows);
+			dvV09311 = new DataView(dataSet.Tables["V09311"], "", "VPL_SOORT,VPL", DataViewRowState.CurrentRows);
+			dvV08301 = new DataView(LookupData.Tables["V08301_INS"], "", "V05524,V05911", DataViewRowState.CurrentRows);
+			dvV16325 = new DataView(LookupData.Tables["V16325"], "", "__Filter", DataViewRowState.CurrentRows);
 
 			System.Console.WriteLine(DateTime.Now.ToLongTimeString() + ": DataView FileterRowSelection");
 			DataSet dataRowSelection = new DataSet();
@@ -99,47 +99,47 @@ namespace conditie
 			dataRowSelection.Tables["__Filter"].Columns.Add("filter_subcode");
 			// With fewer than two items selected, every item in the list is reported. With two or
 			// more, only the selected items are used.
-			if (fvConditie.SelectedItems.Count < 2)
+			if (itemList.SelectedItems.Count < 2)
 			{
-				for (int Rij = 0; Rij < fvConditie.Items.Count; Rij++)
+				for (int Rij = 0; Rij < itemList.Items.Count; Rij++)
 				{
 					DataRow dataRow2filter;
 					dataRow2filter = dataRowSelection.Tables["__Filter"].Rows.Add(new object[] { });
-					dataRow2filter["filter_Item"] = fvConditie.Items[Rij].Tag.ToString();
+					dataRow2filter["filter_Item"] = itemList.Items[Rij].Tag.ToString();
 					string[] arr4SelectRow;
 					arr4SelectRow = dataRow2filter["filter_Item"].ToString().Split('|');
 					// filter_NL83 holds the first three '|' parts of the Tag. filter_code holds
 					// the first eight. A Tag with fewer than eight parts throws IndexOutOfRange
 					// here.
 					dataRow2filter["filter_NL83"] = arr4SelectRow[0].ToString() + "|" + arr4SelectRow[1].ToString() + "|" + arr4SelectRow[2].ToString();
-					dataRow2filter["filter_locatie"] = fvConditie.Items[Rij].SubItems[myColV09281.Index].Text;
-					dataRow2filter["filter_positie"] = fvConditie.Items[Rij].SubItems[myColV09282.Index].Text;
+					dataRow2filter["filter_locatie"] = itemList.Items[Rij].SubItems[myColV09281.Index].Text;
+					dataRow2filter["filter_positie"] = itemList.Items[Rij].SubItems[myColV09282.Index].Text;
 					dataRow2filter["filter_code"] = arr4SelectRow[0].ToString() + "|" + arr4SelectRow[1].ToString() + "|" + arr4SelectRow[2].ToString() + "|" + arr4SelectRow[3].ToString() + "|" + arr4SelectRow[4].ToString() + "|" + arr4SelectRow[5].ToString() + "|" + arr4SelectRow[6].ToString() + "|" + arr4SelectRow[7].ToString();
-					dataRow2filter["filter_aspect"] = fvConditie.Items[Rij].SubItems[myColAspect.Index].Text;
-					dataRow2filter["filter_eenheid"] = fvConditie.Items[Rij].SubItems[myColEenheid.Index].Text;
-					dataRow2filter["filter_laag"] = fvConditie.Items[Rij].SubItems[myColLaag.Index].Text;
-					dataRow2filter["filter_subcode"] = fvConditie.Items[Rij].SubItems[myColSubcode.Index].Text;
+					dataRow2filter["filter_aspect"] = itemList.Items[Rij].SubItems[myColAspect.Index].Text;
+					dataRow2filter["filter_eenheid"] = itemList.Items[Rij].SubItems[myColEenheid.Index].Text;
+					dataRow2filter["filter_laag"] = itemList.Items[Rij].SubItems[myColLaag.Index].Text;
+					dataRow2filter["filter_subcode"] = itemList.Items[Rij].SubItems[myColSubcode.Index].Text;
 				}
 			}
 			else
 			{
-				for (int Rij = 0; Rij < fvConditie.Items.Count; Rij++)
+				for (int Rij = 0; Rij < itemList.Items.Count; Rij++)
 				{
-					if (fvConditie.Items[Rij].Selected)
+					if (itemList.Items[Rij].Selected)
 					{
 						DataRow dataRow2filter;
 						dataRow2filter = dataRowSelection.Tables["__Filter"].Rows.Add(new object[] { });
-						dataRow2filter["filter_Item"] = fvConditie.Items[Rij].Tag.ToString();
+						dataRow2filter["filter_Item"] = itemList.Items[Rij].Tag.ToString();
 						string[] arr4SelectRow;
 						arr4SelectRow = dataRow2filter["filter_Item"].ToString().Split('|');
 						dataRow2filter["filter_NL83"] = arr4SelectRow[0].ToString() + "|" + arr4SelectRow[1].ToString() + "|" + arr4SelectRow[2].ToString();
-						dataRow2filter["filter_locatie"] = fvConditie.Items[Rij].SubItems[myColV09281.Index].Text;
-						dataRow2filter["filter_positie"] = fvConditie.Items[Rij].SubItems[myColV09282.Index].Text;
+						dataRow2filter["filter_locatie"] = itemList.Items[Rij].SubItems[myColV09281.Index].Text;
+						dataRow2filter["filter_positie"] = itemList.Items[Rij].SubItems[myColV09282.Index].Text;
 						dataRow2filter["filter_code"] = arr4SelectRow[0].ToString() + "|" + arr4SelectRow[1].ToString() + "|" + arr4SelectRow[2].ToString() + "|" + arr4SelectRow[3].ToString() + "|" + arr4SelectRow[4].ToString() + "|" + arr4SelectRow[5].ToString() + "|" + arr4SelectRow[6].ToString() + "|" + arr4SelectRow[7].ToString();
-						dataRow2filter["filter_aspect"] = fvConditie.Items[Rij].SubItems[myColAspect.Index].Text;
-						dataRow2filter["filter_eenheid"] = fvConditie.Items[Rij].SubItems[myColEenheid.Index].Text;
-						dataRow2filter["filter_laag"] = fvConditie.Items[Rij].SubItems[myColLaag.Index].Text;
-						dataRow2filter["filter_subcode"] = fvConditie.Items[Rij].SubItems[myColSubcode.Index].Text;
+						dataRow2filter["filter_aspect"] = itemList.Items[Rij].SubItems[myColAspect.Index].Text;
+						dataRow2filter["filter_eenheid"] = itemList.Items[Rij].SubItems[myColEenheid.Index].Text;
+						dataRow2filter["filter_laag"] = itemList.Items[Rij].SubItems[myColLaag.Index].Text;
+						dataRow2filter["filter_subcode"] = itemList.Items[Rij].SubItems[myColSubcode.Index].Text;
 					}
 				}
 			}
@@ -177,13 +177,13 @@ namespace conditie
 			// survey row by its eight-part code.
 			dvFilterC = new DataView(dataRowSelection.Tables["__Filter"], "", "filter_code", DataViewRowState.CurrentRows);
 
-			me_init_voortgang(0, dvFilter.Count + 1);
-			this.panelPB.Visible = true;
-			this.panelPB.BringToFront();
-			pbGeneral.CenterText = "Rapportage gereed maken...";
-			pbGeneral.Refresh();
-			this.pbGeneral.Value = 0;
-			pbGeneral.Maximum = dvFilter.Count + 1;
+			PositionProgressPanel(0, dvFilter.Count + 1);
+			this.progressGroup.Visible = true;
+			this.progressGroup.BringToFront();
+			progressBar.CenterText = "Rapportage gereed maken...";
+			progressBar.Refresh();
+			this.progressBar.Value = 0;
+			progressBar.Maximum = dvFilter.Count + 1;
 
 			DataView dv4, dv4Cob, dvFilter4, dv4Foto;
 			dv4 = new DataView();
@@ -209,8 +209,8 @@ namespace conditie
 			bool isChanged = true;
 			foreach (System.Data.DataRowView drv in dvFilter)
 			{
-				this.pbGeneral.Value = this.pbGeneral.Value + 1;
-				pbGeneral.Refresh();
+				this.progressBar.Value = this.progressBar.Value + 1;
+				progressBar.Refresh();
 				string[] arr4SelectRow;
 				arr4SelectRow = drv["filter_Item"].ToString().Split('|');
 
@@ -232,14 +232,14 @@ namespace conditie
 					isChanged = false;
 					// Quotes are doubled before the values go into SQL text, so a name such as
 					// O'Brien does not end the literal early.
-					string sqlProject = (sProject ?? "").Replace("'", "''");
+					string sqlProject = (clientName ?? "").Replace("'", "''");
 					string sqlProefnr = arr4SelectRow[0].Replace("'", "''");
 					string sqlRegNr = arr4SelectRow[1].Replace("'", "''");
 					string sqlSjabloon = arr4SelectRow[2].Replace("'", "''");
 					string strSQL;
 					strSQL = "SELECT * FROM v04413 WHERE CND_PROJECT = '" + sqlProject + "' AND CND_PROEFNR = '" + sqlProefnr + "' AND CND_REG_NR = '" + sqlRegNr + "' AND CND_SJABLOON = '" + sqlSjabloon + "'";
 					OdbcDataAdapter oda;
-					oda = GetOdbcDataAdapterConditie(strSQL, cnn);
+					oda = CreateAdapter(strSQL, cnn);
 					DataSet dsConditie;
 					dsConditie = new DataSet();
 					oda.Fill(dsConditie);
@@ -247,7 +247,7 @@ namespace conditie
 					System.Console.WriteLine(DateTime.Now.ToLongTimeString() + ": A");
 
 					strSQL = "SELECT * FROM v02850 WHERE CND_PROJECT = '" + sqlProject + "' AND CND_PROEFNR = '" + sqlProefnr + "' AND CND_REG_NR = '" + sqlRegNr + "' AND CND_SJABLOON = '" + sqlSjabloon + "'";
-					oda = GetOdbcDataAdapterConditie(strSQL, cnn);
+					oda = CreateAdapter(strSQL, cnn);
 					DataSet dsData;
 					dsData = new DataSet();
 					oda.Fill(dsData);
@@ -255,7 +255,7 @@ namespace conditie
 					System.Console.WriteLine(DateTime.Now.ToLongTimeString() + ": B");
 
 					strSQL = "SELECT * FROM v04397 WHERE cnd_project = '" + sqlProject + "' AND CND_PROEFNR = '" + sqlProefnr + "' AND CND_REG_NR = '" + sqlRegNr + "' AND SJABLOON = '" + sqlSjabloon + "'";
-					oda = GetOdbcDataAdapterConditie(strSQL, cnn);
+					oda = CreateAdapter(strSQL, cnn);
 					dsData = new DataSet();
 					oda.Fill(dsData);
 					if (dsData.Tables[0].Rows.Count > 0)
@@ -275,19 +275,19 @@ namespace conditie
 					dsData.Dispose();
 
 					strSQL = "SELECT * FROM svc WHERE CND_PROJECT = '" + sqlProject + "' AND CND_PROEFNR = '" + sqlProefnr + "' AND CND_REG_NR = '" + sqlRegNr + "'";
-					oda = GetOdbcDataAdapterConditie(strSQL, cnn);
+					oda = CreateAdapter(strSQL, cnn);
 					dsData = new DataSet();
 					oda.Fill(dsData);
 					dvFilter4 = new DataView(dsData.Tables[0], "", "V05547", DataViewRowState.CurrentRows);
 
 					strSQL = "SELECT * FROM svf WHERE CND_PROJECT = '" + sqlProject + "' AND CND_PROEFNR = '" + sqlProefnr + "' AND CND_REG_NR = '" + sqlRegNr + "' AND CND_SJABLOON = '" + sqlSjabloon + "'";
-					oda = GetOdbcDataAdapterConditie(strSQL, cnn);
+					oda = CreateAdapter(strSQL, cnn);
 					dsData = new DataSet();
 					oda.Fill(dsData);
 					dv4Foto = new DataView(dsData.Tables[0], "", "V05202,V05226,V05337,V07126,V05264,V05911", DataViewRowState.CurrentRows);
 
 					strSQL = "SELECT * FROM v16325 WHERE CND_PROJECT = '" + sqlProject + "' AND CND_PROEFNR = '" + sqlProefnr + "' AND CND_REG_NR = '" + sqlRegNr + "' AND CND_SJABLOON = '" + sqlSjabloon + "'";
-					oda = GetOdbcDataAdapterConditie(strSQL, cnn);
+					oda = CreateAdapter(strSQL, cnn);
 					DataTable dataTableUitslag;
 					dataTableUitslag = new DataTable();
 					oda.Fill(dataTableUitslag);
@@ -452,7 +452,7 @@ namespace conditie
 								i = dvV09755.Find(arr4SelectRow[2 + 2].ToString());
 								if (i > -1)
 								{
-									dataRow["GBV_NIVEAU7"] = oms(dvV09755[i]["OmschrijvingNL"].ToString());
+									dataRow["GBV_NIVEAU7"] = Capitalize(dvV09755[i]["OmschrijvingNL"].ToString());
 								}
 								strV07571 = dataRow["GBV_NIVEAU7"].ToString();
 								strV09281 = arr4SelectRow[2 + 2].ToString();
@@ -465,7 +465,7 @@ namespace conditie
 								i = dvV00313.Find(arr4SelectRow[2 + 2].ToString() + "|" + arr4SelectRow[3 + 2].ToString());
 								if (i > -1)
 								{
-									dataRow["V08301_OmschrijvingNL"] = oms(dvV00313[i]["OmschrijvingNL"].ToString());
+									dataRow["V08301_OmschrijvingNL"] = Capitalize(dvV00313[i]["OmschrijvingNL"].ToString());
 								}
 								strV07572 = dataRow["V08301_OmschrijvingNL"].ToString();
 								strV10603 = arr4SelectRow[3 + 2].ToString();
@@ -479,7 +479,7 @@ namespace conditie
 								i = dvV09311.Find(ss);
 								if (i > -1)
 								{
-									dataRow["Sjablonen_Beschrijving"] = oms(dvV09311[i]["OmschrijvingNL"].ToString());
+									dataRow["Sjablonen_Beschrijving"] = Capitalize(dvV09311[i]["OmschrijvingNL"].ToString());
 								}
 								strV09964_Sjablonen_Bedieningsnaam = dataRow["Sjablonen_Beschrijving"].ToString();
 								strV09934_Sjablonen_Beschrijving = arr4SelectRow[5 + 2].ToString();
@@ -492,7 +492,7 @@ namespace conditie
 								i = dvV16325.Find(gZoeken9934);
 								if (i > -1)
 								{
-									dataRow["V09281_Locatie"] = oms(dvV16325[i]["OmschrijvingNL"].ToString());
+									dataRow["V09281_Locatie"] = Capitalize(dvV16325[i]["OmschrijvingNL"].ToString());
 								}
 								strLocatie = arr4SelectRow[1 + 2].ToString();
 							}
@@ -503,7 +503,7 @@ namespace conditie
 							i = dvV09311.Find(ss);
 							if (i > -1)
 							{
-								dataRow["V09827_Materiaal_Component"] = oms(dvV09311[i]["OmschrijvingNL"].ToString());
+								dataRow["V09827_Materiaal_Component"] = Capitalize(dvV09311[i]["OmschrijvingNL"].ToString());
 							}
 
 							ss = new object[2];
@@ -512,7 +512,7 @@ namespace conditie
 							i = dvV09311.Find(ss);
 							if (i > -1)
 							{
-								dataRow["V17856_LOOKUP"] = oms(dvV09311[i]["OmschrijvingNL"].ToString());
+								dataRow["V17856_LOOKUP"] = Capitalize(dvV09311[i]["OmschrijvingNL"].ToString());
 							}
 							if (strOvkLogisch != arr4SelectRow[11 + 2].ToString())
 							{
@@ -522,7 +522,7 @@ namespace conditie
 								i = dvV09311.Find(ss);
 								if (i > -1)
 								{
-									dataRow["oms_ovk_logisch"] = oms(dvV09311[i]["OmschrijvingNL"].ToString());
+									dataRow["oms_ovk_logisch"] = Capitalize(dvV09311[i]["OmschrijvingNL"].ToString());
 								}
 								strOvkLogisch = arr4SelectRow[11 + 2].ToString();
 							}
@@ -533,7 +533,7 @@ namespace conditie
 							i = dvV09311.Find(ss);
 							if (i > -1)
 							{
-								dataRow["V09850_LOCATIETYPE"] = oms(dvV09311[i]["OmschrijvingNL"].ToString());
+								dataRow["V09850_LOCATIETYPE"] = Capitalize(dvV09311[i]["OmschrijvingNL"].ToString());
 							}
 							// A one-character code in slot 8 clears the location type, even if it
 							// was found.
@@ -566,9 +566,9 @@ namespace conditie
 										// has already been added. The element that has just ended
 										// is therefore the second-to-last row.
 										DataRow drOUT = tempCond.Tables["__Conditie"].Rows[tempCond.Tables["__Conditie"].Rows.Count - 2];
-										if (bWaardering)
+										if (IsSigned)
 										{
-											drOUT["V09129a1"] = me_cond_afronden(x).ToString("0");
+											drOUT["V09129a1"] = GetSizeClass(x).ToString("0");
 											try
 											{
 												tempCond2Checker = double.Parse(drOUT["schade"].ToString());
@@ -577,7 +577,7 @@ namespace conditie
 											{
 											}
 											drOUT["V09129g1"] = drOUT["V09129a1"].ToString();
-											drOUT["V09129a1"] = me_cond_decimaal(stay, int.Parse(y.ToString()));
+											drOUT["V09129a1"] = GetWeightCategory(stay, int.Parse(y.ToString()));
 										}
 										else
 										{
@@ -632,10 +632,10 @@ namespace conditie
 								rt = dvFilter4.Find(strId);
 								if (rt > -1)
 								{
-									FileInfo fi = new FileInfo((cPrj.sMapFoto + dvFilter4[rt]["FILENAME"].ToString().Trim()));
+									FileInfo fi = new FileInfo((Project.sMapFoto + dvFilter4[rt]["FILENAME"].ToString().Trim()));
 									if (fi.Exists)
 									{
-										dataRow["cnd_locatie_edge"] = cPrj.sMapFoto + dvFilter4[rt]["FILENAME"].ToString().Trim();
+										dataRow["cnd_locatie_edge"] = Project.sMapFoto + dvFilter4[rt]["FILENAME"].ToString().Trim();
 									}
 								}
 								dataRow["V04397ID"] = strId;
@@ -715,7 +715,7 @@ namespace conditie
 									DataRow[] dr3;
 									// ss2[1] goes unescaped into a DataTable.Select expression. A
 									// quote in the value makes Select throw.
-									dr3 = dstRef.Tables["V08301_INS"].Select("V05142 = '" + ss2[1].ToString() + "'", "V05141");
+									dr3 = LookupData.Tables["V08301_INS"].Select("V05142 = '" + ss2[1].ToString() + "'", "V05141");
 									if (dr3.Length > 0)
 									{
 										COB = dr3[0]["V05752r1"].ToString();
@@ -740,7 +740,7 @@ namespace conditie
 								bw += 1;
 								try
 								{
-									foreach (System.Data.DataRow dataRowcCond in dstRef.Tables["__CondRef2"].Rows)
+									foreach (System.Data.DataRow dataRowcCond in LookupData.Tables["__CondRef2"].Rows)
 									{
 										if (dataRowcCond["V18218"].ToString() == COB && dataRowcCond["V09850"].ToString() == dataRow["V06051"].ToString())
 										{
@@ -748,9 +748,9 @@ namespace conditie
 											break;
 										}
 									}
-									if (bWaardering)
+									if (IsSigned)
 									{
-										double dC = me_cond_cob(COB, int.Parse(arr4SelectRow[9].ToString()));
+										double dC = LookupLoadFactor(COB, int.Parse(arr4SelectRow[9].ToString()));
 										// Codes 1099, 1062 and 1064 count toward bw but add 0 to
 										// x, so they lower a plain average. For example, scores 3
 										// and 5 with one such row give 8 / 3 = 2.7 rather than
@@ -767,14 +767,14 @@ namespace conditie
 										// stay and y build a weighted total, with y as the divisor
 										// passed to me_cond_decimaal. y must hold a whole number,
 										// because int.Parse(y.ToString()) throws on "2.5".
-										dCT = me_cond_cob_totaal(COB, int.Parse(dataRow["V06051"].ToString()), dataRow["V03253"].ToString());
+										dCT = CalculateFactorPair(COB, int.Parse(dataRow["V06051"].ToString()), dataRow["V03253"].ToString());
 										stay += dCT[0];
 										y += dCT[1];
-										dataRow["highest"] = me_cond_hoogste(COB, int.Parse(dataRow["V06051"].ToString()));
+										dataRow["highest"] = LookupClassCode(COB, int.Parse(dataRow["V06051"].ToString()));
 									}
 									else
 									{
-										foreach (System.Data.DataRow dataRowcCond in dstRef.Tables["__CondRef2"].Rows)
+										foreach (System.Data.DataRow dataRowcCond in LookupData.Tables["__CondRef2"].Rows)
 										{
 											if (dataRowcCond["V18218"].ToString() == COB && dataRowcCond["V09850"].ToString() == dataRow["V06051"].ToString())
 											{
@@ -875,12 +875,12 @@ namespace conditie
 					{
 						double V00865_Manually = 0;
 						DataRow dataRowManually = tempCond.Tables["__Conditie"].Rows[tempCond.Tables["__Conditie"].Rows.Count - 1];
-						if (bWaardering)
+						if (IsSigned)
 						{
-							dataRowManually["V09129a1"] = me_cond_afronden(x).ToString("0");
+							dataRowManually["V09129a1"] = GetSizeClass(x).ToString("0");
 							bool success = double.TryParse(dataRowManually["schade"].ToString(), out V00865_Manually);
 							dataRowManually["V09129g1"] = dataRowManually["V09129a1"].ToString();
-							dataRowManually["V09129a1"] = me_cond_decimaal(stay, int.Parse(y.ToString()));
+							dataRowManually["V09129a1"] = GetWeightCategory(stay, int.Parse(y.ToString()));
 						}
 						else
 						{
@@ -915,10 +915,10 @@ namespace conditie
 
 			System.Console.WriteLine(DateTime.Now.ToLongTimeString() + ": This Working temfile");
 
-			pbGeneral.Value = 0;
-			pbGeneral.Refresh();
-			pbGeneral.CenterText = "";
-			this.panelPB.Visible = false;
+			progressBar.Value = 0;
+			progressBar.Refresh();
+			progressBar.CenterText = "";
+			this.progressGroup.Visible = false;
 
 			dvFilter.Dispose();
 			dataRowSelection.Dispose();
@@ -935,7 +935,7 @@ namespace conditie
 			dv4Foto.Dispose();
 			dvFilter4.Dispose();
 			cnn.Close();
-			empl.Dispose();
+			PhotoDataSet2.Dispose();
 
 			// The dataset is written with its schema, so the report reads the same column types.
 			// The temp file is not deleted here.
@@ -946,7 +946,7 @@ namespace conditie
 			String sExePath = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
 			String sFilename = sExePath + "\\report\\ConditieD.rpt";
 
-			var myForm = new SelectReport.ShowReports(sFilename, "Conditie", cPrj.sMapRep);
+			var myForm = new SelectReport.ShowReports(sFilename, "Conditie", Project.sMapRep);
 			myForm.ShowDialog();
 			sFilename = myForm.sParam;
 			myForm.Dispose();

@@ -520,9 +520,9 @@ namespace conditie {
 			Console.WriteLine(TaalTekst17+chPCD);
 			
 			DataBuilder tmpconditiecheck = new DataBuilder ();
-			tmpconditiecheck.sConnection = connectionString;
-			tmpconditiecheck.sKlant = clientName;
-			DataTable dtconditiecheck = tmpconditiecheck.conditiecheck();
+			tmpconditiecheck.ConnectionString = connectionString;
+			tmpconditiecheck.ClientName = clientName;
+			DataTable dtconditiecheck = tmpconditiecheck.BuildRuleTable();
 			
 			dsRegels.Tables.Add(dtconditiecheck.Copy());
 			dtconditiecheck.Dispose();
@@ -707,7 +707,7 @@ namespace conditie {
 			// The 19999 text means no report was chosen.
 			if (sReport == StringTable.iGetText(19999)) return;
 
-			ShowReport(sReport);
+			adr(sReport);
 			}
 
 		private void OnExportListClick(object sender, System.EventArgs e) {

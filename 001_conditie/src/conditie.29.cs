@@ -509,7 +509,7 @@ namespace conditie
                     if (reload)
                     {
                         OdbcConnection connection = new OdbcConnection(this.connectionString);
-                        this.LoadItemList(connection);
+                        this.RunSearch(connection);
                         connection.Close();
                     }
                     this.tabControl.SelectedIndex = iTabBlad;

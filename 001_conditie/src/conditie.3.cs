@@ -15,8 +15,8 @@ namespace conditie
             System.Console.WriteLine(cellaString);
             // The "export" and "voorraad" views return before the connection is touched or any
             // list is cleared, so whatever those views show stays on screen.
-            if (ne.Tag.ToString() == "export") { return; }
-            if (ne.Tag.ToString() == "voorraad") { return; }
+            if (objectList.Tag.ToString() == "export") { return; }
+            if (objectList.Tag.ToString() == "voorraad") { return; }
             // Closing and then reopening gives a freshly opened connection whatever state the
             // caller left it in. This happens before the focus check, so the connection is open
             // even when the method returns early below.
@@ -25,43 +25,43 @@ namespace conditie
 
             // With no focused order there is nothing to load. The method returns before the wait
             // cursor, the cleared lists and the progress panel are set up.
-            if (ne.FocusedItem == null) { return; }
-            if (ne.FocusedItem.Index == -1) { return; }
+            if (objectList.FocusedItem == null) { return; }
+            if (objectList.FocusedItem.Index == -1) { return; }
 
             Cursor.Current = Cursors.WaitCursor;
-            qo.Items.Clear();
-            ow.Items.Clear();
+            ArticleListView.Items.Clear();
+            DetailList.Items.Clear();
             // The sorter is detached while rows are added, so the list does not re-sort on every
-            // insert. The fresh sorter in ia is attached again only after EndUpdate at the end of
+            // insert. The fresh sorter in columnSorter is attached again only after EndUpdate at the end of
             // this method.
-            ia = new ListViewColumnSorter();
-            pf.ListViewItemSorter = null;
-            po.Value = 0;
-            _ShowProgress(0, ne.SelectedItems.Count);
-            lf.Visible = true;
-            lf.BringToFront();
-            pr.Items.Clear();
+            columnSorter = new ListViewColumnSorter();
+            itemList.ListViewItemSorter = null;
+            progressBar.Value = 0;
+            PositionProgressPanel(0, objectList.SelectedItems.Count);
+            progressGroup.Visible = true;
+            progressGroup.BringToFront();
+            DetailListView.Items.Clear();
             // Clears the date, text and inspection fields. They stay empty unless an order below
             // yields a photo row.
-            px.Text = pw.Text = pt.Text = "";
+            FirstValueLabel.Text = SecondValueLabel.Text = ThirdValueLabel.Text = "";
 
             ListViewItem li;
             // Placeholder row that always sits at index 0 of the photo list, so real component
             // rows start at index 1.
-            li = pr.Items.Add("geen cm gekozen");
+            li = DetailListView.Items.Add("geen cm gekozen");
             li.SubItems.Add("");
             li.SubItems.Add("");
             cellaString = "# 1 Fotos Get (start)" + DateTime.Now.ToString("yyyy-MM-dd HHmmss");
             System.Console.WriteLine(cellaString);
-            qlb._I260Check();
+            QueryCommands._I260Check();
             OdbcDataAdapter _odcDac = null;
             cellaString = "# 2 Fotos Get  (se)" + DateTime.Now.ToString("yyyy-MM-dd HHmmss");
             System.Console.WriteLine(cellaString);
 
-            foreach (ListViewItem item in ne.SelectedItems)
+            foreach (ListViewItem item in objectList.SelectedItems)
             {
-                string _opdracht = item.SubItems[nf.Index].Text;
-                string _object = item.SubItems[ng.Index].Text;
+                string _opdracht = item.SubItems[CodeColumn.Index].Text;
+                string _object = item.SubItems[ColumnName.Index].Text;
                 // Index of the last row marked "toon foto" for this order. If several rows
                 // qualify, the last one added wins the selection and fills the detail fields.
                 int _qq = -1;
@@ -92,7 +92,7 @@ namespace conditie
                             // 00:00:00" becomes "2015-03-02". An empty value yields a single empty
                             // element, so index 0 always exists.
                             string[] _qqq = _dr["q280insp_datum"].ToString().Trim().Split(' ');
-                            ListViewItem _lvwItem = pr.Items.Add(_dr["naam_onderdeel"].ToString().Trim());
+                            ListViewItem _lvwItem = DetailListView.Items.Add(_dr["naam_onderdeel"].ToString().Trim());
                             // The tag is pipe-separated: date|text|inspvdd|toon_foto|ou value|ov
                             // value. The code below reads fields 0 to 2 by position, so the order
                             // of these fields must not change.
@@ -102,7 +102,7 @@ namespace conditie
                             {
                                 _lvwItem.SubItems.Add("toon foto");
                                 _lvwItem.ForeColor = Color.Blue;
-                                _qq = pr.Items.Count - 1;
+                                _qq = DetailListView.Items.Count - 1;
                             }
                             else
                             {
@@ -117,34 +117,34 @@ namespace conditie
                 {
                     // Selecting and focusing the row makes it the active photo. Its tag fields
                     // then fill the three detail boxes.
-                    pr.Items[_qq].Selected = pr.Items[_qq].Focused = pr.Items[_qq].Selected = true;
-                    string[] _qs = pr.Items[_qq].Tag.ToString().Split('|');
-                    px.Text = _qs[0].ToString();
-                    pw.Text = _qs[1].ToString();
-                    pt.Text = _qs[2].ToString();
+                    DetailListView.Items[_qq].Selected = DetailListView.Items[_qq].Focused = DetailListView.Items[_qq].Selected = true;
+                    string[] _qs = DetailListView.Items[_qq].Tag.ToString().Split('|');
+                    FirstValueLabel.Text = _qs[0].ToString();
+                    SecondValueLabel.Text = _qs[1].ToString();
+                    ThirdValueLabel.Text = _qs[2].ToString();
                 }
             }
 
             // BeginUpdate suspends repainting until the matching EndUpdate near the end. Every
             // path from here on must reach that EndUpdate.
-            pf.BeginUpdate();
-            pf.Items.Clear();
-            je._TableClear();
+            itemList.BeginUpdate();
+            itemList.Items.Clear();
+            classicGrid._TableClear();
 
             cellaString = "_Fill_List" + "." + DateTime.Now.ToString("yyyy-MM-dd HHmmss");
             System.Console.WriteLine(cellaString);
             // Each view below is sorted on exactly the columns that its later Find calls pass, in
             // the same order. DataView.Find matches only against the sort key, so changing a sort
             // string breaks the matching lookups.
-            DataView dv_DataRowOpmerking = new DataView(ib.Tables["Opmerking"], "", "opmerk_id", DataViewRowState.CurrentRows);
-            DataView dv_DataRowAttribuut = new DataView(ib.Tables["dtAttr"], "", "ts_code", DataViewRowState.CurrentRows);
+            DataView dv_DataRowOpmerking = new DataView(ObjectDataSet.Tables["Opmerking"], "", "opmerk_id", DataViewRowState.CurrentRows);
+            DataView dv_DataRowAttribuut = new DataView(ObjectDataSet.Tables["dtAttr"], "", "ts_code", DataViewRowState.CurrentRows);
             // Sorted on "soort, code", so lookups pass a pair such as {"prod", value} or {"bgk",
             // value}.
-            DataView dv_DataRowEenheid = new DataView(hw.Tables["dtEenheid"], "", "soort, code", DataViewRowState.CurrentRows);
+            DataView dv_DataRowEenheid = new DataView(dataSet.Tables["dtEenheid"], "", "soort, code", DataViewRowState.CurrentRows);
             // Sorted on the single column "code". Lookups pass a prefix joined to the code, e.g.
             // "bgp" + "12" gives "bgp12".
-            DataView dv_DataRowEenheidMinMax = new DataView(id.Tables["dtEenheid"], "", "code", DataViewRowState.CurrentRows);
-            DataView dv_tsOom = new DataView(id.Tables["tsOmschr"], "", "ts_code", DataViewRowState.CurrentRows);
+            DataView dv_DataRowEenheidMinMax = new DataView(LookupData.Tables["dtEenheid"], "", "code", DataViewRowState.CurrentRows);
+            DataView dv_tsOom = new DataView(LookupData.Tables["tsOmschr"], "", "ts_code", DataViewRowState.CurrentRows);
             // Like the queries above, hp is spliced in as raw SQL text. This query has no
             // parameters.
             string strSql = "SELECT  STR_NUMMER, BOG_LETTER, BOG_CIJFER, LENGTH(q467oms_veld_1pnt2) Oms_Length, q459material Materiaalsoort, " +
@@ -156,32 +156,32 @@ namespace conditie
             // The four sort columns match the four keys passed at the lookup below: Q487wgm,
             // Q487gewrke, q487bgk and q487bgp are compared in that order.
             DataView dvExpFoto = new DataView(dsExpFoto.Tables[0], "", "STR_NUMMER, BOG_LETTER, BOG_CIJFER, LOCATIE", DataViewRowState.CurrentRows);
-            DataView dvQ_WRK_ONDERD = new DataView(id.Tables["q487f_wrk_ondrd"], "", "Q487functie_loc2_code, q487bge", DataViewRowState.CurrentRows);
+            DataView dvQ_WRK_ONDERD = new DataView(LookupData.Tables["q487f_wrk_ondrd"], "", "Q487functie_loc2_code, q487bge", DataViewRowState.CurrentRows);
 
             bool _bMelding = false;
             int _progress = 1;
-            // iq is the cancel flag. It is reset here and checked after each DoEvents call, so a
+            // cancelRequested is the cancel flag. It is reset here and checked after each DoEvents call, so a
             // cancel request that is handled during DoEvents stops the loops at the next check.
-            iq = false;
-            foreach (ListViewItem item in ne.SelectedItems)
+            cancelRequested = false;
+            foreach (ListViewItem item in objectList.SelectedItems)
             {
                 // DoEvents lets the form process clicks and repaints between orders. This is what
-                // gives a cancel click a chance to set iq.
+                // gives a cancel click a chance to set cancelRequested.
                 System.Windows.Forms.Application.DoEvents();
-                if (iq) { break; }
-                string _opdracht = item.SubItems[nf.Index].Text;
-                string _object = item.SubItems[ng.Index].Text;
+                if (cancelRequested) { break; }
+                string _opdracht = item.SubItems[CodeColumn.Index].Text;
+                string _object = item.SubItems[ColumnName.Index].Text;
                 string _datum = item.SubItems[nq.Index].Text;
                 // Raises Maximum before Value is set, because assigning a Value above Maximum
                 // throws ArgumentOutOfRangeException.
-                if (_progress - 1 > po.Maximum)
+                if (_progress - 1 > progressBar.Maximum)
                 {
-                    po.Maximum = _progress;
+                    progressBar.Maximum = _progress;
                 }
-                po.Value = _progress - 1;
+                progressBar.Value = _progress - 1;
                 string _text = _opdracht + "/" + _object + " - store location ";
-                po.CenterText = _text;
-                po.Refresh();
+                progressBar.CenterText = _text;
+                progressBar.Refresh();
                 _progress++;
                 double _qQQM, _qqQM;
                 _qQQM = _qqQM = 0;
@@ -262,9 +262,9 @@ namespace conditie
                 odcDac = new OdbcDataAdapter(_odcCmd);
                 DataTable _dtExtra = new DataTable();
                 odcDac.Fill(_dtExtra);
-                // The extra measurement rows go to je together with the text from column no,
+                // The extra measurement rows go to classicGrid together with the text from column no,
                 // whether or not the rows below are shown.
-                je._TableImport(_dtExtra, "", item.SubItems[no.Index].Text);
+                classicGrid._TableImport(_dtExtra, "", item.SubItems[no.Index].Text);
 
                 // Rows are built only for orders whose np column reads "toon foto". Any other
                 // order sets the flag that triggers the single selection message after all orders
@@ -276,11 +276,11 @@ namespace conditie
                     _bMelding = true;
                 }
                 _text = _opdracht + "/" + _object + " - store location ";
-                po.CenterText = _text;
+                progressBar.CenterText = _text;
                 // The progress bar is reused per order. Here it restarts at 0, and its Maximum is
                 // set to this order's row count below.
-                po.Value = 0;
-                po.Refresh();
+                progressBar.Value = 0;
+                progressBar.Refresh();
                 if (dsRegels != null)
                 {
                     if (_bToonRegels)
@@ -306,7 +306,7 @@ namespace conditie
                         _dtQuickbeoordelingsfilter.Dispose();
                         DataView _dataviewDatacolumn = new DataView(_dt, "", "ts_code", DataViewRowState.CurrentRows);
                         DataView _dvSort = new DataView(dsRegels.Tables[0], "", "sort", DataViewRowState.CurrentRows);
-                        po.Maximum = _dvRegels.Count;
+                        progressBar.Maximum = _dvRegels.Count;
                         // A row is skipped when its key equals that of the row directly before it.
                         // The view is sorted only on opdracht_nr, so only rows that happen to sit
                         // next to each other are merged.
@@ -314,9 +314,9 @@ namespace conditie
                         foreach (DataRowView _dr in _dvRegels)
                         {
                             System.Windows.Forms.Application.DoEvents();
-                            po.Value += 1;
-                            po.Refresh();
-                            if (iq) { break; }
+                            progressBar.Value += 1;
+                            progressBar.Refresh();
+                            if (cancelRequested) { break; }
                             string _sleutel = _dr["opdracht_nr"].ToString().Trim() + "|" +
                                 _dr["lok_code"].ToString().Trim() + "|" +
                                 _dr["str_code"].ToString().Trim() + "|" +
@@ -330,7 +330,7 @@ namespace conditie
                                 _vorigeSleutel = _sleutel;
                                 // The tag carries 15 pipe-separated fields. Its order differs from
                                 // _sleutel (bgs comes before bgk here), and it is handed to
-                                // RFnKombikabel below as is.
+                                // FindRecordRow below as is.
                                 string _tag = _dr["opdracht_nr"].ToString().Trim() + "|" +
                                     _dr["lok_code"].ToString().Trim() + "|" +
                                     _dr["str_code"].ToString().Trim() + "|" +
@@ -453,12 +453,12 @@ namespace conditie
                                     {
                                         _omschrijving = dv_DataRowEenheidMinMax[_find]["oms"].ToString().Trim();
                                         _groep = dv_DataRowEenheidMinMax[_find]["groep"].ToString().Trim();
-                                        // A fallback hit is stored through _SaveLookup under the
+                                        // A fallback hit is stored through InsertRecord under the
                                         // four-part key, so the result can be found later without
                                         // the fallback.
                                         if (!_bGevonden)
                                         {
-                                            _SaveLookup(dv_DataRowEenheidMinMax[_find], odcCon, _sleutel1 + "|" + _sleutel2 + "|" + _sleutel3 + "|" + _sleutel4);
+                                            InsertRecord(dv_DataRowEenheidMinMax[_find], odcCon, _sleutel1 + "|" + _sleutel2 + "|" + _sleutel3 + "|" + _sleutel4);
                                         }
                                     }
                                 }
@@ -495,7 +495,7 @@ namespace conditie
                                 {
                                     _omschrijvingen[20] = dv_DataRowEenheid[_find]["oms"].ToString().ToLower().Trim();
                                 }
-                                _omschrijvingen[20] = ji.bgm(_dr["q6051mtr_minstdiktedwrsnjtmtl"].ToString().Trim(), hw, _dr["Material"].ToString());
+                                _omschrijvingen[20] = Calculator.FindValueInDataSet(_dr["q6051mtr_minstdiktedwrsnjtmtl"].ToString().Trim(), dataSet, _dr["Material"].ToString());
                                 _codes[21] = _dr["q487bgv"].ToString().Trim();
                                 _find = dv_DataRowEenheid.Find(new object[] { "bgv", _dr["q487bgv"].ToString().Trim() });
                                 if (_find > -1)
@@ -524,22 +524,22 @@ namespace conditie
                                 }
                                 _codes[22] = _dQuickBeoordeling.ToString();
                                 _codes[23] = _dGewogenScore.ToString();
-                                DataView _dv_columns = new DataView(ig.Tables["BetterListView"], "", "q4715kolom", DataViewRowState.CurrentRows);
-                                ListViewItem _lvwItem = pf.Items.Add("");
+                                DataView _dv_columns = new DataView(LayoutDataSet.Tables["BetterListView"], "", "q4715kolom", DataViewRowState.CurrentRows);
+                                ListViewItem _lvwItem = itemList.Items.Add("");
                                 // One empty subitem is created per column, so that every index
                                 // written below already exists.
-                                for (int x1 = 1; x1 < pf.Columns.Count; x1++)
+                                for (int x1 = 1; x1 < itemList.Columns.Count; x1++)
                                 {
                                     _lvwItem.SubItems.Add("");
                                 }
                                 // query sorteren op de tag met het kolomnummer
-                                _dv_columns = new DataView(ig.Tables["BetterListView"], "", "q4715tag", DataViewRowState.CurrentRows);
+                                _dv_columns = new DataView(LayoutDataSet.Tables["BetterListView"], "", "q4715tag", DataViewRowState.CurrentRows);
                                 // Each column's Tag is matched to a setup row, which gives the
                                 // slot number. Its "code" and "oms" flags decide whether the cell
                                 // shows the code, the description, or "code - description".
-                                for (int x2 = 0; x2 < pf.Columns.Count; x2++)
+                                for (int x2 = 0; x2 < itemList.Columns.Count; x2++)
                                 {
-                                    string x3 = pf.Columns[x2].Tag.ToString();
+                                    string x3 = itemList.Columns[x2].Tag.ToString();
                                     _find = _dv_columns.Find(x3);
                                     if (_find > -1)
                                     {
@@ -562,22 +562,22 @@ namespace conditie
                                         {
                                             _omschrijving = _codes[_kolom].ToString();
                                         }
-                                        pf.Items[pf.Items.Count - 1].SubItems[x2].Text = _omschrijving;
+                                        itemList.Items[itemList.Items.Count - 1].SubItems[x2].Text = _omschrijving;
                                         if (x3 == "foto")
                                         {
-                                            pf.Items[pf.Items.Count - 1].SubItems[ny.Index].Text = _codes[4];
+                                            itemList.Items[itemList.Items.Count - 1].SubItems[colClient.Index].Text = _codes[4];
                                         }
                                     }
                                 }
                                 try
                                 {
-                                    // The om cell turns red when its value is above the ot value
-                                    // and ot is not zero. Empty or non-numeric text makes Parse
+                                    // The colAverage cell turns red when its value is above the ColumnLabel value
+                                    // and ColumnLabel is not zero. Empty or non-numeric text makes Parse
                                     // throw, and the catch then leaves the colour unchanged.
-                                    if (_lvwItem.SubItems[om.Index].Text != "" && double.Parse(_lvwItem.SubItems[om.Index].Text) > double.Parse(_lvwItem.SubItems[ot.Index].Text) && double.Parse(_lvwItem.SubItems[ot.Index].Text) != 0)
+                                    if (_lvwItem.SubItems[colAverage.Index].Text != "" && double.Parse(_lvwItem.SubItems[colAverage.Index].Text) > double.Parse(_lvwItem.SubItems[ColumnLabel.Index].Text) && double.Parse(_lvwItem.SubItems[ColumnLabel.Index].Text) != 0)
                                     {
                                         _lvwItem.UseItemStyleForSubItems = false;
-                                        _lvwItem.SubItems[om.Index].ForeColor = System.Drawing.Color.Red;
+                                        _lvwItem.SubItems[colAverage.Index].ForeColor = System.Drawing.Color.Red;
                                     }
                                 }
                                 catch { }
@@ -586,13 +586,13 @@ namespace conditie
                                     double _dUITDIKTE = 0;
                                     bool _NotEmptyUITDIKTE = false, _NotEmptyINDIKTE = false;
                                     _NotEmptyUITDIKTE = double.TryParse(_dr["q6051mtr_minstdiktedwrsnjtmtl"].ToString().Trim().Replace(',', '.'), out _dUITDIKTE);
-                                    _NotEmptyINDIKTE = double.TryParse(_lvwItem.SubItems[os.Index].Text, out _dUITDIKTE);
+                                    _NotEmptyINDIKTE = double.TryParse(_lvwItem.SubItems[ColumnPeriod.Index].Text, out _dUITDIKTE);
                                     if (_NotEmptyUITDIKTE)
                                     {
-                                        if (_NotEmptyINDIKTE && double.Parse(_dr["q6051mtr_minstdiktedwrsnjtmtl"].ToString().Trim().Replace(',', '.')) < double.Parse(_lvwItem.SubItems[os.Index].Text) && double.Parse(_lvwItem.SubItems[os.Index].Text) != 0)
+                                        if (_NotEmptyINDIKTE && double.Parse(_dr["q6051mtr_minstdiktedwrsnjtmtl"].ToString().Trim().Replace(',', '.')) < double.Parse(_lvwItem.SubItems[ColumnPeriod.Index].Text) && double.Parse(_lvwItem.SubItems[ColumnPeriod.Index].Text) != 0)
                                         {
                                             _lvwItem.UseItemStyleForSubItems = false;
-                                            _lvwItem.SubItems[op.Index].ForeColor = System.Drawing.Color.Red;
+                                            _lvwItem.SubItems[colValueHigh.Index].ForeColor = System.Drawing.Color.Red;
                                         }
                                     }
                                 }
@@ -604,7 +604,7 @@ namespace conditie
                                     if (_qqQM != _dQuickBeoordeling)
                                     {
                                         _lvwItem.UseItemStyleForSubItems = false;
-                                        _lvwItem.SubItems[ot.Index].ForeColor = System.Drawing.Color.Blue;
+                                        _lvwItem.SubItems[ColumnLabel.Index].ForeColor = System.Drawing.Color.Blue;
                                     }
                                 }
                                 catch { }
@@ -615,7 +615,7 @@ namespace conditie
                                     if (_qQQM != _dGewogenScore)
                                     {
                                         _lvwItem.UseItemStyleForSubItems = false;
-                                        _lvwItem.SubItems[os.Index].ForeColor = System.Drawing.Color.Blue;
+                                        _lvwItem.SubItems[ColumnPeriod.Index].ForeColor = System.Drawing.Color.Blue;
                                     }
                                 }
                                 catch { }
@@ -626,25 +626,25 @@ namespace conditie
                                     // "ABxxx": positions 0 and 1 are written, and 2 and 3 are
                                     // skipped as "x".
                                     string _locatie_code = _dr["overstemmen"].ToString().Trim() + "xxx";
-                                    if (_locatie_code.Substring(0, 1) != "x") { _lvwItem.SubItems[ua.Index].Text = _locatie_code.Substring(0, 1); }
-                                    if (_locatie_code.Substring(1, 1) != "x") { _lvwItem.SubItems[ub.Index].Text = _locatie_code.Substring(1, 1); }
-                                    if (_locatie_code.Substring(2, 1) != "x") { _lvwItem.SubItems[ud.Index].Text = _locatie_code.Substring(2, 1); }
-                                    if (_locatie_code.Substring(3, 1) != "x") { _lvwItem.SubItems[uc.Index].Text = _locatie_code.Substring(3, 1); }
+                                    if (_locatie_code.Substring(0, 1) != "x") { _lvwItem.SubItems[colSlotOne.Index].Text = _locatie_code.Substring(0, 1); }
+                                    if (_locatie_code.Substring(1, 1) != "x") { _lvwItem.SubItems[colMinValue.Index].Text = _locatie_code.Substring(1, 1); }
+                                    if (_locatie_code.Substring(2, 1) != "x") { _lvwItem.SubItems[colSlotThree.Index].Text = _locatie_code.Substring(2, 1); }
+                                    if (_locatie_code.Substring(3, 1) != "x") { _lvwItem.SubItems[colSlotFour.Index].Text = _locatie_code.Substring(3, 1); }
                                 }
                                 _lvwItem.Tag = _tag;
-                                System.Windows.Forms.ListViewItem.ListViewSubItem _lvwsubitem = _lvwItem.SubItems[ul.Index];
-                                System.Windows.Forms.ListViewItem.ListViewSubItem _lvw2subitem = _lvwItem.SubItems[um.Index];
+                                System.Windows.Forms.ListViewItem.ListViewSubItem _lvwsubitem = _lvwItem.SubItems[colInfo1.Index];
+                                System.Windows.Forms.ListViewItem.ListViewSubItem _lvw2subitem = _lvwItem.SubItems[colInfo2.Index];
                                 // The three columns are cleared first, so they stay empty when
-                                // RFnKombikabel returns null.
-                                _lvwsubitem.Text = _lvw2subitem.Text = _lvwItem.SubItems[un.Index].Text = "";
+                                // FindRecordRow returns null.
+                                _lvwsubitem.Text = _lvw2subitem.Text = _lvwItem.SubItems[colInfo3.Index].Text = "";
 
                                 DataRow _drMJP;
-                                _drMJP = RFnKombikabel(_tag, odcCon);
+                                _drMJP = FindRecordRow(_tag, odcCon);
                                 if (_drMJP != null)
                                 {
-                                    _lvwItem.SubItems[ul.Index].Text = _drMJP[0].ToString().Trim();
-                                    _lvwItem.SubItems[um.Index].Text = _drMJP[1].ToString().Trim();
-                                    _lvwItem.SubItems[un.Index].Text = _drMJP[2].ToString().Trim();
+                                    _lvwItem.SubItems[colInfo1.Index].Text = _drMJP[0].ToString().Trim();
+                                    _lvwItem.SubItems[colInfo2.Index].Text = _drMJP[1].ToString().Trim();
+                                    _lvwItem.SubItems[colInfo3.Index].Text = _drMJP[2].ToString().Trim();
                                 }
                                 string _sleutelScore = _dr["opdracht_nr"].ToString().Trim() + "|" +
                                     _dr["lok_code"].ToString().Trim() + "|" +
@@ -655,14 +655,14 @@ namespace conditie
                                     _dr["q487bgk"].ToString().Trim() + "|" +
                                     _dr["q487bgs"].ToString().Trim();
                                 // The score lookup uses the same eight-part key as the view built
-                                // from _GewogenScore. A hit overwrites both om and ub with the
-                                // weighting, including any value that ub got from the location
+                                // from _GewogenScore. A hit overwrites both colAverage and colMinValue with the
+                                // weighting, including any value that colMinValue got from the location
                                 // code above.
                                 int _ws = _dataviewDatacolumn.Find(_sleutelScore);
                                 if (_ws > -1)
                                 {
-                                    _lvwItem.SubItems[om.Index].Text = _dataviewDatacolumn[_ws]["weging"].ToString();
-                                    _lvwItem.SubItems[ub.Index].Text = _dataviewDatacolumn[_ws]["weging"].ToString();
+                                    _lvwItem.SubItems[colAverage.Index].Text = _dataviewDatacolumn[_ws]["weging"].ToString();
+                                    _lvwItem.SubItems[colMinValue.Index].Text = _dataviewDatacolumn[_ws]["weging"].ToString();
                                 }
                             }
                         }
@@ -678,15 +678,15 @@ namespace conditie
                 System.Console.WriteLine(cellaString);
                 // The three follow-up steps run once for each selected order, after that order's
                 // rows have been added.
-                _FillListStap1(odcCon);
+                RefreshDefectCounts(odcCon);
                 cellaString = "# 6 stap 2 " + DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                 System.Console.WriteLine(cellaString);
-                _FillListStap2(odcCon);
+                ConnectionPlaceholder(odcCon);
                 cellaString = "# 7 stap 3 " + DateTime.Now.ToString("yyyy-MM-dd HHmmss");
                 System.Console.WriteLine(cellaString);
-                _FillListStap3(odcCon);
-                qb.Text = "Aantal: " + pf.Items.Count.ToString().Trim();
-                qb.Visible = true;
+                LoadItemDetails(odcCon);
+                countLabel.Text = "Aantal: " + itemList.Items.Count.ToString().Trim();
+                countLabel.Visible = true;
             }
 
             // The message is shown at most once, after all orders, no matter how many orders were
@@ -696,21 +696,21 @@ namespace conditie
                 MessageBox.Show("Wilt u de selectie van de cm opdrachten wijzigen", "Selectie");
             }
 
-            lf.Visible = false;
-            po.Value = 0;
-            lf.Text = "";
+            progressGroup.Visible = false;
+            progressBar.Value = 0;
+            progressGroup.Text = "";
             // The sorter is restored before EndUpdate, so the list is sorted once, when repainting
             // resumes.
-            pf.ListViewItemSorter = ia;
-            pf.EndUpdate();
-            pg.Text = "Aantal records : " + pf.Items.Count.ToString();
+            itemList.ListViewItemSorter = columnSorter;
+            itemList.EndUpdate();
+            statusLabel2.Text = "Aantal records : " + itemList.Items.Count.ToString();
 
             dsExpFoto.Dispose();
             dvExpFoto.Dispose();
             dvQ_WRK_ONDERD.Dispose();
-            if (td.Tag.ToString() == "tb_cm_values")
+            if (statusPicture.Tag.ToString() == "tb_cm_values")
             {
-                pq.Visible = true;
+                PhotoGroup.Visible = true;
             }
 
             // The connection is closed before duplicates are removed, so that step does not run
@@ -721,7 +721,11 @@ namespace conditie
             _fillSortNremoveduplicateSummery();
             // The cancel flag is cleared again, so a cancel during this load does not stop the
             // next load.
-            iq = false;
+            cancelRequested = false;
+        }
+
+        private void _fillSortNremoveduplicateSummery()
+        {
         }
 
 

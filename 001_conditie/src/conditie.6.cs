@@ -442,7 +442,7 @@ namespace conditie
 					isColorApplied = false;
 					OdbcConnection connection = new OdbcConnection();
 					connection.ConnectionString = connectionString;
-					yj(connection);
+					RunSearch(connection);
 					connection.Close();
 					if (statusPicture.Image.Tag.ToString() == StringTable.cau(15303))
 					{
@@ -552,7 +552,7 @@ namespace conditie
 					MessageBox.Show(ex.Message);
 					return;
 				}
-				yj(odbcConnection);
+				RunSearch(odbcConnection);
 				odbcConnection.Close();
 				DetailList.EndUpdate();
 			}

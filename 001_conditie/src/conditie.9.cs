@@ -485,7 +485,7 @@ namespace conditie
 
 			var conn= new OdbcConnection();
 			conn.ConnectionString= connectionString;
-			openODBC(conn);
+			RunSearch(conn);
 			conn.Close();
 
 			if ((statusPicture.Image.Tag.ToString() == "0")) {

@@ -15,13 +15,13 @@ namespace conditie
 
         private void acn(object e, System.EventArgs x)
         {
-            if(this.pf.FocusedItem==null)
+            if(this.itemList.FocusedItem==null)
             {
                 return;
             }
 
             System.Data.Odbc.OdbcConnection cnn = new System.Data.Odbc.OdbcConnection();
-            cnn.ConnectionString = this.ho;
+            cnn.ConnectionString = this.connectionString;
             try
             {
                 cnn.Open();
@@ -54,21 +54,21 @@ namespace conditie
             dtItems.Columns.Add("Klant object.objvrijcode");
             dtItems.Columns.Add("Type meting");
             dtItems.Columns.Add("Objvrijcode nieuw");
-            string sFocused = this.pf.FocusedItem.Tag.ToString();
+            string sFocused = this.itemList.FocusedItem.Tag.ToString();
 
-            if(this.pf.SelectedItems.Count == 1)
+            if(this.itemList.SelectedItems.Count == 1)
             {
-                foreach(System.Windows.Forms.ListViewItem lvi in this.pf.Items)
+                foreach(System.Windows.Forms.ListViewItem lvi in this.itemList.Items)
                 {
                     System.Data.DataRow dr = dtItems.Rows.Add(new object[] { });
                     dr["tag"] = lvi.Tag.ToString();
 
-                    dr[1] = lvi.SubItems[this.nz.Index].Text;
-                    dr[2] = lvi.SubItems[this.nw.Index].Text;
-                    dr[3] = lvi.SubItems[this.oe.Index].Text;
-                    dr[4] = lvi.SubItems[this.of.Index].Text;
-                    dr[5] = lvi.SubItems[this.og.Index].Text;
-                    dr[6] = lvi.SubItems[this.oh.Index].Text;
+                    dr[1] = lvi.SubItems[this.ColumnItemCode.Index].Text;
+                    dr[2] = lvi.SubItems[this.ColumnMeeting.Index].Text;
+                    dr[3] = lvi.SubItems[this.ColumnValueKind.Index].Text;
+                    dr[4] = lvi.SubItems[this.ColumnAmount.Index].Text;
+                    dr[5] = lvi.SubItems[this.ColumnUnit.Index].Text;
+                    dr[6] = lvi.SubItems[this.ColumnRemark.Index].Text;
                     dr["Nieuw objnr"] = "";
                     dr["Leeg1"] = "";
                     dr["Leeg2"] = "";
@@ -76,7 +76,7 @@ namespace conditie
                     dr["Verplicht"] ="Nee";
 
                     string[] sHelp = lvi.Tag.ToString().Split('|');
-                    System.Data.DataRow drh = GegevensByKey(sHelp, cnn);
+                    System.Data.DataRow drh = FindExistingRow(sHelp, cnn);
                     if (drh != null)
                     {
                         dr["Leeg1"] = drh[2].ToString().Trim();
@@ -90,23 +90,23 @@ namespace conditie
                     dr["afdeling"] = sHelp[14].ToString();
                     dr["Klant object.object_nu"] = sHelp[7].ToString();
                     dr["Klant object.objvrijcode"] = sHelp[6];
-                    dr["Type meting"] = lvi.SubItems[this.os.Index].Text;
-                    dr["Objvrijcode nieuw"] = lvi.SubItems[this.ot.Index].Text;
+                    dr["Type meting"] = lvi.SubItems[this.ColumnPeriod.Index].Text;
+                    dr["Objvrijcode nieuw"] = lvi.SubItems[this.ColumnLabel.Index].Text;
                 }
             }
             else
             {
-                foreach(System.Windows.Forms.ListViewItem lvi in this.pf.SelectedItems)
+                foreach(System.Windows.Forms.ListViewItem lvi in this.itemList.SelectedItems)
                 {
                     System.Data.DataRow dr = dtItems.Rows.Add(new object[] { });
                     dr["tag"] = lvi.Tag.ToString();
 
-                    dr[1] = lvi.SubItems[this.nz.Index].Text;
-                    dr[2] = lvi.SubItems[this.nw.Index].Text;
-                    dr[3] = lvi.SubItems[this.oe.Index].Text;
-                    dr[4] = lvi.SubItems[this.of.Index].Text;
-                    dr[5] = lvi.SubItems[this.og.Index].Text;
-                    dr[6] = lvi.SubItems[this.oh.Index].Text;
+                    dr[1] = lvi.SubItems[this.ColumnItemCode.Index].Text;
+                    dr[2] = lvi.SubItems[this.ColumnMeeting.Index].Text;
+                    dr[3] = lvi.SubItems[this.ColumnValueKind.Index].Text;
+                    dr[4] = lvi.SubItems[this.ColumnAmount.Index].Text;
+                    dr[5] = lvi.SubItems[this.ColumnUnit.Index].Text;
+                    dr[6] = lvi.SubItems[this.ColumnRemark.Index].Text;
                     dr["Nieuw objnr"] = "";
                     dr["Leeg1"] = "";
                     dr["Leeg2"] = "";
@@ -114,7 +114,7 @@ namespace conditie
                     dr["Verplicht"] ="Nee";
 
                     string[] sHelp = lvi.Tag.ToString().Split('|');
-                    System.Data.DataRow drh = GegevensByKey(sHelp,cnn);
+                    System.Data.DataRow drh = FindExistingRow(sHelp,cnn);
                     if(drh!=null)
                     {
                         dr["Leeg1"]=drh[2].ToString().Trim();
@@ -128,8 +128,8 @@ namespace conditie
                     dr["afdeling"] = sHelp[14].ToString();
                     dr["Klant object.object_nu"] = sHelp[7].ToString();
                     dr["Klant object.objvrijcode"] = sHelp[6];
-                    dr["Type meting"] = lvi.SubItems[this.os.Index].Text;
-                    dr["Objvrijcode nieuw"] = lvi.SubItems[this.ot.Index].Text;
+                    dr["Type meting"] = lvi.SubItems[this.ColumnPeriod.Index].Text;
+                    dr["Objvrijcode nieuw"] = lvi.SubItems[this.ColumnLabel.Index].Text;
                 }
             }
 
@@ -149,14 +149,14 @@ namespace conditie
                         sKlanten+=" OR ";
                     }
                     sKlanten+="(vrijcode=? AND klantnr=? AND objnr=?)";
-                    klantParameters.Add(this.hp);
+                    klantParameters.Add(this.clientName);
                     klantParameters.Add(s1234[0].ToString());
                     klantParameters.Add(s1234[1].ToString());
                 }
             }
             dv.Dispose();
             string sSql1 = "SELECT * FROM klantaanlg WHERE " + sKlanten;
-            System.Data.Odbc.OdbcDataAdapter da1 = this.ys(sSql1, cnn);
+            System.Data.Odbc.OdbcDataAdapter da1 = this.CreateAdapter(sSql1, cnn);
             VulParameters(da1.SelectCommand, klantParameters.ToArray());
             System.Data.DataSet dsKlant = new System.Data.DataSet();
             da1.Fill(dsKlant);
@@ -164,8 +164,8 @@ namespace conditie
             da1.Dispose();
             //Ophalen verslagen
             sSql1 = "SELECT * FROM afdeling WHERE vrijcode=?";
-            da1 = this.ys(sSql1, cnn);
-            VulParameters(da1.SelectCommand, this.hp);
+            da1 = this.CreateAdapter(sSql1, cnn);
+            VulParameters(da1.SelectCommand, this.clientName);
             System.Data.DataSet dsVerslag1 = new System.Data.DataSet();
             da1.Fill(dsVerslag1);
             da1.Dispose();
@@ -174,8 +174,8 @@ namespace conditie
             dsVerslag1.Dispose();
             //Ophalen verslagen
             sSql1 = "SELECT * FROM locatie WHERE c_vrijcod=?";
-            da1 = this.ys(sSql1, cnn);
-            VulParameters(da1.SelectCommand, this.hp);
+            da1 = this.CreateAdapter(sSql1, cnn);
+            VulParameters(da1.SelectCommand, this.clientName);
             System.Data.DataSet dsVerslag = new System.Data.DataSet();
             da1.Fill(dsVerslag);
             da1.Dispose();
@@ -184,8 +184,8 @@ namespace conditie
             dsVerslag.Dispose();
             //Ophalen verslagen
             sSql1="SELECT * FROM objreg WHERE vrijcode=?";
-            da1 = this.ys(sSql1, cnn);
-            VulParameters(da1.SelectCommand, this.hp);
+            da1 = this.CreateAdapter(sSql1, cnn);
+            VulParameters(da1.SelectCommand, this.clientName);
             System.Data.DataSet dsVerslag2 = new System.Data.DataSet();
             da1.Fill(dsVerslag2);
             da1.Dispose();
@@ -194,8 +194,8 @@ namespace conditie
             dsVerslag2.Dispose();
             //Ophalen verslagen
             sSql1="SELECT * FROM model WHERE vrijcode=?";
-            da1 = this.ys(sSql1, cnn);
-            VulParameters(da1.SelectCommand, this.hp);
+            da1 = this.CreateAdapter(sSql1, cnn);
+            VulParameters(da1.SelectCommand, this.clientName);
             System.Data.DataSet dsVerslag3 = new System.Data.DataSet();
             da1.Fill(dsVerslag3);
             da1.Dispose();
@@ -208,11 +208,11 @@ namespace conditie
             het_wijzig.iSizes = this.iWyzigSizes;
             het_wijzig.sFocused = sFocused;
             het_wijzig.dsMeetkaart = dsKlant;
-            het_wijzig.sKlant=this.hp;
-            het_wijzig.sConnection = this.ho;
+            het_wijzig.sKlant=this.clientName;
+            het_wijzig.sConnection = this.connectionString;
             het_wijzig.sVrijCode=this.cFilters.objreg1_naam;
-            het_wijzig.iPos=this.iy;
-            het_wijzig.qlb=this.qlb;
+            het_wijzig.iPos=this.positionIndexes;
+            het_wijzig.Commands=this.QueryCommands;
             het_wijzig.ShowDialog();
             dsKlant.Dispose();
             this.iWyzigSizes=het_wijzig.iSizes;
@@ -223,38 +223,38 @@ namespace conditie
                 return;
             }
             dtItems=het_wijzig.dtItems;
-            this.iy=het_wijzig.iPos;
+            this.positionIndexes=het_wijzig.iPos;
             het_wijzig.Dispose();
             System.Data.DataRow[] drUpdate,drAdd;
 
             //Lees de hulptabel in.
             string sSql = "SELECT * FROM cm_legenda WHERE c_vrijcod=?";
-            System.Data.Odbc.OdbcDataAdapter da = this.ys(sSql, cnn);
-            VulParameters(da.SelectCommand, this.hp);
+            System.Data.Odbc.OdbcDataAdapter da = this.CreateAdapter(sSql, cnn);
+            VulParameters(da.SelectCommand, this.clientName);
             System.Data.DataSet ds = new System.Data.DataSet();
             da.Fill(ds);
             da.Dispose();
             System.Data.DataView dvC=new System.Data.DataView(ds.Tables[0], "", "c_nr", System.Data.DataViewRowState.CurrentRows);
 
             sSql = "SELECT * FROM cm_classificatie WHERE vrijcode=?";
-            da = this.ys(sSql, cnn);
-            VulParameters(da.SelectCommand, this.hp);
+            da = this.CreateAdapter(sSql, cnn);
+            VulParameters(da.SelectCommand, this.clientName);
             ds = new System.Data.DataSet();
             da.Fill(ds);
             da.Dispose();
             System.Data.DataView dvB=new System.Data.DataView(ds.Tables[0], "", "c_klasse", System.Data.DataViewRowState.CurrentRows);
 
             sSql = "SELECT * FROM cm_subclassificatie WHERE c_vrijcod=?";
-            da = this.ys(sSql, cnn);
-            VulParameters(da.SelectCommand, this.hp);
+            da = this.CreateAdapter(sSql, cnn);
+            VulParameters(da.SelectCommand, this.clientName);
             ds = new System.Data.DataSet();
             da.Fill(ds);
             da.Dispose();
             System.Data.DataView dvS=new System.Data.DataView(ds.Tables[0], "", "c_klasse, c_nr", System.Data.DataViewRowState.CurrentRows);
 
             sSql = "SELECT * FROM cm_objectcode WHERE vrijcode=?";
-            da = this.ys(sSql, cnn);
-            VulParameters(da.SelectCommand, this.hp);
+            da = this.CreateAdapter(sSql, cnn);
+            VulParameters(da.SelectCommand, this.clientName);
             ds = new System.Data.DataSet();
             da.Fill(ds);
             da.Dispose();
@@ -268,14 +268,14 @@ namespace conditie
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
             if (drUpdate.Length > 0)
             {
-                this.po.Value = 0;
-                this.po.CenterText = "Bezig met werken...";
-                this.zb(0, drUpdate.Length);
-                this.lf.Visible = true;
+                this.progressBar.Value = 0;
+                this.progressBar.CenterText = "Bezig met werken...";
+                this.PositionProgressPanel(0, drUpdate.Length);
+                this.progressGroup.Visible = true;
                 foreach (System.Data.DataRow item in drUpdate)
                 {
-                    this.po.Value += 1;
-                    this.po.Refresh();
+                    this.progressBar.Value += 1;
+                    this.progressBar.Refresh();
 
                     string[] s = item["tag"].ToString().Split('|');
 
@@ -283,7 +283,7 @@ namespace conditie
 
                     if (item["Klant object.object_nu"].ToString().TrimEnd() != s[7].ToString())
                     {
-                        string sVrijcod = RefObjectCode(s, item["Datum object.obj_re_gpsdate"].ToString().Trim(), item["Klant object.object_nu"].ToString().TrimEnd());
+                        string sVrijcod = GenerateUniqueNumber(s, item["Datum object.obj_re_gpsdate"].ToString().Trim(), item["Klant object.object_nu"].ToString().TrimEnd());
                         item["Klant object.objvrijcode"] = sVrijcod;
                         string sStatus = s[6];
 
@@ -314,14 +314,14 @@ namespace conditie
                                     item["nameNieuw"] = item["Klant object.object_nu"].ToString().TrimEnd()+":"+sName;
                                 }
 
-                                sNew = this.aan(sNew);
+                                sNew = this.NormalizeText(sNew);
                                 item["tagNieuw"] = sKey+":"+sNew;
                                 try
                                 {
                                     cmd.CommandText = "INSERT INTO cm_legenda (c_vrijcod, c_nr, c_legenda) VALUES (?, ?, ?)";
-                                    VulParameters(cmd, this.hp, sKey, sNew);
+                                    VulParameters(cmd, this.clientName, sKey, sNew);
                                     cmd.ExecuteNonQuery();
-                                    System.Data.DataRow lprow = hw.Tables[7].Rows.Add(new object[] {});
+                                    System.Data.DataRow lprow = dataSet.Tables[7].Rows.Add(new object[] {});
                                     lprow[0]="insert";
                                     lprow[1]=sKey;
                                     lprow[2]=sNew;
@@ -337,10 +337,10 @@ namespace conditie
                             }
 
                             cmd.CommandText = "UPDATE cm_conditieregel SET klnr=?, opmerking=?, cic_code=?, cic_naam=?, datum=?, afdeling=?, c_nr=?, object_nu=?, objvrijcode=?, objvrijcode_nieuw=?, type_meting=?" + sWhere;
-                            VulParameters(cmd, item["Klnr"].ToString(), this.aao(sOpmerking), this.aan(item["CIC code"].ToString()), item["CIC naam"].ToString(),
+                            VulParameters(cmd, item["Klnr"].ToString(), this.ConvertDecimalSeparator(sOpmerking), this.NormalizeText(item["CIC code"].ToString()), item["CIC naam"].ToString(),
                                 item["Datum object.obj_re_gpsdate"].ToString(), item["afdeling"].ToString(), sKey, item["Klant object.object_nu"].ToString().TrimEnd(), sVrijcod,
                                 item["Objvrijcode nieuw"].ToString().Trim(), item["Type meting"].ToString().Trim(),
-                                this.hp, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), sStatus, s[7].ToString());
+                                this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), sStatus, s[7].ToString());
                             System.Console.WriteLine(cmd.CommandText);
                             cmd.ExecuteNonQuery();
 
@@ -349,15 +349,15 @@ namespace conditie
                                 if (item["Verplicht"].ToString() == "Ja")
                                 {
                                     cmd.CommandText = "UPDATE cm_gebrek SET gebrek=?, oorzaak=?, opmerking=?, datum=?, c_nr=?, object_nu=?, objvrijcode=?" + sWhere;
-                                    VulParameters(cmd, this.aan(item["Leeg1"].ToString()), this.aan(item["Leeg2"].ToString()), this.aan(item["Leeg3"].ToString()),
+                                    VulParameters(cmd, this.NormalizeText(item["Leeg1"].ToString()), this.NormalizeText(item["Leeg2"].ToString()), this.NormalizeText(item["Leeg3"].ToString()),
                                         item["Datum object.obj_re_gpsdate"].ToString(), sKey, item["Klant object.object_nu"].ToString().TrimEnd(), sVrijcod,
-                                        this.hp, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), sStatus, s[7].ToString());
+                                        this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), sStatus, s[7].ToString());
                                 }
                                 else
                                 {
                                     cmd.CommandText = "INSERT INTO cm_gebrek (gebrek, oorzaak, opmerking, vrijcode, klantnr, objnr, regelnr, datum, klasse, subklasse, objvrijcode, object_nu, c_nr) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
-                                    VulParameters(cmd, this.aan(item["Leeg1"].ToString()), this.aan(item["Leeg2"].ToString()), this.aan(item["Leeg3"].ToString()),
-                                        this.hp, s[0].ToString(), s[1].ToString(), s[2].ToString(), item["Datum object.obj_re_gpsdate"].ToString(), s[4].ToString(), s[5].ToString(),
+                                    VulParameters(cmd, this.NormalizeText(item["Leeg1"].ToString()), this.NormalizeText(item["Leeg2"].ToString()), this.NormalizeText(item["Leeg3"].ToString()),
+                                        this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), item["Datum object.obj_re_gpsdate"].ToString(), s[4].ToString(), s[5].ToString(),
                                         sVrijcod, item["Klant object.object_nu"].ToString().TrimEnd(), sKey);
                                 }
                                 cmd.ExecuteNonQuery();
@@ -368,7 +368,7 @@ namespace conditie
                             {
                                 cmd.CommandText = "UPDATE " + sTr[ix] + " SET c_nr=?, object_nu=?, datum=?, objvrijcode=?" + sWhere;
                                 VulParameters(cmd, sKey, item["Klant object.object_nu"].ToString().TrimEnd(), item["Datum object.obj_re_gpsdate"].ToString().TrimEnd(), sVrijcod,
-                                    this.hp, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), sStatus, s[7].ToString());
+                                    this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), sStatus, s[7].ToString());
                                 cmd.ExecuteNonQuery();
                             }
                             objTrans.Commit();
@@ -384,7 +384,7 @@ namespace conditie
                         string sVrijcod = s[6].ToString();
                         if (item["Datum object.obj_re_gpsdate"].ToString().Trim() != s[3].ToString())
                         {
-                            sVrijcod = RefObjectCode(s, item["Datum object.obj_re_gpsdate"].ToString().Trim(), item["Klant object.object_nu"].ToString().TrimEnd());
+                            sVrijcod = GenerateUniqueNumber(s, item["Datum object.obj_re_gpsdate"].ToString().Trim(), item["Klant object.object_nu"].ToString().TrimEnd());
                             item["Klant object.objvrijcode"] = sVrijcod;
                         }
 
@@ -394,10 +394,10 @@ namespace conditie
                         try
                         {
                             cmd.CommandText = "UPDATE cm_conditieregel SET klnr=?, opmerking=?, cic_code=?, cic_naam=?, datum=?, afdeling=?, objvrijcode=?, objvrijcode_nieuw=?, type_meting=?" + sWhere;
-                            VulParameters(cmd, item["Klnr"].ToString(), this.aao(sOpmerking), this.aan(item["CIC code"].ToString()), item["CIC naam"].ToString(),
+                            VulParameters(cmd, item["Klnr"].ToString(), this.ConvertDecimalSeparator(sOpmerking), this.NormalizeText(item["CIC code"].ToString()), item["CIC naam"].ToString(),
                                 item["Datum object.obj_re_gpsdate"].ToString(), item["afdeling"].ToString(), sVrijcod,
                                 item["Objvrijcode nieuw"].ToString().Trim(), item["Type meting"].ToString().Trim(),
-                                this.hp, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), s[6].ToString(), s[7].ToString());
+                                this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), s[6].ToString(), s[7].ToString());
                             System.Console.WriteLine(cmd.CommandText);
                             cmd.ExecuteNonQuery();
 
@@ -406,15 +406,15 @@ namespace conditie
                                 if (item["Verplicht"].ToString() == "Ja")
                                 {
                                     cmd.CommandText = "UPDATE cm_gebrek SET gebrek=?, oorzaak=?, opmerking=?, datum=?, objvrijcode=?" + sWhere;
-                                    VulParameters(cmd, this.aan(item["Leeg1"].ToString()), this.aan(item["Leeg2"].ToString()), this.aan(item["Leeg3"].ToString()),
+                                    VulParameters(cmd, this.NormalizeText(item["Leeg1"].ToString()), this.NormalizeText(item["Leeg2"].ToString()), this.NormalizeText(item["Leeg3"].ToString()),
                                         item["Datum object.obj_re_gpsdate"].ToString(), sVrijcod,
-                                        this.hp, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), s[6].ToString(), s[7].ToString());
+                                        this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), s[6].ToString(), s[7].ToString());
                                 }
                                 else
                                 {
                                     cmd.CommandText = "INSERT INTO cm_gebrek (gebrek, oorzaak, opmerking, vrijcode, klantnr, objnr, regelnr, datum, klasse, subklasse, objvrijcode, object_nu, c_nr) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
-                                    VulParameters(cmd, this.aan(item["Leeg1"].ToString()), this.aan(item["Leeg2"].ToString()), this.aan(item["Leeg3"].ToString()),
-                                        this.hp, s[0].ToString(), s[1].ToString(), s[2].ToString(), item["Datum object.obj_re_gpsdate"].ToString(), s[4].ToString(), s[5].ToString(),
+                                    VulParameters(cmd, this.NormalizeText(item["Leeg1"].ToString()), this.NormalizeText(item["Leeg2"].ToString()), this.NormalizeText(item["Leeg3"].ToString()),
+                                        this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), item["Datum object.obj_re_gpsdate"].ToString(), s[4].ToString(), s[5].ToString(),
                                         sVrijcod, s[7].ToString(), s[4].ToString() + s[5].ToString() + s[7].ToString());
                                 }
                                 cmd.ExecuteNonQuery();
@@ -426,7 +426,7 @@ namespace conditie
                                     {
                                         cmd.CommandText = "UPDATE " + sTab[ii] + " SET datum=?, objvrijcode=?" + sWhere;
                                         VulParameters(cmd, item["Datum object.obj_re_gpsdate"].ToString(), sVrijcod,
-                                            this.hp, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), s[6].ToString(), s[7].ToString());
+                                            this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), s[6].ToString(), s[7].ToString());
                                         cmd.ExecuteNonQuery();
                                     }
                                 }
@@ -440,16 +440,16 @@ namespace conditie
                     }
                 }
             }
-            this.lf.Visible = false;
+            this.progressGroup.Visible = false;
             if (drAdd.Length > 0)
             {
-                this.po.Value = 0;
-                this.po.CenterText = "Bezig met werken...";
-                this.zb(0, drAdd.Length);
-                this.lf.Visible = true;
+                this.progressBar.Value = 0;
+                this.progressBar.CenterText = "Bezig met werken...";
+                this.PositionProgressPanel(0, drAdd.Length);
+                this.progressGroup.Visible = true;
 
-                this.ia = new ListViewColumnSorter();
-                pf.ListViewItemSorter = null;
+                this.columnSorter = new ListViewColumnSorter();
+                itemList.ListViewItemSorter = null;
                 System.Data.Odbc.OdbcCommand cmd1 = cnn.CreateCommand();
                 System.Data.Odbc.OdbcTransaction objTrans1 = cnn.BeginTransaction();
                 cmd1.Transaction = objTrans1;
@@ -457,29 +457,29 @@ namespace conditie
                 {
                     foreach (System.Data.DataRow item1 in drAdd)
                     {
-                        this.po.Value += 1;
-                        this.po.Refresh();
+                        this.progressBar.Value += 1;
+                        this.progressBar.Refresh();
 
                         string[] s1 = item1["tag"].ToString().Split('|');
 
                         string sOpmerking = item1["Opm"].ToString().Replace(',', '.');
 
-                        if (s1[3].ToString() == hf)
+                        if (s1[3].ToString() == StringTable.cau(29951))
                         {
                             s1[3] = "";
                         }
 
                         item1["Klant object.objvrijcode"] = s1[6].ToString();
                         cmd1.CommandText = "INSERT INTO cm_conditieregel (klnr, opmerking, cic_code, cic_naam, vrijcode, klantnr, objnr, regelnr, datum, klasse, subklasse, objvrijcode, object_nu, c_nr, gebruiker, afdeling) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
-                        VulParameters(cmd1, item1["Klnr"].ToString(), sOpmerking, this.aan(item1["CIC code"].ToString()), item1["CIC naam"].ToString(),
-                            this.hp, s1[0].ToString(), s1[1].ToString(), s1[2].ToString(), s1[3].ToString(), s1[4].ToString(), s1[5].ToString(), s1[6].ToString(), s1[7].ToString(),
-                            s1[4].ToString() + s1[5].ToString() + s1[7].ToString(), this.ip, item1["afdeling"].ToString());
+                        VulParameters(cmd1, item1["Klnr"].ToString(), sOpmerking, this.NormalizeText(item1["CIC code"].ToString()), item1["CIC naam"].ToString(),
+                            this.clientName, s1[0].ToString(), s1[1].ToString(), s1[2].ToString(), s1[3].ToString(), s1[4].ToString(), s1[5].ToString(), s1[6].ToString(), s1[7].ToString(),
+                            s1[4].ToString() + s1[5].ToString() + s1[7].ToString(), this.DefaultDefect, item1["afdeling"].ToString());
                         cmd1.ExecuteNonQuery();
                         if ((item1["Leeg1"].ToString().Length + item1["Leeg2"].ToString().Length + item1["Leeg3"].ToString().Length) > 0)
                         {
                             cmd1.CommandText = "INSERT INTO cm_gebrek (gebrek, oorzaak, opmerking, vrijcode, klantnr, objnr, regelnr, datum, klasse, subklasse, objvrijcode, object_nu, c_nr) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
-                            VulParameters(cmd1, this.aan(item1["Leeg1"].ToString()), this.aan(item1["Leeg2"].ToString()), this.aan(item1["Leeg3"].ToString()),
-                                this.hp, s1[0].ToString(), s1[1].ToString(), s1[2].ToString(), s1[3].ToString(), s1[4].ToString(), s1[5].ToString(), s1[6].ToString(), s1[7].ToString(),
+                            VulParameters(cmd1, this.NormalizeText(item1["Leeg1"].ToString()), this.NormalizeText(item1["Leeg2"].ToString()), this.NormalizeText(item1["Leeg3"].ToString()),
+                                this.clientName, s1[0].ToString(), s1[1].ToString(), s1[2].ToString(), s1[3].ToString(), s1[4].ToString(), s1[5].ToString(), s1[6].ToString(), s1[7].ToString(),
                                 s1[4].ToString() + s1[5].ToString() + s1[7].ToString());
                             cmd1.ExecuteNonQuery();
                         }
@@ -490,31 +490,31 @@ namespace conditie
                 {
                     objTrans1.Rollback();
                 }
-                this.lf.Visible = false;
-                this.pf.ListViewItemSorter = ia;
+                this.progressGroup.Visible = false;
+                this.itemList.ListViewItemSorter = columnSorter;
             }
 
             foreach (System.Data.DataRow dr1 in drUpdate)
             {
-                for (int i = 0; i < pf.Items.Count; i++)
+                for (int i = 0; i < itemList.Items.Count; i++)
                 {
-                    if (pf.Items[i].Tag.ToString() == dr1["tag"].ToString())
+                    if (itemList.Items[i].Tag.ToString() == dr1["tag"].ToString())
                     {
-                        pf.Items[i].SubItems[this.oe.Index].Text = dr1["Klnr"].ToString();
-                        pf.Items[i].SubItems[this.of.Index].Text = dr1["Opm"].ToString();
-                        pf.Items[i].SubItems[this.og.Index].Text = dr1["CIC code"].ToString();
-                        pf.Items[i].SubItems[this.oh.Index].Text = dr1["CIC naam"].ToString();
-                        pf.Items[i].SubItems[this.nw.Index].Text = dr1["Route"].ToString();
-                        pf.Items[i].SubItems[this.oi.Index].Text = dr1["afdeling"].ToString();
+                        itemList.Items[i].SubItems[this.ColumnValueKind.Index].Text = dr1["Klnr"].ToString();
+                        itemList.Items[i].SubItems[this.ColumnAmount.Index].Text = dr1["Opm"].ToString();
+                        itemList.Items[i].SubItems[this.ColumnUnit.Index].Text = dr1["CIC code"].ToString();
+                        itemList.Items[i].SubItems[this.ColumnRemark.Index].Text = dr1["CIC naam"].ToString();
+                        itemList.Items[i].SubItems[this.ColumnMeeting.Index].Text = dr1["Route"].ToString();
+                        itemList.Items[i].SubItems[this.oi.Index].Text = dr1["afdeling"].ToString();
                         if (dr1["tagNieuw"].ToString() != "")
                         {
-                            pf.Items[i].SubItems[this.nz.Index].Text = dr1["tagNieuw"].ToString();
-                            pf.Items[i].SubItems[this.oc.Index].Text = dr1["Klant object.object_nu"].ToString();
+                            itemList.Items[i].SubItems[this.ColumnItemCode.Index].Text = dr1["tagNieuw"].ToString();
+                            itemList.Items[i].SubItems[this.oc.Index].Text = dr1["Klant object.object_nu"].ToString();
                         }
                         int i1 = dvD.Find(dr1["Klant object.object_nu"].ToString());
                         if (i1 > -1)
                         {
-                            pf.Items[i].SubItems[this.oc.Index].Text = dvD[i1][0].ToString().Trim() + ":" + dvD[i1][1].ToString().Trim();
+                            itemList.Items[i].SubItems[this.oc.Index].Text = dvD[i1][0].ToString().Trim() + ":" + dvD[i1][1].ToString().Trim();
                         }
 
                         string[] s2;
@@ -534,7 +534,7 @@ namespace conditie
 
                         if (s[6] != dr1["Klant object.objvrijcode"].ToString())
                         {
-                            pf.Items[i].SubItems[this.od.Index].Text = dr1["Klant object.objvrijcode"].ToString();
+                            itemList.Items[i].SubItems[this.od.Index].Text = dr1["Klant object.objvrijcode"].ToString();
                             s[6] = dr1["Klant object.objvrijcode"].ToString();
                         }
 
@@ -548,8 +548,8 @@ namespace conditie
 
                         s2x = s2x + s[14];
 
-                        pf.Items[i].Tag = s2x;
-                        System.Console.WriteLine("id :" + s2x + " - " + pf.Items[i].SubItems[this.oc.Index].Text);
+                        itemList.Items[i].Tag = s2x;
+                        System.Console.WriteLine("id :" + s2x + " - " + itemList.Items[i].SubItems[this.oc.Index].Text);
                         dr1["nameNieuw"] = s2x;
 
                         break;
@@ -559,19 +559,19 @@ namespace conditie
 
             cnn.Close();
 
-            this.agy();
-            if (jj != "")
+            this.ColorNumericCells();
+            if (sortDescription != "")
             {
-                string[] ss = jj.Split('.');
+                string[] ss = sortDescription.Split('.');
 
-                ia.SortColumn = int.Parse(ss[0]);
+                columnSorter.SortColumn = int.Parse(ss[0]);
                 if (ss[1] == "Asc")
                 {
-                    ia.Order = System.Windows.Forms.SortOrder.Ascending;
+                    columnSorter.Order = System.Windows.Forms.SortOrder.Ascending;
                 }
                 else
                 {
-                    ia.Order = System.Windows.Forms.SortOrder.Descending;
+                    columnSorter.Order = System.Windows.Forms.SortOrder.Descending;
                 }
             }
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;

@@ -8,12 +8,42 @@ using System.Data.Odbc;
 using Microsoft.Win32;
 using conditie.commands;
 using conditie.usercontrols;
-using RalmebexUsr;
+using IbvUsr;
 
 namespace conditie
 {
     public partial class conditie : System.Windows.Forms.Form
     {
+		/// <summary>
+		/// args: server key TERMINAL@USERID, user, client; each is empty when not given.
+		/// </summary>
+		public conditie(string[] args)
+		{
+			InitializeComponent();
+			sPar_Server = args.Length > 0 ? args[0] : "";
+			sPar_User = args.Length > 1 ? args[1] : "";
+			sPar_Klant = args.Length > 2 ? args[2] : "";
+			columnWidths = new int[6];
+			positionIndexes = new int[4];
+			iWyzigSizes = new int[13];
+			ObjectDataSet = new DataSet();
+			CardDataSet = new DataSet();
+			LookupData = new DataSet();
+			FindingDataSet = new DataSet();
+			PhotoDataSet = new DataSet();
+			ArticleDataSet = new DataSet();
+			PhotoDataSet2 = new DataSet();
+			Calculator = new TableLookup();
+			classicGrid = new ConditionControl();
+			analyseControl = new analyse();
+			frmFloater = new objecten.Floater();
+			frmFloaterGebreken = new objecten.FloaterFotoGebreken();
+			frmFloaterLocaties = new locatie_gebrek();
+			frmFloaterTeksten = new teksten();
+			remarkMenuItem = new ToolStripMenuItem();
+			saveToClientMenuItem = new ToolStripMenuItem();
+		}
+
 		private void HandleFormLoad(object sender, EventArgs e)
 		{
 			// The form stays hidden until the end of this method sets Visible.
@@ -38,8 +68,8 @@ namespace conditie
 			String strVersie = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
 			String[] Versie = strVersie.Split('.');
 			// The status bar shows only the major version part. The full string goes to
-			// versionDateLabel.
-			statusLabel3.Text = "Versie:" + Versie[0];versionDateLabel.Text = "Versie datum: " + strVersie;
+			// tableIdLabel.
+			statusLabel3.Text = "Versie:" + Versie[0];tableIdLabel.Text = "Versie datum: " + strVersie;
 
 			ResultSorter = new ListViewColumnSorter();
 			objectList.ListViewItemSorter = ResultSorter;
@@ -100,7 +130,7 @@ namespace conditie
                           // the first matching row is used.
                           if (cToots.ToLower() == (dr["TERMINALNAAM"].ToString().Trim() + "@" + dr["USERID"].ToString().Trim()).ToLower())
                           {
-                              comps[0] = "DRIVER=";
+                              comps[0] = "DSN=conditie;";
                               comps[2] = "COM=" + dr["SQLSERVERIOCOMM"].ToString() + ";";
                               comps[4] = "HOST=" + dr["HOSTNAME"].ToString() + ";";
                               comps[5] = "SERVICE=" + dr["SERVICENAME"].ToString() + ";";
@@ -143,7 +173,7 @@ namespace conditie
                 connectionString = cParms.sConnection; clientName = cParms.sKlantCode; sPar_User = cParms.sGebruiker;
             }
             
-            if (File.Exists(sENV + @"\Scripts\kkk.exe")) { terminalSetupItem.Enabled = true; }
+            if (File.Exists(sENV + @"\Scripts\kkk.exe")) { listToExcelMenuItem.Enabled = true; }
             if (sPar_Klant.Length>0) { clientName = sPar_Klant; }
             // An empty user falls back to the fixed default code.
             customerLabel.Text = clientName; if (sPar_User == "") { sPar_User = "CH9999"; }
@@ -208,7 +238,7 @@ namespace conditie
             catch {}
             ds.Dispose();
 			loadingDialog=new Loadbron();loadingDialog.Show();loadingDialog.Refresh();
-			this.startupWorker.RunWorkerAsync();
+			this.backgroundWorker.RunWorkerAsync();
 			BackgroundWorker bw = new BackgroundWorker();
 			bw.DoWork += new DoWorkEventHandler(this.WriteStartupLog);
 			bw.RunWorkerAsync(); bw.Dispose();
@@ -335,7 +365,7 @@ namespace conditie
 			loadingDialog.Close(); loadingDialog.Dispose();
 			// When the background startup work is still running, a new wait dialog and the wait
 			// cursor are shown.
-			if (startupWorker.IsBusy) 
+			if (backgroundWorker.IsBusy) 
 			{
 				Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 				loadingDialog=new Loadbron();loadingDialog.Show();
@@ -359,7 +389,7 @@ namespace conditie
 			classicGrid.Commands=QueryCommands;
 			logoPicture.Left=12; ApplyMenuVisibility();
 			analyseControl.cm_analyze_switch+=new analyse._cm_analyze_switch(UpdatePanelVisibility);
-			analysePanel.Controls.Add(analyseControl); smallChartsPanel.Visible=chart.Visible=statusLabel4.Visible=false;  
+			chartPanel.Controls.Add(analyseControl); smallChartsPanel.Visible=chart.Visible=statusLabel4.Visible=false;  
 			analyseControl.Visible=true;
 			analyseControl.Dock = DockStyle.Fill;
 			this.Visible=!false;

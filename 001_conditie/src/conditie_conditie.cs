@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using System.Data;
 namespace conditie
 {
     public partial class conditie : System.Windows.Forms.Form

@@ -6,9 +6,6 @@ using System.Data;
 using System.Data.Odbc;
 using System.IO.Compression;
 using IbvUsr;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.ReportSource;
-using CrystalDecisions.Shared;
 
 namespace conditie.commands
 {

@@ -1,5 +1,3 @@
-using Gdbc;
-using RalmebexUsr;
 using PropertyGridEx;
 using System;
 using System.Collections;
@@ -94,7 +92,7 @@ namespace conditie.usercontrols
 
         public sqlcommands Commands { get; set; }
         // sourcecode column filter
-        public RalmebexUsr.cFilterNaam cFilters { get; set; }
+        public IbvUsr.cFilterNaam cFilters { get; set; }
         public ConditionControl()
         {
             this.InitializeComponent();

@@ -1,0 +1,7 @@
+namespace ConditieMetingModel
+{
+	public enum MeetkaartRegelStatus
+	{
+		Verwerken
+	}
+}

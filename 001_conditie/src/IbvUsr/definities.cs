@@ -1,0 +1,10 @@
+namespace IbvUsr
+{
+	/// <summary>
+	/// Field names shared by the programs.
+	/// </summary>
+	public class definities
+	{
+		public const string t92a = "T92A";
+	}
+}
