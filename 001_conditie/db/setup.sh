@@ -6,6 +6,7 @@
 #   CONDITIE_DB_PORT  TCP port on 127.0.0.1 (default 3399)
 # The data source goes into the user's ODBC file (~/.odbc.ini, or $ODBCINI when that is set).
 set -euo pipefail
+export PATH="$PATH:/usr/sbin:/sbin"
 here="$(cd "$(dirname "$0")" && pwd)"
 dir="${CONDITIE_DB_DIR:-/tmp/conditie-db-$(id -u)}"
 port="${CONDITIE_DB_PORT:-3399}"
