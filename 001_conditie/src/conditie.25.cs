@@ -422,7 +422,7 @@ namespace conditie {
             string sourceObject = dataRow["IND_OBJECT"].ToString();
             string sourceSubObject = dataRow["IND_SUBOBJ"].ToString();
             string sourceClient = dataRow["IND_KLANT"].ToString();
-            string cmdText = "select gid from tw1500 where IND_KLANT='" + EscapeSqlLiteral(this.clientName) + "' and IND_OBJECT='" + EscapeSqlLiteral(targetObject) + "' and IND_SUBOBJ='" + EscapeSqlLiteral(targetSubObject) + "'";
+            string cmdText = "select gid, MK_NUM from tw1500 where IND_KLANT='" + EscapeSqlLiteral(this.clientName) + "' and IND_OBJECT='" + EscapeSqlLiteral(targetObject) + "' and IND_SUBOBJ='" + EscapeSqlLiteral(targetSubObject) + "'";
             OdbcDataAdapter dataAdapter = this.OpenAdapter(cmdText);
             DataSet dataSet2 = new DataSet();
             dataAdapter.Fill(dataSet2);
