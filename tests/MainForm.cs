@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Odbc;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// The tests share one database and one display: they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// The main form as the constructor makes it, with the state that HandleFormLoad sets in plain code (the window itself
+// cannot open, see README), the database of db/setup.sh, and a user who answers the windows a job opens.
+internal static class MainForm
+{
+	internal const string Database = "DSN=conditie;UID=cmuser;PWD=conditie;";
+	const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+	internal static conditie.conditie Create()
+	{
+		var form = new conditie.conditie(new[] { "LOCAL@cmuser", "CH9999", "12" });
+		var project = new IbvUsr.cProject { sMapFoto = System.IO.Path.GetTempPath(), bMuteer = true };
+		var queries = new conditie.commands.sqlcommands { sConnection = Database, Library = "12", Project = project };
+		Set(form, "connectionString", Database);
+		Set(form, "clientName", "12");
+		Set(form, "Project", project);
+		Set(form, "QueryCommands", queries);
+		Get<conditie.usercontrols.ConditionControl>(form, "classicGrid").Commands = queries;
+		return form;
+	}
+
+	static MemberInfo Member(Type type, string name)
+	{
+		for (; type != null; type = type.BaseType)
+		{
+			var field = type.GetField(name, Any);
+			if (field != null) return field;
+			var property = type.GetProperty(name, Any);
+			if (property != null) return property;
+		}
+		throw new MissingMemberException(name);
+	}
+
+	// A field or property of any object, by the name the code gives it.
+	internal static T Get<T>(object target, string name)
+	{
+		var member = Member(target.GetType(), name);
+		return (T)(member is FieldInfo ? ((FieldInfo)member).GetValue(target) : ((PropertyInfo)member).GetValue(target));
+	}
+
+	internal static void Set(object target, string name, object value)
+	{
+		var member = Member(target.GetType(), name);
+		if (member is FieldInfo) ((FieldInfo)member).SetValue(target, value);
+		else ((PropertyInfo)member).SetValue(target, value);
+	}
+
+	// Raises an event the way the control itself does (OnClick, OnDoubleClick, OnKeyDown, ...), so the wiring that
+	// InitializeComponent made runs.
+	internal static void Raise(object control, string onEvent, EventArgs args = null)
+	{
+		for (var type = control.GetType(); type != null; type = type.BaseType)
+		{
+			foreach (var method in type.GetMethods(Any))
+			{
+				if (method.Name == onEvent && method.DeclaringType == type && method.GetParameters().Length == 1)
+				{
+					method.Invoke(control, new object[] { args ?? EventArgs.Empty });
+					return;
+				}
+			}
+		}
+		throw new MissingMethodException(onEvent);
+	}
+
+	internal static void Click(object control)
+	{
+		Raise(control, "OnClick");
+	}
+
+	// Runs each step on the next modal window that opens (a message box or a dialog), in order, as a user would.
+	internal static void Answer(params Action<Form>[] steps)
+	{
+		var queue = new Queue<Action<Form>>(steps);
+		var timer = new Timer { Interval = 50 };
+		Form last = null;
+		timer.Tick += delegate
+		{
+			foreach (Form open in Application.OpenForms)
+			{
+				if (open.Modal && open.Visible && open != last)
+				{
+					last = open;
+					queue.Dequeue()(open);
+					break;
+				}
+			}
+			if (queue.Count == 0) timer.Dispose();
+		};
+		timer.Start();
+	}
+
+	// The step that closes a message box or dialog with this result.
+	internal static Action<Form> Press(DialogResult result)
+	{
+		return window => window.DialogResult = result;
+	}
+
+	internal static int Execute(string sql, params object[] values)
+	{
+		using (var connection = new OdbcConnection(Database))
+		{
+			connection.Open();
+			return Command(sql, connection, values).ExecuteNonQuery();
+		}
+	}
+
+	internal static DataTable Rows(string sql, params object[] values)
+	{
+		using (var connection = new OdbcConnection(Database))
+		{
+			connection.Open();
+			var table = new DataTable();
+			new OdbcDataAdapter(Command(sql, connection, values)).Fill(table);
+			return table;
+		}
+	}
+
+	static OdbcCommand Command(string sql, OdbcConnection connection, object[] values)
+	{
+		var command = new OdbcCommand(sql, connection);
+		foreach (var value in values) command.Parameters.AddWithValue("?", value);
+		return command;
+	}
+}
