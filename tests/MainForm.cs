@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Odbc;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -104,6 +105,23 @@ internal static class MainForm
 	internal static Action<Form> Press(DialogResult result)
 	{
 		return window => window.DialogResult = result;
+	}
+
+	// The step that types each value into the field beside its label (label, value, label, value, ...) and then
+	// presses the button with this caption.
+	internal static Action<Form> Fill(string button, params string[] labelsAndValues)
+	{
+		return window =>
+		{
+			var controls = window.Controls.Cast<Control>().ToList();
+			for (var i = 0; i < labelsAndValues.Length; i += 2)
+			{
+				var label = controls.First(control => control is Label && control.Text == labelsAndValues[i]);
+				controls.Where(control => (control is TextBoxBase || control is ComboBox) && control.Left > label.Left)
+					.OrderBy(control => Math.Abs(control.Top - label.Top)).First().Text = labelsAndValues[i + 1];
+			}
+			controls.OfType<Button>().First(control => control.Text == button).PerformClick();
+		};
 	}
 
 	internal static int Execute(string sql, params object[] values)
