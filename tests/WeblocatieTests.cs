@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using edgelocatie;
 using Microsoft.Web.WebView2.WinForms;
@@ -7,12 +6,6 @@ using Xunit;
 
 public class WeblocatieTests
 {
-	// Raises a control's Click as a mouse click does, so the form's own wiring runs.
-	internal static void Click(Control control)
-	{
-		typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
-	}
-
 	[Fact]
 	public void LocatieShowPutsTheBrowserOnTheAddressAndRecordsIt()
 	{
@@ -44,10 +37,56 @@ public class WeblocatieTests
 			form.Show();
 			int height = form.Height;
 			var expand = form.Controls.Find("btnExpand", true)[0];
-			Click(expand);
+			MainForm.Click(expand);
 			Assert.Equal(23, form.Height);
-			Click(expand);
+			MainForm.Click(expand);
 			Assert.Equal(height, form.Height);
+		}
+	}
+
+	[Fact]
+	public void HeaderDoubleClickFillsTheScreenAndASecondGivesBackTheBounds()
+	{
+		using (var form = new weblocatie())
+		{
+			form.Show();
+			var bounds = form.Bounds;
+			var header = form.Controls.Find("pbHeader", true)[0];
+			MainForm.Raise(header, "OnDoubleClick");
+			Assert.Equal(Screen.PrimaryScreen.Bounds, form.Bounds);
+			MainForm.Raise(header, "OnDoubleClick");
+			Assert.Equal(bounds, form.Bounds);
+		}
+	}
+
+	[Fact]
+	public void KeepOnTopBoxSetsTopMost()
+	{
+		using (var form = new weblocatie())
+		{
+			form.Show();
+			var box = form.Controls.Find("checkBoxKeepOnTop", true)[0];
+			MainForm.Click(box);
+			Assert.True(form.TopMost);
+			MainForm.Click(box);
+			Assert.False(form.TopMost);
+		}
+	}
+
+	[Fact]
+	public void HeaderMenuSetsTheBorderStyleAndMovesTheCheckMark()
+	{
+		using (var form = new weblocatie())
+		{
+			var menu = form.Controls.Find("pbHeader", true)[0].ContextMenuStrip.Items;
+			var fixedItem = (ToolStripMenuItem)menu[0];
+			var sizeable = (ToolStripMenuItem)menu[1];
+			MainForm.Click(sizeable);
+			Assert.Equal(FormBorderStyle.SizableToolWindow, form.FormBorderStyle);
+			Assert.True(sizeable.Checked && !fixedItem.Checked);
+			MainForm.Click(fixedItem);
+			Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
+			Assert.True(fixedItem.Checked && !sizeable.Checked);
 		}
 	}
 }
