@@ -26,6 +26,9 @@ internal static class MainForm
 		Set(form, "Project", project);
 		Set(form, "QueryCommands", queries);
 		Get<conditie.usercontrols.ConditionControl>(form, "classicGrid").Commands = queries;
+		var sorter = new conditie.ListViewColumnSorter();
+		Set(form, "ResultSorter", sorter);
+		Get<ListView>(form, "objectList").ListViewItemSorter = sorter;
 		return form;
 	}
 
