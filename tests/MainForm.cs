@@ -17,8 +17,12 @@ internal static class MainForm
 	internal const string Database = "DSN=conditie;UID=cmuser;PWD=conditie;";
 	const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+	// The answers of the test before, where its job ended before they were asked for, go with it.
+	static Timer answering;
+
 	internal static conditie.conditie Create()
 	{
+		if (answering != null) answering.Dispose();
 		var form = new conditie.conditie(new[] { "LOCAL@cmuser", "CH9999", "12" });
 		var project = new IbvUsr.cProject { sMapFoto = System.IO.Path.GetTempPath(), bMuteer = true };
 		var queries = new conditie.commands.sqlcommands { sConnection = Database, Library = "12", Project = project };
@@ -86,7 +90,7 @@ internal static class MainForm
 	internal static void Answer(params Action<Form>[] steps)
 	{
 		var queue = new Queue<Action<Form>>(steps);
-		var timer = new Timer { Interval = 50 };
+		var timer = answering = new Timer { Interval = 50 };
 		Form last = null;
 		timer.Tick += delegate
 		{
