@@ -114,8 +114,8 @@ namespace conditie
 			reportSelector.ShowDialog();
 			string selectedReport=reportSelector.sParam;
 			reportSelector.Dispose();
-			// "Cancel" marks that no report was chosen.
-			if (selectedReport=="Cancel") return;
+			// Constants.cCancel marks that no report was chosen.
+			if (selectedReport==Constants.cCancel) return;
 			adr(selectedReport);
 		}
 

@@ -52,8 +52,8 @@ namespace conditie {
             SelectReport.ShowReports selector = new SelectReport.ShowReports(reportName, "cm", Project.sMapRep);
             selector.ShowDialog();reportName = selector.sParam;
             selector.Dispose();
-            // "X" from the selector means cancelled. The temp file stays on disk.
-            if (reportName == "X") {
+            // Constants.cCancel from the selector means cancelled. The temp file stays on disk.
+            if (reportName == Constants.cCancel) {
                 return;
             }
             reporting report = new reporting();
@@ -243,7 +243,7 @@ namespace conditie {
             Cm_RisicoMatrix();
         }
         public void Cm_RisicoMatrix() {
-            matrices.matrix matrix = new matrices.matrix { cParms = cParms, cPrj = Project, CurUser = CurUser, sKlant = clientName, bNen = IsSigned };
+            matrices.matrix matrix = new matrices.matrix { cParms = cParms, cPrj = Project, CurUser = sPar_User, sKlant = clientName, bNen = IsSigned };
             matrix.ShowDialog();
             matrix.Dispose();
         }

@@ -580,8 +580,8 @@ namespace conditie
 			ae.ShowDialog();
 			dreport=ae.sParam;
 			ae.Dispose();
-			// An empty path means the dialog was closed without a choice.
-			if(dreport=="")return ;
+			// Constants.cCancel means the dialog was closed without a choice.
+			if(dreport==Constants.cCancel)return ;
 			
 			if ( !File.Exists(dreport))
 			{

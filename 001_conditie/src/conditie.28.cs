@@ -85,8 +85,8 @@ namespace conditie
 			repname = dlg.sParam;
 			dlg.Dispose();
 
-			// "@cancel" is the value the report picker returns when no report is chosen.
-			if (repname == "@cancel")
+			// Constants.cCancel is the value the report picker returns when no report is chosen.
+			if (repname == Constants.cCancel)
 			{
 				return;
 			}
@@ -201,7 +201,7 @@ namespace conditie
 
 			string	tempf = "";
 
-			if (repname == "@cancel")
+			if (repname == Constants.cCancel)
 			{
 				return;
 			}

@@ -10,11 +10,11 @@ namespace SelectReport
 	/// Lets the user pick a report file (*.rpt). sReport is the default report or the folder to
 	/// look in; the files of that folder and of the report folder sMapRep are listed, and the
 	/// default report is chosen when it is there. sTitel is the caption. OK leaves the chosen path
-	/// in sParam (the default report when nothing is chosen); cancel leaves "".
+	/// in sParam (the default report when nothing is chosen); cancel leaves conditie.Constants.cCancel.
 	/// </summary>
 	public class ShowReports : Form
 	{
-		public string sParam = "";
+		public string sParam = conditie.Constants.cCancel;
 		private string sReport;
 		private string sMapRep;
 		private IContainer components;
