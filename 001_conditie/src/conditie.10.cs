@@ -453,26 +453,26 @@ namespace conditie
 			if(IncludeExtraOption.CheckState == CheckState.Checked)
 			{
 				itemList.Columns[colSource.Index].Width = columnWidths[0];
-				itemList.Columns[colTarget.Index].Width = columnWidths[1];
-				itemList.Columns[colValue.Index].Width = columnWidths[2];
-				itemList.Columns[colValueLow.Index].Width = columnWidths[3];
+				itemList.Columns[colExploitation.Index].Width = columnWidths[1];
+				itemList.Columns[colDeviationCode.Index].Width = columnWidths[2];
+				itemList.Columns[colSerialCode.Index].Width = columnWidths[3];
 				itemList.Columns[colValueHigh.Index].Width = columnWidths[4];
-				itemList.Columns[colUnit.Index].Width = columnWidths[5];
+				itemList.Columns[colYearCode.Index].Width = columnWidths[5];
 			}
 			else if(IncludeExtraOption.CheckState == CheckState.Unchecked)
 			{
 				columnWidths[0] = itemList.Columns[colSource.Index].Width;
-				columnWidths[1] = itemList.Columns[colTarget.Index].Width;
-				columnWidths[2] = itemList.Columns[colValue.Index].Width;
-				columnWidths[3] = itemList.Columns[colValueLow.Index].Width;
+				columnWidths[1] = itemList.Columns[colExploitation.Index].Width;
+				columnWidths[2] = itemList.Columns[colDeviationCode.Index].Width;
+				columnWidths[3] = itemList.Columns[colSerialCode.Index].Width;
 				columnWidths[4] = itemList.Columns[colValueHigh.Index].Width;
-				columnWidths[5] = itemList.Columns[colUnit.Index].Width;
+				columnWidths[5] = itemList.Columns[colYearCode.Index].Width;
 				itemList.Columns[colSource.Index].Width = 0;
-				itemList.Columns[colTarget.Index].Width = 0;
-				itemList.Columns[colValue.Index].Width = 0;
-				itemList.Columns[colValueLow.Index].Width = 0;
+				itemList.Columns[colExploitation.Index].Width = 0;
+				itemList.Columns[colDeviationCode.Index].Width = 0;
+				itemList.Columns[colSerialCode.Index].Width = 0;
 				itemList.Columns[colValueHigh.Index].Width = 0;
-				itemList.Columns[colUnit.Index].Width = 0;
+				itemList.Columns[colYearCode.Index].Width = 0;
 			}
 		}
 

@@ -29,10 +29,10 @@ namespace conditie {
             // Cleared up front so that a cancel left over from an earlier run does not stop this
             // one.
             cancelRequested = false;
-            // Only items whose status column equals cau(15492) and whose no column differs from
+            // Only items whose status column equals cau(15492) and whose ColumnPart differs from
             // cau(15210) stay selected and are reported.
             foreach (ListViewItem item in objectList.SelectedItems) {
-                if (item.SubItems[no.Index].Text == StringTable.cau(15210)) {
+                if (item.SubItems[ColumnPart.Index].Text == StringTable.cau(15210)) {
                     item.Selected = false;
                 } else if (item.SubItems[ColumnStatus.Index].Text != StringTable.cau(15492)) {
                     item.Selected = false;

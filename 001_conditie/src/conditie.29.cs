@@ -348,7 +348,7 @@ namespace conditie
                 {
                 }
                 EditGebrek editor = new EditGebrek();
-                editor.CurUser = this.CurUser;
+                editor.CurUser = this.sPar_User;
                 editor.cParms = this.cParms;
                 editor.cPrj = this.Project;
                 editor.sGoto = gotoTag;

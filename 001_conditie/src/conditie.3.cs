@@ -67,14 +67,13 @@ namespace conditie
                 int _qq = -1;
 
                 // ODBC binds the "?" markers by position, not by name. The two AddWithValue calls
-                // must stay in the same order as the markers: order number first, then object. The
-                // text in hp is placed directly before "AND", so it must end in a condition
-                // clause.
+                // must stay in the same order as the markers: order number first, then object.
+                // clientName is spliced in as raw SQL text directly before "AND".
                 OdbcCommand _odcCmdFoto = new OdbcCommand("SELECT cm.q487onderdeel_id, q487onderdeel naam_onderdeel, " +
                     "q280cond_meting, q280tekst, q280inspvdd, q280coderingsinspvdd, q280sgrinsp " +
                     ", q280watter_id filterfoto, q280insp_datum " +
                     ", (SELECT COUNT(*) FROM q280cond_metm cm WHERE cm.q280cond_meting = cmr.q280cond_meting ) toon_foto " +
-                    "FROM Q280COND_METM cmr INNER JOIN q487bwrk_onderd bor ON bor.q487onderdeel_id = cmr.q280onderdeel_id " + hp + " AND cmr.q280cond_meting = ? AND cmr.q280equipnr = ?" +
+                    "FROM Q280COND_METM cmr INNER JOIN q487bwrk_onderd bor ON bor.q487onderdeel_id = cmr.q280onderdeel_id " + clientName + " AND cmr.q280cond_meting = ? AND cmr.q280equipnr = ?" +
                     " ORDER BY cmr.q280cond_meting, bor.q487onderdeel;", odcCon);
                 _odcCmdFoto.Parameters.AddWithValue("@opdracht", _opdracht);
                 _odcCmdFoto.Parameters.AddWithValue("@object", _object);
@@ -145,10 +144,10 @@ namespace conditie
             // "bgp" + "12" gives "bgp12".
             DataView dv_DataRowEenheidMinMax = new DataView(LookupData.Tables["dtEenheid"], "", "code", DataViewRowState.CurrentRows);
             DataView dv_tsOom = new DataView(LookupData.Tables["tsOmschr"], "", "ts_code", DataViewRowState.CurrentRows);
-            // Like the queries above, hp is spliced in as raw SQL text. This query has no
+            // Like the queries above, clientName is spliced in as raw SQL text. This query has no
             // parameters.
             string strSql = "SELECT  STR_NUMMER, BOG_LETTER, BOG_CIJFER, LENGTH(q467oms_veld_1pnt2) Oms_Length, q459material Materiaalsoort, " +
-                "R_EXP_FOTO_FILTERNAAM.* FROM R_EXP_FOTO_FILTERNAAM " + hp + ";";
+                "R_EXP_FOTO_FILTERNAAM.* FROM R_EXP_FOTO_FILTERNAAM " + clientName + ";";
             OdbcDataAdapter odcDac = new OdbcDataAdapter(strSql, odcCon);
             DataSet dsExpFoto = new DataSet();
             odcDac.Fill(dsExpFoto);
@@ -205,7 +204,7 @@ namespace conditie
 
                 string strSqlRegels = @"SELECT  hfe_control, hfe_gef_opm, hfe_geb_code, hfe_inspvdd_am_c, hfe_nummer, hfe_nr_vo, max_wkr, q280_onderh_opm, q280_onv_pr_kw, q280beoord, q280beoord_vch_waarde, q280cob, q280gecontr, q280insp_datum, q280opmerkingen x1, q280watwerdgedaan_id, q280aantalsoort, q280cond_meting, q280datum_gewerkt,     q280e__opm, q280equipnr, q280equipsrtment, q280eqzelfdpl_j_n, q280etopm, q280gebr_code_lft, q280gebrek_sgr_c, q280gedaan_watter, q280gef_v_vdsrt_c_fot, q280gew_gm_f_e, q280gew_gm_f_f, q280gew_gm_f_infra, q280gew_gm_f_mat, q280gew_gm_f_pap, q280gew_gm_f_v, q280gew_gm_waarde, q280gew_gm_w_wat, q280glasb, q280goedger_gewerkt, q280groepsstoring, q280handm_oversteken_kode, q280hfsgmsrt_c_fotogr, q280inspruimtelijke, q280inspruimtelijke_kode, q280inspvdd, q280insptechnne, q280mjp_aanwl_plts_kenm_k, q280mjp_afwijk_lok_opm, q280mtato, q280planing, q280plkmmlktr_loc2, q280pvc, q280railnummer, q280sgr_mat_c_fotogr, q280sp_boven_wrk, q280sp_nvt, q280sp_onder_wrk, q280sp_verkeer, q280sr_id_gegeven, q280sr_id_gegeven_anders, q280sr_niet_gev_reden, q280srnummer_gegeven, q280srt_c_fotogr, q280tekst, q280thermm, q280watter_id, q280wegsgr_c_fotogr, q280wermailmkschr, q280wijzverbnr, q280wvm, q280zericzt, r_q_controles.control_gebruikt, sorteer1 '', sg.srt_naam, sg.srt_bod, pn260tekst_boven, pn260tekst_onder, q280opmerkingen, q327grj,lok_code, strp_code, facility_code , 'r_datadossier_2', prod, opdrachtje, pn260pnr, pn260pp, pn260wh, q487bghi, q487bgho, q487verwerken,q487wgm, q487gewrke, 0,lok_naam, q353wmb, q353wmp, q353wme, '', q487wg1, q487wg2, q487wg3, q487wg4, q487wg5, q487wg6, q487bgk, q487bgs, q487bgp, q487bge, q487bgg, q487bgv, q487bghi, q487orgorh, pn111hecto, sort, pn147truss, pn147truss_vlg_code, orgorh_hoofdsoort, orgorh_groep, orgorh_type, orgorh__srt_conditie, orgorh__rst_hff, orgorh__rst_tun, orgorh__rst_nch, orgorh__rst_mdm, orgorh__rst_kbh, " +
                 "pn484tr_code, pn484tkp_code, pn484k9p_code, pn484m2p_code, pn484kdp_code, pn150tknk_hoofdsoort, hoofdsoort,x2 " +
-                "FROM r_datadossier_2 " + hp + " AND opdrachtje = ? AND pn260pnr = ? AND q280insp_datum = ?;";
+                "FROM r_datadossier_2 " + clientName + " AND opdrachtje = ? AND pn260pnr = ? AND q280insp_datum = ?;";
                 // The three markers take the order, the object and the date in that order. The "@"
                 // names have no effect on the binding.
                 OdbcCommand _odcCmd = new OdbcCommand(strSqlRegels, odcCon);
@@ -253,7 +252,7 @@ namespace conditie
                                             LEFT OUTER JOIN Q476BWGIN2 bwg ON bwg.q476bwginventarisatie_id = cm.q280bwgin_id 
                                                 LEFT OUTER JOIN pn174wibhwg1 wg ON wg.pn174wibhwg1_id = bwg.wibehmaat_bzvdwbh_id
                                                     LEFT OUTER JOIN Q476BWGIN3 SC ON SC.Q476BWGIN3_ID = bwg.WIBEHMAAT_SRT_COND_ID 
-                                        " + hp + " AND cm.q280cond_meting = ? AND cm.q280equipnr = ? AND cm.q280insp_datum = ?;";
+                                        " + clientName + " AND cm.q280cond_meting = ? AND cm.q280equipnr = ? AND cm.q280insp_datum = ?;";
                 // Same order of positional parameters as the previous query: order, object, date.
                 _odcCmd = new OdbcCommand(_filter, odcCon);
                 _odcCmd.Parameters.AddWithValue("@opdracht", _opdracht);
@@ -262,9 +261,9 @@ namespace conditie
                 odcDac = new OdbcDataAdapter(_odcCmd);
                 DataTable _dtExtra = new DataTable();
                 odcDac.Fill(_dtExtra);
-                // The extra measurement rows go to classicGrid together with the text from column no,
+                // The extra measurement rows go to classicGrid together with the text from ColumnPart,
                 // whether or not the rows below are shown.
-                classicGrid._TableImport(_dtExtra, "", item.SubItems[no.Index].Text);
+                classicGrid._TableImport(_dtExtra, "", item.SubItems[ColumnPart.Index].Text);
 
                 // Rows are built only for orders whose np column reads "toon foto". Any other
                 // order sets the flag that triggers the single selection message after all orders
@@ -296,7 +295,7 @@ namespace conditie
                         System.Console.WriteLine(cellaString);
 
                         DataTable _dtQuickbeoordelingsfilter = new DataTable();
-                        odcDac = new OdbcDataAdapter(@"SELECT  * FROM r_q467mjp_bwrk_qb " + hp + ";", odcCon);
+                        odcDac = new OdbcDataAdapter(@"SELECT  * FROM r_q467mjp_bwrk_qb " + clientName + ";", odcCon);
                         odcDac.Fill(_dtQuickbeoordelingsfilter);
 
                         gewogen.score _score = new gewogen.score();

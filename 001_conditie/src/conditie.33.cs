@@ -176,6 +176,9 @@ namespace conditie
 			this.colInfo1 = new ColumnHeader();
 			this.colInfo2 = new ColumnHeader();
 			this.colInfo3 = new ColumnHeader();
+			this.oi = new ColumnHeader();
+			this.oc = new ColumnHeader();
+			this.od = new ColumnHeader();
 			this.elementContextMenu = new ContextMenuStrip(this.components);
 			this.filterMenuItem = new ToolStripMenuItem();
 			this.refreshMenuItem = new ToolStripMenuItem();
@@ -1205,7 +1208,10 @@ namespace conditie
 				this.colSlotFour,
 				this.colInfo1,
 				this.colInfo2,
-				this.colInfo3
+				this.colInfo3,
+				this.oi,
+				this.oc,
+				this.od
 			});
 			this.itemList.ContextMenuStrip = this.elementContextMenu;
 			this.itemList.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -1305,6 +1311,9 @@ namespace conditie
 			this.colInfo1.Tag = "cdscssDouble";
 			this.colInfo2.Tag = "__id";
 			this.colInfo3.Tag = "__tblID";
+			this.oi.Tag = "afdeling";
+			this.oc.Tag = "object_nu";
+			this.od.Tag = "objvrijcode";
 			this.elementContextMenu.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			this.elementContextMenu.ImageScalingSize = new Size(24, 24);
 			this.elementContextMenu.Items.AddRange(new ToolStripItem[]{
@@ -2936,7 +2945,6 @@ namespace conditie
 		private string secondFilterValue;
 		private string thirdFilterValue;
 		private string ContactName;
-		private string CurUser;
 		private string sDecimal;
 		private string sDateFor;
 		private string photoFolder;
@@ -2978,10 +2986,6 @@ namespace conditie
 		private edgelocatie.weblocatie frmLocatie;
 		private ToolStripMenuItem remarkMenuItem;
 		private ToolStripMenuItem saveToClientMenuItem;
-		private ColumnHeader colTarget;
-		private ColumnHeader colValue;
-		private ColumnHeader colValueLow;
-		private ColumnHeader colUnit;
 		private ColumnHeader myColV09281;
 		private ColumnHeader myColV09282;
 		private ColumnHeader myColAspect;
@@ -2989,14 +2993,12 @@ namespace conditie
 		private ColumnHeader myColLaag;
 		private ColumnHeader myColSubcode;
 		private ColumnHeader nq;
-		private ColumnHeader no;
 		private ColumnHeader np;
 		private ColumnHeader ou;
 		private ColumnHeader ov;
 		private ColumnHeader oi;
 		private ColumnHeader oc;
 		private ColumnHeader od;
-		private string hp;
 		public event Send_SelectieChanged selectionChanged;
 		public event _cmLoaded loadedHandler;
 	}
