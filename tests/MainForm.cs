@@ -26,6 +26,7 @@ internal static class MainForm
 		Set(form, "Project", project);
 		Set(form, "QueryCommands", queries);
 		Get<conditie.usercontrols.ConditionControl>(form, "classicGrid").Commands = queries;
+		Get<ListView>(form, "objectList").Tag = "";
 		return form;
 	}
 
@@ -104,6 +105,12 @@ internal static class MainForm
 	internal static Action<Form> Press(DialogResult result)
 	{
 		return window => window.DialogResult = result;
+	}
+
+	// The step that presses the window's OK button, so that its Click handler runs as a user's click would.
+	internal static void Accept(Form window)
+	{
+		window.AcceptButton.PerformClick();
 	}
 
 	internal static int Execute(string sql, params object[] values)
