@@ -34,6 +34,8 @@ internal static class MainForm
 		var sorter = new conditie.ListViewColumnSorter();
 		Set(form, "ResultSorter", sorter);
 		Get<ListView>(form, "objectList").ListViewItemSorter = sorter;
+		Get<ListView>(form, "objectList").Tag = "";
+		Get<PictureBox>(form, "ClearImage").Tag = null;
 		return form;
 	}
 
@@ -129,6 +131,12 @@ internal static class MainForm
 			}
 			controls.OfType<Button>().First(control => control.Text == button).PerformClick();
 		};
+	}
+
+	// The step that presses the window's OK button, so that its Click handler runs as a user's click would.
+	internal static void Accept(Form window)
+	{
+		window.AcceptButton.PerformClick();
 	}
 
 	internal static int Execute(string sql, params object[] values)

@@ -951,8 +951,8 @@ namespace conditie
 			sFilename = myForm.sParam;
 			myForm.Dispose();
 
-			// "err3821" from the report picker means no report was chosen, so nothing is opened.
-			if (sFilename == "err3821")
+			// Constants.cCancel from the report picker means no report was chosen, so nothing is opened.
+			if (sFilename == Constants.cCancel)
 			{
 				return;
 			}
