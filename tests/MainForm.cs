@@ -106,6 +106,17 @@ internal static class MainForm
 		return window => window.DialogResult = result;
 	}
 
+	// The step that types a file name into Mono's file dialog and presses its Open or Save button.
+	internal static Action<Form> ChooseFile(string path)
+	{
+		return window =>
+		{
+			var dialog = Get<CommonDialog>(window, "owner");
+			Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+			Get<Button>(dialog, "openSaveButton").PerformClick();
+		};
+	}
+
 	internal static int Execute(string sql, params object[] values)
 	{
 		using (var connection = new OdbcConnection(Database))

@@ -2,6 +2,8 @@
 # Starts a MariaDB server of its own on 127.0.0.1 (if it is not running yet), loads db/schema.sql and
 # db/rows.sql into the database funet anew, and writes the ODBC data source `conditie` that
 # conditie.exe opens (Scripts/terminals.xml gives its user and password). Runs as root or as a user.
+# As the program's original server does, the server reads [bracketed] names (sql_mode MSSQL, kept
+# strict) and the data source counts the rows an UPDATE matches, not only those it changes (OPTION=2).
 #   CONDITIE_DB_DIR   data directory, socket and log (default /tmp/conditie-db-<uid>)
 #   CONDITIE_DB_PORT  TCP port on 127.0.0.1 (default 3399)
 # The data source goes into the user's ODBC file (~/.odbc.ini, or $ODBCINI when that is set).
@@ -23,6 +25,7 @@ bind-address=127.0.0.1
 port=$port
 lower_case_table_names=1
 innodb_strict_mode=0
+sql_mode=MSSQL,STRICT_TRANS_TABLES
 [client]
 socket=$dir/mysqld.sock
 user=root
@@ -50,6 +53,7 @@ Driver=MariaDB Unicode
 SERVER=127.0.0.1
 PORT=$port
 DATABASE=funet
+OPTION=2
 EOF
 
 echo "select CONVERSIECK from I601 WHERE ORGTABLE='I603EH'" | isql -b conditie cmuser conditie

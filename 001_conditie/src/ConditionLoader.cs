@@ -21,16 +21,7 @@ namespace conditie
 			odc.Parameters.AddWithValue("kop", sKlant ?? "");
 			OdbcDataAdapter da = new OdbcDataAdapter(odc);
 			DataTable dt = new DataTable();
-			// The list only feeds auto-complete: a failing query gives an empty list and is
-			// written to the console.
-			try
-			{
-				da.Fill(dt);
-			}
-			catch (Exception except)
-			{
-				Console.WriteLine(except.Message);
-			}
+			da.Fill(dt);
 			da.Dispose();
 			odbc.Close();
 

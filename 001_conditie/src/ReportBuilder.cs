@@ -7,8 +7,7 @@ using conditie.commands;
 
 /// <summary>
 /// Builds the analysis data of the selected results (tables zoekopdracht, zoekopdracht2 and
-/// zoekopdracht3, one per chart) and the charts made from them. Progress goes out per
-/// result through ProgressChanged.
+/// zoekopdracht3, one per chart) and the charts made from them.
 /// </summary>
 public class ReportBuilder
 {
@@ -30,12 +29,6 @@ public class ReportBuilder
 			DataTable dt = ds.Tables.Add(sTable);
 			dt.Columns.Add("omschrijving", typeof(string));
 			dt.Columns.Add("aantal", typeof(double));
-		}
-
-		for (int i = 0; i < lvwResult.SelectedItems.Count; i++)
-		{
-			if (ProgressChanged != null)
-				ProgressChanged(i + 1);
 		}
 
 		return ds;

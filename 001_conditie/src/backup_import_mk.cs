@@ -21,34 +21,26 @@ namespace conditie
 		}
 
 		/// <summary>
-		/// Registers the card under sNummer for the place it was looked up under (Nr_provincie,
-		/// Nr_gemeente, Plaats as the caller queries Meetkaartjes). Only a new card is inserted.
-		/// Returns false when the insert fails.
+		/// Inserts the backup's Meetkaartjes rows under card number sNummer. Returns false when an
+		/// insert fails.
 		/// </summary>
 		public bool _ImportMeetkaart(OdbcConnection conn, string sKlant, string sNummer, bool bNewMeetkaart, DataSet dsBackup, string sProvincie, string sPlaats, string sDateFor)
 		{
 			lblInfo.Text = sProvincie + " - " + sPlaats + " - " + sNummer;
 			this.Refresh();
-			if (!bNewMeetkaart)
-			{
-				return true;
-			}
-			OdbcCommand cmd = new OdbcCommand("insert into Meetkaartjes (Nr_provincie, Nr_gemeente, Plaats, Nummer) values (?, ?, ?, ?)", conn);
-			cmd.Parameters.AddWithValue("@Nr_provincie", sKlant);
-			cmd.Parameters.AddWithValue("@Nr_gemeente", sProvincie);
-			cmd.Parameters.AddWithValue("@Plaats", sPlaats);
-			cmd.Parameters.AddWithValue("@Nummer", sNummer);
 			try
 			{
-				cmd.ExecuteNonQuery();
+				foreach (DataRow row in dsBackup.Tables["Meetkaartjes"].Rows)
+				{
+					row["Nummer"] = sNummer;
+					clipboard.meetkaart_paste.InsertRow(conn, "Meetkaartjes", row);
+				}
 			}
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message);
-				cmd.Dispose();
 				return false;
 			}
-			cmd.Dispose();
 			return true;
 		}
 

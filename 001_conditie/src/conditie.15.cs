@@ -296,7 +296,7 @@ namespace conditie
             String sSelect = "select Nummer from Conditie where Nr_provincie = ? and Nr_gemeente = ? and Plaats = ?";
             OdbcDataAdapter adap = new OdbcDataAdapter(sSelect, pkConn);
             adap.SelectCommand.Parameters.AddWithValue("@Nr_provincie", clientName);
-            adap.SelectCommand.Parameters.AddWithValue("@Nr_gemeente", sProvincie);
+            adap.SelectCommand.Parameters.AddWithValue("@Nr_gemeente", sGemeente);
             adap.SelectCommand.Parameters.AddWithValue("@Plaats", sPlaats);
             DataSet ds1 = new DataSet();
             adap.Fill(ds1);
@@ -319,7 +319,7 @@ namespace conditie
 
             adap = new OdbcDataAdapter(sSelect, pkConn);
             adap.SelectCommand.Parameters.AddWithValue("@Nr_provincie", clientName);
-            adap.SelectCommand.Parameters.AddWithValue("@Nr_gemeente", sProvincie);
+            adap.SelectCommand.Parameters.AddWithValue("@Nr_gemeente", sGemeente);
             adap.SelectCommand.Parameters.AddWithValue("@Plaats", sPlaats);
             ds1 = new DataSet();
             adap.Fill(ds1);

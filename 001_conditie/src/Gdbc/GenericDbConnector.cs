@@ -53,11 +53,10 @@ namespace Gdbc
 				da.Fill(dt);
 				da.Dispose();
 			}
-			catch (Exception except)
+			finally
 			{
-				Console.WriteLine(except.Message);
+				cmd.Connection.Close();
 			}
-			cmd.Connection.Close();
 
 			return dt;
 		}
@@ -70,11 +69,10 @@ namespace Gdbc
 				cmd.Connection.Open();
 				cmd.ExecuteNonQuery();
 			}
-			catch (Exception except)
+			finally
 			{
-				Console.WriteLine(except.Message);
+				cmd.Connection.Close();
 			}
-			cmd.Connection.Close();
 		}
 
 		// The statements name their values as :name or @name. ODBC binds by position, so each

@@ -50,7 +50,10 @@ namespace clipboard
 		/// <summary>
 		/// Copies the tw1500 rows of the source card to the target client, object, subobject and
 		/// card number; gid is left to the database. sM700 gets the key of the new card: client,
-		/// object, subobject, card number. Returns false when the source card has no rows.
+		/// object, subobject, card number, and from the source card's conditie_hoofd row the
+		/// fields the caller's list tag is built from: datum (4), actief (6), omstandigheden
+		/// (7, the name) and opmerkingen (8), as conditie.9.cs stores them. Returns false when
+		/// the source card has no rows.
 		/// </summary>
 		public bool _CopyKaart_CM(string sKlantVan, string sObjectVan, string sSubVan, string sMkVan, string sKlantNaar, string sObjectNaar, string sSubNaar, string sMkNaar, string sConnection)
 		{
@@ -73,26 +76,50 @@ namespace clipboard
 				row["IND_OBJECT"] = sObjectNaar;
 				row["IND_SUBOBJ"] = sSubNaar;
 				row["MK_NUM"] = sMkNaar;
-				string sKolommen = "";
-				string sWaarden = "";
-				OdbcCommand insert = new OdbcCommand();
-				insert.Connection = conn;
-				foreach (DataColumn col in dt.Columns)
-				{
-					if (col.ColumnName.ToLower() == "gid")
-					{
-						continue;
-					}
-					sKolommen += (sKolommen == "" ? "" : ", ") + col.ColumnName;
-					sWaarden += (sWaarden == "" ? "?" : ", ?");
-					insert.Parameters.AddWithValue(col.ColumnName, row[col]);
-				}
-				insert.CommandText = "insert into tw1500 (" + sKolommen + ") values (" + sWaarden + ")";
-				insert.ExecuteNonQuery();
-				insert.Dispose();
+				InsertRow(conn, "tw1500", row);
 			}
+			cmd = new OdbcCommand("select datum, actief, omstandigheden, opmerkingen from conditie_hoofd where projectnr = ? and objectc = ? and sobjectc = ? and meting = ?", conn);
+			cmd.Parameters.AddWithValue("projectnr", sKlantVan);
+			cmd.Parameters.AddWithValue("objectc", sObjectVan);
+			cmd.Parameters.AddWithValue("sobjectc", sSubVan);
+			cmd.Parameters.AddWithValue("meting", sMkVan);
+			OdbcDataReader kaart = cmd.ExecuteReader();
+			if (kaart.Read())
+			{
+				sM700[4] = kaart["datum"].ToString().Trim();
+				sM700[6] = kaart["actief"].ToString().Trim();
+				sM700[7] = kaart["omstandigheden"].ToString().Trim();
+				sM700[8] = kaart["opmerkingen"].ToString().Trim();
+			}
+			kaart.Close();
+			cmd.Dispose();
 			conn.Close();
 			return dt.Rows.Count > 0;
+		}
+
+		/// <summary>
+		/// Inserts the row into sTabel, one column for each of its columns except gid, which is
+		/// left to the database.
+		/// </summary>
+		public static void InsertRow(OdbcConnection conn, string sTabel, DataRow row)
+		{
+			string sKolommen = "";
+			string sWaarden = "";
+			OdbcCommand insert = new OdbcCommand();
+			insert.Connection = conn;
+			foreach (DataColumn col in row.Table.Columns)
+			{
+				if (col.ColumnName.ToLower() == "gid")
+				{
+					continue;
+				}
+				sKolommen += (sKolommen == "" ? "" : ", ") + col.ColumnName;
+				sWaarden += (sWaarden == "" ? "?" : ", ?");
+				insert.Parameters.AddWithValue(col.ColumnName, row[col]);
+			}
+			insert.CommandText = "insert into " + sTabel + " (" + sKolommen + ") values (" + sWaarden + ")";
+			insert.ExecuteNonQuery();
+			insert.Dispose();
 		}
 
 		protected override void Dispose(bool disposing)

@@ -1,0 +1,109 @@
+using System;
+using System.Data;
+using System.Data.Odbc;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using ConditieMetingModel;
+using Xunit;
+
+// Card memory, backup and card XML import of the main form, each from its menu item (README: the window cannot open).
+public class CardTransferTests
+{
+	// A form whose card list holds a first row and card 7 of location A|B (focused); the object list has a focused row.
+	static conditie.conditie CardList()
+	{
+		var form = MainForm.Create();
+		var cards = MainForm.Get<ListView>(form, "DetailListView");
+		cards.Items.Add("CASK rapport").SubItems.Add("");
+		var card = cards.Items.Add("7");
+		card.SubItems.Add("A|B");
+		card.SubItems.Add("");
+		card.Focused = true;
+		var objects = MainForm.Get<ListView>(form, "objectList");
+		var row = objects.Items.Add("A");
+		while (row.SubItems.Count < objects.Columns.Count) row.SubItems.Add("x" + row.SubItems.Count);
+		row.Focused = true;
+		return form;
+	}
+
+	[Fact]
+	public void CopyToMemoryWritesTheFocusedCardToModusCmXml()
+	{
+		var file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ModusCM.xml");
+		File.Delete(file);
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(CardList(), "archiveMenuItem2"));
+		var copied = new DataSet();
+		copied.ReadXml(file);
+		Assert.Equal(new object[] { "12", "A", "B", "7" }, copied.Tables["CM"].Rows[0].ItemArray);
+	}
+
+	[Fact]
+	public void PasteFromMemoryCopiesTheCardsRowsToTheFocusedLocation()
+	{
+		MainForm.Execute("delete from tw1500");
+		MainForm.Execute("delete from conditie_hoofd");
+		MainForm.Execute("insert into tw1500 (gid, IND_KLANT, IND_OBJECT, IND_SUBOBJ, MK_NUM) values ('1', '12', 'A', 'B', '7'), ('2', '12', 'A', 'B', '7')");
+		MainForm.Execute("insert into conditie_hoofd (projectnr, objectc, sobjectc, meting, datum, omstandigheden, opmerkingen, actief) values (12, 'A', 'B', 7, '14-12-2026', 'Schouw', 'Droog', '1')");
+		var form = CardList();
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "archiveMenuItem2"));
+		var cards = MainForm.Get<ListView>(form, "DetailListView");
+		var target = cards.Items.Add("3");
+		target.SubItems.Add("C|D");
+		target.Focused = true;
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "helpMenuItem"));
+		Assert.Equal(2, MainForm.Rows("select gid from tw1500 where IND_KLANT = '12' and IND_OBJECT = 'C' and IND_SUBOBJ = 'D' and MK_NUM = '7'").Rows.Count);
+		var pasted = cards.Items[cards.Items.Count - 1];
+		Assert.Equal("7", pasted.Text);
+		Assert.Equal("C | D", pasted.SubItems[1].Text);
+		Assert.StartsWith("14-12-2026 en 1 | Schouw | Droog | ", pasted.Tag.ToString());
+	}
+
+	[Fact]
+	public void BackupOfACardComesBackUnderTheNumberChosen()
+	{
+		MainForm.Execute("delete from Conditie");
+		MainForm.Execute("delete from Meetkaartjes");
+		MainForm.Execute("insert into Conditie (Nr_provincie, Nr_gemeente, Plaats, Nummer, Inspecteur_User) values ('12', 'A', 'B', '7', '12')");
+		MainForm.Execute("insert into Meetkaartjes (Nr_provincie, Nr_gemeente, Plaats, Nummer, Meetpunt) values ('12', 'A', 'B', '7', 'm1'), ('12', 'A', 'B', '7', 'm2')");
+		var file = Path.Combine(Path.GetTempPath(), "backup-7.Json");
+		File.Delete(file);
+		var form = CardList();
+		MainForm.Answer(MainForm.ChooseFile(file), MainForm.Press(DialogResult.OK));
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "takeOverActualMenuItem"));
+		MainForm.Answer(MainForm.ChooseFile(file), choice =>
+		{
+			MainForm.Get<ComboBox>(choice, "cboNummer").Text = "8";
+			MainForm.Click(MainForm.Get<Button>(choice, "okButton"));
+		}, MainForm.Press(DialogResult.OK));
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "takeOverDefaultMenuItem"));
+		var rows = MainForm.Rows("select Meetpunt from Meetkaartjes where Nr_provincie = '12' and Nr_gemeente = 'A' and Plaats = 'B' and Nummer = '8' order by Meetpunt");
+		Assert.Equal(new[] { "m1", "m2" }, new[] { rows.Rows[0][0], rows.Rows[1][0] });
+	}
+
+	// The card's condition text is longer than its column, so the insert into CMCA fails.
+	[Fact]
+	public void CardImportWhoseInsertFailsIsNotReportedAsDone()
+	{
+		MainForm.Execute("delete from eb634");
+		MainForm.Execute("delete from eb639");
+		MainForm.Execute("delete from CMCA");
+		MainForm.Execute("insert into eb634 (i400code, i600code, i500code) values (12, 5, 3)");
+		var building = new VastgoedObject { i400code = "12", i600code = "5", i500code = "3", inspecteur = "", inspectiedatum = "", omstandigheid = new string('x', 101) };
+		var folder = Path.GetTempPath().TrimEnd('/');
+		using (var writer = new StreamWriter(Path.Combine(folder, "card-5-3.xml")))
+		{
+			new XmlSerializer(typeof(Meetkaart)).Serialize(writer, new Meetkaart { vgo = building });
+		}
+		var form = MainForm.Create();
+		MainForm.Answer(MainForm.ChooseFile(folder + "\\card-5-3.xml"), import =>
+		{
+			MainForm.Get<TextBox>(import, "txtKaartNr").Text = "7";
+			MainForm.Click(MainForm.Get<Button>(import, "okButton"));
+		});
+		var error = Assert.Throws<TargetInvocationException>(() => MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "checkBulkMenuItem")));
+		Assert.IsType<OdbcException>(error.InnerException);
+		Assert.Equal(0, MainForm.Rows("select i220code from CMCA").Rows.Count);
+	}
+}
