@@ -12,8 +12,10 @@ using Xunit;
 public class CardTransferTests
 {
 	// A form whose card list holds a first row and card 7 of location A|B (focused); the object list has a focused row.
+	// %APPDATA% exists, as it does on Windows.
 	static conditie.conditie CardList()
 	{
+		Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
 		var form = MainForm.Create();
 		var cards = MainForm.Get<ListView>(form, "DetailListView");
 		cards.Items.Add("CASK rapport").SubItems.Add("");
@@ -82,7 +84,8 @@ public class CardTransferTests
 		Assert.Equal(new[] { "m1", "m2" }, new[] { rows.Rows[0][0], rows.Rows[1][0] });
 	}
 
-	// The card's condition text is longer than its column, so the insert into CMCA fails.
+	// The card's condition text is longer than its column, so the insert into CMCA fails. The file's path holds a
+	// backslash, as a Windows path does: ImportCard cuts the path at the first one.
 	[Fact]
 	public void CardImportWhoseInsertFailsIsNotReportedAsDone()
 	{
