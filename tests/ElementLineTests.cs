@@ -137,12 +137,7 @@ public class ElementLineTests
 		MainForm.Get<IbvUsr.cProject>(form, "Project").sMapFoto = folder;
 		var picture = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".jpg");
 		File.WriteAllText(picture, "jpg");
-		MainForm.Answer(window =>
-		{
-			// The file dialog's "File name:" box and its Open button.
-			window.Controls.OfType<ComboBox>().Single(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = picture;
-			MainForm.Click(window.Controls.OfType<Button>().Single(button => button.Text == "Open"));
-		});
+		MainForm.Answer(MainForm.ChooseFile(picture));
 		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "statisticsMenuItem"));
 		Assert.Equal("jpg", File.ReadAllText(Path.Combine(folder, Path.GetFileName(picture))));
 	}

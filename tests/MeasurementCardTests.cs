@@ -54,7 +54,7 @@ public class MeasurementCardTests
 		var form = FormWithObject("601", "7");
 		var file = Path.Combine(Path.GetTempPath(), "meetkaart601.xml");
 		File.Delete(file);
-		MainForm.Answer(MainForm.Fill("Save", "File name:", file), MainForm.Press(DialogResult.OK));
+		MainForm.Answer(MainForm.ChooseFile(file), MainForm.Press(DialogResult.OK));
 		Run(form, "printMenuItem3");
 		var card = XDocument.Load(file).Root;
 		Assert.Equal("jaarmeting", card.Element("omschrijving").Value);
