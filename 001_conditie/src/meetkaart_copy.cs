@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Data.Odbc;
 using System.Drawing;
 using System.Windows.Forms;
@@ -11,58 +10,31 @@ namespace conditie
 	/// conditie_hoofd row and its conditie_tekst lines. Objects that have no card "van" or already
 	/// have a card "naar" are skipped; each copied one is reported back through ReturnCmNr.
 	/// </summary>
-	public class meetkaart_copy : Form
+	public class meetkaart_copy : meetkaart_selectie
 	{
-		public delegate void ReturnCm(string code, string name, string cardNumber);
-
-		public string sI400 = "";
-		public string sConnection = "";
 		public string sTempFileName = "";
-		public OAKControls.OAKListView lvwObjects;
-		private IContainer components;
-		private ListBox lstObjects;
-		private Label lblVan;
 		private Label lblNaar;
-		private TextBox txtVan;
 		private TextBox txtNaar;
-		private Button btnOk;
-		private Button btnCancel;
 
 		public event ReturnCm ReturnCmNr;
 
-		public meetkaart_copy()
+		public meetkaart_copy() : base("meetkaart kopiëren", "van meetkaart")
 		{
 			InitializeComponent();
 		}
 
-		private void meetkaart_copy_Load(object sender, EventArgs e)
+		/// <summary>
+		/// The card to copy ("van") and its new number ("naar").
+		/// </summary>
+		protected override string[] Nummers()
 		{
-			foreach (ListViewItem item in lvwObjects.SelectedItems)
-			{
-				lstObjects.Items.Add(item.SubItems[0].Text + " | " + item.SubItems[1].Text);
-			}
+			return new string[] { txtMeetNr.Text.Trim(), txtNaar.Text.Trim() };
 		}
 
-		private void btnOk_Click(object sender, EventArgs e)
+		protected override bool Uitvoeren(OdbcConnection conn, string[] nummers)
 		{
-			string van = txtVan.Text.Trim();
-			string naar = txtNaar.Text.Trim();
-			int num;
-			if (!int.TryParse(van, out num) || !int.TryParse(naar, out num))
-			{
-				MessageBox.Show("Meetkaartnummer moet numeriek zijn.", "CONDITIEMETING");
-				return;
-			}
-			OdbcConnection conn = new OdbcConnection(sConnection);
-			try
-			{
-				conn.Open();
-			}
-			catch (Exception ex)
-			{
-				MessageBox.Show(ex.Message);
-				return;
-			}
+			string van = nummers[0];
+			string naar = nummers[1];
 			foreach (ListViewItem item in lvwObjects.SelectedItems)
 			{
 				string code = item.SubItems[0].Text;
@@ -91,81 +63,24 @@ namespace conditie
 					ReturnCmNr(code, name, naar);
 				}
 			}
-			conn.Close();
-			Close();
-		}
-
-		private OdbcCommand Command(OdbcConnection conn, string sql, string code, string name, string nr)
-		{
-			OdbcCommand cmd = new OdbcCommand(sql, conn);
-			cmd.Parameters.AddWithValue("?", sI400);
-			cmd.Parameters.AddWithValue("?", code.Trim());
-			cmd.Parameters.AddWithValue("?", name.Trim());
-			cmd.Parameters.AddWithValue("?", nr);
-			return cmd;
-		}
-
-		private void btnCancel_Click(object sender, EventArgs e)
-		{
-			Close();
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
+			return true;
 		}
 
 		private void InitializeComponent()
 		{
-			lstObjects = new ListBox();
-			lblVan = new Label();
 			lblNaar = new Label();
-			txtVan = new TextBox();
 			txtNaar = new TextBox();
-			btnOk = new Button();
-			btnCancel = new Button();
 			SuspendLayout();
-			lstObjects.Location = new Point(12, 12);
-			lstObjects.Size = new Size(300, 160);
-			lblVan.Location = new Point(12, 185);
-			lblVan.AutoSize = true;
-			lblVan.Text = "van meetkaart";
-			txtVan.Location = new Point(118, 182);
-			txtVan.Size = new Size(80, 20);
 			lblNaar.Location = new Point(12, 211);
 			lblNaar.AutoSize = true;
 			lblNaar.Text = "naar meetkaart";
 			txtNaar.Location = new Point(118, 208);
 			txtNaar.Size = new Size(80, 20);
-			btnOk.Location = new Point(156, 240);
-			btnOk.Size = new Size(75, 23);
-			btnOk.Text = "OK";
-			btnOk.Click += new EventHandler(btnOk_Click);
-			btnCancel.Location = new Point(237, 240);
-			btnCancel.Size = new Size(75, 23);
-			btnCancel.Text = "Annuleren";
-			btnCancel.Click += new EventHandler(btnCancel_Click);
-			AcceptButton = btnOk;
-			CancelButton = btnCancel;
 			ClientSize = new Size(324, 275);
-			Controls.Add(lstObjects);
-			Controls.Add(lblVan);
-			Controls.Add(txtVan);
 			Controls.Add(lblNaar);
 			Controls.Add(txtNaar);
-			Controls.Add(btnOk);
-			Controls.Add(btnCancel);
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MaximizeBox = false;
-			MinimizeBox = false;
-			StartPosition = FormStartPosition.CenterParent;
-			Text = "meetkaart kopiëren";
-			Load += new EventHandler(meetkaart_copy_Load);
-			ResumeLayout(false);
+			// true: the buttons move down to the new size at once (see OkCancelForm)
+			ResumeLayout(true);
 		}
 	}
 }

@@ -33,25 +33,25 @@ namespace conditie
 				return;
 			}
 			DataSet ds = new DataSet();
-			try
-			{
-				ds.ReadXml(sTempFileName);
-			}
-			catch (Exception ex)
-			{
-				lblReport.Text = sReportName + "  " + ex.Message;
-				return;
-			}
+			ds.ReadXml(sTempFileName);
+			AddTables(tabTables, ds, true);
+		}
+
+		/// <summary>
+		/// Puts each table of ds on its own tab of tabs, in a grid.
+		/// </summary>
+		public static void AddTables(TabControl tabs, DataSet ds, bool readOnly)
+		{
 			foreach (DataTable dt in ds.Tables)
 			{
 				TabPage page = new TabPage(dt.TableName);
 				DataGridView grid = new DataGridView();
 				grid.AllowUserToAddRows = false;
 				grid.Dock = DockStyle.Fill;
-				grid.ReadOnly = true;
-				grid.DataSource = dt;
+				grid.ReadOnly = readOnly;
 				page.Controls.Add(grid);
-				tabTables.TabPages.Add(page);
+				tabs.TabPages.Add(page);
+				grid.DataSource = dt;
 			}
 		}
 

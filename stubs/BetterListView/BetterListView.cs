@@ -44,10 +44,7 @@ namespace ComponentOwl.BetterListView
     {
         public BetterListViewSearchSettings(BetterListViewSearchMode mode)
         {
-            Mode = mode;
         }
-
-        public BetterListViewSearchMode Mode { get; private set; }
     }
 
     public class BetterListView : Control, ISupportInitialize

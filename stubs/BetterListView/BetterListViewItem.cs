@@ -9,7 +9,6 @@ namespace ComponentOwl.BetterListView
 {
     public enum TextAlignmentHorizontal
     {
-        Left,
         Center,
         Right
     }
@@ -278,7 +277,7 @@ namespace ComponentOwl.BetterListView
 
         public TextAlignmentHorizontal AlignHorizontal
         {
-            set { Header.TextAlign = value == TextAlignmentHorizontal.Right ? HorizontalAlignment.Right : value == TextAlignmentHorizontal.Center ? HorizontalAlignment.Center : HorizontalAlignment.Left; }
+            set { Header.TextAlign = value == TextAlignmentHorizontal.Right ? HorizontalAlignment.Right : HorizontalAlignment.Center; }
         }
 
         private bool Shown

@@ -17,13 +17,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
 {
     public enum SeriesChartType
     {
-        Column,
         Doughnut
     }
 
     public enum ChartDashStyle
     {
-        NotSet,
         Solid
     }
 

@@ -19,12 +19,9 @@ namespace Syncfusion.Drawing
     {
         public BrushInfo(GradientStyle style, Color foreColor, Color backColor)
         {
-            Style = style;
             ForeColor = foreColor;
             BackColor = backColor;
         }
-
-        internal GradientStyle Style { get; private set; }
 
         internal Color ForeColor { get; private set; }
 

@@ -16,11 +16,9 @@ namespace Microsoft.Web.WebView2.Core
 
     public class CoreWebView2Environment
     {
-        public string UserDataFolder { get; private set; }
-
         public static Task<CoreWebView2Environment> CreateAsync(string browserExecutableFolder = null, string userDataFolder = null, CoreWebView2EnvironmentOptions options = null)
         {
-            return Task.FromResult(new CoreWebView2Environment { UserDataFolder = userDataFolder });
+            return Task.FromResult(new CoreWebView2Environment());
         }
     }
 }

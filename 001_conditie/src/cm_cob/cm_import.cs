@@ -1,74 +1,23 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
 
 namespace cm_cob
 {
-	/// <summary>
-	/// Import module of the suite. The module itself is not part of this code: the dialog shows the
-	/// client it was opened for and closes with OK, and lstImporteredFiles stays empty.
-	/// </summary>
-	public class cm_import : Form
+	/// <summary>Import module of the suite (see SuiteModuleForm); lstImporteredFiles stays empty.</summary>
+	public class cm_import : conditie.SuiteModuleForm
 	{
 		public string sConnection = "";
-		public string sKlant = "";
 		public string sOms = "";
 		public List<string> lstImporteredFiles = new List<string>();
-		private IContainer components;
-		private ListBox lstWaarden;
-		private Button btnOk;
 
-		public cm_import()
+		public cm_import() : base("Importeren")
 		{
-			InitializeComponent();
 		}
 
-		private void Form_Load(object sender, EventArgs e)
+		protected override void OnLoad(EventArgs e)
 		{
-			lstWaarden.Items.Add("klant: " + sKlant);
 			lstWaarden.Items.Add("omschrijving: " + sOms);
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			components = new System.ComponentModel.Container();
-			lstWaarden = new ListBox();
-			btnOk = new Button();
-			this.SuspendLayout();
-			lstWaarden.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
-			lstWaarden.Location = new Point(8, 8);
-			lstWaarden.Name = "lstWaarden";
-			lstWaarden.Size = new Size(368, 212);
-			lstWaarden.TabIndex = 0;
-			btnOk.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-			btnOk.DialogResult = DialogResult.OK;
-			btnOk.Location = new Point(301, 230);
-			btnOk.Name = "btnOk";
-			btnOk.Size = new Size(75, 23);
-			btnOk.TabIndex = 1;
-			btnOk.Text = "OK";
-			this.AcceptButton = btnOk;
-			this.AutoScaleDimensions = new SizeF(6f, 13f);
-			this.AutoScaleMode = AutoScaleMode.Font;
-			this.ClientSize = new Size(384, 261);
-			this.Controls.Add(lstWaarden);
-			this.Controls.Add(btnOk);
-			this.Name = "cm_import";
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Importeren";
-			this.Load += new EventHandler(Form_Load);
-			this.ResumeLayout(false);
+			base.OnLoad(e);
 		}
 	}
 }

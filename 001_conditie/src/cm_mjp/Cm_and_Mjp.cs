@@ -1,27 +1,18 @@
-using System;
 using System.ComponentModel;
 using System.Data;
 using System.Data.Odbc;
-using System.Drawing;
-using System.Windows.Forms;
 
 namespace cm_mjp
 {
 	/// <summary>
-	/// Collects the data of one measurement card for the card report; the form is never shown.
+	/// Collects the data of one measurement card for the card report; not a window.
 	/// </summary>
-	public class Cm_and_Mjp : Form
+	public class Cm_and_Mjp : Component
 	{
 		public string sConnection = "";
 		public string sKlant = "";
 		public string sLogo = "";
 		public string sFotoDir = "";
-		private IContainer components;
-
-		public Cm_and_Mjp()
-		{
-			InitializeComponent();
-		}
 
 		/// <summary>
 		/// Returns the tw1500 rows of the card (the measurement) and its tw1502 rows (the links
@@ -46,25 +37,6 @@ namespace cm_mjp
 			}
 			conn.Close();
 			return ds;
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			components = new System.ComponentModel.Container();
-			this.AutoScaleDimensions = new SizeF(6f, 13f);
-			this.AutoScaleMode = AutoScaleMode.Font;
-			this.ClientSize = new Size(284, 261);
-			this.Name = "Cm_and_Mjp";
-			this.Text = "Cm_and_Mjp";
 		}
 	}
 }

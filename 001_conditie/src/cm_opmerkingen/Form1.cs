@@ -1,25 +1,17 @@
-using System;
 using System.ComponentModel;
 using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace cm_opmerkingen
 {
 	/// <summary>
-	/// Collects the selected objects of a list for the PVE report; the form is never shown.
+	/// Collects the selected objects of a list for the PVE report; not a window.
 	/// </summary>
-	public class Form1 : Form
+	public class Form1 : Component
 	{
 		public string sConnection = "";
 		public string sKlant = "";
 		public string[] sKolomOrder;
-		private IContainer components;
-
-		public Form1()
-		{
-			InitializeComponent();
-		}
 
 		/// <summary>
 		/// Returns one table with a row per selected item. sKolomOrder gives, per column index of
@@ -49,25 +41,6 @@ namespace cm_opmerkingen
 				dt.Rows.Add(row);
 			}
 			return ds;
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			components = new System.ComponentModel.Container();
-			this.AutoScaleDimensions = new SizeF(6f, 13f);
-			this.AutoScaleMode = AutoScaleMode.Font;
-			this.ClientSize = new Size(284, 261);
-			this.Name = "Form1";
-			this.Text = "Form1";
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -15,14 +14,11 @@ namespace printmenu
 	/// cm_hoofdscherm_kolom1_item15. The menu's own entries are not read there, so they only
 	/// group the others.
 	/// </summary>
-	public class cm_rptmenu : Form
+	public class cm_rptmenu : conditie.OkCancelForm
 	{
 		public ContextMenuStrip ctmObject;
 		public int iFrom = 0;
-		private IContainer components;
 		private TreeView tvwMenu;
-		private Button btnOk;
-		private Button btnCancel;
 
 		public cm_rptmenu()
 		{
@@ -31,10 +27,6 @@ namespace printmenu
 
 		private void Form_Load(object sender, EventArgs e)
 		{
-			if (ctmObject == null)
-			{
-				return;
-			}
 			foreach (ToolStripItem item in ctmObject.Items)
 			{
 				tvwMenu.Nodes.Add(NewNode(item));
@@ -98,21 +90,9 @@ namespace printmenu
 			}
 		}
 
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
 		private void InitializeComponent()
 		{
-			components = new System.ComponentModel.Container();
 			tvwMenu = new TreeView();
-			btnOk = new Button();
-			btnCancel = new Button();
 			this.SuspendLayout();
 			tvwMenu.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
 			tvwMenu.CheckBoxes = true;
@@ -121,34 +101,13 @@ namespace printmenu
 			tvwMenu.Size = new Size(304, 320);
 			tvwMenu.TabIndex = 0;
 			tvwMenu.BeforeCheck += new TreeViewCancelEventHandler(tvwMenu_BeforeCheck);
-			btnOk.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-			btnOk.DialogResult = DialogResult.OK;
-			btnOk.Location = new Point(156, 336);
-			btnOk.Name = "btnOk";
-			btnOk.Size = new Size(75, 23);
-			btnOk.TabIndex = 1;
-			btnOk.Text = "OK";
 			btnOk.Click += new EventHandler(btnOk_Click);
-			btnCancel.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-			btnCancel.DialogResult = DialogResult.Cancel;
-			btnCancel.Location = new Point(237, 336);
-			btnCancel.Name = "btnCancel";
-			btnCancel.Size = new Size(75, 23);
-			btnCancel.TabIndex = 2;
-			btnCancel.Text = "Annuleren";
-			this.AcceptButton = btnOk;
-			this.CancelButton = btnCancel;
-			this.AutoScaleDimensions = new SizeF(6f, 13f);
-			this.AutoScaleMode = AutoScaleMode.Font;
 			this.ClientSize = new Size(320, 367);
 			this.Controls.Add(tvwMenu);
-			this.Controls.Add(btnOk);
-			this.Controls.Add(btnCancel);
 			this.Name = "cm_rptmenu";
-			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = "Menu";
 			this.Load += new EventHandler(Form_Load);
-			this.ResumeLayout(false);
+			this.ResumeLayout(true);
 		}
 	}
 }

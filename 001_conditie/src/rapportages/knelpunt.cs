@@ -1,8 +1,6 @@
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.Data.Odbc;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
@@ -14,9 +12,8 @@ namespace rapportages
 	/// "Regel" and "Meting". On OK they are written with schema to a temp file whose name is left
 	/// in sTempFileName for the report sRapportnaam; on cancel sTempFileName stays "".
 	/// </summary>
-	public class knelpunt : Form
+	public class knelpunt : conditie.SuiteModuleForm
 	{
-		public string sKlant = "";
 		public string sConnection = "";
 		public string sLogo = "";
 		public ListView lvwItems;
@@ -26,21 +23,18 @@ namespace rapportages
 		public string sFotoDir = "";
 		public string sKlantNm = "";
 		public string sTempFileName = "";
-		private IContainer components;
-		private ListBox lstWaarden;
-		private Button btnOk;
-		private Button btnCancel;
 
-		public knelpunt()
+		public knelpunt() : base("Knelpunten", true)
 		{
-			InitializeComponent();
+			btnOk.Click += new EventHandler(btnOk_Click);
 		}
 
-		private void Form_Load(object sender, EventArgs e)
+		protected override void OnLoad(EventArgs e)
 		{
-			lstWaarden.Items.Add("klant: " + sKlant + " " + sKlantNm);
+			lstWaarden.Items.Add("klantnaam: " + sKlantNm);
 			lstWaarden.Items.Add("rapport: " + sRapportnaam);
-			lstWaarden.Items.Add("objecten: " + (lvwItems == null ? 0 : lvwItems.SelectedItems.Count));
+			lstWaarden.Items.Add("objecten: " + lvwItems.SelectedItems.Count);
+			base.OnLoad(e);
 		}
 
 		private void btnOk_Click(object sender, EventArgs e)
@@ -49,14 +43,10 @@ namespace rapportages
 			DataSet ds = new DataSet();
 			OdbcConnection oConn = new OdbcConnection(sConnection);
 			oConn.Open();
-			string ss = "Select * from ConditieRegel Where KLANT = ? And I600 = ? And I500 = ? Order By I050";
-			if (lvwItems != null)
+			foreach (ListViewItem item in lvwItems.SelectedItems)
 			{
-				foreach (ListViewItem item in lvwItems.SelectedItems)
-				{
-					Fill(ds, "Regel", ss, oConn, item);
-					Fill(ds, "Meting", ss.Replace("Regel", "Meting"), oConn, item);
-				}
+				Fill(ds, "Regel", oConn, sKlant, item.SubItems[0].Text, item.SubItems[1].Text);
+				Fill(ds, "Meting", oConn, sKlant, item.SubItems[0].Text, item.SubItems[1].Text);
 			}
 			oConn.Close();
 			sTempFileName = Path.GetTempFileName();
@@ -65,66 +55,18 @@ namespace rapportages
 			Cursor.Current = Cursors.Default;
 		}
 
-		private void Fill(DataSet ds, string table, string sql, OdbcConnection oConn, ListViewItem item)
+		/// <summary>
+		/// Adds the rows of Conditie + table ("Regel" or "Meting") of client sKlant for object
+		/// (sI600, sI500) to table of ds.
+		/// </summary>
+		public static void Fill(DataSet ds, string table, OdbcConnection oConn, string sKlant, string sI600, string sI500)
 		{
-			OdbcDataAdapter da = new OdbcDataAdapter(sql, oConn);
+			OdbcDataAdapter da = new OdbcDataAdapter("Select * from Conditie" + table + " Where KLANT = ? And I600 = ? And I500 = ? Order By I050", oConn);
 			da.SelectCommand.Parameters.AddWithValue("?", sKlant);
-			da.SelectCommand.Parameters.AddWithValue("?", item.SubItems[0].Text);
-			da.SelectCommand.Parameters.AddWithValue("?", item.SubItems[1].Text);
+			da.SelectCommand.Parameters.AddWithValue("?", sI600);
+			da.SelectCommand.Parameters.AddWithValue("?", sI500);
 			da.Fill(ds, table);
 			da.Dispose();
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			components = new System.ComponentModel.Container();
-			lstWaarden = new ListBox();
-			btnOk = new Button();
-			btnCancel = new Button();
-			this.SuspendLayout();
-			lstWaarden.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
-			lstWaarden.HorizontalScrollbar = true;
-			lstWaarden.Location = new Point(8, 8);
-			lstWaarden.Name = "lstWaarden";
-			lstWaarden.Size = new Size(368, 108);
-			lstWaarden.TabIndex = 0;
-			btnOk.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-			btnOk.DialogResult = DialogResult.OK;
-			btnOk.Location = new Point(220, 126);
-			btnOk.Name = "btnOk";
-			btnOk.Size = new Size(75, 23);
-			btnOk.TabIndex = 1;
-			btnOk.Text = "OK";
-			btnOk.Click += new EventHandler(btnOk_Click);
-			btnCancel.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-			btnCancel.DialogResult = DialogResult.Cancel;
-			btnCancel.Location = new Point(301, 126);
-			btnCancel.Name = "btnCancel";
-			btnCancel.Size = new Size(75, 23);
-			btnCancel.TabIndex = 2;
-			btnCancel.Text = "Annuleren";
-			this.AcceptButton = btnOk;
-			this.CancelButton = btnCancel;
-			this.AutoScaleDimensions = new SizeF(6f, 13f);
-			this.AutoScaleMode = AutoScaleMode.Font;
-			this.ClientSize = new Size(384, 157);
-			this.Controls.Add(lstWaarden);
-			this.Controls.Add(btnOk);
-			this.Controls.Add(btnCancel);
-			this.Name = "knelpunt";
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Knelpunten";
-			this.Load += new EventHandler(Form_Load);
-			this.ResumeLayout(false);
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -12,7 +11,7 @@ namespace tablet_conditie
 	/// iPos is the window position (x, y) and iKol the column widths of the first table; both are
 	/// used when given and hold the last ones when the dialog closes.
 	/// </summary>
-	public class gebreken_wyzig_b : Form
+	public class gebreken_wyzig_b : conditie.OkCancelForm
 	{
 		public string sFileName = "";
 		public string sBouwdelenBestand = "";
@@ -27,10 +26,7 @@ namespace tablet_conditie
 		public string[] sFilters = new string[3];
 		public bool bOk = false;
 		private DataSet dsBestand = new DataSet();
-		private IContainer components;
 		private TabControl tabTabellen;
-		private Button btnOk;
-		private Button btnCancel;
 
 		public gebreken_wyzig_b()
 		{
@@ -45,16 +41,7 @@ namespace tablet_conditie
 				this.Location = new Point(iPos[0], iPos[1]);
 			}
 			dsBestand.ReadXml(sFileName);
-			foreach (DataTable table in dsBestand.Tables)
-			{
-				TabPage page = new TabPage(table.TableName);
-				DataGridView grid = new DataGridView();
-				grid.Dock = DockStyle.Fill;
-				grid.AllowUserToAddRows = false;
-				page.Controls.Add(grid);
-				tabTabellen.TabPages.Add(page);
-				grid.DataSource = table;
-			}
+			conditie.reporting.AddTables(tabTabellen, dsBestand, false);
 			DataGridView first = FirstGrid();
 			if (first != null && iKol != null)
 			{
@@ -101,9 +88,8 @@ namespace tablet_conditie
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && components != null)
+			if (disposing)
 			{
-				components.Dispose();
 				dsBestand.Dispose();
 			}
 			base.Dispose(disposing);
@@ -111,45 +97,21 @@ namespace tablet_conditie
 
 		private void InitializeComponent()
 		{
-			components = new System.ComponentModel.Container();
 			tabTabellen = new TabControl();
-			btnOk = new Button();
-			btnCancel = new Button();
 			this.SuspendLayout();
 			tabTabellen.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
 			tabTabellen.Location = new Point(8, 8);
 			tabTabellen.Name = "tabTabellen";
 			tabTabellen.Size = new Size(768, 412);
 			tabTabellen.TabIndex = 0;
-			btnOk.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-			btnOk.DialogResult = DialogResult.OK;
-			btnOk.Location = new Point(620, 430);
-			btnOk.Name = "btnOk";
-			btnOk.Size = new Size(75, 23);
-			btnOk.TabIndex = 1;
-			btnOk.Text = "OK";
 			btnOk.Click += new EventHandler(btnOk_Click);
-			btnCancel.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-			btnCancel.DialogResult = DialogResult.Cancel;
-			btnCancel.Location = new Point(701, 430);
-			btnCancel.Name = "btnCancel";
-			btnCancel.Size = new Size(75, 23);
-			btnCancel.TabIndex = 2;
-			btnCancel.Text = "Annuleren";
-			this.AcceptButton = btnOk;
-			this.CancelButton = btnCancel;
-			this.AutoScaleDimensions = new SizeF(6f, 13f);
-			this.AutoScaleMode = AutoScaleMode.Font;
 			this.ClientSize = new Size(784, 461);
 			this.Controls.Add(tabTabellen);
-			this.Controls.Add(btnOk);
-			this.Controls.Add(btnCancel);
 			this.Name = "gebreken_wyzig_b";
-			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = "Gebreken";
 			this.FormClosing += new FormClosingEventHandler(Form_FormClosing);
 			this.Load += new EventHandler(Form_Load);
-			this.ResumeLayout(false);
+			this.ResumeLayout(true);
 		}
 	}
 }
