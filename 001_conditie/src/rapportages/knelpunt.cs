@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Odbc;
 using System.IO;
@@ -39,34 +40,42 @@ namespace rapportages
 
 		private void btnOk_Click(object sender, EventArgs e)
 		{
+			List<string[]> objecten = new List<string[]>();
+			foreach (ListViewItem item in lvwItems.SelectedItems)
+			{
+				objecten.Add(new string[] { item.SubItems[0].Text, item.SubItems[1].Text });
+			}
+			DataSet ds = Fill(sConnection, sKlant, objecten, "Regel", "Meting");
+			sTempFileName = Path.GetTempFileName();
+			ds.WriteXml(sTempFileName, XmlWriteMode.WriteSchema);
+			ds.Dispose();
+		}
+
+		/// <summary>
+		/// Reads the rows of Conditie + table of client sKlant for each object (I600, I500) into a
+		/// table of that name, for each of tables ("Regel", "Meting").
+		/// </summary>
+		public static DataSet Fill(string sConnection, string sKlant, List<string[]> objecten, params string[] tables)
+		{
 			Cursor.Current = Cursors.WaitCursor;
 			DataSet ds = new DataSet();
 			OdbcConnection oConn = new OdbcConnection(sConnection);
 			oConn.Open();
-			foreach (ListViewItem item in lvwItems.SelectedItems)
+			foreach (string[] obj in objecten)
 			{
-				Fill(ds, "Regel", oConn, sKlant, item.SubItems[0].Text, item.SubItems[1].Text);
-				Fill(ds, "Meting", oConn, sKlant, item.SubItems[0].Text, item.SubItems[1].Text);
+				foreach (string table in tables)
+				{
+					OdbcDataAdapter da = new OdbcDataAdapter("Select * from Conditie" + table + " Where KLANT = ? And I600 = ? And I500 = ? Order By I050", oConn);
+					da.SelectCommand.Parameters.AddWithValue("?", sKlant);
+					da.SelectCommand.Parameters.AddWithValue("?", obj[0]);
+					da.SelectCommand.Parameters.AddWithValue("?", obj[1]);
+					da.Fill(ds, table);
+					da.Dispose();
+				}
 			}
 			oConn.Close();
-			sTempFileName = Path.GetTempFileName();
-			ds.WriteXml(sTempFileName, XmlWriteMode.WriteSchema);
-			ds.Dispose();
 			Cursor.Current = Cursors.Default;
-		}
-
-		/// <summary>
-		/// Adds the rows of Conditie + table ("Regel" or "Meting") of client sKlant for object
-		/// (sI600, sI500) to table of ds.
-		/// </summary>
-		public static void Fill(DataSet ds, string table, OdbcConnection oConn, string sKlant, string sI600, string sI500)
-		{
-			OdbcDataAdapter da = new OdbcDataAdapter("Select * from Conditie" + table + " Where KLANT = ? And I600 = ? And I500 = ? Order By I050", oConn);
-			da.SelectCommand.Parameters.AddWithValue("?", sKlant);
-			da.SelectCommand.Parameters.AddWithValue("?", sI600);
-			da.SelectCommand.Parameters.AddWithValue("?", sI500);
-			da.Fill(ds, table);
-			da.Dispose();
+			return ds;
 		}
 	}
 }

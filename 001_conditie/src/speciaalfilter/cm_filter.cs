@@ -1,7 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Data.Odbc;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -32,17 +32,12 @@ namespace speciaalfilter
 
 		private void btnOk_Click(object sender, EventArgs e)
 		{
-			Cursor.Current = Cursors.WaitCursor;
-			DataSet ds = new DataSet();
-			OdbcConnection oConn = new OdbcConnection(sConnection);
-			oConn.Open();
+			List<string[]> objecten = new List<string[]>();
 			foreach (DataRow dr in dtSelectie.Rows)
 			{
-				rapportages.knelpunt.Fill(ds, "Regel", oConn, sKlant, dr[0].ToString(), dr[1].ToString());
+				objecten.Add(new string[] { dr[0].ToString(), dr[1].ToString() });
 			}
-			oConn.Close();
-			dsSqlCommand = ds;
-			Cursor.Current = Cursors.Default;
+			dsSqlCommand = rapportages.knelpunt.Fill(sConnection, sKlant, objecten, "Regel");
 		}
 
 		private void InitializeComponent()
