@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -11,7 +10,7 @@ namespace ColumnFilter
 	/// each with a check box. On OK, dt holds one row per value; the values the user unchecked are
 	/// marked with text 14403 in the second column.
 	/// </summary>
-	public class filter_excel2 : Form
+	public class filter_excel2 : conditie.OkCancelForm
 	{
 		public bool bOk;
 		public DataTable dt;
@@ -19,10 +18,7 @@ namespace ColumnFilter
 		public int iColumn;
 		public int iX;
 		public int iY;
-		private IContainer components;
 		private CheckedListBox lstWaarden;
-		private Button btnOk;
-		private Button btnCancel;
 
 		public filter_excel2()
 		{
@@ -57,21 +53,9 @@ namespace ColumnFilter
 			Close();
 		}
 
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
 		private void InitializeComponent()
 		{
-			components = new System.ComponentModel.Container();
 			lstWaarden = new CheckedListBox();
-			btnOk = new Button();
-			btnCancel = new Button();
 			this.SuspendLayout();
 			lstWaarden.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
 			lstWaarden.CheckOnClick = true;
@@ -80,34 +64,15 @@ namespace ColumnFilter
 			lstWaarden.Size = new Size(238, 244);
 			lstWaarden.Sorted = true;
 			lstWaarden.TabIndex = 0;
-			btnOk.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-			btnOk.Location = new Point(86, 256);
-			btnOk.Name = "btnOk";
-			btnOk.Size = new Size(75, 23);
-			btnOk.TabIndex = 1;
-			btnOk.Text = "OK";
 			btnOk.Click += new EventHandler(OkButton_Click);
-			btnCancel.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-			btnCancel.DialogResult = DialogResult.Cancel;
-			btnCancel.Location = new Point(167, 256);
-			btnCancel.Name = "btnCancel";
-			btnCancel.Size = new Size(75, 23);
-			btnCancel.TabIndex = 2;
-			btnCancel.Text = "Annuleren";
-			this.AcceptButton = btnOk;
-			this.CancelButton = btnCancel;
-			this.AutoScaleDimensions = new SizeF(6f, 13f);
-			this.AutoScaleMode = AutoScaleMode.Font;
 			this.ClientSize = new Size(246, 284);
 			this.Controls.Add(lstWaarden);
-			this.Controls.Add(btnOk);
-			this.Controls.Add(btnCancel);
 			this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
 			this.Name = "filter_excel2";
 			this.StartPosition = FormStartPosition.Manual;
 			this.Text = "Filter";
 			this.Load += new EventHandler(Form_Load);
-			this.ResumeLayout(false);
+			this.ResumeLayout(true);
 		}
 	}
 }

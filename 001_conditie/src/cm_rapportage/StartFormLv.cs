@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -12,7 +11,7 @@ namespace cm_rapportage
 	/// checked objects are written, with schema, to a temp file whose path goes to sReturnStr;
 	/// with Cancel or nothing checked sReturnStr stays empty.
 	/// </summary>
-	public class StartFormLv : Form
+	public class StartFormLv : conditie.OkCancelForm
 	{
 		public string sConnection = "";
 		public string sKlant = "";
@@ -20,11 +19,8 @@ namespace cm_rapportage
 		public bool bCMNen;
 		public OAKControls.OAKListView lvwObjecten;
 		public string sReturnStr = "";
-		private IContainer components;
 		private Label lblKlant;
 		private CheckedListBox lstObjecten;
-		private Button btnOk;
-		private Button btnCancel;
 
 		public StartFormLv()
 		{
@@ -66,22 +62,10 @@ namespace cm_rapportage
 			Close();
 		}
 
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
 		private void InitializeComponent()
 		{
-			components = new System.ComponentModel.Container();
 			lblKlant = new Label();
 			lstObjecten = new CheckedListBox();
-			btnOk = new Button();
-			btnCancel = new Button();
 			this.SuspendLayout();
 			lblKlant.AutoSize = true;
 			lblKlant.Location = new Point(8, 8);
@@ -92,36 +76,15 @@ namespace cm_rapportage
 			lstObjecten.Location = new Point(8, 28);
 			lstObjecten.Name = "lstObjecten";
 			lstObjecten.Size = new Size(368, 199);
-			lstObjecten.TabIndex = 1;
-			btnOk.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-			btnOk.Location = new Point(220, 233);
-			btnOk.Name = "btnOk";
-			btnOk.Size = new Size(75, 23);
-			btnOk.TabIndex = 2;
-			btnOk.Text = "OK";
+			lstObjecten.TabIndex = 0;
 			btnOk.Click += new EventHandler(OkButton_Click);
-			btnCancel.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-			btnCancel.DialogResult = DialogResult.Cancel;
-			btnCancel.Location = new Point(301, 233);
-			btnCancel.Name = "btnCancel";
-			btnCancel.Size = new Size(75, 23);
-			btnCancel.TabIndex = 3;
-			btnCancel.Text = "Annuleren";
-			this.AcceptButton = btnOk;
-			this.CancelButton = btnCancel;
-			this.AutoScaleDimensions = new SizeF(6f, 13f);
-			this.AutoScaleMode = AutoScaleMode.Font;
 			this.ClientSize = new Size(384, 264);
 			this.Controls.Add(lblKlant);
 			this.Controls.Add(lstObjecten);
-			this.Controls.Add(btnOk);
-			this.Controls.Add(btnCancel);
 			this.Name = "StartFormLv";
-			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = "Rapportage";
 			this.Load += new EventHandler(Form_Load);
-			this.ResumeLayout(false);
-			this.PerformLayout();
+			this.ResumeLayout(true);
 		}
 	}
 }
