@@ -66,8 +66,9 @@ public class MeasurementCardTests
 	[Fact]
 	public void BulkMetingWijzigenMakesTheChosenCardTheActiveOne()
 	{
+		// Card 2 is active already: its UPDATE changes nothing but matches, so the object still has the card.
 		MainForm.Execute("delete from conditie_hoofd where objectc = '602'");
-		MainForm.Execute("insert into conditie_hoofd (projectnr, objectc, sobjectc, meting, actief) values (12, '602', '1', 1, '0'), (12, '602', '1', 2, '')");
+		MainForm.Execute("insert into conditie_hoofd (projectnr, objectc, sobjectc, meting, actief) values (12, '602', '1', 1, '0'), (12, '602', '1', 2, '0')");
 		var form = FormWithObject("602", "1");
 		MainForm.Answer(MainForm.Fill("OK", "actieve meetkaart", "2"));
 		Run(form, "changeBulkMenuItem");
