@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Data.Odbc;
 using System.Drawing;
 using System.Windows.Forms;
@@ -10,21 +9,18 @@ namespace conditie
 	/// Dialog of the card jobs on the objects selected in lvwObjects (meetkaart_actief,
 	/// meetkaart_copy, meetkaart_delete): it lists those objects and asks for a card number; OK
 	/// checks the numbers, opens the connection and runs the job of the dialog (Uitvoeren), cancel
-	/// closes.
+	/// closes (buttons of OkCancelForm).
 	/// </summary>
-	public abstract class meetkaart_selectie : Form
+	public abstract class meetkaart_selectie : OkCancelForm
 	{
 		public delegate void ReturnCm(string code, string name, string cardNumber);
 
 		public string sI400 = "";
 		public string sConnection = "";
 		public OAKControls.OAKListView lvwObjects;
-		private IContainer components;
 		private ListBox lstObjects;
 		private Label lblMeetNr;
 		protected TextBox txtMeetNr;
-		protected Button btnOk;
-		private Button btnCancel;
 
 		protected meetkaart_selectie(string sTitel, string sMeetNr)
 		{
@@ -98,27 +94,11 @@ namespace conditie
 			return cmd;
 		}
 
-		private void btnCancel_Click(object sender, EventArgs e)
-		{
-			Close();
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
 		private void InitializeComponent()
 		{
 			lstObjects = new ListBox();
 			lblMeetNr = new Label();
 			txtMeetNr = new TextBox();
-			btnOk = new Button();
-			btnCancel = new Button();
 			SuspendLayout();
 			lstObjects.Location = new Point(12, 12);
 			lstObjects.Size = new Size(300, 160);
@@ -126,30 +106,19 @@ namespace conditie
 			lblMeetNr.AutoSize = true;
 			txtMeetNr.Location = new Point(118, 182);
 			txtMeetNr.Size = new Size(80, 20);
-			btnOk.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-			btnOk.Location = new Point(156, 214);
-			btnOk.Size = new Size(75, 23);
-			btnOk.Text = "OK";
+			// OK closes only when the job has run (btnOk_Click)
+			btnOk.DialogResult = DialogResult.None;
 			btnOk.Click += new EventHandler(btnOk_Click);
-			btnCancel.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-			btnCancel.Location = new Point(237, 214);
-			btnCancel.Size = new Size(75, 23);
-			btnCancel.Text = "Annuleren";
-			btnCancel.Click += new EventHandler(btnCancel_Click);
-			AcceptButton = btnOk;
-			CancelButton = btnCancel;
 			ClientSize = new Size(324, 249);
 			Controls.Add(lstObjects);
 			Controls.Add(lblMeetNr);
 			Controls.Add(txtMeetNr);
-			Controls.Add(btnOk);
-			Controls.Add(btnCancel);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = false;
 			MinimizeBox = false;
-			StartPosition = FormStartPosition.CenterParent;
 			Load += new EventHandler(meetkaart_selectie_Load);
-			ResumeLayout(false);
+			// true: the buttons move to the new size at once (see OkCancelForm)
+			ResumeLayout(true);
 		}
 	}
 }
