@@ -109,4 +109,34 @@ public class CardTransferTests
 		Assert.IsType<OdbcException>(error.InnerException);
 		Assert.Equal(0, MainForm.Rows("select i220code from CMCA").Rows.Count);
 	}
+
+	[Fact]
+	public void CardImportAddsTheRoomWithItsConditionAndImportedAgainClearsIt()
+	{
+		MainForm.Execute("delete from eb634");
+		MainForm.Execute("delete from eb639");
+		MainForm.Execute("delete from CMCA");
+		MainForm.Execute("insert into eb634 (i400code, i600code, i500code) values (12, 5, 3)");
+		var building = new VastgoedObject { i400code = "12", i600code = "5", i500code = "3", inspecteur = "Jan", inspectiedatum = "1-2-2020", omstandigheid = "droog" };
+		var folder = Path.GetTempPath().TrimEnd('/');
+		using (var writer = new StreamWriter(Path.Combine(folder, "card-5-3.xml")))
+		{
+			new XmlSerializer(typeof(Meetkaart)).Serialize(writer, new Meetkaart { vgo = building });
+		}
+		var form = MainForm.Create();
+		Action import = () =>
+		{
+			MainForm.Answer(MainForm.ChooseFile(folder + "\\card-5-3.xml"), window =>
+			{
+				MainForm.Get<TextBox>(window, "txtKaartNr").Text = "7";
+				MainForm.Click(MainForm.Get<Button>(window, "okButton"));
+			}, MainForm.Press(DialogResult.OK));
+			MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "checkBulkMenuItem"));
+		};
+		import();
+		Assert.Equal("7", MainForm.Rows("select I220CODE from eb639 where i600code = 5").Rows[0][0]);
+		Assert.Equal(new object[] { "droog", "Jan" }, MainForm.Rows("select VTEKST, IDENTIF from CMCA where i220code = '7'").Rows[0].ItemArray);
+		import();
+		Assert.Equal(new object[] { DBNull.Value, "test" }, MainForm.Rows("select VTEKST, IDENTIF from CMCA where i220code = '7'").Rows[0].ItemArray);
+	}
 }

@@ -347,6 +347,7 @@ class MeasurementCardImporter
             if (dt.Rows.Count == 0)
             {
                 cmd = Connector.NewCommand("insert into eb639 (i400code,i600code,i500code,I220CODE) values('" + i400 + "','" + i600 + "','" + i500 + "','" + RoomNumber + "')");
+                Connector.DBmodify(cmd);
                 if (omstandigheid != "" || inspectiedatum != "")
                 {
                     if (inspectiedatum == "")
@@ -362,8 +363,8 @@ class MeasurementCardImporter
                     cmd.Parameters.Add(Connector.NewParameter("VULTYPE", "VB"));
                     cmd.Parameters.Add(Connector.NewParameter("VTEKST", omstandigheid));
                     cmd.Parameters.Add(Connector.NewParameter("VDATUM", inspectiedatum));
+                    Connector.DBmodify(cmd);
                 }
-                Connector.DBmodify(cmd);
                 if (inspecteur != "")
                 {
                     cmd = Connector.NewCommand("update CMCA set IDENTIF='test' where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and i220code=" + RoomNumber + " and VULTYPE='VB' and IDENTIF is null");
@@ -384,7 +385,7 @@ class MeasurementCardImporter
                 Connector.DBmodify(cmd);
                 cmd = Connector.NewCommand("update CMCA set vtekst=null,vdatum=null where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and i220code=" + RoomNumber + "");
                 Connector.DBmodify(cmd);
-                cmd = Connector.NewCommand("update CMCA set IDENTIF='test' where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and i220code=" + RoomNumber + "'");
+                cmd = Connector.NewCommand("update CMCA set IDENTIF='test' where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and i220code=" + RoomNumber + "");
                 Connector.DBmodify(cmd);
                 cmd = Connector.NewCommand("update eb639 set SPECIAAL=null where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and I220CODE=" + RoomNumber + "");
                 Connector.DBmodify(cmd);
@@ -567,7 +568,7 @@ class MeasurementCardImporter
                                     {
                                         i360 = "0000" + volgnr.ToString();
                                         i360 = i360.Substring(i360.Length - 4, 4);
-                                        int ii = dtView.Find("336nummer=" + i360);
+                                        int ii = dtView.Find(i360);
                                         if (ii == -1)
                                         {
                                             tt = false;
@@ -575,7 +576,7 @@ class MeasurementCardImporter
                                         volgnr++;
                                     }
                                     DataRowView dtRowNew = dtView.AddNew();
-                                    dtRowNew["336nummer"] = "336nummer=" + i360;
+                                    dtRowNew["336nummer"] = i360;
                                     dtRowNew.EndEdit();
                                     cmd = Connector.NewCommand(StringTable.cau(13335)
                                                              + i400 + "','"
@@ -718,6 +719,7 @@ class MeasurementCardImporter
                 if (dt.Rows.Count == 0)
                 {
                     cmd = Connector.NewCommand("insert into eb639 (i400code,i600code,i500code,I220CODE) values('" + i400 + "','" + i600 + "','" + i500 + "','" + RoomNumber + "')");
+                    Connector.DBmodify(cmd);
                     if (omstandigheid != "" || inspectiedatum != "")
                     {
                         if (inspectiedatum == "")
@@ -733,8 +735,8 @@ class MeasurementCardImporter
                         cmd.Parameters.Add(Connector.NewParameter("VULTYPE", "VB"));
                         cmd.Parameters.Add(Connector.NewParameter("VTEKST", omstandigheid));
                         cmd.Parameters.Add(Connector.NewParameter("VDATUM", inspectiedatum));
+                        Connector.DBmodify(cmd);
                     }
-                    Connector.DBmodify(cmd);
                     if (inspecteur != "")
                     {
                         cmd = Connector.NewCommand("update CMCA set IDENTIF='test' where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and i220code=" + RoomNumber + " and VULTYPE='VB' and IDENTIF is null");
@@ -755,7 +757,7 @@ class MeasurementCardImporter
                     Connector.DBmodify(cmd);
                     cmd = Connector.NewCommand("update CMCA set vtekst=null,vdatum=null where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and i220code=" + RoomNumber + "");
                     Connector.DBmodify(cmd);
-                    cmd = Connector.NewCommand("update CMCA set IDENTIF='test' where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and i220code=" + RoomNumber + "'");
+                    cmd = Connector.NewCommand("update CMCA set IDENTIF='test' where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and i220code=" + RoomNumber + "");
                     Connector.DBmodify(cmd);
                     cmd = Connector.NewCommand("update eb639 set SPECIAAL=null where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and I220CODE=" + RoomNumber + "");
                     Connector.DBmodify(cmd);
@@ -936,7 +938,7 @@ class MeasurementCardImporter
                                         {
                                             i360 = "0000" + volgnr.ToString();
                                             i360 = i360.Substring(i360.Length - 4, 4);
-                                            int ii = dtView.Find("336nummer=" + i360);
+                                            int ii = dtView.Find(i360);
                                             if (ii == -1)
                                             {
                                                 tt = false;
@@ -944,7 +946,7 @@ class MeasurementCardImporter
                                             volgnr++;
                                         }
                                         DataRowView dtRowNew = dtView.AddNew();
-                                        dtRowNew["336nummer"] = "336nummer=" + i360;
+                                        dtRowNew["336nummer"] = i360;
                                         dtRowNew.EndEdit();
                                         cmd = Connector.NewCommand(StringTable.cau(13335)
                                                                  + i400 + "','"
@@ -1013,7 +1015,7 @@ class MeasurementCardImporter
             bool pos = txt.Contains("'");
             if (pos)
             {
-                txt = txt.Replace("'", "\\'");
+                txt = txt.Replace("'", "''");
             }
             if (txt.Contains(@"\"))
             {
