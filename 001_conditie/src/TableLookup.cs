@@ -352,8 +352,8 @@ internal class TableLookup
 				command.Parameters.AddWithValue(StringTable.cau(4874), StringTable.cau(50543));
 				command.Parameters.AddWithValue(StringTable.cau(34570), StringTable.cau(1230));
 				command.Parameters.AddWithValue(StringTable.cau(50539), dataTable.Rows.Count.ToString());
-				command.Parameters.AddWithValue(StringTable.cau(5082), descriptions[num]);
-				command.Parameters.AddWithValue(StringTable.cau(1220), codes[num]);
+				command.Parameters.AddWithValue(StringTable.cau(5082), codes[num]);
+				command.Parameters.AddWithValue(StringTable.cau(1220), descriptions[num]);
 				commands.Add(command);
 			}
 		}
