@@ -562,6 +562,7 @@ namespace conditie
 				MessageBox.Show(f.Message);
 				return;
 			}
+			cnh.Close();
 			Cursor.Current = Cursors.WaitCursor;
 			itemList.BeginUpdate();
 			foreach(ListViewItem lvi in itemList.SelectedItems)
