@@ -67,7 +67,7 @@ namespace conditie
             System.Data.DataView dvVerloop = new System.Data.DataView(standaardRegelstabel.Tables[StringTable.cau(16537)], "", StringTable.cau(16515), System.Data.DataViewRowState.CurrentRows);
             System.Data.DataView dvVervolg = new System.Data.DataView(standaardRegelstabel.Tables[StringTable.cau(16554)], "", StringTable.cau(17234), System.Data.DataViewRowState.CurrentRows);
 
-            string sRKeySortering = "";
+            string sRKeySortering = null;
             string sRKomVanStap = "";
             string sRKomVanKeuze = "";
             string sRStapEind = "";
@@ -89,6 +89,7 @@ namespace conditie
                 if (sRKomVanStap != drVerloop[StringTable.cau(6968)].ToString())
                 {
                     sRStapNaam = "";
+                    sRStapEind = null;
 
                     sRKomVanStap = drVerloop[StringTable.cau(6968)].ToString();
 
@@ -115,7 +116,7 @@ namespace conditie
                 if (sRStapEind != drVerloop[StringTable.cau(5202)].ToString())
                 {
                     // The follow-up step is found on the current start step plus this end step,
-                    // but only when the end step changes.
+                    // but only when the start step or the end step changes.
                     string[] RowKeyStapEind = new string[2] { sRKomVanStap, drVerloop[StringTable.cau(5202)].ToString() };
                     sRStapVervolg = "";
                     sRStapEind = drVerloop[StringTable.cau(5202)].ToString();
