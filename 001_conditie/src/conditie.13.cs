@@ -165,6 +165,11 @@ namespace conditie
       string[] values = text.Split('|');
       string result = "";
 
+      for (int i = 0; i < values.Length; i++)
+      {
+        values[i] = values[i].Replace("'", "''");
+      }
+
       if (values[3] != values[6] + values[7] + values[8])
       {
         values[3] = "";
@@ -218,6 +223,11 @@ namespace conditie
     {
       string[] values = text.Split('|');
       string result = "";
+
+      for (int i = 0; i < values.Length; i++)
+      {
+        values[i] = values[i].Replace("'", "''");
+      }
 
       string[] parts =
       {
@@ -350,8 +360,8 @@ namespace conditie
 
       try
       {
-        names += StringTable.GetString(19556);
         values = values + StringTable.GetString(4957) + field(6968) + StringTable.GetString(19577);
+        names += StringTable.GetString(19556);
       }
       catch
       {
@@ -359,8 +369,8 @@ namespace conditie
 
       try
       {
-        names += StringTable.GetString(19562);
         values = values + StringTable.GetString(4957) + field(6945) + StringTable.GetString(19577);
+        names += StringTable.GetString(19562);
       }
       catch
       {
@@ -368,8 +378,8 @@ namespace conditie
 
       try
       {
-        names += StringTable.GetString(19472);
         values = values + StringTable.GetString(4957) + field(5264) + StringTable.GetString(19577);
+        names += StringTable.GetString(19472);
       }
       catch
       {
@@ -377,8 +387,8 @@ namespace conditie
 
       try
       {
-        names += StringTable.GetString(19462);
         values = values + StringTable.GetString(4957) + field(5547) + StringTable.GetString(19577);
+        names += StringTable.GetString(19462);
       }
       catch
       {
@@ -386,8 +396,8 @@ namespace conditie
 
       try
       {
-        names += StringTable.GetString(19470);
         values = values + StringTable.GetString(4957) + field(11247) + StringTable.GetString(19577);
+        names += StringTable.GetString(19470);
       }
       catch
       {
@@ -395,8 +405,8 @@ namespace conditie
 
       try
       {
-        names += StringTable.GetString(19509);
         values = values + StringTable.GetString(4957) + field(11213) + StringTable.GetString(19577);
+        names += StringTable.GetString(19509);
       }
       catch
       {
@@ -404,8 +414,8 @@ namespace conditie
 
       try
       {
-        names += StringTable.GetString(19494);
         values = values + StringTable.GetString(4957) + field(5226) + StringTable.GetString(19577);
+        names += StringTable.GetString(19494);
       }
       catch
       {
@@ -413,8 +423,8 @@ namespace conditie
 
       try
       {
-        names += StringTable.GetString(19502);
         values = values + StringTable.GetString(4957) + field(5337) + StringTable.GetString(19577);
+        names += StringTable.GetString(19502);
       }
       catch
       {
@@ -422,8 +432,8 @@ namespace conditie
 
       try
       {
-        names += StringTable.GetString(19670);
         values = values + StringTable.GetString(4957) + field(7126) + StringTable.GetString(19577);
+        names += StringTable.GetString(19670);
       }
       catch
       {
@@ -431,8 +441,8 @@ namespace conditie
 
       try
       {
-        names += StringTable.GetString(19664);
         values = values + StringTable.GetString(4957) + field(11206) + StringTable.GetString(19577);
+        names += StringTable.GetString(19664);
       }
       catch
       {
@@ -440,8 +450,8 @@ namespace conditie
 
       try
       {
-        names += StringTable.GetString(19652);
         values = values + StringTable.GetString(4957) + field(11257) + StringTable.GetString(19577);
+        names += StringTable.GetString(19652);
       }
       catch
       {
@@ -449,8 +459,8 @@ namespace conditie
 
       try
       {
-        names += StringTable.GetString(19659);
         values = values + StringTable.GetString(4957) + NormalizeText(field(11048)) + StringTable.GetString(19577);
+        names += StringTable.GetString(19659);
       }
       catch
       {
@@ -458,8 +468,8 @@ namespace conditie
 
       try
       {
-        names += StringTable.GetString(19697);
         values = values + StringTable.GetString(4957) + NormalizeText(field(11217)) + StringTable.GetString(19577);
+        names += StringTable.GetString(19697);
       }
       catch
       {
@@ -467,8 +477,8 @@ namespace conditie
 
       try
       {
-        names += StringTable.GetString(19687);
         values = values + StringTable.GetString(4957) + field(11157) + StringTable.GetString(19577);
+        names += StringTable.GetString(19687);
       }
       catch
       {
@@ -476,8 +486,8 @@ namespace conditie
 
       try
       {
-        names += StringTable.GetString(19692);
         values = values + StringTable.GetString(4957) + field(11249) + StringTable.GetString(19577);
+        names += StringTable.GetString(19692);
       }
       catch
       {
