@@ -157,7 +157,8 @@ namespace conditie
 
 		private void FillDatabaseList(bool refresh) {
 		
-			OdbcConnection connection= new OdbcConnection();
+			using (OdbcConnection connection= new OdbcConnection())
+			{
 			connection.ConnectionString = connectionString;
 			try
 			{
@@ -189,6 +190,7 @@ namespace conditie
 				daCluster.Fill(dsCluster);
 			}
 			daCluster.Dispose();
+			}
 		}
 
 	}
