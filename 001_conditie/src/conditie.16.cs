@@ -272,10 +272,10 @@ namespace conditie
 
                             string fm = row[StringTable.cau(28982)].ToString().Replace(',', '.');
 							myOdbcCommand.CommandText = StringTable.cau(31551) +
-                                row[StringTable.cau(28940)].ToString() + StringTable.cau(6201) +
+                                NormalizeText(row[StringTable.cau(28940)].ToString()) + StringTable.cau(6201) +
                                 ConvertDecimalSeparator(fm) + StringTable.cau(6201) +
                                 NormalizeText(row[StringTable.cau(28979)].ToString()) + StringTable.cau(6201) +
-                                row[StringTable.cau(28988)].ToString() + StringTable.cau(6201) +
+                                NormalizeText(row[StringTable.cau(28988)].ToString()) + StringTable.cau(6201) +
                                 clientName + StringTable.cau(29247) +
                                 s[0].ToString() + StringTable.cau(29247) +
                                 s[1].ToString() + StringTable.cau(29247) +
@@ -371,6 +371,7 @@ namespace conditie
         {
             string sTitle = StringTable.cau(5821);
             int iAppData = 0;
+            OdbcConnection myConnection = null;
 
             try
             {
@@ -380,7 +381,7 @@ namespace conditie
 					StringTable.cau(1906) + saTag[2] +
 					StringTable.cau(4957);
 
-			OdbcConnection myConnection = new OdbcConnection ();
+			myConnection = new OdbcConnection ();
 			myConnection.ConnectionString = connectionString;
 			try
 			{
@@ -440,6 +441,13 @@ namespace conditie
             }
             catch
             {
+            }
+            finally
+            {
+                if (myConnection != null)
+                {
+                    myConnection.Dispose();
+                }
             }
 
             MessageBox.Show(iAppData.ToString() + StringTable.cau(31866), sTitle);
@@ -528,10 +536,10 @@ namespace conditie
 						}
 
 						myOdbcCommand.CommandText = StringTable.cau(31401) +
-							row[StringTable.cau(28940)].ToString() + StringTable.cau(6201) +
+							NormalizeText(row[StringTable.cau(28940)].ToString()) + StringTable.cau(6201) +
 							fm + StringTable.cau(6201) +
 							NormalizeText(row[StringTable.cau(28979)].ToString()) + StringTable.cau(6201) +
-							row[StringTable.cau(28988)].ToString() + StringTable.cau(6201) +
+							NormalizeText(row[StringTable.cau(28988)].ToString()) + StringTable.cau(6201) +
 							clientName + StringTable.cau(29247) +
 							s[0].ToString() + StringTable.cau(29247) +
 							s[1].ToString() + StringTable.cau(32252) +
