@@ -71,10 +71,10 @@ namespace conditie
 
             Cursor.Current = Cursors.WaitCursor;
             query = StringTable.Get(26517) +
-                   itemList.FocusedItem.SubItems[ColumnValueKind.Index].Text + StringTable.Get(6201) +
+                   NormalizeText(itemList.FocusedItem.SubItems[ColumnValueKind.Index].Text) + StringTable.Get(6201) +
                    ConvertDecimalSeparator(itemList.FocusedItem.SubItems[ColumnAmount.Index].Text) + StringTable.Get(6201) +
                    NormalizeText(itemList.FocusedItem.SubItems[ColumnUnit.Index].Text) + StringTable.Get(6201) +
-                   itemList.FocusedItem.SubItems[ColumnRemark.Index].Text + StringTable.Get(6201) +
+                   NormalizeText(itemList.FocusedItem.SubItems[ColumnRemark.Index].Text) + StringTable.Get(6201) +
                    clientName + StringTable.Get(29247) +
                    Gebreksplit[0].ToString() + StringTable.Get(29247) +
                    Gebreksplit[1].ToString() + StringTable.Get(29247) +
