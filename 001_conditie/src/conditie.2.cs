@@ -180,6 +180,13 @@ namespace conditie
             catch (Exception fillException)
             {
                 MessageBox.Show(fillException.Message);
+                Cursor.Current = Cursors.Default;
+                this.objectList.EndUpdate();
+                if (!bConnectionGiven)
+                {
+                    odbc.Close();
+                    odbc.Dispose();
+                }
                 return;
             }
 
