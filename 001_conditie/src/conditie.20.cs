@@ -365,8 +365,8 @@ namespace conditie
 							{
 								dataRow["opmerking"] = strObv;
 							}
-							// xx and xVergelijk are parsed from the same text, so their difference
-							// is always 0 and this branch always gives "G".
+							// xx is parsed from the comment and xVergelijk from the norm. A
+							// comment value above the norm gives "F", otherwise "G".
 							if (dataRow["opmerking"].ToString() != "")
 							{
 								try
@@ -376,7 +376,7 @@ namespace conditie
 									bool success = double.TryParse(dataRow["opmerking"].ToString(), out xx);
 									if (success)
 									{
-										success = double.TryParse(dataRow["opmerking"].ToString(), out xVergelijk);
+										success = double.TryParse(strObv, out xVergelijk);
 										if (success)
 										{
 											if (xx - xVergelijk > 0)
