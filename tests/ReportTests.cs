@@ -56,6 +56,7 @@ public class ReportTests : IDisposable
 		Click("menuPrintItem", MainForm.Accept);
 		var row = Report()[0].Rows.Cast<DataRow>().Single();
 		Assert.Equal(new object[] { "C1", "S1", "dek", "" }, row.ItemArray);
+		Assert.Equal(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Ran301.rpt"), Reports().Single().sReportName);
 	}
 
 	[Fact]

@@ -21,7 +21,7 @@ namespace conditie
         {
             if (sMenuItem == "mnuBewerkenTaak")
             {
-                if (DetailList.FocusedItem == null)
+                if (DetailList.FocusedItem == null || itemList.FocusedItem == null)
                 {
                     return;
                 }
@@ -176,12 +176,12 @@ namespace conditie
                     AddParameters(upCommand.Parameters, sqlValues);
                     upCommand.ExecuteNonQuery();
                     // The list is updated inside the try only after the update succeeds. A failed
-                    // update leaves the list as it was and shows no message.
+                    // update leaves the list as it was and shows an error message.
                     DetailList.FocusedItem.SubItems[9].Text = sPrio_Ch;
                 }
                 catch 
                 {
-                
+                    MessageBox.Show("Wijziging niet opgeslagen", "Foutmelding");
                 }
                 dbConnection.Close();
             }
@@ -222,6 +222,7 @@ namespace conditie
                 }
                 catch
                 {
+                    MessageBox.Show("Wijziging niet opgeslagen", "Foutmelding");
                 }
                 dbConnection.Close();
             }
@@ -287,7 +288,7 @@ namespace conditie
 			ds.Dispose();
             String sProgram = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
 
-			String sFlRpt = sProgram + "Ran301.rpt"; // Default rapport PVE
+			String sFlRpt = Path.Combine(sProgram, "Ran301.rpt"); // Default rapport PVE
             SelectReport.ShowReports shReport = new SelectReport.ShowReports(sFlRpt,
                 Constants.cSelectRates, Project.sMapRep);
             shReport.ShowDialog();
@@ -388,9 +389,16 @@ namespace conditie
             string SqlCommand = "SELECT DioVersion FROM Diodates";
             OdbcDataAdapter objAdapter = new OdbcDataAdapter(SqlCommand, dbConnection);
             DataSet objDataSet = new DataSet();
-            Int32 rowsaff = objAdapter.Fill(objDataSet);
+            Int32 rowsaff = 0;
+            try
+            {
+                rowsaff = objAdapter.Fill(objDataSet);
+            }
+            catch (OdbcException)
+            {
+            }
             objAdapter.Dispose();
-            if (objDataSet.Tables[0].Rows.Count == 0)
+            if (objDataSet.Tables.Count == 0 || objDataSet.Tables[0].Rows.Count == 0)
             {
                 SqlCommand = "CREATE TABLE diodates(DioVersion VARCHAR(12))";
                 OdbcCommand objcommand = new OdbcCommand(SqlCommand, dbConnection);
