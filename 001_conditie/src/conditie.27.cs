@@ -58,7 +58,7 @@ namespace conditie
 			System.Data.DataView efl7=new System.Data.DataView(LookupData.Tables["hoofdprofielen"], "", "oznieuw", System.Data.DataViewRowState.CurrentRows);
 			System.Data.DataView efboog=new System.Data.DataView(LookupData.Tables["locatiesite"], "", "conditiewaarde", System.Data.DataViewRowState.CurrentRows);
 
-			OdbcDataAdapter da=new OdbcDataAdapter("select trx.projectnr, trx.ref1, MAX(trx.datum) as datum FROM cm_meetca as trx group by projectnr, ref1 order by projectnr, ref1" + QuoteSql(clientName) + "'", dbcnct);
+			OdbcDataAdapter da=new OdbcDataAdapter("select trx.projectnr, trx.ref1, MAX(trx.datum) as datum FROM cm_meetca as trx group by projectnr, ref1 order by projectnr, ref1", dbcnct);
 
 			System.Data.DataSet ds=new System.Data.DataSet();
 
@@ -99,12 +99,12 @@ namespace conditie
 				// first match.
 				DataTable cmca = QueryCommands._GetTableB("SELECT spelingmanierlip, manierenmaat, conditievanmanieren, datumaanpassing, conditiewaarde, conditiewaardevoorw from cm_meetca where projectnr = '" + QuoteSql(dr["draaiplaats"].ToString()) + "' and locatie = '" + QuoteSql(dr["projectnr"].ToString()) + "' and vnr = '" + QuoteSql(dr["volgnr"].ToString()) + "' and ref1 = '" + QuoteSql(dr["aanduiding"].ToString()) + "' and afstand = '" + QuoteSql(dr["tijdstip"].ToString()) + "' and zijnwij = '" + QuoteSql(dr["hoofdprofieltype"].ToString()) + "' and allesbehalve = '" + QuoteSql(dr["hoofdprofielb"].ToString()) + "' and hoofdprofielc = '" + QuoteSql(dr["hoofdprofielc"].ToString()) + "' and lipvak = '" + QuoteSql(dr["lipvak"].ToString()) + "'");
 				if (cmca.Rows.Count > 0 ) {
-					dr["lipspeling"] = cmca.Rows[0]["lipspeling"].ToString();
+					dr["lipspeling"] = cmca.Rows[0]["spelingmanierlip"].ToString();
 					if (cmca.Rows[0]["manierenmaat"].ToString() == "" ) { dr["manierenmaat"] = 0; } else {dr["manierenmaat"] = cmca.Rows[0]["manierenmaat"].ToString();}
-					dr["conditievanmanieren"] = cmca.Rows[0]["krvlwrd"].ToString();
+					dr["conditievanmanieren"] = cmca.Rows[0]["conditievanmanieren"].ToString();
 					dr["datumaanpassing"] = cmca.Rows[0]["datumaanpassing"].ToString();
-					dr["waardehandm"] = cmca.Rows[0]["waardehandm"].ToString();
-					dr["voorwaarde"] = cmca.Rows[0]["voorwaarde"].ToString();
+					dr["waardehandm"] = cmca.Rows[0]["conditiewaarde"].ToString();
+					dr["voorwaarde"] = cmca.Rows[0]["conditiewaardevoorw"].ToString();
 					cmca.Dispose();
 				}
 				else {
@@ -509,7 +509,7 @@ namespace conditie
 			// last item.
 			if (!bplatform)
 			{
-				if (itemList.Items.Count>1)
+				if (itemList.Items.Count>0)
 				{
 					string svl="";
 					string svo="";
