@@ -141,4 +141,31 @@ public class ElementLineTests
 		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "statisticsMenuItem"));
 		Assert.Equal("jpg", File.ReadAllText(Path.Combine(folder, Path.GetFileName(picture))));
 	}
+
+	// The line copied to the copy file (ExportPhotoData) and pasted onto a line whose object has measurements of
+	// dates 0 and 1 gets date 2.
+	[Fact]
+	public void NaarExcelGivesTheCopiedLineTheFirstDateTheObjectHasNotUsed()
+	{
+		Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "IBVCM"));
+		MainForm.Execute("delete from ConditieRegel");
+		MainForm.Execute("delete from ConditieMeting");
+		MainForm.Execute("insert into ConditieRegel (Klant, I600, I500, DEEL, I300, I150, I152, DATUM, KAST, I050) values ('12', 'O1', 'S1', 'D', '3', '4', '5', 6, '7', '1')");
+		MainForm.Execute("insert into ConditieMeting (Klant, I600, I500, DEEL, I300, I150, I152, DATUM, KAST, I050) values ('12', 'O1', 'S1', 'D', '3', '4', '5', '6', '7', '1'), ('12', 'O2', 'S2', 'D', '3', '4', '5', '0', '7', '1'), ('12', 'O2', 'S2', 'D', '3', '4', '5', '1', '7', '1')");
+		var form = MainForm.Create();
+		var itemList = MainForm.Get<ListView>(form, "itemList");
+		var cells = Enumerable.Repeat("", itemList.Columns.Count).ToArray();
+		var source = Row(itemList, cells);
+		source.Tag = "O1|S1|D|3|4|5|6|7";
+		source.Focused = true;
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "printWeekStatementMenuItem"));
+		var target = Row(itemList, cells);
+		target.Tag = "O2|S2|D|3|4|5|0|7";
+		target.Focused = true;
+		// The list update after the commit needs the layout's K600/K500/Deel/Datum columns, and says so.
+		MainForm.Answer(MainForm.Press(DialogResult.OK));
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "elementToExcelMenuItem"));
+		Assert.Equal("0,1,2", string.Join(",", MainForm.Rows("select DATUM from ConditieMeting where I600 = 'O2' order by DATUM").Rows.Cast<System.Data.DataRow>().Select(r => r[0])));
+		Assert.Equal("2", MainForm.Rows("select DATUM from ConditieRegel where I600 = 'O2'").Rows[0][0].ToString());
+	}
 }

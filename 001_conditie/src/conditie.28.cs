@@ -370,7 +370,7 @@ namespace conditie
 			OdbcConnection	oConn = new OdbcConnection(connectionString);
 			oConn.Open();
 
-			string	sSelect = "select top 1 DATUM from ConditieMeting Where KLANT = ? And I600 = ? And I500 = ? And DEEL = ? " +
+			string	sSelect = "select DATUM from ConditieMeting Where KLANT = ? And I600 = ? And I500 = ? And DEEL = ? " +
 				"And I300 = ? And I150 = ? And I152 = ? And KAST = ? order by DATUM Desc";
 
 			OdbcDataAdapter	odaDateCheck = new OdbcDataAdapter(sSelect, oConn);
@@ -393,8 +393,8 @@ namespace conditie
 				while (bInsert == true)
 				{
 					// This loop picks the lowest value from 0 upward that no fetched DATUM row
-					// equals. Only the top row by DATUM is fetched, so a latest DATUM of 0 gives 1
-					// and a latest DATUM of 3 gives 0.
+					// equals. All DATUM rows of the object are fetched, so the value is not one
+					// already in use.
 					DataView	dvDateCheck = new DataView(dsDateCheck.Tables[0], "DATUM = " + iNewDatum.ToString() + " ", "", DataViewRowState.CurrentRows);
 
 					if (dvDateCheck.Count == 0)
