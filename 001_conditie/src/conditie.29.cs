@@ -58,15 +58,15 @@ namespace conditie
                 }
                 if (row["t43"].ToString().Trim() != "")
                 {
-                    this.clientCode = this.clientCode + " o.t500 <> '" + this.firstFilterValue.Replace("'", "''") + "'";
+                    this.clientCode = this.clientCode + " and o.t500 <> '" + this.firstFilterValue.Replace("'", "''") + "'";
                 }
                 if (row["t7"].ToString().Trim() != "")
                 {
-                    this.clientCode = this.clientCode + " o.t600 <> '" + this.secondFilterValue.Replace("'", "''") + "'";
+                    this.clientCode = this.clientCode + " and o.t600 <> '" + this.secondFilterValue.Replace("'", "''") + "'";
                 }
                 if (row["t4"].ToString().Trim() != "")
                 {
-                    this.clientCode = this.clientCode + " n207 = '" + this.thirdFilterValue.Replace("'", "''") + "'";
+                    this.clientCode = this.clientCode + " and n207 = '" + this.thirdFilterValue.Replace("'", "''") + "'";
                 }
                 if (this.userRole == "Magazijn")
                 {
@@ -539,7 +539,7 @@ namespace conditie
             {
                 this.objectList.Items[index].EnsureVisible();
                 this.objectList.Select();
-                this.LoadPhoto(null, this.objectList.Items[index].SubItems[this.DetailCodeColumn.Index].Text, this.objectList.Items[index].SubItems[this.DetailNameColumn.Index].Text);
+                this.LoadPhoto(null, this.objectList.Items[index].SubItems[this.CodeColumn.Index].Text, this.objectList.Items[index].SubItems[this.ColumnName.Index].Text);
             }
             else
             {
