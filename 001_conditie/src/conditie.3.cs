@@ -97,7 +97,7 @@ namespace conditie
                             // of these fields must not change.
                             _lvwItem.Tag = _qqq[0].ToString() + "|" + _dr["q280tekst"].ToString().Trim() + "|" + _dr["q280inspvdd"].ToString().Trim() + "|" + _dr["toon_foto"].ToString().Trim() + "|" + item.SubItems[ou.Index].Text + "|" + item.SubItems[ov.Index].Text;
                             _lvwItem.SubItems.Add(_opdracht + "|" + _object);
-                            if (_dr["toon_foto"].ToString() == "toon foto")
+                            if (Convert.ToInt64(_dr["toon_foto"]) > 0)
                             {
                                 _lvwItem.SubItems.Add("toon foto");
                                 _lvwItem.ForeColor = Color.Blue;
