@@ -346,10 +346,12 @@ namespace conditie
 		{
 			OdbcConnection odbcConnection = new OdbcConnection(this.connectionString);
 			odbcConnection.Open();
+			OdbcTransaction odbcTransaction = odbcConnection.BeginTransaction();
 			for (int i = 0; i < odcs.Count; i++)
 			{
 				OdbcCommand odbcCommand = odcs[i];
 				odbcCommand.Connection = odbcConnection;
+				odbcCommand.Transaction = odbcTransaction;
 				try
 				{
 					Console.WriteLine(odbcCommand.CommandText);
@@ -358,8 +360,14 @@ namespace conditie
 				catch (Exception ex)
 				{
 					Console.WriteLine(ex.Message);
+					odbcTransaction.Rollback();
+					odbcConnection.Close();
+					MessageBox.Show(ex.Message);
+					return;
 				}
 			}
+			odbcTransaction.Commit();
+			odbcConnection.Close();
 		}
 
 		private void DeleteTempFile(object sender, EventArgs e)

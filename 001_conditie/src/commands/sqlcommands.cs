@@ -40,12 +40,14 @@ namespace conditie.commands
 			
 			// open;
 			odbc.Open();
-			// Each command runs on its own, with no transaction. A failure is only written to the
-			// console, and the remaining commands still run while earlier ones stay applied.
+			// The commands run in one transaction: a failure rolls back the earlier ones, is shown
+			// and stops the rest.
+			OdbcTransaction odbcTransaction = odbc.BeginTransaction();
 			for (int i = 0; i < odcs.Count; i++)
 			{
 				OdbcCommand odc = odcs[i];
 				odc.Connection = odbc;
+				odc.Transaction = odbcTransaction;
 				
 				// execute
 				try
@@ -55,8 +57,13 @@ namespace conditie.commands
 				catch (Exception except)
 				{
 					Console.WriteLine(except.Message);
+					odbcTransaction.Rollback();
+					odbc.Close();
+					MessageBox.Show(except.Message);
+					return;
 				}
 			}
+			odbcTransaction.Commit();
 			// close
 			odbc.Close();
 		}
@@ -886,7 +893,6 @@ namespace conditie.commands
 				
 			odcs.Add(odcCmd);
 			
-			// A failed update is only written to the console, and the caller is not told.
 			this._ExecuteCommands(odcs);
 		}
 		
