@@ -34,7 +34,7 @@ namespace conditie
                 sTemps[6],
                 " AND id_progres=",
                 sTemps[7],
-                "'"
+                ""
             };
             string sQuery = string.Concat(sTemps2);
             global::System.Data.DataTable dataTable = QueryCommands._GetTableB(sQuery);
@@ -71,8 +71,7 @@ namespace conditie
             {
                 "SELECT * FROM m_foto WHERE suppid_eigenschap = ",
                 this.clientName,
-                " Wh"
-                + "ere id_eigenschap = ",
+                " AND id_eigenschap = ",
                 sTemps[0],
                 " AND id_deelgebied=",
                 sTemps[1],
@@ -88,7 +87,7 @@ namespace conditie
                 sTemps[6],
                 " AND opname=",
                 sTemps[8],
-                "'"
+                ""
             };
             sQuery = string.Concat(sTemps3);
             dataTable = QueryCommands._GetTableB(sQuery);
@@ -135,7 +134,7 @@ namespace conditie
             dataTable = QueryCommands._GetTableB(sQuery);
             foreach (global::System.Data.DataRow row4 in dataTable.Rows) {
                 row4["opname"] = num.ToString();
-                sComm = "insert into m_video values(?";
+                sComm = "insert into m_afm_los values(?";
                 for (int num3 = 1; num3 < dataTable.Columns.Count; num3++) {
                     sComm += ",?";
                 }
@@ -155,7 +154,7 @@ namespace conditie
             dataTable = QueryCommands._GetTableB(sQuery);
             foreach (global::System.Data.DataRow row5 in dataTable.Rows) {
                 row5["opname"] = num.ToString();
-                sComm = "insert into m_video values(?";
+                sComm = "insert into m_afm_ist values(?";
                 for (int num5 = 1; num5 < dataTable.Columns.Count; num5++) {
                     sComm += ",?";
                 }
@@ -471,6 +470,7 @@ namespace conditie
             if (step == -1) {
                 progressBar.Value = 0;
                 progressGroup.Visible = false;
+                return;
             }
             string text = "";
             progressBar.Value = step;
