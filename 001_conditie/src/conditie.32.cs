@@ -68,8 +68,8 @@ namespace conditie
                 OdbcConnection conn = new OdbcConnection(connectionString);
                 // Tag and index are read before RunSearch, because the reload replaces the items
                 // they come from.
-                string GridFocus = itemList.FocusedItem.Tag.ToString();
-                int Index = itemList.FocusedItem.Index;
+                string GridFocus = itemList.FocusedItem != null ? itemList.FocusedItem.Tag.ToString() : null;
+                int Index = itemList.FocusedItem != null ? itemList.FocusedItem.Index : 0;
                 RunSearch(conn);
                 // Falls back to the old position when no reloaded item carries the same Tag.
                 int iItem = Index;
