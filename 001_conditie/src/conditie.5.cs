@@ -123,22 +123,18 @@ namespace conditie
                 string code = selected.SubItems[CodeColumn.Index].Text;
                 string name = selected.SubItems[ColumnName.Index].Text;
                 DataTable photoTable = QueryCommands._FotoObjectAll(code, name);
-                if (photoTable.Rows.Count == 0)
-                {
-                    photoTable.Dispose();
-                    // An object with no photo rows ends the whole method, so objects later in the
-                    // selection are not listed at all.
-                    return;
-                }
+                // An object with no photo rows still lists its tasks, each as a missing photo.
                 DataView photoView = new DataView(photoTable, "", StringTable.cau(11129), System.Data.DataViewRowState.CurrentRows);
 
                 DataTable taskTable = QueryCommands._T721Get(code, name);
                 if (taskTable.Rows.Count == 0)
                 {
                     taskTable.Dispose();
-                    // The same applies when there are no task rows: the remaining selected objects
-                    // are skipped.
-                    return;
+                    photoView.Dispose();
+                    photoTable.Dispose();
+                    // An object without task rows adds nothing; the remaining selected objects
+                    // are still listed.
+                    continue;
                 }
 
                 DataTable conditionTable = QueryCommands._T720Foto(code, name);
@@ -379,7 +375,10 @@ namespace conditie
                 if (extension == StringTable.cau(11123))
                 {
                     FileStream stream = System.IO.File.Open(this.ContextListView.Items[this.ContextListView.FocusedItem.Index].SubItems[8].Text, FileMode.Open, FileAccess.Read);
-                    this.picturePreview.Image = Image.FromStream(stream);
+                    using (Image loaded = Image.FromStream(stream))
+                    {
+                        this.picturePreview.Image = new Bitmap(loaded);
+                    }
                     stream.Close();
                     // The floater is updated only for the image extension, and ShowPicture does
                     // nothing while the floater is hidden.

@@ -54,7 +54,10 @@ namespace objecten
                 try
                 {
                     FileStream fstream = new FileStream(sPicture, FileMode.Open, FileAccess.Read);
-                    this.PicBox.Image = System.Drawing.Image.FromStream(fstream);
+                    using (System.Drawing.Image loaded = System.Drawing.Image.FromStream(fstream))
+                    {
+                        this.PicBox.Image = new System.Drawing.Bitmap(loaded);
+                    }
                     fstream.Close();
                 }
                 catch
@@ -81,7 +84,10 @@ namespace objecten
             {
                 FileStream fstream = new FileStream(sBestand, FileMode.Open, FileAccess.Read);
 
-                this.PicBox.Image = (System.Drawing.Image.FromStream(fstream));
+                using (System.Drawing.Image loaded = System.Drawing.Image.FromStream(fstream))
+                {
+                    this.PicBox.Image = new System.Drawing.Bitmap(loaded);
+                }
 
                 fstream.Close();
             }

@@ -51,7 +51,10 @@ namespace objecten
 			try
 			{
 				FileStream fstream = new FileStream(sBestand, FileMode.Open, FileAccess.Read);
-				PicBox.Image = Image.FromStream(fstream);
+				using (Image loaded = Image.FromStream(fstream))
+				{
+					PicBox.Image = new Bitmap(loaded);
+				}
 				fstream.Close();
 			}
 			catch
