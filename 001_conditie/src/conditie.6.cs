@@ -550,6 +550,9 @@ namespace conditie
 				catch (Exception ex)
 				{
 					MessageBox.Show(ex.Message);
+					DetailList.EndUpdate();
+					form.dsOpmaak.Dispose();
+					form.Dispose();
 					return;
 				}
 				RunSearch(odbcConnection);
