@@ -116,7 +116,7 @@ namespace conditie
 		       {
 		           string[] cMachine=sPar_Server.Split('@');
 				   comps[3] = "ADDR=" + cMachine[0].ToString() + ";";
-			       comps[1] = "AMISTT=" + cMachine[1].ToString() + "';";
+			       comps[1] = "AMISTT='" + cMachine[1].ToString() + "';";
 			       comps[6] = "UID=" + cMachine[1].ToString() + ";";
 				   DataSet dsTerminals=new DataSet();
 			       try
@@ -144,19 +144,21 @@ namespace conditie
                       }
                       // When no terminal matches, kkk.exe is started with server, user and client
                       // as arguments. Application.Exit only posts the shutdown, so this method
-                      // keeps running afterwards.
+                      // returns right after it.
                       if (!bgevonden)
                       {
                           MessageBox.Show("Geen geldige machinekeuze gevonden. We beëindigen dit prog.", "Eerste programstart");
                           String strPrg = sENV + @"\Scripts\kkk.exe";
                           Process.Start(strPrg, sPar_Server + " " + sPar_User + " " + sPar_Klant);
                           Application.Exit();
+                          return;
                       }
 			       }
 			       catch
 			       {
 			           MessageBox.Show("Probleem met file " + Path.GetDirectoryName(Application.ExecutablePath) + "/Scripts/terminals.xml" + " en machinenaam: " + sPar_Server, "Eerste programstart");
 			           Application.Exit();
+			           return;
 			       }
 		       }
 		       progressGroup.Width=412;
