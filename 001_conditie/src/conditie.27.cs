@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.Odbc;
@@ -271,14 +272,14 @@ namespace conditie
 				{
 					try 
 					{
-						dbanie= double.Parse(efcms[idx2]["kwaliteit"].ToString().Replace(',','.'));
+						dbanie= double.Parse(efcms[idx2]["kwaliteit"].ToString().Replace(',','.'), CultureInfo.InvariantCulture);
 					}
 					catch
 					{
 					}
 					try 
 					{
-						ddik = double.Parse(efcms[idx2]["wand"].ToString().Replace(',','.')); 
+						ddik = double.Parse(efcms[idx2]["wand"].ToString().Replace(',','.'), CultureInfo.InvariantCulture); 
 					}
 					catch
 					{
@@ -342,7 +343,7 @@ namespace conditie
 				// dwarrning2 : roodkleurig maken
 				try
 				{ 
-					if (drv["lipvelhoek"].ToString() != "" && double.Parse (drv["lipvelhoek"].ToString().Trim().Replace(',','.')) > double.Parse(lvi.SubItems[ColumnPeriod.Index].Text) && double.Parse(lvi.SubItems[ColumnPeriod.Index].Text)!=0)
+					if (drv["lipvelhoek"].ToString() != "" && double.Parse (drv["lipvelhoek"].ToString().Trim().Replace(',','.'), CultureInfo.InvariantCulture) > double.Parse(lvi.SubItems[ColumnPeriod.Index].Text) && double.Parse(lvi.SubItems[ColumnPeriod.Index].Text)!=0)
 					{
 						lvi.UseItemStyleForSubItems=false;						
 						lvi.SubItems[colValueHigh.Index].ForeColor=Color.Red;

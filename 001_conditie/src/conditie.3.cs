@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Data.Odbc;
 using System.Drawing;
 using System.Windows.Forms;
@@ -188,14 +189,14 @@ namespace conditie
                 // fails, TryParse leaves 0 in the variable.
                 try
                 {
-                    Double.TryParse(item.SubItems[ou.Index].Text.Replace(',', '.'), out _qqQM);
+                    Double.TryParse(item.SubItems[ou.Index].Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out _qqQM);
                 }
                 catch { }
                 // The order-level score from column ov is the default weighted score. A parse
                 // failure likewise leaves 0.
                 try
                 {
-                    Double.TryParse(item.SubItems[ov.Index].Text.Replace(',', '.'), out _qQQM);
+                    Double.TryParse(item.SubItems[ov.Index].Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out _qQQM);
                 }
                 catch { }
                 string _inspectiedatum = _datum;
@@ -508,7 +509,7 @@ namespace conditie
                                 {
                                     try
                                     {
-                                        double.TryParse(_dr["q280beoord"].ToString().Replace(',', '.'), out _dQuickBeoordeling);
+                                        double.TryParse(_dr["q280beoord"].ToString().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out _dQuickBeoordeling);
                                     }
                                     catch { }
                                 }
@@ -517,7 +518,7 @@ namespace conditie
                                 {
                                     try
                                     {
-                                        double.TryParse(_dr["q280gew_gm_waarde"].ToString().Replace(',', '.'), out _dGewogenScore);
+                                        double.TryParse(_dr["q280gew_gm_waarde"].ToString().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out _dGewogenScore);
                                     }
                                     catch { }
                                 }
@@ -584,11 +585,11 @@ namespace conditie
                                 {
                                     double _dUITDIKTE = 0;
                                     bool _NotEmptyUITDIKTE = false, _NotEmptyINDIKTE = false;
-                                    _NotEmptyUITDIKTE = double.TryParse(_dr["q6051mtr_minstdiktedwrsnjtmtl"].ToString().Trim().Replace(',', '.'), out _dUITDIKTE);
+                                    _NotEmptyUITDIKTE = double.TryParse(_dr["q6051mtr_minstdiktedwrsnjtmtl"].ToString().Trim().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out _dUITDIKTE);
                                     _NotEmptyINDIKTE = double.TryParse(_lvwItem.SubItems[ColumnPeriod.Index].Text, out _dUITDIKTE);
                                     if (_NotEmptyUITDIKTE)
                                     {
-                                        if (_NotEmptyINDIKTE && double.Parse(_dr["q6051mtr_minstdiktedwrsnjtmtl"].ToString().Trim().Replace(',', '.')) < double.Parse(_lvwItem.SubItems[ColumnPeriod.Index].Text) && double.Parse(_lvwItem.SubItems[ColumnPeriod.Index].Text) != 0)
+                                        if (_NotEmptyINDIKTE && double.Parse(_dr["q6051mtr_minstdiktedwrsnjtmtl"].ToString().Trim().Replace(',', '.'), CultureInfo.InvariantCulture) < double.Parse(_lvwItem.SubItems[ColumnPeriod.Index].Text) && double.Parse(_lvwItem.SubItems[ColumnPeriod.Index].Text) != 0)
                                         {
                                             _lvwItem.UseItemStyleForSubItems = false;
                                             _lvwItem.SubItems[colValueHigh.Index].ForeColor = System.Drawing.Color.Red;

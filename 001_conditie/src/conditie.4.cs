@@ -195,14 +195,14 @@ namespace conditie
                 double maxDepth = minDepth = 0.0;
                 try
                 {
-                    parsed = double.TryParse(fields[4].ToString().Replace(',', '.'), out maxDepth);
+                    parsed = double.TryParse(fields[4].ToString().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out maxDepth);
                 }
                 catch
                 {
                 }
                 try
                 {
-                    parsed = double.TryParse(fields[5].ToString().Replace(',', '.'), out minDepth);
+                    parsed = double.TryParse(fields[5].ToString().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out minDepth);
                 }
                 catch
                 {
@@ -466,7 +466,7 @@ namespace conditie
                             double maxValue = maxDepth;
                             try
                             {
-                                parsed = double.TryParse(row["max_diepte_ig"].ToString().Replace(',', '.'), out maxValue);
+                                parsed = double.TryParse(row["max_diepte_ig"].ToString().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out maxValue);
                                 if (!parsed)
                                 {
                                     maxValue = maxDepth;
@@ -478,7 +478,7 @@ namespace conditie
                             double minValue = minDepth;
                             try
                             {
-                                parsed = double.TryParse(row["min_diepte_ig"].ToString().Replace(',', '.'), out minValue);
+                                parsed = double.TryParse(row["min_diepte_ig"].ToString().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out minValue);
                                 if (!parsed)
                                 {
                                     minValue = minDepth;
@@ -567,7 +567,7 @@ namespace conditie
                                 double value = 0.0;
                                 double limit = 0.0;
                                 parsed = double.TryParse(
-                                    row["wp_diameter"].ToString().Trim().Replace(',', '.'),
+                                    row["wp_diameter"].ToString().Trim().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture,
                                     out value);
                                 parsedLimit = double.TryParse(listItem.SubItems[this.ColumnPeriod.Index].Text, out limit);
                                 if (((parsed && parsedLimit) && (value > limit))

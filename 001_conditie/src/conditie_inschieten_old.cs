@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Data;
 using System.Data.Odbc;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace conditie
@@ -379,13 +380,13 @@ namespace conditie
                     double dknh1 = -1;
                     try
                     {
-                        dknh1 = Double.Parse(sh1.Replace(',', '.'));
+                        dknh1 = Double.Parse(sh1.Replace(',', '.'), CultureInfo.InvariantCulture);
                     }
                     catch { };
                     double knnnh1 = -1;
                     try
                     {
-                        knnnh1 = Double.Parse(sh2.Replace(',', '.'));
+                        knnnh1 = Double.Parse(sh2.Replace(',', '.'), CultureInfo.InvariantCulture);
                     }
                     catch { };
                     a1[22] = dknh1.ToString();
@@ -441,7 +442,7 @@ namespace conditie
                     catch { }
                     try
                     {
-                        if (dvr[StringTable.cau(6051)].ToString().Trim() != "" && Double.Parse(dvr[StringTable.cau(6051)].ToString().Trim().Replace(',', '.')) > Double.Parse(lvi.SubItems[this.ColumnPeriod.Index].Text) && Double.Parse(lvi.SubItems[this.ColumnPeriod.Index].Text) != 0)
+                        if (dvr[StringTable.cau(6051)].ToString().Trim() != "" && Double.Parse(dvr[StringTable.cau(6051)].ToString().Trim().Replace(',', '.'), CultureInfo.InvariantCulture) > Double.Parse(lvi.SubItems[this.ColumnPeriod.Index].Text) && Double.Parse(lvi.SubItems[this.ColumnPeriod.Index].Text) != 0)
                         {
                             lvi.UseItemStyleForSubItems = false;
                             lvi.SubItems[this.colValueHigh.Index].ForeColor = System.Drawing.Color.Red;
