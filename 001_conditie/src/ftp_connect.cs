@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Data;
@@ -115,8 +116,13 @@ namespace conditie
 
 				lvFTP.Items.Clear();
 
+				List<string> lsLines = new List<string>();
+				for (String l = ftphulpReader.ReadLine(); l != null; l = ftphulpReader.ReadLine())
+				{
+					lsLines.Add(l);
+				}
 				String file = ffReader.ReadLine(); //bestand
-				String kenmer = ftphulpReader.ReadLine(); //dir of file
+				String kenmer = _FindListLine(lsLines, file); //dir of file
 				while (file != null)
 				{						
 					ListViewItem aa = lvFTP.Items.Add("");
@@ -127,7 +133,7 @@ namespace conditie
 					aa.SubItems[0].Text =  file;
 					aa.SubItems[1].Text = StringTable.Get(22205);
 
-					if (kenmer.Substring(0,1) == StringTable.Get(48642))
+					if (kenmer != null && kenmer.Length > 0 && kenmer.Substring(0,1) == StringTable.Get(48642))
 					{
 						aa.SubItems[1].Text = StringTable.Get(18313);
 						aa.ForeColor = System.Drawing.Color.Blue;
@@ -164,7 +170,7 @@ namespace conditie
 					}
 
 					file = ffReader.ReadLine();
-					kenmer = ftphulpReader.ReadLine();
+					kenmer = _FindListLine(lsLines, file);
 				}
 				ffReader.Close();
 				ftphulpReader.Close();
@@ -181,6 +187,22 @@ namespace conditie
 			{
 				ShowDialog();
 			}
+		}
+
+		private static string _FindListLine(List<string> lines, string file)
+		{
+			if (file == null)
+			{
+				return null;
+			}
+			foreach (string l in lines)
+			{
+				if (l == file || l.EndsWith(" " + file))
+				{
+					return l;
+				}
+			}
+			return null;
 		}
 
 		private void _list_ftp_db(object sender, System.EventArgs e)
@@ -443,6 +465,10 @@ namespace conditie
 				if (System.IO.File.Exists(sDir))
 				{
 					dsDB.ReadXml(sDir);
+					if (dsDB.Tables[sTable] == null)
+					{
+						break;
+					}
 					DataRow rr = dsDB.Tables[sTable].Rows[0];
 					string sPassWork = rr[StringTable.Get(48818)].ToString();
 					char[] c1 = sPassWork.ToCharArray();
@@ -470,9 +496,8 @@ namespace conditie
 				if(System.IO.File.Exists(sAppName + StringTable.Get(48781)))
 				{
 					dsDB.ReadXml(sAppName + StringTable.Get(48781));
-					break;
 				}
-				else
+				if (dsDB.Tables[sTable] == null)
 				{
 					dsDB.Tables.Add(sTable);
 					dsDB.Tables[sTable].Columns.Add(StringTable.Get(41303));
@@ -482,6 +507,7 @@ namespace conditie
 					dr[StringTable.Get(41303)] = dr[StringTable.Get(48818)] = dr[StringTable.Get(41296)] = "";
 					break;
 				}
+				break;
 			}while(true);
 
 			dsDB.Tables[sTable].Rows[0][StringTable.Get(41303)] = sSite;
