@@ -760,7 +760,7 @@ namespace conditie
 			DataView dsub = new DataView(dsMeetkaart.Tables[StringTable.cau(9666)],"",StringTable.cau(16617),DataViewRowState.CurrentRows);
 			DataView dopn = new DataView(dsMeetkaart.Tables[StringTable.cau(16537)],"",StringTable.cau(44447),DataViewRowState.CurrentRows);
 			DataView dopm = new DataView(dsMeetkaart.Tables[StringTable.cau(16554)],"",StringTable.cau(44454),DataViewRowState.CurrentRows);
-			string sCombi = "";
+			string sCombi = null;
 			// These locals hide the fields of the same name, and the fields stay untouched.
 			string sObject = "";
 			string sSubObject = "";
@@ -1429,7 +1429,7 @@ namespace conditie
 		}
 		private void btnZoek_Click(object sender, System.EventArgs e)
 		{
-			string sZoek = txtZoek.Text.Trim();
+			string sZoek = txtZoek.Text.Trim().Replace("'","''");
 			// In catalogue mode an empty search does nothing. In defect mode it lists the selected
 			// room again.
 			if (groupBox2.ForeColor == Color.Black & sZoek.Length == 0) return;
