@@ -524,7 +524,7 @@ namespace conditie
                     sV = bo[0].Trim();
                 }
 
-                if (cbInspectie.Text.Trim() != "")
+                if (cbVrijCode.Enabled && cbVrijCode.Text.Trim() != "")
                 {
                     string[] bo = this.cbVrijCode.Text.Split('-');
                     item.SubItems[lk.Index].Text = bo[0].Trim();
@@ -776,6 +776,8 @@ namespace conditie
                 this.cbGebrek.Text = "";
                 this.cbInspectie.Text = "";
                 this.cbBron.Text = "";
+                this.cbOorzaak.Text = "";
+                this.cbLoop.Text = "";
                 lblBron.Visible = true;
                 chkVerwijder.Enabled = false;
                 cbVrijCode.Enabled = false;
