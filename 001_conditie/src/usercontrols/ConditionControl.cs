@@ -1033,10 +1033,10 @@ namespace conditie.usercontrols
             CurrentItem.SubItems[index].Text = value;
             Commands.propertygrid(str, value, lblPosition.Text, false);
             // A text colour change also saves Risico, taken from the fourth column of the choice
-            // row whose Waarde follows " - " in the chosen text.
+            // row whose Waarde is the chosen code.
             if (str == "TekstkleurRGB")
             {
-                DataRow[] dataRows = filters.Select("Waarde='" + objchanged.NewValue.Substring(objchanged.NewValue.IndexOf(" - ") + 2) + "'");
+                DataRow[] dataRows = filters.Select("Waarde='" + value + "'");
                 str = "Risico";
                 value = dataRows[0][3].ToString().Trim();
                 Commands.propertygrid(str, value, lblPosition.Text, false);
