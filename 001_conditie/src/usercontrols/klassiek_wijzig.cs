@@ -242,11 +242,11 @@ namespace conditie.usercontrols
                 this.radOgf.Checked = true;
             }
             this.panFilter.Tag = str;
-            str = item.SubItems[this.ColumnIndex("BESCHOUWCODE")].Text;
+            str = item.SubItems[this.ColumnIndex("RENOVORDERS")].Text;
             if (!str.Equals(""))
             {
-                this.cbbScheding.SelectedIndex = int.Parse(str.Substring(0, 1));
-                this.FillBegKodes(str.Substring(0, 1));
+                this.cbbScheding.SelectedIndex = int.Parse(str);
+                this.FillBegKodes(str);
                 this.cbbBegKode.Enabled = true;
             }
             else
@@ -433,7 +433,7 @@ namespace conditie.usercontrols
                 if (flag2)
                 {
                     bool flag3 = false;
-                    cmdText = "select * from bPads where BPKLANTCODE=" + this.sKlant + " and BPOBJECTCODE=" + this.lblObjectName.Text + " and BPSUBOBJECTCODE=" + this.lblSubValue.Text + " and BPMATTYPECODE=" + this.lblMtypeValue.Text + " and BPSERIAL='" + this.txtSerial.Text + "' and BPMATAPPCODE='" + this.txtMatNrCode.Text + "' and BPFACTAPPCODE='" + this.txtMetCoaCode.Text + "' and BPFACTTYPECODE='" + this.txtLocDetCode.Text + "' and BPALGAPPCODE='" + this.txtRefTemp.Text + "' and BPRISSICODE='" + this.txtRissiCode.Text + "'";
+                    cmdText = "select * from bPads where BPKLANTCODE=" + this.sKlant + " and BPOBJECTCODE=" + this.lblLocat.Text + " and BPSUBOBJECTCODE=" + this.lblSubValue.Text + " and BPMATTYPECODE=" + this.lblMtypeValue.Text + " and BPSERIAL='" + this.txtSerial.Text + "' and BPMATAPPCODE='" + this.txtMatNrCode.Text + "' and BPFACTAPPCODE='" + this.txtMetCoaCode.Text + "' and BPFACTTYPECODE='" + this.txtLocDetCode.Text + "' and BPALGAPPCODE='" + this.txtRefTemp.Text + "' and BPRISSICODE='" + this.txtRissiCode.Text + "'";
                     DataTable table = this.Commands._GetTableB(cmdText);
                     if (table.Rows.Count > 0)
                     {
@@ -446,7 +446,7 @@ namespace conditie.usercontrols
                     }
                     if (this.lblMod.Text.Equals("Создать"))
                     {
-                        cmdText = string.Concat(new object[] { "insert into bads values (", this.sKlant, ",", this.lblObjectName.Text, ",", this.lblSubValue.Text, ",", this.lblMtypeValue.Text, ",", this.txtSerial.Text, ",", this.txtLocatCode.Text, ",", this.txtMatNrCode.Text, ",", this.txtMetCoaCode.Text, ",", this.txtLocDetCode.Text, ",", this.txtRefTemp.Text, ",", this.txtRissiCode.Text, ",", this.txtBeopBdh.Text, ")" });
+                        cmdText = string.Concat(new object[] { "insert into bads values (", this.sKlant, ",", this.lblLocat.Text, ",", this.lblSubValue.Text, ",", this.lblMtypeValue.Text, ",", this.txtSerial.Text, ",", this.txtLocatCode.Text, ",", this.txtMatNrCode.Text, ",", this.txtMetCoaCode.Text, ",", this.txtLocDetCode.Text, ",", this.txtRefTemp.Text, ",", this.txtRissiCode.Text, ",", this.txtBeopBdh.Text.Replace(',', '.'), ")" });
                         this.ExecuteSql(cmdText);
                         this.txtMatNrCode.Tag = this.txtMatNrCode.Text;
                         this.txtMetCoaCode.Tag = this.txtMetCoaCode.Text;
@@ -462,11 +462,11 @@ namespace conditie.usercontrols
                             item2.SubItems.Add("");
                         }
                         this.lblRecIndex.Text = (this.blvKlassiek.Items.Count - 1).ToString();
-                        cmdText = string.Concat(new object[] { "insert into mpaddkenmerken values (", this.sKlant, ",", this.lblObjectName.Text, ",", this.lblSubValue.Text, ",", this.lblMtypeValue.Text, ",", this.txtSerial.Text, ",", this.txtLocatCode.Text, ",", this.txtMatNrCode.Text, ",", this.txtMetCoaCode.Text, ",", this.txtLocDetCode.Text, ",", this.txtRefTemp.Text, ",", this.txtNumber.Text.Replace(',', '.'), ",", _Quote(this.txtRemark1.Text), ",", _Quote(this.txtRemark2.Text), ",", _Quote(this.txtRemark3.Text), ",", _Quote(this.txtRemark4.Text), ")" });
+                        cmdText = string.Concat(new object[] { "insert into mpaddkenmerken values (", this.sKlant, ",", this.lblLocat.Text, ",", this.lblSubValue.Text, ",", this.lblMtypeValue.Text, ",", this.txtSerial.Text, ",", this.txtLocatCode.Text, ",", this.txtMatNrCode.Text, ",", this.txtMetCoaCode.Text, ",", this.txtLocDetCode.Text, ",", this.txtRefTemp.Text, ",", this.txtNumber.Text.Replace(',', '.'), ",'", _Quote(this.txtRemark1.Text), "','", _Quote(this.txtRemark2.Text), "','", _Quote(this.txtRemark3.Text), "','", _Quote(this.txtRemark4.Text), "')" });
                         this.ExecuteSql(cmdText);
                     }
-                    string keyText = string.Concat(new string[] { StringTable.cau(62427), this.txtSerial.Text, ",", this.txtMatNrCode.Text, ",", this.txtMetCoaCode.Text, ",", this.txtLocDetCode.Text, ",", this.txtRefTemp.Text, ",", this.txtLocatCode.Text, StringTable.cau(23160), this.sKlant, " and BPOBJECTCODE=", this.lblObjectName.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", this.txtSerial.Tag.ToString(), "' and BPMATAPPCODE='", this.txtMatNrCode.Tag.ToString(), "' and BPFACTAPPCODE='", this.txtMetCoaCode.Tag.ToString(), "' and BPFACTTYPECODE='", this.txtLocDetCode.Tag.ToString(), "' and BPALGAPPCODE='", this.txtRefTemp.Tag.ToString(), "'" });
-                    string insertText = string.Concat(new string[] { StringTable.cau(62357), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", this.txtTeterPlaatse.Text, ",", filterCode, ",", this.txtAlgMetCode.Text, ",", this.ComputeBeschouwCode(), ",", this.txtSchadingCode.Text, ",", this.cbbBegKode.Text, ",", schedingIndex, ",", this.txtBeopBdh.Text, StringTable.cau(23160), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", this.txtSerial.Text, "' and BPMATAPPCODE='", this.txtMatNrCode.Text, "' and BPFACTAPPCODE='", this.txtMetCoaCode.Text, "' and BPFACTTYPECODE='", this.txtLocDetCode.Text, "' and BPALGAPPCODE='", this.txtRefTemp.Text, "' and BPRISSICODE='", this.txtRissiCode.Text, "'" });
+                    string keyText = string.Concat(new string[] { StringTable.cau(62427), this.txtSerial.Text, ",", this.txtMatNrCode.Text, ",", this.txtMetCoaCode.Text, ",", this.txtLocDetCode.Text, ",", this.txtRefTemp.Text, ",", this.txtLocatCode.Text, StringTable.cau(23160), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", this.txtSerial.Tag.ToString(), "' and BPMATAPPCODE='", this.txtMatNrCode.Tag.ToString(), "' and BPFACTAPPCODE='", this.txtMetCoaCode.Tag.ToString(), "' and BPFACTTYPECODE='", this.txtLocDetCode.Tag.ToString(), "' and BPALGAPPCODE='", this.txtRefTemp.Tag.ToString(), "'" });
+                    string insertText = string.Concat(new string[] { StringTable.cau(62357), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", this.txtTeterPlaatse.Text, ",", filterCode, ",", this.txtAlgMetCode.Text, ",", this.ComputeBeschouwCode(), ",", this.txtSchadingCode.Text, ",", this.cbbBegKode.Text, ",", schedingIndex, ",", this.txtBeopBdh.Text.Replace(',', '.'), StringTable.cau(23160), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", this.txtSerial.Text, "' and BPMATAPPCODE='", this.txtMatNrCode.Text, "' and BPFACTAPPCODE='", this.txtMetCoaCode.Text, "' and BPFACTTYPECODE='", this.txtLocDetCode.Text, "' and BPALGAPPCODE='", this.txtRefTemp.Text, "' and BPRISSICODE='", this.txtRissiCode.Text, "'" });
                     item3 = new OdbcCommand(StringTable.cau(62073) + keyText);
                     list.Add(item3);
                     item3 = new OdbcCommand(StringTable.cau(62058) + keyText);
@@ -481,12 +481,12 @@ namespace conditie.usercontrols
                     list.Add(item3);
                     if (!this.txtRissiCode.Text.ToString().Equals(this.txtRissiCode.Tag.ToString()))
                     {
-                        cmdText = string.Concat(new string[] { StringTable.cau(61990), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", filterCode, ",", this.txtAlgMetCode.Text, ",", this.ComputeBeschouwCode(), ",", this.txtSchadingCode.Text, ",", this.cbbBegKode.Text, ",", schedingIndex, ",", this.txtRissiCode.Text, ",", this.txtBeopBdh.Text, StringTable.cau(26394), this.sKlant, StringTable.cau(4226), this.lblLocat.Text, StringTable.cau(4273), this.lblSubValue.Text, StringTable.cau(5103), this.lblMtypeValue.Text, StringTable.cau(43544), this.txtSerial.Text, StringTable.cau(62131), this.txtMatNrCode.Text, StringTable.cau(62112), this.txtMetCoaCode.Text, StringTable.cau(62801), this.txtLocDetCode.Text, StringTable.cau(62796), this.txtRefTemp.Text, StringTable.cau(62847), this.txtRissiCode.Tag.ToString(), "'" });
+                        cmdText = string.Concat(new string[] { StringTable.cau(61990), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", filterCode, ",", this.txtAlgMetCode.Text, ",", this.ComputeBeschouwCode(), ",", this.txtSchadingCode.Text, ",", this.cbbBegKode.Text, ",", schedingIndex, ",", this.txtRissiCode.Text, ",", this.txtBeopBdh.Text.Replace(',', '.'), StringTable.cau(26394), this.sKlant, StringTable.cau(4226), this.lblLocat.Text, StringTable.cau(4273), this.lblSubValue.Text, StringTable.cau(5103), this.lblMtypeValue.Text, StringTable.cau(43544), this.txtSerial.Text, StringTable.cau(62131), this.txtMatNrCode.Text, StringTable.cau(62112), this.txtMetCoaCode.Text, StringTable.cau(62801), this.txtLocDetCode.Text, StringTable.cau(62796), this.txtRefTemp.Text, StringTable.cau(62847), this.txtRissiCode.Tag.ToString(), "'" });
                         item3 = new OdbcCommand(cmdText);
                         list.Add(item3);
                     }
                 }
-                cmdText = string.Concat(new string[] { StringTable.cau(62826), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", this.txtTeterPlaatse.Text, ",", filterCode, ",", this.txtAlgMetCode.Text, ",", this.ComputeBeschouwCode(), ",", this.txtSchadingCode.Text, ",", this.txtRenovatieCode.Text, ",", this.cbbBegKode.Text, ",", schedingIndex, ",", this.txtBeopBdh.Text, StringTable.cau(23160), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", this.txtSerial.Text, "' and BPMATAPPCODE='", this.txtMatNrCode.Text, "' and BPFACTAPPCODE='", this.txtMetCoaCode.Text, "' and BPFACTTYPECODE='", this.txtLocDetCode.Text, "' and BPALGAPPCODE='", this.txtRefTemp.Text, "' and BPRISSICODE='", this.txtRissiCode.Text, StringTable.cau(62951), this.txtBeopBdh.Text, "'" });
+                cmdText = string.Concat(new string[] { StringTable.cau(62826), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", this.txtTeterPlaatse.Text, ",", filterCode, ",", this.txtAlgMetCode.Text, ",", this.ComputeBeschouwCode(), ",", this.txtSchadingCode.Text, ",", this.txtRenovatieCode.Text, ",", this.cbbBegKode.Text, ",", schedingIndex, ",", this.txtBeopBdh.Text.Replace(',', '.'), StringTable.cau(23160), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", this.txtSerial.Text, "' and BPMATAPPCODE='", this.txtMatNrCode.Text, "' and BPFACTAPPCODE='", this.txtMetCoaCode.Text, "' and BPFACTTYPECODE='", this.txtLocDetCode.Text, "' and BPALGAPPCODE='", this.txtRefTemp.Text, "' and BPRISSICODE='", this.txtRissiCode.Text, StringTable.cau(62951), this.txtBeopBdh.Text.Replace(',', '.'), "'" });
                 item3 = new OdbcCommand(cmdText);
                 list.Add(item3);
                 this.blvKlassiek.BeginUpdate();
@@ -531,14 +531,14 @@ namespace conditie.usercontrols
                 }
                 else
                 {
-                    cmdText = string.Concat(new object[] { "insert into mpaddkenmerken values (", this.sKlant, ",", this.lblObjectName.Text, ",", this.lblSubValue.Text, ",", this.lblMtypeValue.Text, ",", this.txtSerial.Text, ",", this.txtLocatCode.Text, ",", this.txtMatNrCode.Text, ",", this.txtMetCoaCode.Text, ",", this.txtLocDetCode.Text, ",", this.txtRefTemp.Text, ",", this.txtNumber.Text.Replace(',', '.'), ",", _Quote(this.txtRemark1.Text), ",", _Quote(this.txtRemark2.Text), ",", _Quote(this.txtRemark3.Text), ",", _Quote(this.txtRemark4.Text), ")" });
+                    cmdText = string.Concat(new object[] { "insert into mpaddkenmerken values (", this.sKlant, ",", this.lblLocat.Text, ",", this.lblSubValue.Text, ",", this.lblMtypeValue.Text, ",", this.txtSerial.Text, ",", this.txtLocatCode.Text, ",", this.txtMatNrCode.Text, ",", this.txtMetCoaCode.Text, ",", this.txtLocDetCode.Text, ",", this.txtRefTemp.Text, ",", this.txtNumber.Text.Replace(',', '.'), ",'", _Quote(this.txtRemark1.Text), "','", _Quote(this.txtRemark2.Text), "','", _Quote(this.txtRemark3.Text), "','", _Quote(this.txtRemark4.Text), "')" });
                     this.ExecuteSql(cmdText);
                 }
                 item4.SubItems[this.ColumnIndex("NUMMER")].Text = this.txtNumber.Text;
-                item4.SubItems[this.ColumnIndex("OPMERKING1")].Text = _Quote(this.txtRemark1.Text);
-                item4.SubItems[this.ColumnIndex("OPMERKING2")].Text = _Quote(this.txtRemark2.Text);
-                item4.SubItems[this.ColumnIndex("OPMERKING3")].Text = _Quote(this.txtRemark3.Text);
-                item4.SubItems[this.ColumnIndex("OPMERKING4")].Text = _Quote(this.txtRemark4.Text);
+                item4.SubItems[this.ColumnIndex("OPMERKING1")].Text = this.txtRemark1.Text.Trim();
+                item4.SubItems[this.ColumnIndex("OPMERKING2")].Text = this.txtRemark2.Text.Trim();
+                item4.SubItems[this.ColumnIndex("OPMERKING3")].Text = this.txtRemark3.Text.Trim();
+                item4.SubItems[this.ColumnIndex("OPMERKING4")].Text = this.txtRemark4.Text.Trim();
                 this.blvKlassiek.EndUpdate();
             }
             if (list.Count > 0)
@@ -769,6 +769,10 @@ namespace conditie.usercontrols
                     box2 = this.cbbSerial;
                     break;
 
+                case "bpq":
+                    this.bChgRec = false;
+                    return;
+
                 case "bqh":
                     box2 = this.cbbRissicode;
                     break;
@@ -944,7 +948,7 @@ namespace conditie.usercontrols
             try
             {
                 bool flag = false;
-                string text = string.Concat(new string[] { StringTable.cau(63010), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, "' and BPMATAPPCODE='", this.txtMatNrCode.Tag.ToString(), "' and BPFACTAPPCODE='", this.txtMetCoaCode.Tag.ToString(), "' and BPFACTTYPECODE='", this.txtLocDetCode.Tag.ToString(), "' and BPALGAPPCODE='", this.txtRefTemp.Tag.ToString(), "'" });
+                string text = string.Concat(new string[] { StringTable.cau(63010), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", this.txtSerial.Tag.ToString(), "' and BPMATAPPCODE='", this.txtMatNrCode.Tag.ToString(), "' and BPFACTAPPCODE='", this.txtMetCoaCode.Tag.ToString(), "' and BPFACTTYPECODE='", this.txtLocDetCode.Tag.ToString(), "' and BPALGAPPCODE='", this.txtRefTemp.Tag.ToString(), "'" });
                 OdbcDataAdapter adapter = this.CreateAdapter(text);
                 DataSet set = new DataSet();
                 adapter.Fill(set);
@@ -954,17 +958,17 @@ namespace conditie.usercontrols
                     flag = true;
                 }
                 set.Dispose();
-                text = string.Concat(new string[] { StringTable.cau(63223), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, "' and BPMATAPPCODE='", this.txtMatNrCode.Tag.ToString(), "' and BPFACTAPPCODE='", this.txtMetCoaCode.Tag.ToString(), "' and BPFACTTYPECODE='", this.txtLocDetCode.Tag.ToString(), "' and BPALGAPPCODE='", this.txtRefTemp.Tag.ToString(), "' and BPRISSICODE='", this.txtRissiCode.Tag.ToString(), "'" });
+                text = string.Concat(new string[] { StringTable.cau(63223), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", this.txtSerial.Tag.ToString(), "' and BPMATAPPCODE='", this.txtMatNrCode.Tag.ToString(), "' and BPFACTAPPCODE='", this.txtMetCoaCode.Tag.ToString(), "' and BPFACTTYPECODE='", this.txtLocDetCode.Tag.ToString(), "' and BPALGAPPCODE='", this.txtRefTemp.Tag.ToString(), "' and BPRISSICODE='", this.txtRissiCode.Tag.ToString(), "'" });
                 this.ExecuteSql(StringTable.cau(63202) + text);
                 this.ExecuteSql(StringTable.cau(63120) + text);
                 this.ExecuteSql(StringTable.cau(63118) + text);
                 this.ExecuteSql(StringTable.cau(63164) + text);
                 if (!flag)
                 {
-                    text = string.Concat(new string[] { StringTable.cau(6822), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, "' and BPMATAPPCODE='", this.txtMatNrCode.Tag.ToString(), "' and BPFACTAPPCODE='", this.txtMetCoaCode.Tag.ToString(), "' and BPFACTTYPECODE='", this.txtLocDetCode.Tag.ToString(), "' and BPALGAPPCODE='", this.txtRefTemp.Tag.ToString(), "'" });
+                    text = string.Concat(new string[] { StringTable.cau(6822), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", this.txtSerial.Tag.ToString(), "' and BPMATAPPCODE='", this.txtMatNrCode.Tag.ToString(), "' and BPFACTAPPCODE='", this.txtMetCoaCode.Tag.ToString(), "' and BPFACTTYPECODE='", this.txtLocDetCode.Tag.ToString(), "' and BPALGAPPCODE='", this.txtRefTemp.Tag.ToString(), "'" });
                     this.ExecuteSql(text);
                 }
-                this.blvKlassiek.FocusedItem.Remove();
+                this.blvKlassiek.Items[int.Parse(this.lblRecIndex.Text)].Remove();
                 this.lblRecIndex.Text = (int.Parse(this.lblRecIndex.Text) - 1).ToString();
                 this.btnNext_Click(null, null);
             }
@@ -1080,7 +1084,7 @@ namespace conditie.usercontrols
             }
             if (x.KeyChar == '.')
             {
-                flag = false;
+                flag = true;
                 SendKeys.Send(",");
             }
             x.Handled = flag;
@@ -1318,10 +1322,13 @@ namespace conditie.usercontrols
                 else
                 {
                     this.FillBegKodes(box.SelectedIndex.ToString());
-                    this.cbbBegKode.SelectedIndex = 0;
+                    if (this.cbbBegKode.Items.Count > 0)
+                    {
+                        this.cbbBegKode.SelectedIndex = 0;
+                    }
                 }
             }
-            if (box.Name.Equals("cbbLocatCode") && !box.Tag.ToString().Equals(box.Text))
+            if (box.Name.Equals("cbbLocatCode") && !box.Text.Equals(box.Tag))
             {
                 this.FillMetCoaCombo();
                 if (this.cbbMetCoaCode.Items.Count > 0)
