@@ -60,6 +60,18 @@ public class WeblocatieTests
 	}
 
 	[Fact]
+	public void HeaderDoubleClickFillsTheScreenWhenTheWindowStartsLeftOfIt()
+	{
+		using (var form = new weblocatie())
+		{
+			form.Show();
+			form.Left = -10;
+			MainForm.Raise(form.Controls.Find("pbHeader", true)[0], "OnDoubleClick");
+			Assert.Equal(Screen.PrimaryScreen.Bounds, form.Bounds);
+		}
+	}
+
+	[Fact]
 	public void KeepOnTopBoxSetsTopMost()
 	{
 		using (var form = new weblocatie())

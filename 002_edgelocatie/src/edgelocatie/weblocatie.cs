@@ -68,9 +68,9 @@ namespace edgelocatie
             for (int i=0;i< Screen.AllScreens.Length;i++)
             {
                 Screen s = Screen.AllScreens[i];
-                // Takes the last screen in AllScreens whose left bound is at or left of the
-                // window. If none qualifies, the target stays all zeros.
-                if (s.Bounds.Left <= this.Left)
+                // Takes the screen in AllScreens that holds the largest part of the window (or
+                // the nearest one).
+                if (s.Equals(Screen.FromControl(this)))
                 {
                     // The layout is {Top, Left, Height, Width}, matching originalSize. Bounds
                     // covers the whole screen, taskbar included.
