@@ -438,8 +438,7 @@ namespace conditie {
 			StringBuilder sb = new StringBuilder();
 			// The clipboard is emptied before the rows are gathered.
 			Clipboard.Clear();
-			Cursor oc = Cursors.WaitCursor; 
-			Cursor.Current = oc;
+			Cursor.Current = Cursors.WaitCursor;
 			for (int i = 0; i < itemList.Items.Count; i++) {
 				if (itemList.Items[i].Selected == false) continue;
 				for (int iColumn = 0; iColumn < itemList.Columns.Count; ++iColumn) {
@@ -458,8 +457,7 @@ namespace conditie {
 		}
 
 		private void ReloadAndRefresh(object sender, System.EventArgs e) {
-			Cursor oc = Cursors.WaitCursor; 
-			Cursor.Current = oc;
+			Cursor.Current = Cursors.WaitCursor;
 			ExportConditions();
 			Cursor.Current = Cursors.Default;
 		}
