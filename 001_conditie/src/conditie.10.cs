@@ -503,12 +503,12 @@ namespace conditie
 				return;
 			}
 			//
-			OdbcConnection cnh = new OdbcConnection();
-			cnh.ConnectionString = connectionString;
+			OdbcConnection dbConnection = new OdbcConnection();
+			dbConnection.ConnectionString = connectionString;
 			//
 			try
 			{
-				cnh.Open();
+				dbConnection.Open();
 			}
 			catch
 			{
@@ -523,8 +523,8 @@ namespace conditie
 			string  strMeDa = itemList.FocusedItem.SubItems[ColumnItemCode.Index].Text;
 			//
 			string straa;
-			OdbcCommand myCom = cnh.CreateCommand();
-			OdbcTransaction myTrans = cnh.BeginTransaction();
+			OdbcCommand myCom = dbConnection.CreateCommand();
+			OdbcTransaction myTrans = dbConnection.BeginTransaction();
 			myCom.Transaction = myTrans;
 			Cursor.Current = Cursors.WaitCursor;
 			try
@@ -558,11 +558,11 @@ namespace conditie
 			catch(Exception f)
 			{
 				myTrans.Rollback();
-				cnh.Close();
+				dbConnection.Close();
 				MessageBox.Show(f.Message);
 				return;
 			}
-			cnh.Close();
+			dbConnection.Close();
 			Cursor.Current = Cursors.WaitCursor;
 			itemList.BeginUpdate();
 			foreach(ListViewItem lvi in itemList.SelectedItems)

@@ -607,7 +607,7 @@ namespace conditie
         return;
       }
 
-      adq();
+      ShowConditionReport();
     }
 
     //*****************************************************************
@@ -628,7 +628,7 @@ namespace conditie
         return;
       }
 
-      adr(reportPath);
+      StartReport(reportPath);
     }
 
 //*************************************************************************
@@ -650,7 +650,7 @@ private void OnSelectMapReportClick(object sender, EventArgs e)
         return;
       }
 
-      adr(param);
+      StartReport(param);
     }
   }
 }

@@ -116,7 +116,7 @@ namespace conditie
 			reportSelector.Dispose();
 			// Constants.cCancel marks that no report was chosen.
 			if (selectedReport==Constants.cCancel) return;
-			adr(selectedReport);
+			StartReport(selectedReport);
 		}
 
 		private void OnReservedClick(object sender, System.EventArgs e) {

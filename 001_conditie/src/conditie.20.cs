@@ -13,7 +13,7 @@ namespace conditie
 		/// Builds the condition report data for the selected items and opens the chosen report. If
 		/// the connection cannot be opened, the error is shown and nothing else runs.
 		/// </summary>
-		private void adq()
+		private void ShowConditionReport()
 		{
 			System.Console.WriteLine(DateTime.Now.ToLongTimeString() + ": Start");
 			OdbcConnection cnn;
@@ -166,7 +166,7 @@ namespace conditie
 			}
 
 			double x = 0;
-			int bw = 0;
+			int rowCount = 0;
 			string itemOud;
 			itemOud = "";
 			double stay = 0;
@@ -558,7 +558,7 @@ namespace conditie
 									// An average is written only when the element that just ended
 									// had more than one scored row. With 0 or 1 row the totals are
 									// reset without writing anything.
-									if (bw > 1)
+									if (rowCount > 1)
 									{
 										//berekenAVERAGE
 										double tempCond2Checker = 0;
@@ -583,7 +583,7 @@ namespace conditie
 										{
 											try
 											{
-												drOUT["V09129a1"] = ((double)x / bw).ToString("0.0");
+												drOUT["V09129a1"] = ((double)x / rowCount).ToString("0.0");
 											}
 											catch
 											{
@@ -603,11 +603,11 @@ namespace conditie
 											drOUT["Resultaat"] = "F";
 										}
 										x = 0;
-										bw = 0;
+										rowCount = 0;
 										stay = y = 0;
 									}
 									dataRow["V09129a1"] = "";
-									bw = 0;
+									rowCount = 0;
 									x = 0;
 									stay = y = 0;
 								}
@@ -727,7 +727,7 @@ namespace conditie
 
 							int iCOB = -1;
 							bool bCOB = int.TryParse(arr4SelectRow[8], out iCOB);
-							// Codes 990 to 999 clear COB, so those rows do not count toward bw or
+							// Codes 990 to 999 clear COB, so those rows do not count toward rowCount or
 							// the score totals.
 							if (bCOB && iCOB > 989 && iCOB < 1000)
 							{
@@ -735,9 +735,9 @@ namespace conditie
 							}
 							if (COB != "")
 							{
-								// bw counts scored rows of the current element. It is incremented
+								// rowCount counts scored rows of the current element. It is incremented
 								// before the try, so a row that fails to parse still counts.
-								bw += 1;
+								rowCount += 1;
 								try
 								{
 									foreach (System.Data.DataRow dataRowcCond in LookupData.Tables["__CondRef2"].Rows)
@@ -751,7 +751,7 @@ namespace conditie
 									if (IsSigned)
 									{
 										double dC = LookupLoadFactor(COB, int.Parse(arr4SelectRow[9].ToString()));
-										// Codes 1099, 1062 and 1064 count toward bw but add 0 to
+										// Codes 1099, 1062 and 1064 count toward rowCount but add 0 to
 										// x, so they lower a plain average. For example, scores 3
 										// and 5 with one such row give 8 / 3 = 2.7 rather than
 										// 4.0.
@@ -871,7 +871,7 @@ namespace conditie
 					}
 					// This closes the last element of the group, which is the newest row (Count -
 					// 1). Without it the final element would never get an average.
-					if (bw > 1)
+					if (rowCount > 1)
 					{
 						double V00865_Manually = 0;
 						DataRow dataRowManually = tempCond.Tables["__Conditie"].Rows[tempCond.Tables["__Conditie"].Rows.Count - 1];
@@ -887,9 +887,9 @@ namespace conditie
 							try
 							{
 								// Plain mode uses the mean of the summed highest classes, for
-								// example 7 / 2 = "3.5". bw is more than 1 here, so the catch only
+								// example 7 / 2 = "3.5". rowCount is more than 1 here, so the catch only
 								// guards formatting.
-								dataRowManually["V09129a1"] = (x / bw).ToString("0.0");
+								dataRowManually["V09129a1"] = (x / rowCount).ToString("0.0");
 							}
 							catch
 							{
@@ -905,7 +905,7 @@ namespace conditie
 							dataRowManually["Resultaat"] = "F";
 						}
 						x = 0;
-						bw = 0;
+						rowCount = 0;
 						stay = y = 0;
 					}
 					dataTableUitslag.Dispose();

@@ -4,8 +4,8 @@ using System;
 namespace conditie {
     public partial class conditie : System.Windows.Forms.Form {
         /// <summary>
-        /// Logs local time plus marker before delegating to ads with false.
+        /// Logs local time plus marker before delegating to BuildReport with false.
         /// </summary>
-        private void adr(string e) { DateTime l1 = DateTime.Now; System.Console.WriteLine(l1.ToLongTimeString() + "fazi"); BuildReport(e ,false); }
+        private void StartReport(string reportName) { System.Console.WriteLine(DateTime.Now.ToLongTimeString() + "fazi"); BuildReport(reportName ,false); }
     }
 }

@@ -707,7 +707,7 @@ namespace conditie {
 			// The 19999 text means no report was chosen.
 			if (sReport == StringTable.iGetText(19999)) return;
 
-			adr(sReport);
+			StartReport(sReport);
 			}
 
 		private void OnExportListClick(object sender, System.EventArgs e) {

@@ -255,7 +255,7 @@ namespace conditie
 					svis[20]=efl5[idx]["waarde"].ToString().ToLower().Trim();
 				}
 				svar[20]=drv["lipvelhoek"].ToString().Trim();
-				svis[20]=Calculator.FindValueInDataSet(drv["lipvelhoek"].ToString().Trim(), dataSet, drv["eenheid"].ToString());
+				svis[20]=tableLookup.FindValueInDataSet(drv["lipvelhoek"].ToString().Trim(), dataSet, drv["eenheid"].ToString());
 				idx=efl5.Find(new object[]{"boorpaal", drv["boorpaal"].ToString().Trim()});
 				if (idx>-1)
 				{
@@ -388,22 +388,22 @@ namespace conditie
 					// Padding to at least five characters keeps the four Substring calls in range.
 					// For example, "AB" fills colSlotOne with A and colMinValue with B, and a
 					// space leaves its slot untouched.
-					string zws=drv["oriwaarde"].ToString().Trim() + "     ";
-					if (zws.Substring(0,1)!=" ")
+					string originalValue=drv["oriwaarde"].ToString().Trim() + "     ";
+					if (originalValue.Substring(0,1)!=" ")
 					{
-						lvi.SubItems[colSlotOne.Index].Text=zws.Substring(0,1);
+						lvi.SubItems[colSlotOne.Index].Text=originalValue.Substring(0,1);
 					}
-					if (zws.Substring(1,1)!=" ")
+					if (originalValue.Substring(1,1)!=" ")
 					{
-						lvi.SubItems[colMinValue.Index].Text=zws.Substring(1,1);
+						lvi.SubItems[colMinValue.Index].Text=originalValue.Substring(1,1);
 					}
-					if (zws.Substring(2,1)!=" ")
+					if (originalValue.Substring(2,1)!=" ")
 					{
-						lvi.SubItems[colSlotThree.Index].Text=zws.Substring(2,1);
+						lvi.SubItems[colSlotThree.Index].Text=originalValue.Substring(2,1);
 					}
-					if (zws.Substring(3,1)!=" ")
+					if (originalValue.Substring(3,1)!=" ")
 					{
-						lvi.SubItems[colSlotFour.Index].Text=zws.Substring(3,1);
+						lvi.SubItems[colSlotFour.Index].Text=originalValue.Substring(3,1);
 					}
 				}
 
@@ -422,10 +422,10 @@ namespace conditie
 				// efm1 decides what forms a group.
 				if (!bplatform)
 				{
-					string[] tps=dkey.Split(new char[]{'|'});
+					string[] keyParts=dkey.Split(new char[]{'|'});
 					// Same group: count the row, add its factor to the running sums, then drop the
 					// row from the list.
-					if (zDt==tps[0].ToString()+tps[1].ToString()+tps[2].ToString()+tps[3].ToString()+tps[4].ToString()+tps[5].ToString()+tps[6].ToString()+tps[7].ToString())
+					if (zDt==keyParts[0].ToString()+keyParts[1].ToString()+keyParts[2].ToString()+keyParts[3].ToString()+keyParts[4].ToString()+keyParts[5].ToString()+keyParts[6].ToString()+keyParts[7].ToString())
 					{
 						totitm=totitm+1;
 						try  
@@ -434,9 +434,9 @@ namespace conditie
 							else 
 							{
 								gemlip = gemlip + LookupLoadFactor(dlipcode, int.Parse(drv["zijnwij"].ToString()));
-								double[] zvr = CalculateFactorPair(dlipcode, int.Parse(drv["zijnwij"].ToString()), drv["materiaal"].ToString());
-								gemdieptebovenaanzet = gemdieptebovenaanzet + zvr[0];
-								gemdiepteondertandvaanzet = gemdiepteondertandvaanzet + zvr[1];
+								double[] factorPair = CalculateFactorPair(dlipcode, int.Parse(drv["zijnwij"].ToString()), drv["materiaal"].ToString());
+								gemdieptebovenaanzet = gemdieptebovenaanzet + factorPair[0];
+								gemdiepteondertandvaanzet = gemdiepteondertandvaanzet + factorPair[1];
 							}
 						}
 						catch
@@ -449,36 +449,36 @@ namespace conditie
 					{
 						// A new group starts here. The current row is already the last item, so
 						// the group just closed belongs to the second-to-last item.
-						zDt=tps[0].ToString()+tps[1].ToString()+tps[2].ToString()+tps[3].ToString()+tps[4].ToString()+tps[5].ToString()+tps[6].ToString()+tps[7].ToString();
+						zDt=keyParts[0].ToString()+keyParts[1].ToString()+keyParts[2].ToString()+keyParts[3].ToString()+keyParts[4].ToString()+keyParts[5].ToString()+keyParts[6].ToString()+keyParts[7].ToString();
 
 						if (itemList.Items.Count>1)
 						{
 							string svl="";
-							string svo="";
+							string averageText="";
 							try 
 							{                                
 								// Example: factors 1.2 and 1.5 over two rows give "1.35". In this
-								// branch svo stays empty, so colAverage is cleared and the average
+								// branch averageText stays empty, so colAverage is cleared and the average
 								// reaches colMinValue, and only when that cell is empty.
 								if ( ! IsSigned ) {svl=(gemlip/totitm).ToString("0.00"); }
 								else 
 								{
 									svl = GetSizeClass(gemlip).ToString("0.#");
-									svo = GetWeightCategory(gemdieptebovenaanzet, Convert.ToInt32(gemdiepteondertandvaanzet)).ToString("0.#");
+									averageText = GetWeightCategory(gemdieptebovenaanzet, Convert.ToInt32(gemdiepteondertandvaanzet)).ToString("0.#");
 									// A one-row group shows its size class rather than the weight
 									// category.
-									if (totitm == 1) svo = svl;
+									if (totitm == 1) averageText = svl;
 								}
-								itemList.Items[itemList.Items.Count -2].SubItems[colAverage.Index].Text=svo;
+								itemList.Items[itemList.Items.Count -2].SubItems[colAverage.Index].Text=averageText;
 								if (totitm>1) itemList.Items[itemList.Items.Count -2].SubItems[colAverage.Index].ForeColor=Color.Blue;
-								string svj="";
-								if (svo=="") {svj=svl;}
+								string minimumText="";
+								if (averageText=="") {minimumText=svl;}
 								else 
 								{
-									svj=svo;
+									minimumText=averageText;
 								}
 								if (itemList.Items[itemList.Items.Count-2].SubItems[colMinValue.Index].Text=="")
-									itemList.Items[itemList.Items.Count-2].SubItems[colMinValue.Index].Text=svj;
+									itemList.Items[itemList.Items.Count-2].SubItems[colMinValue.Index].Text=minimumText;
 							}
 							catch
 							{
@@ -494,9 +494,9 @@ namespace conditie
 							else 
 							{
 								gemlip = gemlip + LookupLoadFactor(dlipcode, int.Parse(drv["zijnwij"].ToString()));
-								double[] zvr=CalculateFactorPair(dlipcode, int.Parse(drv["zijnwij"].ToString()), drv["materiaal"].ToString());
-								gemdieptebovenaanzet=gemdieptebovenaanzet+zvr[0];
-								gemdiepteondertandvaanzet=gemdiepteondertandvaanzet+zvr[1];
+								double[] factorPair=CalculateFactorPair(dlipcode, int.Parse(drv["zijnwij"].ToString()), drv["materiaal"].ToString());
+								gemdieptebovenaanzet=gemdieptebovenaanzet+factorPair[0];
+								gemdiepteondertandvaanzet=gemdiepteondertandvaanzet+factorPair[1];
 							}
 						}
 						catch
@@ -513,23 +513,23 @@ namespace conditie
 				if (itemList.Items.Count>0)
 				{
 					string svl="";
-					string svo="";
+					string averageText="";
 					try  
 					{  
 						if ( ! IsSigned ) {svl=(gemlip/totitm).ToString("0.00"); }
 						else 
 						{
 							svl = GetSizeClass(gemlip).ToString("0.#");
-							svo = GetWeightCategory(gemdieptebovenaanzet, Convert.ToInt32(gemdiepteondertandvaanzet)).ToString("0.#");
-							if (totitm == 1) svo = svl;
+							averageText = GetWeightCategory(gemdieptebovenaanzet, Convert.ToInt32(gemdiepteondertandvaanzet)).ToString("0.#");
+							if (totitm == 1) averageText = svl;
 						}
-						itemList.Items[itemList.Items.Count -1].SubItems[colAverage.Index].Text=svo;
+						itemList.Items[itemList.Items.Count -1].SubItems[colAverage.Index].Text=averageText;
 						if (totitm>1) itemList.Items[itemList.Items.Count -1].SubItems[colAverage.Index].ForeColor=Color.Blue;
-						string svj="";
-						if (svo=="") {svj=svl;}
-						else {svj=svo;}
+						string minimumText="";
+						if (averageText=="") {minimumText=svl;}
+						else {minimumText=averageText;}
 						if (itemList.Items[itemList.Items.Count-1].SubItems[colMinValue.Index].Text=="")
-							itemList.Items[itemList.Items.Count-1].SubItems[colMinValue.Index].Text=svj;
+							itemList.Items[itemList.Items.Count-1].SubItems[colMinValue.Index].Text=minimumText;
 					}
 					catch
 					{
@@ -577,10 +577,10 @@ namespace conditie
 			string dreport=dmap + "\\reps";
 			string sTempFileName="";
 	
-			ShowReports ae = new ShowReports(dreport, "reps", Project.sMapRep);
-			ae.ShowDialog();
-			dreport=ae.sParam;
-			ae.Dispose();
+			ShowReports reportPicker = new ShowReports(dreport, "reps", Project.sMapRep);
+			reportPicker.ShowDialog();
+			dreport=reportPicker.sParam;
+			reportPicker.Dispose();
 			// Constants.cCancel means the dialog was closed without a choice.
 			if(dreport==Constants.cCancel)return ;
 			
@@ -611,10 +611,10 @@ namespace conditie
 				sTempFileName = methods.CreateTempReport(objectList);
 				if (sTempFileName !="") 
 				{
-					reporting ri=new reporting() ; 
-					ri.sTempFileName=sTempFileName;
-					ri.sReportName=dreport;
-					ri.Show() ;
+					reporting reportForm=new reporting() ; 
+					reportForm.sTempFileName=sTempFileName;
+					reportForm.sReportName=dreport;
+					reportForm.Show() ;
 				}
 			}
 
@@ -647,37 +647,37 @@ namespace conditie
 		private bool MatchesStoredLine(  System.Data.DataRow dr )
 		{
 			bool bgel=false;
-			string[] sx = new string[27];
-			int icc=0;
-			sx[icc++] = dr["projectnr"].ToString().Trim();
-			sx[icc++] = "|";
-			sx[icc++] = dr["volgnr"].ToString().Trim();
-			sx[icc++] = "|";
-			sx[icc++] = dr["tijdstip"].ToString().Trim();
-			sx[icc++] = "|";
-			sx[icc++] = dr["afstand"].ToString().Trim();
-			sx[icc++] = "|";
-			sx[icc++] = dr["hoofdprofieltype"].ToString().Trim() ;
-			sx[icc++] = "|";
-			sx[icc++] = dr["hoofdprofielb"].ToString().Trim() ;
-			sx[icc++] = "|";
-			sx[icc++] = dr["hoofdprofielc"].ToString().Trim() ;
-			sx[icc++] = "|";
-			sx[icc++] = dr["lipvak"].ToString().Trim() ;
-			sx[icc++] = "|";
-			sx[icc++] = dr["aanduiding"].ToString().Trim() ;
-			sx[icc++] = "|";
-			sx[icc++] = dr["volgvak"].ToString().Trim() ;
-			sx[icc++] = "|";
-			sx[icc++] = dr["lipvelhoek"].ToString().Trim() ;
-			sx[icc++] = "|";
-			sx[icc++] = dr["zijnwij"].ToString().Trim() ;
-			sx[icc++] = "|";
-			sx[icc++] = dr["allesbehalve"].ToString().Trim() ;
-			sx[icc++] = "|";
-			sx[icc++] = dr["boorpaal"].ToString().Trim() ;
+			string[] lineParts = new string[27];
+			int partCount=0;
+			lineParts[partCount++] = dr["projectnr"].ToString().Trim();
+			lineParts[partCount++] = "|";
+			lineParts[partCount++] = dr["volgnr"].ToString().Trim();
+			lineParts[partCount++] = "|";
+			lineParts[partCount++] = dr["tijdstip"].ToString().Trim();
+			lineParts[partCount++] = "|";
+			lineParts[partCount++] = dr["afstand"].ToString().Trim();
+			lineParts[partCount++] = "|";
+			lineParts[partCount++] = dr["hoofdprofieltype"].ToString().Trim() ;
+			lineParts[partCount++] = "|";
+			lineParts[partCount++] = dr["hoofdprofielb"].ToString().Trim() ;
+			lineParts[partCount++] = "|";
+			lineParts[partCount++] = dr["hoofdprofielc"].ToString().Trim() ;
+			lineParts[partCount++] = "|";
+			lineParts[partCount++] = dr["lipvak"].ToString().Trim() ;
+			lineParts[partCount++] = "|";
+			lineParts[partCount++] = dr["aanduiding"].ToString().Trim() ;
+			lineParts[partCount++] = "|";
+			lineParts[partCount++] = dr["volgvak"].ToString().Trim() ;
+			lineParts[partCount++] = "|";
+			lineParts[partCount++] = dr["lipvelhoek"].ToString().Trim() ;
+			lineParts[partCount++] = "|";
+			lineParts[partCount++] = dr["zijnwij"].ToString().Trim() ;
+			lineParts[partCount++] = "|";
+			lineParts[partCount++] = dr["allesbehalve"].ToString().Trim() ;
+			lineParts[partCount++] = "|";
+			lineParts[partCount++] = dr["boorpaal"].ToString().Trim() ;
 
-			string sNwRgl=string.Concat(sx);
+			string sNwRgl=string.Concat(lineParts);
 			string[] sFndRgl=(string[])ClearImage.Tag;
 
 			foreach(string t in sFndRgl)

@@ -243,7 +243,7 @@ namespace conditie
 			oConn.Open();
 
 			string	tag = itemList.FocusedItem.Tag.ToString();
-			string[]	ab = tag.Split('|');
+			string[]	tagParts = tag.Split('|');
 
 			DataSet		ds = new DataSet();
 
@@ -253,7 +253,7 @@ namespace conditie
 
 			// The focused item's tag must split into at least 8 parts, in the same order as the
 			// WHERE markers, or indexing throws.
-			object[]	oParams = new object[] { clientName ?? "", ab[0], ab[1], ab[2], ab[3], ab[4], ab[5], ab[6], ab[7] };
+			object[]	oParams = new object[] { clientName ?? "", tagParts[0], tagParts[1], tagParts[2], tagParts[3], tagParts[4], tagParts[5], tagParts[6], tagParts[7] };
 
 			Console.WriteLine(ss);
 
@@ -335,11 +335,11 @@ namespace conditie
 
 		private void SyncPhotoRecords(object e, EventArgs x)
 		{
-			string[]	ab;
+			string[]	tagParts;
 
 			if (itemList.FocusedItem != null)
 			{
-				ab = itemList.FocusedItem.Tag.ToString().Split('|');
+				tagParts = itemList.FocusedItem.Tag.ToString().Split('|');
 			}
 			else
 			{
@@ -348,7 +348,7 @@ namespace conditie
 					return;
 				}
 
-				ab = itemList.Items[0].Tag.ToString().Split('|');
+				tagParts = itemList.Items[0].Tag.ToString().Split('|');
 			}
 
 			string	file = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\IBVCM\\cmCopy.xml";
@@ -375,9 +375,9 @@ namespace conditie
 
 			OdbcDataAdapter	odaDateCheck = new OdbcDataAdapter(sSelect, oConn);
 			odaDateCheck.SelectCommand.Parameters.AddWithValue("?", clientName ?? "");
-			odaDateCheck.SelectCommand.Parameters.AddWithValue("?", ab[0]);
-			odaDateCheck.SelectCommand.Parameters.AddWithValue("?", ab[1]);
-			odaDateCheck.SelectCommand.Parameters.AddWithValue("?", ab[2]);
+			odaDateCheck.SelectCommand.Parameters.AddWithValue("?", tagParts[0]);
+			odaDateCheck.SelectCommand.Parameters.AddWithValue("?", tagParts[1]);
+			odaDateCheck.SelectCommand.Parameters.AddWithValue("?", tagParts[2]);
 			odaDateCheck.SelectCommand.Parameters.AddWithValue("?", drMain["I300"].ToString());
 			odaDateCheck.SelectCommand.Parameters.AddWithValue("?", drMain["I150"].ToString());
 			odaDateCheck.SelectCommand.Parameters.AddWithValue("?", drMain["I152"].ToString());
@@ -432,9 +432,9 @@ namespace conditie
 					// aligned.
 					ocmd.Parameters.Clear();
 					ocmd.Parameters.AddWithValue("?", clientName ?? "");
-					ocmd.Parameters.AddWithValue("?", ab[0]);
-					ocmd.Parameters.AddWithValue("?", ab[1]);
-					ocmd.Parameters.AddWithValue("?", ab[2]);
+					ocmd.Parameters.AddWithValue("?", tagParts[0]);
+					ocmd.Parameters.AddWithValue("?", tagParts[1]);
+					ocmd.Parameters.AddWithValue("?", tagParts[2]);
 					ocmd.Parameters.AddWithValue("?", msrItm["I300"].ToString());
 					ocmd.Parameters.AddWithValue("?", msrItm["I150"].ToString());
 					ocmd.Parameters.AddWithValue("?", msrItm["I152"].ToString());
@@ -498,9 +498,9 @@ namespace conditie
 
 					ocmd.Parameters.Clear();
 					ocmd.Parameters.AddWithValue("?", clientName ?? "");
-					ocmd.Parameters.AddWithValue("?", ab[0]);
-					ocmd.Parameters.AddWithValue("?", ab[1]);
-					ocmd.Parameters.AddWithValue("?", ab[2]);
+					ocmd.Parameters.AddWithValue("?", tagParts[0]);
+					ocmd.Parameters.AddWithValue("?", tagParts[1]);
+					ocmd.Parameters.AddWithValue("?", tagParts[2]);
 					ocmd.Parameters.AddWithValue("?", drtf["I300"].ToString());
 					ocmd.Parameters.AddWithValue("?", drtf["I150"].ToString());
 					ocmd.Parameters.AddWithValue("?", drtf["I152"].ToString());
@@ -537,9 +537,9 @@ namespace conditie
 				{
 					drMain = dsCopy.Tables["SelectedItem"].Rows[0];
 
-					drMain["K600"] = ab[0];
-					drMain["K500"] = ab[1];
-					drMain["Deel"] = ab[2];
+					drMain["K600"] = tagParts[0];
+					drMain["K500"] = tagParts[1];
+					drMain["Deel"] = tagParts[2];
 					drMain["Datum"] = iNewDatum.ToString();
 
 					// The sorter is detached while the copy is inserted at a chosen index and
@@ -585,9 +585,9 @@ namespace conditie
 					string[]	ts = sStamp.Split('|');
 					// The tag layout follows the export's key order: 0 to 2 hold the object keys
 					// and 6 holds DATUM.
-					ts[0] = ab[0];
-					ts[1] = ab[1];
-					ts[2] = ab[2];
+					ts[0] = tagParts[0];
+					ts[1] = tagParts[1];
+					ts[2] = tagParts[2];
 					ts[6] = iNewDatum.ToString();
 
 					string	newtag = "";

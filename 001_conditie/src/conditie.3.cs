@@ -65,7 +65,7 @@ namespace conditie
                 string _object = item.SubItems[ColumnName.Index].Text;
                 // Index of the last row marked "toon foto" for this order. If several rows
                 // qualify, the last one added wins the selection and fills the detail fields.
-                int _qq = -1;
+                int _selectIndex = -1;
 
                 // ODBC binds the "?" markers by position, not by name. The two AddWithValue calls
                 // must stay in the same order as the markers: order number first, then object.
@@ -91,18 +91,18 @@ namespace conditie
                             // Keeps only the part before the first space, e.g. "2015-03-02
                             // 00:00:00" becomes "2015-03-02". An empty value yields a single empty
                             // element, so index 0 always exists.
-                            string[] _qqq = _dr["q280insp_datum"].ToString().Trim().Split(' ');
+                            string[] _dateParts = _dr["q280insp_datum"].ToString().Trim().Split(' ');
                             ListViewItem _lvwItem = DetailListView.Items.Add(_dr["naam_onderdeel"].ToString().Trim());
-                            // The tag is pipe-separated: date|text|inspvdd|toon_foto|ou value|ov
+                            // The tag is pipe-separated: date|text|inspvdd|toon_foto|QuickAssessmentColumn value|WeightedScoreColumn
                             // value. The code below reads fields 0 to 2 by position, so the order
                             // of these fields must not change.
-                            _lvwItem.Tag = _qqq[0].ToString() + "|" + _dr["q280tekst"].ToString().Trim() + "|" + _dr["q280inspvdd"].ToString().Trim() + "|" + _dr["toon_foto"].ToString().Trim() + "|" + item.SubItems[ou.Index].Text + "|" + item.SubItems[ov.Index].Text;
+                            _lvwItem.Tag = _dateParts[0].ToString() + "|" + _dr["q280tekst"].ToString().Trim() + "|" + _dr["q280inspvdd"].ToString().Trim() + "|" + _dr["toon_foto"].ToString().Trim() + "|" + item.SubItems[QuickAssessmentColumn.Index].Text + "|" + item.SubItems[WeightedScoreColumn.Index].Text;
                             _lvwItem.SubItems.Add(_opdracht + "|" + _object);
                             if (Convert.ToInt64(_dr["toon_foto"]) > 0)
                             {
                                 _lvwItem.SubItems.Add("toon foto");
                                 _lvwItem.ForeColor = Color.Blue;
-                                _qq = DetailListView.Items.Count - 1;
+                                _selectIndex = DetailListView.Items.Count - 1;
                             }
                             else
                             {
@@ -113,15 +113,15 @@ namespace conditie
                     _ds.Dispose();
                 }
                 _odcDac.Dispose();
-                if (_qq != -1)
+                if (_selectIndex != -1)
                 {
                     // Selecting and focusing the row makes it the active photo. Its tag fields
                     // then fill the three detail boxes.
-                    DetailListView.Items[_qq].Selected = DetailListView.Items[_qq].Focused = DetailListView.Items[_qq].Selected = true;
-                    string[] _qs = DetailListView.Items[_qq].Tag.ToString().Split('|');
-                    FirstValueLabel.Text = _qs[0].ToString();
-                    SecondValueLabel.Text = _qs[1].ToString();
-                    ThirdValueLabel.Text = _qs[2].ToString();
+                    DetailListView.Items[_selectIndex].Selected = DetailListView.Items[_selectIndex].Focused = DetailListView.Items[_selectIndex].Selected = true;
+                    string[] _tagParts = DetailListView.Items[_selectIndex].Tag.ToString().Split('|');
+                    FirstValueLabel.Text = _tagParts[0].ToString();
+                    SecondValueLabel.Text = _tagParts[1].ToString();
+                    ThirdValueLabel.Text = _tagParts[2].ToString();
                 }
             }
 
@@ -171,7 +171,7 @@ namespace conditie
                 if (cancelRequested) { break; }
                 string _opdracht = item.SubItems[CodeColumn.Index].Text;
                 string _object = item.SubItems[ColumnName.Index].Text;
-                string _datum = item.SubItems[nq.Index].Text;
+                string _datum = item.SubItems[OrderDateColumn.Index].Text;
                 // Raises Maximum before Value is set, because assigning a Value above Maximum
                 // throws ArgumentOutOfRangeException.
                 if (_progress - 1 > progressBar.Maximum)
@@ -183,20 +183,20 @@ namespace conditie
                 progressBar.CenterText = _text;
                 progressBar.Refresh();
                 _progress++;
-                double _qQQM, _qqQM;
-                _qQQM = _qqQM = 0;
-                // The order-level score from column ou is the default quick assessment. If parsing
+                double _defaultGewogenScore, _defaultQuickBeoordeling;
+                _defaultGewogenScore = _defaultQuickBeoordeling = 0;
+                // The order-level score from QuickAssessmentColumn is the default quick assessment. If parsing
                 // fails, TryParse leaves 0 in the variable.
                 try
                 {
-                    Double.TryParse(item.SubItems[ou.Index].Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out _qqQM);
+                    Double.TryParse(item.SubItems[QuickAssessmentColumn.Index].Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out _defaultQuickBeoordeling);
                 }
                 catch { }
-                // The order-level score from column ov is the default weighted score. A parse
+                // The order-level score from WeightedScoreColumn is the default weighted score. A parse
                 // failure likewise leaves 0.
                 try
                 {
-                    Double.TryParse(item.SubItems[ov.Index].Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out _qQQM);
+                    Double.TryParse(item.SubItems[WeightedScoreColumn.Index].Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out _defaultGewogenScore);
                 }
                 catch { }
                 string _inspectiedatum = _datum;
@@ -266,11 +266,11 @@ namespace conditie
                 // whether or not the rows below are shown.
                 classicGrid._TableImport(_dtExtra, "", item.SubItems[ColumnPart.Index].Text);
 
-                // Rows are built only for orders whose np column reads "toon foto". Any other
+                // Rows are built only for orders whose ShowPhotoColumn reads "toon foto". Any other
                 // order sets the flag that triggers the single selection message after all orders
                 // have been processed.
                 bool _bToonRegels = true;
-                if (item.SubItems[np.Index].Text != "toon foto")
+                if (item.SubItems[ShowPhotoColumn.Index].Text != "toon foto")
                 {
                     _bToonRegels = false;
                     _bMelding = true;
@@ -495,7 +495,7 @@ namespace conditie
                                 {
                                     _omschrijvingen[20] = dv_DataRowEenheid[_find]["oms"].ToString().ToLower().Trim();
                                 }
-                                _omschrijvingen[20] = Calculator.FindValueInDataSet(_dr["q6051mtr_minstdiktedwrsnjtmtl"].ToString().Trim(), dataSet, _dr["Material"].ToString());
+                                _omschrijvingen[20] = tableLookup.FindValueInDataSet(_dr["q6051mtr_minstdiktedwrsnjtmtl"].ToString().Trim(), dataSet, _dr["Material"].ToString());
                                 _codes[21] = _dr["q487bgv"].ToString().Trim();
                                 _find = dv_DataRowEenheid.Find(new object[] { "bgv", _dr["q487bgv"].ToString().Trim() });
                                 if (_find > -1)
@@ -504,7 +504,7 @@ namespace conditie
                                 }
                                 // The row's own assessment replaces the order-level default only
                                 // when the row has a value. A parse failure sets it to 0.
-                                double _dQuickBeoordeling = _qqQM;
+                                double _dQuickBeoordeling = _defaultQuickBeoordeling;
                                 if (_dr["q280beoord"].ToString() != "")
                                 {
                                     try
@@ -513,7 +513,7 @@ namespace conditie
                                     }
                                     catch { }
                                 }
-                                double _dGewogenScore = _qQQM;
+                                double _dGewogenScore = _defaultGewogenScore;
                                 if (_dr["q280gew_gm_waarde"].ToString() != "")
                                 {
                                     try
@@ -537,10 +537,10 @@ namespace conditie
                                 // Each column's Tag is matched to a setup row, which gives the
                                 // slot number. Its "code" and "oms" flags decide whether the cell
                                 // shows the code, the description, or "code - description".
-                                for (int x2 = 0; x2 < itemList.Columns.Count; x2++)
+                                for (int _columnIndex = 0; _columnIndex < itemList.Columns.Count; _columnIndex++)
                                 {
-                                    string x3 = itemList.Columns[x2].Tag.ToString();
-                                    _find = _dv_columns.Find(x3);
+                                    string _columnTag = itemList.Columns[_columnIndex].Tag.ToString();
+                                    _find = _dv_columns.Find(_columnTag);
                                     if (_find > -1)
                                     {
                                         _omschrijving = "";
@@ -558,12 +558,12 @@ namespace conditie
                                             _omschrijving += _omschrijvingen[_kolom].ToString();
                                         }
                                         // The status column always shows only the raw code.
-                                        if (x3 == "status")
+                                        if (_columnTag == "status")
                                         {
                                             _omschrijving = _codes[_kolom].ToString();
                                         }
-                                        itemList.Items[itemList.Items.Count - 1].SubItems[x2].Text = _omschrijving;
-                                        if (x3 == "foto")
+                                        itemList.Items[itemList.Items.Count - 1].SubItems[_columnIndex].Text = _omschrijving;
+                                        if (_columnTag == "foto")
                                         {
                                             itemList.Items[itemList.Items.Count - 1].SubItems[colClient.Index].Text = _codes[4];
                                         }
@@ -601,7 +601,7 @@ namespace conditie
                                 {
                                     // Blue marks a quick assessment that differs from the
                                     // order-level value, i.e. a row-level override.
-                                    if (_qqQM != _dQuickBeoordeling)
+                                    if (_defaultQuickBeoordeling != _dQuickBeoordeling)
                                     {
                                         _lvwItem.UseItemStyleForSubItems = false;
                                         _lvwItem.SubItems[ColumnLabel.Index].ForeColor = System.Drawing.Color.Blue;
@@ -612,7 +612,7 @@ namespace conditie
                                 {
                                     // Blue likewise marks a weighted score that differs from the
                                     // order-level value.
-                                    if (_qQQM != _dGewogenScore)
+                                    if (_defaultGewogenScore != _dGewogenScore)
                                     {
                                         _lvwItem.UseItemStyleForSubItems = false;
                                         _lvwItem.SubItems[ColumnPeriod.Index].ForeColor = System.Drawing.Color.Blue;
@@ -658,11 +658,11 @@ namespace conditie
                                 // from _GewogenScore. A hit overwrites both colAverage and colMinValue with the
                                 // weighting, including any value that colMinValue got from the location
                                 // code above.
-                                int _ws = _dataviewDatacolumn.Find(_sleutelScore);
-                                if (_ws > -1)
+                                int _scoreIndex = _dataviewDatacolumn.Find(_sleutelScore);
+                                if (_scoreIndex > -1)
                                 {
-                                    _lvwItem.SubItems[colAverage.Index].Text = _dataviewDatacolumn[_ws]["weging"].ToString();
-                                    _lvwItem.SubItems[colMinValue.Index].Text = _dataviewDatacolumn[_ws]["weging"].ToString();
+                                    _lvwItem.SubItems[colAverage.Index].Text = _dataviewDatacolumn[_scoreIndex]["weging"].ToString();
+                                    _lvwItem.SubItems[colMinValue.Index].Text = _dataviewDatacolumn[_scoreIndex]["weging"].ToString();
                                 }
                             }
                         }

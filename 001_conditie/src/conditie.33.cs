@@ -176,9 +176,9 @@ namespace conditie
 			this.colInfo1 = new ColumnHeader();
 			this.colInfo2 = new ColumnHeader();
 			this.colInfo3 = new ColumnHeader();
-			this.oi = new ColumnHeader();
-			this.oc = new ColumnHeader();
-			this.od = new ColumnHeader();
+			this.DepartmentColumn = new ColumnHeader();
+			this.ObjectNuColumn = new ColumnHeader();
+			this.ObjVrijcodeColumn = new ColumnHeader();
 			this.elementContextMenu = new ContextMenuStrip(this.components);
 			this.filterMenuItem = new ToolStripMenuItem();
 			this.refreshMenuItem = new ToolStripMenuItem();
@@ -1209,9 +1209,9 @@ namespace conditie
 				this.colInfo1,
 				this.colInfo2,
 				this.colInfo3,
-				this.oi,
-				this.oc,
-				this.od
+				this.DepartmentColumn,
+				this.ObjectNuColumn,
+				this.ObjVrijcodeColumn
 			});
 			this.itemList.ContextMenuStrip = this.elementContextMenu;
 			this.itemList.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -1311,9 +1311,9 @@ namespace conditie
 			this.colInfo1.Tag = "cdscssDouble";
 			this.colInfo2.Tag = "__id";
 			this.colInfo3.Tag = "__tblID";
-			this.oi.Tag = "afdeling";
-			this.oc.Tag = "object_nu";
-			this.od.Tag = "objvrijcode";
+			this.DepartmentColumn.Tag = "afdeling";
+			this.ObjectNuColumn.Tag = "object_nu";
+			this.ObjVrijcodeColumn.Tag = "objvrijcode";
 			this.elementContextMenu.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			this.elementContextMenu.ImageScalingSize = new Size(24, 24);
 			this.elementContextMenu.Items.AddRange(new ToolStripItem[]{
@@ -1370,7 +1370,7 @@ namespace conditie
 			this.filterMenuItem2.Tag = "";
 			this.filterMenuItem2.Text = "struct.element ...";
 			this.filterMenuItem2.ToolTipText = "struct.element(en)";
-			this.filterMenuItem2.Click += new EventHandler(this.acn);
+			this.filterMenuItem2.Click += new EventHandler(this.EditStructureElements);
 			this.layoutMenuItem.Name = "containerAfdrukkenMenuItem";
 			this.layoutMenuItem.ShortcutKeys = Keys.F11;
 			this.layoutMenuItem.Size = new Size(155, 22);
@@ -2935,7 +2935,7 @@ namespace conditie
 		private IbvUsr.cParameters cParms;
 		private IbvUsr.cFilterNaam cFilters;
 		private commands.sqlcommands QueryCommands;
-		private TableLookup Calculator;
+		private TableLookup tableLookup;
 		private ListViewColumnSorter ResultSorter;
 		private ListViewColumnSorter columnSorter;
 		private string sortDescription;
@@ -2992,13 +2992,13 @@ namespace conditie
 		private ColumnHeader myColEenheid;
 		private ColumnHeader myColLaag;
 		private ColumnHeader myColSubcode;
-		private ColumnHeader nq;
-		private ColumnHeader np;
-		private ColumnHeader ou;
-		private ColumnHeader ov;
-		private ColumnHeader oi;
-		private ColumnHeader oc;
-		private ColumnHeader od;
+		private ColumnHeader OrderDateColumn;
+		private ColumnHeader ShowPhotoColumn;
+		private ColumnHeader QuickAssessmentColumn;
+		private ColumnHeader WeightedScoreColumn;
+		private ColumnHeader DepartmentColumn;
+		private ColumnHeader ObjectNuColumn;
+		private ColumnHeader ObjVrijcodeColumn;
 		public event Send_SelectieChanged selectionChanged;
 		public event _cmLoaded loadedHandler;
 	}

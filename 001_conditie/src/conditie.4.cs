@@ -450,7 +450,7 @@ namespace conditie
                             }
                             values[19] = row["productcode"].ToString().Trim();
                             values[20] = row["wp_diameter"].ToString().Trim();
-                            problems[20] = this.Calculator.FindValueInDataSet(
+                            problems[20] = this.tableLookup.FindValueInDataSet(
                                 row["wp_diameter"].ToString().Trim(),
                                 this.dataSet,
                                 row[StringTable.cau(3201)].ToString());

@@ -482,7 +482,7 @@ namespace conditie
 
             dataSet = LoadTable(connection, StringTable.cau(10862), 1, "");
             dataSet = LoadTable(connection, StringTable.cau(10859), 7, "");
-            DataTable codeTable = Calculator.LoadCodeTable(connection, clientName, IsSigned);
+            DataTable codeTable = tableLookup.LoadCodeTable(connection, clientName, IsSigned);
 
             // The code table rows are merged into table 0 next to the rows LoadTable added.
             dataSet.Tables[0].Merge(codeTable.Copy());

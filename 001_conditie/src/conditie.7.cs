@@ -107,22 +107,22 @@ namespace conditie
 
                 string[] vorige_deelmeeting = new string[5];
                 vorige_deelmeeting[0] = vorige_deelmeeting[1] = vorige_deelmeeting[2] = vorige_deelmeeting[3] = vorige_deelmeeting[4] = "";
-                for (int ww = 0; ww < myDataViewl.Count; ww++)
+                for (int rowIndex = 0; rowIndex < myDataViewl.Count; rowIndex++)
                 {
 
-                    string l_vg_dm = myDataViewl[ww][StringTable.cau(5226)].ToString() + StringTable.cau(7151) + myDataViewl[ww][StringTable.cau(5337)].ToString() + StringTable.cau(7151) + myDataViewl[ww][StringTable.cau(5264)].ToString().Trim();
-                    if ((vorige_deelmeeting[0] == l_vg_dm) && (vorige_deelmeeting[1] == myDataViewl[ww][StringTable.cau(7126)].ToString()) && (vorige_deelmeeting[2] == myDataViewl[ww][StringTable.cau(7578)].ToString()) && (vorige_deelmeeting[3] == myDataViewl[ww][StringTable.cau(7554)].ToString()) && (vorige_deelmeeting[4] == myDataViewl[ww][StringTable.cau(7562)].ToString()))
+                    string l_vg_dm = myDataViewl[rowIndex][StringTable.cau(5226)].ToString() + StringTable.cau(7151) + myDataViewl[rowIndex][StringTable.cau(5337)].ToString() + StringTable.cau(7151) + myDataViewl[rowIndex][StringTable.cau(5264)].ToString().Trim();
+                    if ((vorige_deelmeeting[0] == l_vg_dm) && (vorige_deelmeeting[1] == myDataViewl[rowIndex][StringTable.cau(7126)].ToString()) && (vorige_deelmeeting[2] == myDataViewl[rowIndex][StringTable.cau(7578)].ToString()) && (vorige_deelmeeting[3] == myDataViewl[rowIndex][StringTable.cau(7554)].ToString()) && (vorige_deelmeeting[4] == myDataViewl[rowIndex][StringTable.cau(7562)].ToString()))
                     {
-                        myDataViewl[ww].Delete();
-                        ww--;
+                        myDataViewl[rowIndex].Delete();
+                        rowIndex--;
                     }
                     else
                     {
                         vorige_deelmeeting[0] = l_vg_dm;
-                        vorige_deelmeeting[1] = myDataViewl[ww][StringTable.cau(7126)].ToString();
-                        vorige_deelmeeting[2] = myDataViewl[ww][StringTable.cau(7578)].ToString();
-                        vorige_deelmeeting[3] = myDataViewl[ww][StringTable.cau(7554)].ToString();
-                        vorige_deelmeeting[4] = myDataViewl[ww][StringTable.cau(7562)].ToString();
+                        vorige_deelmeeting[1] = myDataViewl[rowIndex][StringTable.cau(7126)].ToString();
+                        vorige_deelmeeting[2] = myDataViewl[rowIndex][StringTable.cau(7578)].ToString();
+                        vorige_deelmeeting[3] = myDataViewl[rowIndex][StringTable.cau(7554)].ToString();
+                        vorige_deelmeeting[4] = myDataViewl[rowIndex][StringTable.cau(7562)].ToString();
                     }
                 }
                 System.Data.DataRow[] ld_namen = myDataSetl.Tables[0].Select("", "", System.Data.DataViewRowState.CurrentRows);
@@ -187,18 +187,18 @@ namespace conditie
             catch
             {
             }
-            for (int dde = 0; dde < ArticleListView.Items.Count; dde++)
+            for (int itemIndex = 0; itemIndex < ArticleListView.Items.Count; itemIndex++)
             {
-                if (ArticleListView.Items[dde].Text != "" || juist)
+                if (ArticleListView.Items[itemIndex].Text != "" || juist)
                 {
                     break;
                 }
-                ArticleListView.Items[dde].Text = (dde + 1).ToString();
+                ArticleListView.Items[itemIndex].Text = (itemIndex + 1).ToString();
                 string one_row = StringTable.cau(21687) + clientName + StringTable.cau(6201) + listwaardes[0] + StringTable.cau(6201) + listwaardes[1] + StringTable.cau(6201) + listwaardes[2] + StringTable.cau(6201) + listwaardes[3] + StringTable.cau(6201) + listwaardes[4] + StringTable.cau(6201) + listwaardes[5] + StringTable.cau(6201)
                                  + listwaardes[6] + StringTable.cau(6201) + listwaardes[4] + listwaardes[5] + listwaardes[7] + StringTable.cau(6201)
-                                 + ArticleListView.Items[dde].SubItems[0].Text + StringTable.cau(6201) + ArticleListView.Items[dde].SubItems[1].Text.ToString().Replace(',', '.') + StringTable.cau(6201) + NormalizeText(ArticleListView.Items[dde].SubItems[2].Text) + StringTable.cau(6201)
-                                 + ArticleListView.Items[dde].SubItems[3].Text + StringTable.cau(6201) + NormalizeText(ArticleListView.Items[dde].SubItems[4].Text.Trim()) + StringTable.cau(6201) + NormalizeText(ArticleListView.Items[dde].SubItems[5].Text.Trim()) + StringTable.cau(6201)
-                                 + NormalizeText(ArticleListView.Items[dde].SubItems[6].Text.Trim()) + StringTable.cau(6201) + listwaardes[7] + StringTable.cau(6275);
+                                 + ArticleListView.Items[itemIndex].SubItems[0].Text + StringTable.cau(6201) + ArticleListView.Items[itemIndex].SubItems[1].Text.ToString().Replace(',', '.') + StringTable.cau(6201) + NormalizeText(ArticleListView.Items[itemIndex].SubItems[2].Text) + StringTable.cau(6201)
+                                 + ArticleListView.Items[itemIndex].SubItems[3].Text + StringTable.cau(6201) + NormalizeText(ArticleListView.Items[itemIndex].SubItems[4].Text.Trim()) + StringTable.cau(6201) + NormalizeText(ArticleListView.Items[itemIndex].SubItems[5].Text.Trim()) + StringTable.cau(6201)
+                                 + NormalizeText(ArticleListView.Items[itemIndex].SubItems[6].Text.Trim()) + StringTable.cau(6201) + listwaardes[7] + StringTable.cau(6275);
 
                 ExecuteCommand(one_row, changeDbconn);
             }
@@ -257,7 +257,7 @@ namespace conditie
                 deel[0] = myDataRow[StringTable.cau(5911)].ToString().Trim() + StringTable.cau(1615) + tekst;
                 tekst = LookupDisplayValue(2, StringTable.cau(9531), StringTable.cau(22016), StringTable.cau(4411), myDataRow[StringTable.cau(6101)].ToString());
                 deel[1] = myDataRow[StringTable.cau(6101)].ToString().Trim() + StringTable.cau(1615) + tekst;
-                tekst = Calculator.FindValueInDataSet(myDataRow[StringTable.cau(6051)].ToString(), dataSet, myDataRow[StringTable.cau(3201)].ToString());
+                tekst = tableLookup.FindValueInDataSet(myDataRow[StringTable.cau(6051)].ToString(), dataSet, myDataRow[StringTable.cau(3201)].ToString());
                 deel[2] = myDataRow[StringTable.cau(6051)].ToString().Trim() + StringTable.cau(1615) + tekst;
                 tekst = LookupDisplayValue(2, StringTable.cau(9531), StringTable.cau(22050), StringTable.cau(4411), myDataRow[StringTable.cau(6122)].ToString());
                 deel[3] = myDataRow[StringTable.cau(6122)].ToString().Trim() + StringTable.cau(1615) + tekst;
@@ -270,19 +270,19 @@ namespace conditie
                 }
                 if (plaatsen)
                 {
-                    System.Windows.Forms.ListViewItem nli;
-                    nli = DetailList.Items.Add("");
+                    System.Windows.Forms.ListViewItem newItem;
+                    newItem = DetailList.Items.Add("");
                     for (int kolom = 1; kolom < DetailList.Columns.Count; kolom++)
                     {
-                        nli.SubItems.Add("");
+                        newItem.SubItems.Add("");
                     }
-                    nli.SubItems[ColumnItemName.Index].Text = deel[0].ToString();
-                    nli.SubItems[ColumnRefA.Index].Text = deel[1].ToString();
-                    nli.SubItems[ColumnValueA.Index].Text = deel[2].ToString();
-                    nli.SubItems[ColumnRefB.Index].Text = deel[3].ToString();
-                    nli.SubItems[ColumnValueB.Index].Text = deel[4].ToString();
+                    newItem.SubItems[ColumnItemName.Index].Text = deel[0].ToString();
+                    newItem.SubItems[ColumnRefA.Index].Text = deel[1].ToString();
+                    newItem.SubItems[ColumnValueA.Index].Text = deel[2].ToString();
+                    newItem.SubItems[ColumnRefB.Index].Text = deel[3].ToString();
+                    newItem.SubItems[ColumnValueB.Index].Text = deel[4].ToString();
 
-                    nli.Tag = myDataRow[StringTable.cau(5911)].ToString().Trim() + StringTable.cau(12935) + myDataRow[StringTable.cau(6101)].ToString().Trim() + StringTable.cau(12935) + myDataRow[StringTable.cau(6051)].ToString().Trim() + StringTable.cau(12935) + myDataRow[StringTable.cau(6122)].ToString().Trim() + StringTable.cau(12935) + myDataRow[StringTable.cau(5752)].ToString().Trim();
+                    newItem.Tag = myDataRow[StringTable.cau(5911)].ToString().Trim() + StringTable.cau(12935) + myDataRow[StringTable.cau(6101)].ToString().Trim() + StringTable.cau(12935) + myDataRow[StringTable.cau(6051)].ToString().Trim() + StringTable.cau(12935) + myDataRow[StringTable.cau(6122)].ToString().Trim() + StringTable.cau(12935) + myDataRow[StringTable.cau(5752)].ToString().Trim();
 
                     string locatie = "";
                     int locaindex = dvLocatie.Find(conditierapport_gegevens[4].ToString() + StringTable.cau(6227) + conditierapport_gegevens[5].ToString() + StringTable.cau(6227) + conditierapport_gegevens[7].ToString() + StringTable.cau(6227) + myDataRow[StringTable.cau(5911)].ToString().Trim());
@@ -295,12 +295,12 @@ namespace conditie
                         int oud_rapid = dvOudeRapporten.Find(new object[] { StringTable.cau(10859), myDataRow[StringTable.cau(5911)].ToString() });
                         if (oud_rapid > -1)
                         {
-                            nli.SubItems[ColumnItemName.Index].Text = myDataRow[StringTable.cau(5911)].ToString().Trim() + StringTable.cau(1615) + dvOudeRapporten[oud_rapid][StringTable.cau(5141)].ToString();
+                            newItem.SubItems[ColumnItemName.Index].Text = myDataRow[StringTable.cau(5911)].ToString().Trim() + StringTable.cau(1615) + dvOudeRapporten[oud_rapid][StringTable.cau(5141)].ToString();
                             locatie = dvOudeRapporten[oud_rapid][StringTable.cau(4874)].ToString();
                         }
 
                     }
-                    nli.SubItems[ColumnGroupCode.Index].Text = locatie;
+                    newItem.SubItems[ColumnGroupCode.Index].Text = locatie;
                     string cowa = "";
                     foreach (System.Data.DataRow cowarow in LookupData.Tables[StringTable.cau(9341)].Rows)
                     {
@@ -310,26 +310,26 @@ namespace conditie
                             break;
                         }
                     }
-                    nli.SubItems[ColumnNorm.Index].Text = cowa;
+                    newItem.SubItems[ColumnNorm.Index].Text = cowa;
                     string diktemax = myDataRow[StringTable.cau(5668)].ToString().Trim();
                     if (diktemax == "")
                     {
                         diktemax = graad;
                     }
-                    nli.SubItems[ColumnMaxValue.Index].Text = diktemax;
+                    newItem.SubItems[ColumnMaxValue.Index].Text = diktemax;
                     string diktemin1 = myDataRow[StringTable.cau(5673)].ToString().Trim();
                     if (diktemin1 == "")
                     {
                         diktemin1 = diktemin;
                     }
-                    nli.SubItems[ColumnMinValue.Index].Text = diktemin1;
-                    bool zl0 = true;
+                    newItem.SubItems[ColumnMinValue.Index].Text = diktemin1;
+                    bool withinLimits = true;
                     int fout = 0;
                     try
                     {
                         if (myDataRow[StringTable.cau(6051)].ToString().Trim() != "" && int.Parse(myDataRow[StringTable.cau(6051)].ToString().Trim()) < int.Parse(diktemin1))
                         {
-                            zl0 = false; fout++;
+                            withinLimits = false; fout++;
                         }
                     }
                     catch (Exception) { }
@@ -337,31 +337,31 @@ namespace conditie
                     {
                         if (cowa != "" && double.Parse(cowa) > double.Parse(diktemax))
                         {
-                            zl0 = false; fout += 2;
+                            withinLimits = false; fout += 2;
                         }
                     }
                     catch (Exception) { }
-                    if (zl0)
+                    if (withinLimits)
                     {
-                        nli.SubItems[ColumnStatus2.Index].Text = StringTable.cau(15492);
+                        newItem.SubItems[ColumnStatus2.Index].Text = StringTable.cau(15492);
                     }
                     else
                     {
-                        nli.SubItems[ColumnStatus2.Index].Text = StringTable.cau(15210);
+                        newItem.SubItems[ColumnStatus2.Index].Text = StringTable.cau(15210);
                     }
 
-                    nli.SubItems[ColumnEvaluation.Index].Text = BuildConditionStatus(conditierapport_gegevens, myDataRow[StringTable.cau(5911)].ToString().Trim(), x);
+                    newItem.SubItems[ColumnEvaluation.Index].Text = BuildConditionStatus(conditierapport_gegevens, myDataRow[StringTable.cau(5911)].ToString().Trim(), x);
                     if (myDataRow[StringTable.cau(3253)].ToString().Trim() != "")
                     {
-                        nli.SubItems[ColumnRemark2.Index].Text = myDataRow[StringTable.cau(3253)].ToString().Trim();
+                        newItem.SubItems[ColumnRemark2.Index].Text = myDataRow[StringTable.cau(3253)].ToString().Trim();
                     }
                     switch (fout)
                     {
-                        case 1: nli.ForeColor = System.Drawing.Color.Blue;
+                        case 1: newItem.ForeColor = System.Drawing.Color.Blue;
                             break;
-                        case 2: nli.ForeColor = System.Drawing.Color.Green;
+                        case 2: newItem.ForeColor = System.Drawing.Color.Green;
                             break;
-                        case 3: nli.ForeColor = System.Drawing.Color.Red;
+                        case 3: newItem.ForeColor = System.Drawing.Color.Red;
                             break;
                     }
                     if (myDataRow[StringTable.cau(16291)].ToString().Trim() != "")
@@ -370,7 +370,7 @@ namespace conditie
                         {
                             if (wpd_row[StringTable.cau(4411)].ToString().Trim() == myDataRow[StringTable.cau(16291)].ToString().Trim())
                             {
-                                nli.SubItems[Column232.Index].Text = wpd_row[StringTable.cau(4411)].ToString().Trim() + StringTable.cau(1615) + wpd_row[StringTable.cau(5082)].ToString().Trim();
+                                newItem.SubItems[Column232.Index].Text = wpd_row[StringTable.cau(4411)].ToString().Trim() + StringTable.cau(1615) + wpd_row[StringTable.cau(5082)].ToString().Trim();
                                 break;
                             }
                         }
@@ -381,7 +381,7 @@ namespace conditie
                         {
                             if (redenafkeur_row[StringTable.cau(4411)].ToString().Trim() == myDataRow[StringTable.cau(16298)].ToString().Trim())
                             {
-                                nli.SubItems[Column234.Index].Text = redenafkeur_row[StringTable.cau(4411)].ToString().Trim() + StringTable.cau(1615) + redenafkeur_row[StringTable.cau(5082)].ToString().Trim();
+                                newItem.SubItems[Column234.Index].Text = redenafkeur_row[StringTable.cau(4411)].ToString().Trim() + StringTable.cau(1615) + redenafkeur_row[StringTable.cau(5082)].ToString().Trim();
                                 break;
                             }
                         }
@@ -392,7 +392,7 @@ namespace conditie
                         {
                             if (herkomst_row[StringTable.cau(4411)].ToString().Trim() == myDataRow[StringTable.cau(15957)].ToString().Trim())
                             {
-                                nli.SubItems[Column236.Index].Text = herkomst_row[StringTable.cau(4411)].ToString().Trim() + StringTable.cau(1615) + herkomst_row[StringTable.cau(5082)].ToString().Trim();
+                                newItem.SubItems[Column236.Index].Text = herkomst_row[StringTable.cau(4411)].ToString().Trim() + StringTable.cau(1615) + herkomst_row[StringTable.cau(5082)].ToString().Trim();
                                 break;
                             }
                         }

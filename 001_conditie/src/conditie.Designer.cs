@@ -13,7 +13,7 @@ namespace conditie
             }
         }
 
-        private void acn(object e, System.EventArgs x)
+        private void EditStructureElements(object e, System.EventArgs x)
         {
             if(this.itemList.FocusedItem==null)
             {
@@ -76,12 +76,12 @@ namespace conditie
                     dr["Verplicht"] ="Nee";
 
                     string[] sHelp = lvi.Tag.ToString().Split('|');
-                    System.Data.DataRow drh = FindExistingRow(sHelp, cnn);
-                    if (drh != null)
+                    System.Data.DataRow existingRow = FindExistingRow(sHelp, cnn);
+                    if (existingRow != null)
                     {
-                        dr["Leeg1"] = drh[2].ToString().Trim();
-                        dr["Leeg2"] = drh[1].ToString().Trim();
-                        dr["Leeg3"] = drh[3].ToString().Trim();
+                        dr["Leeg1"] = existingRow[2].ToString().Trim();
+                        dr["Leeg2"] = existingRow[1].ToString().Trim();
+                        dr["Leeg3"] = existingRow[3].ToString().Trim();
                         dr["Verplicht"] ="Ja";
                     }
 
@@ -114,12 +114,12 @@ namespace conditie
                     dr["Verplicht"] ="Nee";
 
                     string[] sHelp = lvi.Tag.ToString().Split('|');
-                    System.Data.DataRow drh = FindExistingRow(sHelp,cnn);
-                    if(drh!=null)
+                    System.Data.DataRow existingRow = FindExistingRow(sHelp,cnn);
+                    if(existingRow!=null)
                     {
-                        dr["Leeg1"]=drh[2].ToString().Trim();
-                        dr["Leeg2"]=drh[1].ToString().Trim();
-                        dr["Leeg3"]=drh[3].ToString().Trim();
+                        dr["Leeg1"]=existingRow[2].ToString().Trim();
+                        dr["Leeg2"]=existingRow[1].ToString().Trim();
+                        dr["Leeg3"]=existingRow[3].ToString().Trim();
                         dr["Verplicht"]="Ja";
                     }
 
@@ -140,18 +140,18 @@ namespace conditie
             foreach(System.Data.DataRowView drv in dv)
             {
                 string s=drv["tag"].ToString();
-                string[] s1234 = s.Split('|');
-                if(sObject!=s1234[0]+"|"+s1234[1])
+                string[] tagParts = s.Split('|');
+                if(sObject!=tagParts[0]+"|"+tagParts[1])
                 {
-                    sObject=s1234[0]+"|"+s1234[1];
+                    sObject=tagParts[0]+"|"+tagParts[1];
                     if(sKlanten.Length>0)
                     {
                         sKlanten+=" OR ";
                     }
                     sKlanten+="(vrijcode=? AND klantnr=? AND objnr=?)";
                     klantParameters.Add(this.clientName);
-                    klantParameters.Add(s1234[0].ToString());
-                    klantParameters.Add(s1234[1].ToString());
+                    klantParameters.Add(tagParts[0].ToString());
+                    klantParameters.Add(tagParts[1].ToString());
                 }
             }
             dv.Dispose();
@@ -505,16 +505,16 @@ namespace conditie
                         itemList.Items[i].SubItems[this.ColumnUnit.Index].Text = dr1["CIC code"].ToString();
                         itemList.Items[i].SubItems[this.ColumnRemark.Index].Text = dr1["CIC naam"].ToString();
                         itemList.Items[i].SubItems[this.ColumnMeeting.Index].Text = dr1["Route"].ToString();
-                        itemList.Items[i].SubItems[this.oi.Index].Text = dr1["afdeling"].ToString();
+                        itemList.Items[i].SubItems[this.DepartmentColumn.Index].Text = dr1["afdeling"].ToString();
                         if (dr1["tagNieuw"].ToString() != "")
                         {
                             itemList.Items[i].SubItems[this.ColumnItemCode.Index].Text = dr1["tagNieuw"].ToString();
-                            itemList.Items[i].SubItems[this.oc.Index].Text = dr1["Klant object.object_nu"].ToString();
+                            itemList.Items[i].SubItems[this.ObjectNuColumn.Index].Text = dr1["Klant object.object_nu"].ToString();
                         }
                         int i1 = dvD.Find(dr1["Klant object.object_nu"].ToString());
                         if (i1 > -1)
                         {
-                            itemList.Items[i].SubItems[this.oc.Index].Text = dvD[i1][0].ToString().Trim() + ":" + dvD[i1][1].ToString().Trim();
+                            itemList.Items[i].SubItems[this.ObjectNuColumn.Index].Text = dvD[i1][0].ToString().Trim() + ":" + dvD[i1][1].ToString().Trim();
                         }
 
                         string[] s2;
@@ -525,7 +525,7 @@ namespace conditie
                         s[3] = s1x;
                         s[14] = dr1["afdeling"].ToString();
 
-                        string s2x = "";
+                        string newTag = "";
                         if (dr1["tagNieuw"].ToString() != "")
                         {
                             s[7] = dr1["Klant object.object_nu"].ToString().Trim();
@@ -534,7 +534,7 @@ namespace conditie
 
                         if (s[6] != dr1["Klant object.objvrijcode"].ToString())
                         {
-                            itemList.Items[i].SubItems[this.od.Index].Text = dr1["Klant object.objvrijcode"].ToString();
+                            itemList.Items[i].SubItems[this.ObjVrijcodeColumn.Index].Text = dr1["Klant object.objvrijcode"].ToString();
                             s[6] = dr1["Klant object.objvrijcode"].ToString();
                         }
 
@@ -544,13 +544,13 @@ namespace conditie
                         }
 
                         for (int ix = 0; ix < s.Length - 1; ix++)
-                            s2x = s2x + s[ix] + "|";
+                            newTag = newTag + s[ix] + "|";
 
-                        s2x = s2x + s[14];
+                        newTag = newTag + s[14];
 
-                        itemList.Items[i].Tag = s2x;
-                        System.Console.WriteLine("id :" + s2x + " - " + itemList.Items[i].SubItems[this.oc.Index].Text);
-                        dr1["nameNieuw"] = s2x;
+                        itemList.Items[i].Tag = newTag;
+                        System.Console.WriteLine("id :" + newTag + " - " + itemList.Items[i].SubItems[this.ObjectNuColumn.Index].Text);
+                        dr1["nameNieuw"] = newTag;
 
                         break;
                     }

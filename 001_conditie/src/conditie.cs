@@ -33,7 +33,7 @@ namespace conditie
 			PhotoDataSet = new DataSet();
 			ArticleDataSet = new DataSet();
 			PhotoDataSet2 = new DataSet();
-			Calculator = new TableLookup();
+			tableLookup = new TableLookup();
 			classicGrid = new ConditionControl();
 			analyseControl = new analyse();
 			frmFloater = new objecten.Floater();
@@ -460,22 +460,22 @@ namespace conditie
 				itemList.Columns[iv].Name = itemList.Columns[iv].Tag.ToString(); iv++ ;
 			}
 			DataView layoutView = new DataView(LayoutDataSet.Tables[StringTable.cau(16313)], "", StringTable.cau(15887), DataViewRowState.CurrentRows);  
-			String fo;
+			String columnKey;
 			foreach(DataRowView drigv in layoutView)
 			{
-				fo=drigv[StringTable.cau(15891)].ToString();
+				columnKey=drigv[StringTable.cau(15891)].ToString();
 				// Position and width must be integers, or int.Parse throws.
-				itemList.Columns[fo].DisplayIndex=int.Parse(drigv[StringTable.cau(15887)].ToString());
-				itemList.Columns[fo].Width=int.Parse(drigv[StringTable.cau(15883)].ToString());
-				itemList.Columns[fo].Text=drigv[StringTable.cau(15905)].ToString();
+				itemList.Columns[columnKey].DisplayIndex=int.Parse(drigv[StringTable.cau(15887)].ToString());
+				itemList.Columns[columnKey].Width=int.Parse(drigv[StringTable.cau(15883)].ToString());
+				itemList.Columns[columnKey].Text=drigv[StringTable.cau(15905)].ToString();
 				// These six columns keep their layout width in columnWidths and are hidden with
 				// width 0.
-				if (fo == StringTable.cau(8563)) { columnWidths[0] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
-				if (fo == StringTable.cau(8550)) { columnWidths[1] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
-				if (fo == StringTable.cau(8556)) { columnWidths[2] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
-				if (fo == StringTable.cau(8466)) { columnWidths[3] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
-				if (fo == StringTable.cau(8454)) { columnWidths[4] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
-				if (fo == StringTable.cau(8461)) { columnWidths[5] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[fo].Width = 0; }
+				if (columnKey == StringTable.cau(8563)) { columnWidths[0] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[columnKey].Width = 0; }
+				if (columnKey == StringTable.cau(8550)) { columnWidths[1] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[columnKey].Width = 0; }
+				if (columnKey == StringTable.cau(8556)) { columnWidths[2] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[columnKey].Width = 0; }
+				if (columnKey == StringTable.cau(8466)) { columnWidths[3] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[columnKey].Width = 0; }
+				if (columnKey == StringTable.cau(8454)) { columnWidths[4] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[columnKey].Width = 0; }
+				if (columnKey == StringTable.cau(8461)) { columnWidths[5] = int.Parse(drigv[StringTable.cau(15883)].ToString()); itemList.Columns[columnKey].Width = 0; }
 			} 
       		try
 			{
@@ -505,9 +505,9 @@ namespace conditie
 		private String ShiftCharsBack(String dYCCSID)
 		{
 			String YCCSID="";
-			for (int yy = 0; yy < dYCCSID.Length; yy++)
+			for (int charIndex = 0; charIndex < dYCCSID.Length; charIndex++)
 			{
-				char YCC = Convert.ToChar( dYCCSID.Substring(yy,1)); Int32 yyy = Convert.ToInt32(YCC);
+				char YCC = Convert.ToChar( dYCCSID.Substring(charIndex,1)); Int32 yyy = Convert.ToInt32(YCC);
 				YCCSID += Convert.ToChar(yyy-1).ToString();
 			}
 			return YCCSID;

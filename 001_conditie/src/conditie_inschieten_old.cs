@@ -365,7 +365,7 @@ namespace conditie
                         s1 = dvC[i1][StringTable.cau(5141)].ToString().ToLower().Trim();
                     }
                     a1[20] = dvr[StringTable.cau(6051)].ToString().Trim(); a2x[20] = s1;
-                    a2x[20] = Calculator.FindValueInDataSet(dvr[StringTable.cau(6051)].ToString().Trim(), dataSet, dvr[StringTable.cau(3201)].ToString());
+                    a2x[20] = tableLookup.FindValueInDataSet(dvr[StringTable.cau(6051)].ToString().Trim(), dataSet, dvr[StringTable.cau(3201)].ToString());
                     s1 = "";
                     object[] o7 = new object[2];
                     o7[0] = StringTable.cau(9913);

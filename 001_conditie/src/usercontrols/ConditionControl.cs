@@ -365,23 +365,23 @@ namespace conditie.usercontrols
                 {
                     // The view is sorted on Naam so Find can look each column up by Tag. Columns
                     // with no row in the file return -1 and are not saved.
-                    int nyt = dataView.Find(blv_Observatie.Columns[i].Tag.ToString());
-                    if (nyt > -1)
+                    int layoutIndex = dataView.Find(blv_Observatie.Columns[i].Tag.ToString());
+                    if (layoutIndex > -1)
                     {
                         string test = "     " + blv_Observatie.Columns[i].DisplayIndex;
                         // Volgnr is stored as two right-aligned characters because the read side
                         // sorts on it as text. For example, DisplayIndex 7 becomes "     7" and
                         // then " 7", which sorts before "12". Indexes above 99 would keep only
                         // their last two digits.
-                        dataView[nyt]["Volgnr"] = test.Substring(test.Length - 2, 2);
+                        dataView[layoutIndex]["Volgnr"] = test.Substring(test.Length - 2, 2);
                         int x = blv_Observatie.Columns[i].Width;
-                        dataView[nyt]["Width"] = x.ToString();
+                        dataView[layoutIndex]["Width"] = x.ToString();
                         // A width of 0 is stored as hidden. Visible is "1" and hidden is five
                         // spaces.
                         if (blv_Observatie.Columns[i].Width > 0)
-                            dataView[nyt]["Zichtbaar"] = "1";
+                            dataView[layoutIndex]["Zichtbaar"] = "1";
                         else
-                            dataView[nyt]["Zichtbaar"] = "     ";
+                            dataView[layoutIndex]["Zichtbaar"] = "     ";
                     }
                 }
                 dsXML.WriteXml(path + @"\InstellingenClassic.xml");
@@ -399,12 +399,12 @@ namespace conditie.usercontrols
             dt.Columns.Add("Kolomnaam");
             dt.Columns.Add("Tag");
             dt.Columns.Add("Zichtbaar");
-            foreach (BetterListViewColumnHeader blh in blv_Observatie.Columns)
+            foreach (BetterListViewColumnHeader columnHeader in blv_Observatie.Columns)
             {
                 DataRow dr = dt.NewRow();
-                dr["Kolomnaam"] = blh.Text;
-                dr["Tag"] = blh.Tag.ToString();
-                if (blh.Visible)
+                dr["Kolomnaam"] = columnHeader.Text;
+                dr["Tag"] = columnHeader.Tag.ToString();
+                if (columnHeader.Visible)
                     dr["Zichtbaar"] = "1";
                 else
                     dr["Zichtbaar"] = "     ";
@@ -427,11 +427,11 @@ namespace conditie.usercontrols
             {
                 visible = false;
             }
-            foreach (BetterListViewColumnHeader blh in blv_Observatie.Columns)
+            foreach (BetterListViewColumnHeader columnHeader in blv_Observatie.Columns)
             {
-                if (blh.Tag.ToString() == sTag)
+                if (columnHeader.Tag.ToString() == sTag)
                 {
-                    blh.Visible = visible;
+                    columnHeader.Visible = visible;
                     break;
                 }
             }
