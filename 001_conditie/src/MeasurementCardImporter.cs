@@ -294,12 +294,11 @@ class MeasurementCardImporter
         {
             using (FileStream fs = File.OpenRead(szFilename))
             {
-                Type tp = typeof(Meetkaart);
-                XmlSerializer xSz = new XmlSerializer(tp);
+                XmlSerializer xSz = new XmlSerializer(typeof(Meetkaart));
                 using (StreamReader sw = new StreamReader(fs))
                 using (XmlReader xr = XmlReader.Create(sw, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }))
                 {
-                    this.Card = Convert.ChangeType(xSz.Deserialize(xr), tp) as Meetkaart;
+                    this.Card = xSz.Deserialize(xr) as Meetkaart;
                 }
             }
         }
@@ -666,12 +665,11 @@ class MeasurementCardImporter
             {
                 using (FileStream fs = File.OpenRead(szFilename))
                 {
-                    Type tp = typeof(Meetkaart);
-                    XmlSerializer xSz = new XmlSerializer(tp);
+                    XmlSerializer xSz = new XmlSerializer(typeof(Meetkaart));
                     using (StreamReader sw = new StreamReader(fs))
                     using (XmlReader xr = XmlReader.Create(sw, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }))
                     {
-                        this.Card = Convert.ChangeType(xSz.Deserialize(xr), tp) as Meetkaart;
+                        this.Card = xSz.Deserialize(xr) as Meetkaart;
                     }
                 }
             }

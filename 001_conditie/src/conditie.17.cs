@@ -287,7 +287,7 @@ namespace conditie {
 			int iRecordsT200 = ds.Tables[0].Select("element_nr = '_zz||'").Length;
 			// A column's DataType can only change while the table holds no rows. This must happen
 			// before the copy loop so that sorting is numeric.
-			dsNodes.Tables[0].Columns["standaard_veld_nr"].DataType=System.Type.GetType("System.Int32");
+			dsNodes.Tables[0].Columns["standaard_veld_nr"].DataType=typeof(int);
 			bool bStandaardVeldExists=false;
 			int iCheckStaVel;
 			foreach (DataRowView drv in dvRecords) {

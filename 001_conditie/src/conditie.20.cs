@@ -40,7 +40,7 @@ namespace conditie
 			foreach (int i in lsvItems)
 			{
 				ListViewItem lsvItem;
-				lsvItem = (ListViewItem)objectList.Items[i];
+				lsvItem = objectList.Items[i];
 
 				DataRow newRow;
 				// One __Controle row is added per selected list item. Later steps look up sjabloon

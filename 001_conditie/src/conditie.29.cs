@@ -195,8 +195,7 @@ namespace conditie
                                 Meetkaart card = new MeasurementCardImporter().LoadCard(this.clientName, item.SubItems[this.CodeColumn.Index].Text, item.SubItems[this.ColumnName.Index].Text, item.SubItems[this.CardNumberColumn.Index].Text, this.connectionString, false);
                                 using (StreamWriter writer = new StreamWriter(fileName))
                                 {
-                                    System.Type cardType = typeof(Meetkaart);
-                                    new XmlSerializer(cardType).Serialize(writer, card);
+                                    new XmlSerializer(typeof(Meetkaart)).Serialize(writer, card);
                                 }
                             }
                         }
@@ -222,8 +221,7 @@ namespace conditie
                         Meetkaart card = new MeasurementCardImporter().LoadCard(this.clientName, selected.SubItems[this.CodeColumn.Index].Text, selected.SubItems[this.ColumnName.Index].Text, selected.SubItems[this.CardNumberColumn.Index].Text, this.connectionString, false);
                         using (StreamWriter writer = new StreamWriter(saveDialog.FileName))
                         {
-                            System.Type cardType = typeof(Meetkaart);
-                            new XmlSerializer(cardType).Serialize(writer, card);
+                            new XmlSerializer(typeof(Meetkaart)).Serialize(writer, card);
                         }
                         saveDialog.Dispose();
                         Cursor.Current = Cursors.Default;

@@ -1035,7 +1035,7 @@ namespace conditie
 			bool bHandled = true;
 			if (char.IsNumber(e.KeyChar)) bHandled = false;
 			if (e.KeyChar == '\r') SendKeys.Send(StringTable.cau(14915));
-			if (e.KeyChar == (char)8) bHandled = false;
+			if (e.KeyChar == '\b') bHandled = false;
 			e.Handled = bHandled;
 		}
 		private void lvGebruikt_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -1089,7 +1089,7 @@ namespace conditie
 			bool bHandled = true;
 			if (char.IsNumber(e.KeyChar)) bHandled = false;
 			if (e.KeyChar == '\r') SendKeys.Send(StringTable.cau(14915));
-			if (e.KeyChar == (char)8) bHandled = false;
+			if (e.KeyChar == '\b') bHandled = false;
 			if (e.KeyChar == '.') bHandled = false;
 			// A comma is swallowed and the key text passed to SendKeys is sent instead.
 			if (e.KeyChar == ',')

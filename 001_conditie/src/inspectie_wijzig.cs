@@ -57,11 +57,11 @@ namespace conditie
             {
                 e.Handled = false;
             }
-            if (e.KeyChar == (char)8)
+            if (e.KeyChar == '\b')
             {
                 e.Handled = false;
             }
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == '\r')
             {
                 btnSet_Click(null, null);
                 pbDown_Click(null, null);
@@ -79,7 +79,7 @@ namespace conditie
             {
                 e.Handled = false;
             }
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == '\r')
             {
                 btnSet_Click(null, null);
                 pbDown_Click(null, null);
