@@ -2,7 +2,7 @@ namespace IbvUsr
 {
 	/// <summary>
 	/// Settings of the open project: photo and report folders, logo, number and date format,
-	/// and the object in view. The main form also reaches this class as RalmebexUsr.cProject.
+	/// and the object in view.
 	/// </summary>
 	public class cProject
 	{
