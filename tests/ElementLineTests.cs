@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Xunit;
 
 // Jobs on the element lines (itemList), their links (DetailList, ContextListView) and photos, each started from its
-// menu item on the main form (conditie.33.cs).
+// menu item on the main form (conditie.Designer.cs).
 public class ElementLineTests
 {
 	const string Link = "insert into tw1502 (IND_KLANT, IND_OBJECT, IND_SUBOBJ, MK_NUM, CD_DEEL, CD_ELEMENT, CD_COMP, CD_RISICO, CD_EVENT, GID_ACTIE) values ('12', 'O1', 'S1', '7', 'D', 'E', 'C', 'R', 'V', ?)";
@@ -30,7 +30,7 @@ public class ElementLineTests
 		return MainForm.Create();
 	}
 
-	// A context row as LoadPhotoList (conditie.5.cs) lists it: card in subitem 0 and 10, key in the tag of subitem 9.
+	// A context row as LoadPhotoList (conditie.PhotoList.cs) lists it: card in subitem 0 and 10, key in the tag of subitem 9.
 	static ListViewItem ContextRow(ListView list, string text, string action)
 	{
 		var row = Row(list, "7", text, "", "", "", "", "", "", "", "D.E.C.V.R." + action, "7");

@@ -5,7 +5,7 @@
 -- dates (DATETIME). A table whose SQL names no column has one column named after the table. P12 and
 -- C5012TabelKolommen are the tables the code names after the client code (12, see rows.sql).
 
--- start-up: conditie.cs, _NewTables.cs, conditie.2.cs
+-- start-up: conditie.cs, _NewTables.cs, conditie.ObjectList.cs
 CREATE TABLE I601 (CONVERSIECK VARCHAR(100), ORGTABLE VARCHAR(100), objectcode VARCHAR(100), letmeteruser VARCHAR(100), peilruimtelock VARCHAR(100), benaming VARCHAR(100), USERV1 VARCHAR(100));
 CREATE TABLE I602 (RD02L1NR VARCHAR(100));
 CREATE TABLE I603 (sys VARCHAR(100), ID03ID VARCHAR(100));
@@ -38,7 +38,7 @@ CREATE TABLE CM006 (CM006 VARCHAR(100), I400 VARCHAR(100));
 CREATE TABLE CM007 (CM007 VARCHAR(100), I400 VARCHAR(100));
 CREATE TABLE CM008 (CM008 VARCHAR(100), I400 VARCHAR(100));
 CREATE TABLE CO005 (CO005 VARCHAR(100), I400 VARCHAR(100));
--- conditie.Designer.cs
+-- conditie.EditElements.cs
 CREATE TABLE klantaanlg (vrijcode VARCHAR(100), klantnr VARCHAR(100), objnr VARCHAR(100));
 CREATE TABLE afdeling (vrijcode VARCHAR(100));
 CREATE TABLE locatie (c_vrijcod VARCHAR(100));
@@ -58,9 +58,9 @@ CREATE TABLE cm_parameter (vrijcode VARCHAR(100), klantnr VARCHAR(100), objnr VA
 CREATE TABLE cm_historie (vrijcode VARCHAR(100), klantnr VARCHAR(100), objnr VARCHAR(100), regelnr VARCHAR(100), datum VARCHAR(100), klasse VARCHAR(100), subklasse VARCHAR(100), objvrijcode VARCHAR(100), object_nu VARCHAR(100));
 CREATE TABLE cm_herstel (vrijcode VARCHAR(100), klantnr VARCHAR(100), objnr VARCHAR(100), regelnr VARCHAR(100), datum VARCHAR(100), klasse VARCHAR(100), subklasse VARCHAR(100), objvrijcode VARCHAR(100), object_nu VARCHAR(100));
 CREATE TABLE cm_meting (vrijcode VARCHAR(100), klantnr VARCHAR(100), objnr VARCHAR(100), regelnr VARCHAR(100), datum VARCHAR(100), klasse VARCHAR(100), subklasse VARCHAR(100), objvrijcode VARCHAR(100), object_nu VARCHAR(100), meting_key VARCHAR(100), global_id VARCHAR(100), loc_code VARCHAR(100), mdatum VARCHAR(100), starttijd VARCHAR(100), begintijd VARCHAR(100), weging_key INT);
--- conditie.4.cs
+-- conditie.Search.cs
 CREATE TABLE cm_loc_m_foto (page_nr INT, loc_code VARCHAR(100));
--- conditie.9.cs
+-- conditie.EditDeleteCard.cs
 CREATE TABLE conditie_hoofd (projectnr INT, objectc VARCHAR(100), sobjectc VARCHAR(100), meting INT, datum VARCHAR(100), omstandigheden VARCHAR(100), opmerkingen VARCHAR(100), actief VARCHAR(100));
 CREATE TABLE conditie_tekst (id INT AUTO_INCREMENT PRIMARY KEY, projectnr INT, objectc VARCHAR(100), sobjectc VARCHAR(100), meting INT, regelid VARCHAR(100), opmerking VARCHAR(100), soort INT);
 CREATE TABLE conditie_foto (projectnr INT, objectc VARCHAR(100), sobjectc VARCHAR(100), meting INT);
@@ -70,9 +70,9 @@ CREATE TABLE conditie_heeft_cob (projectnr INT, objectc VARCHAR(100), sobjectc V
 CREATE TABLE conditie_actiehv (projectnr INT, objectc VARCHAR(100), sobjectc VARCHAR(100), meting INT);
 CREATE TABLE conditie_actiestrat (projectnr INT, objectc VARCHAR(100), sobjectc VARCHAR(100), meting INT);
 CREATE TABLE conditie_voorraad (projectnr INT, objectc VARCHAR(100), sobjectc VARCHAR(100), meting INT, actief VARCHAR(100));
--- conditie.14.cs
+-- conditie.Articles.cs
 CREATE TABLE gebreken_artikel (klant VARCHAR(100), merk VARCHAR(100), type VARCHAR(100), maat VARCHAR(100), loopvlak VARCHAR(100), eu_label VARCHAR(100), max_belasting VARCHAR(100), max_snelheid VARCHAR(100), bouwjaar VARCHAR(100), artikel VARCHAR(100), info VARCHAR(100), opdatum VARCHAR(100), opadres VARCHAR(100), opplaats VARCHAR(100), opdoor VARCHAR(100), opprijs VARCHAR(100));
--- conditie.15.cs, conditie_conditie.cs (one table: conditie / Conditie)
+-- conditie.Backup.cs, conditie_conditie.cs (one table: conditie / Conditie)
 CREATE TABLE conditie (kop VARCHAR(100), contr_id VARCHAR(100), stn_van VARCHAR(100), stn_tm VARCHAR(100), lft_van VARCHAR(100), lft_tm VARCHAR(100), btr_van VARCHAR(100), btr_tm VARCHAR(100), opm_blob VARCHAR(100), contrl_nm VARCHAR(100), total VARCHAR(100), p_belang VARCHAR(100), reg_omsch VARCHAR(100), bew_omsch VARCHAR(100), Inspecteur VARCHAR(100), Nr_provincie_conditie VARCHAR(100), Nr_gemeente_conditie VARCHAR(100), Conditiedatum VARCHAR(100), Nr_provincie VARCHAR(100), Nr_gemeente VARCHAR(100), Plaats VARCHAR(100), Eigenaar VARCHAR(100), Nummer VARCHAR(100), Meetpunt VARCHAR(100), Opstelpunt VARCHAR(100), Conditie_datum DATETIME, Inspecteur_User VARCHAR(100), ff VARCHAR(100), f VARCHAR(100), OPMERKING VARCHAR(100), OPMERKING2 VARCHAR(100));
 CREATE TABLE Conditiepunten (Inspecteur VARCHAR(100), Nr_provincie_conditie VARCHAR(100), Nr_gemeente_conditie VARCHAR(100), Conditiedatum VARCHAR(100), Nr_provincie VARCHAR(100), Nr_gemeente VARCHAR(100), Plaats VARCHAR(100), Eigenaar VARCHAR(100), Nummer VARCHAR(100), Meetpunt VARCHAR(100), Opstelpunt VARCHAR(100));
 CREATE TABLE Meetkaartjes (Inspecteur VARCHAR(100), Nr_provincie_conditie VARCHAR(100), Nr_gemeente_conditie VARCHAR(100), Conditiedatum VARCHAR(100), Nr_provincie VARCHAR(100), Nr_gemeente VARCHAR(100), Plaats VARCHAR(100), Eigenaar VARCHAR(100), Nummer VARCHAR(100), Meetpunt VARCHAR(100), Opstelpunt VARCHAR(100));
@@ -80,20 +80,20 @@ CREATE TABLE Boombeeld (Inspecteur VARCHAR(100), Nr_provincie_conditie VARCHAR(1
 CREATE TABLE Conditiegebreken (Inspecteur VARCHAR(100), Nr_provincie_conditie VARCHAR(100), Nr_gemeente_conditie VARCHAR(100), Conditiedatum VARCHAR(100), Nr_provincie VARCHAR(100), Nr_gemeente VARCHAR(100), Plaats VARCHAR(100), Eigenaar VARCHAR(100), Nummer VARCHAR(100), Meetpunt VARCHAR(100), Opstelpunt VARCHAR(100));
 CREATE TABLE msys_gebrek_locaties (kop VARCHAR(100), riool VARCHAR(100), stn_van VARCHAR(100), stn_tm VARCHAR(100), vallft_van VARCHAR(100), vallft_tm VARCHAR(100), btr_van VARCHAR(100), btr_tm VARCHAR(100), opm_blob VARCHAR(100), vakdeel VARCHAR(100), locatie VARCHAR(100), omschrijving VARCHAR(100), opmerkingnr VARCHAR(100));
 CREATE TABLE msys_gebrek_teksten (kop VARCHAR(100), riool VARCHAR(100), stn_van VARCHAR(100), stn_tm VARCHAR(100), vallft_van VARCHAR(100), vallft_tm VARCHAR(100), btr_van VARCHAR(100), btr_tm VARCHAR(100), opm_blob VARCHAR(100), omschrijving VARCHAR(100));
--- conditie.17.cs (CONDITIEMETING is the table of conditie.28.cs too)
+-- conditie.ConditionAndSettings.cs (CONDITIEMETING is the table of conditie.ElementReports.cs too)
 CREATE TABLE MiddenLijn (klant_acc VARCHAR(100), prod_oms VARCHAR(100), constructie_cd VARCHAR(100), hfd_hoek_nr VARCHAR(100), alg_mlk_cd VARCHAR(100), `Dat Ck` VARCHAR(100));
 CREATE TABLE `T-200` (klant_acc VARCHAR(100), prod_oms VARCHAR(100), constructie_cd VARCHAR(100), `MLK Cd` VARCHAR(100), alg_hfd_hoek_nr VARCHAR(100), alg_bestek_item_nr VARCHAR(100), hfd_hoek_nr VARCHAR(100), bestek_item_nr VARCHAR(100), element_nr VARCHAR(100), extra1 VARCHAR(100), extra2 VARCHAR(100), extra3 VARCHAR(100), bv_unit_Cd VARCHAR(100));
 CREATE TABLE CONDITIEMETING (alg_prod_nr VARCHAR(100), alg_constructie_cd VARCHAR(100), alg_klant_acc VARCHAR(100), alg_cm_nr VARCHAR(100), Klant VARCHAR(100), I600 VARCHAR(100), I500 VARCHAR(100), DEEL VARCHAR(100), I300 VARCHAR(100), I150 VARCHAR(100), I152 VARCHAR(100), DATUM VARCHAR(100), KAST VARCHAR(100), I050 VARCHAR(100), ECODE VARCHAR(100), ARCODE VARCHAR(100), KARCODE VARCHAR(100), MPTNR VARCHAR(100));
 CREATE TABLE CONDITIEMETING_OBJECT (alg_prod_nr VARCHAR(100), alg_constructie_cd VARCHAR(100), alg_klant_acc VARCHAR(100), alg_cm_nr VARCHAR(100), alg_hfd_hoek_nr VARCHAR(100), alg_bestek_item_nr VARCHAR(100), hfd_hoek_nr VARCHAR(100), bestek_item_nr VARCHAR(100), mlk_cd VARCHAR(100), element_nr VARCHAR(100), extra1 VARCHAR(100), extra2 VARCHAR(100), extra3 VARCHAR(100), modified VARCHAR(100), length VARCHAR(100));
 CREATE TABLE CM_STANDAARD_VELD (klant_acc VARCHAR(100), standaard_veld_nr VARCHAR(100), element_nr VARCHAR(100), bestek_cd VARCHAR(100), constructie_cd VARCHAR(100), prod_oms VARCHAR(100), omschrijving VARCHAR(100));
--- conditie.20.cs
+-- conditie.ConditionReportData.cs
 CREATE TABLE v04413 (CND_PROJECT VARCHAR(100), CND_PROEFNR VARCHAR(100), CND_REG_NR VARCHAR(100), CND_SJABLOON VARCHAR(100), V05202 VARCHAR(100), V05226 VARCHAR(100), V05337 VARCHAR(100), V07126 VARCHAR(100), V05264 VARCHAR(100));
 CREATE TABLE v02850 (CND_PROJECT VARCHAR(100), CND_PROEFNR VARCHAR(100), CND_REG_NR VARCHAR(100), CND_SJABLOON VARCHAR(100), V05202 VARCHAR(100), V05226 VARCHAR(100), V05337 VARCHAR(100), V07126 VARCHAR(100), V05264 VARCHAR(100));
 CREATE TABLE v04397 (CND_PROJECT VARCHAR(100), CND_PROEFNR VARCHAR(100), CND_REG_NR VARCHAR(100), SJABLOON VARCHAR(100), V06968 VARCHAR(100), V06945 VARCHAR(100), V05547 VARCHAR(100), V04339 VARCHAR(100), V04874 VARCHAR(100), V06181 VARCHAR(100), V09209 VARCHAR(100));
 CREATE TABLE svc (CND_PROJECT VARCHAR(100), CND_PROEFNR VARCHAR(100), CND_REG_NR VARCHAR(100), V05547 VARCHAR(100));
 CREATE TABLE svf (CND_PROJECT VARCHAR(100), CND_PROEFNR VARCHAR(100), CND_REG_NR VARCHAR(100), CND_SJABLOON VARCHAR(100), V05202 VARCHAR(100), V05226 VARCHAR(100), V05337 VARCHAR(100), V07126 VARCHAR(100), V05264 VARCHAR(100), V05911 VARCHAR(100));
 CREATE TABLE v16325 (CND_PROJECT VARCHAR(100), CND_PROEFNR VARCHAR(100), CND_REG_NR VARCHAR(100), CND_SJABLOON VARCHAR(100), V05202 VARCHAR(100), V05226 VARCHAR(100), V05337 VARCHAR(100), V07126 VARCHAR(100), V05264 VARCHAR(100), V05911 VARCHAR(100));
--- conditie.25.cs
+-- conditie.ClipboardAndLinks.cs
 CREATE TABLE tz1500 (gid VARCHAR(100), IND_KLANT VARCHAR(100), IND_OBJECT VARCHAR(100), IND_SUBOBJ VARCHAR(100), MK_NUM VARCHAR(100));
 CREATE TABLE tw1250 (CD_DEEL VARCHAR(100), CD_ELEMENT VARCHAR(100), CD_RISICO VARCHAR(100), CD_COMP VARCHAR(100), CD_EVENT VARCHAR(100));
 CREATE TABLE tw1200 (tw1200 VARCHAR(100));
@@ -103,17 +103,17 @@ CREATE TABLE tw1120 (tw1120 VARCHAR(100));
 CREATE TABLE tw1500 (gid VARCHAR(100), IND_KLANT VARCHAR(100), IND_OBJECT VARCHAR(100), IND_SUBOBJ VARCHAR(100), MK_NUM VARCHAR(100));
 CREATE TABLE tw1502 (IND_KLANT VARCHAR(100), IND_OBJECT VARCHAR(100), IND_SUBOBJ VARCHAR(100), MK_NUM VARCHAR(100), CD_DEEL VARCHAR(100), CD_ELEMENT VARCHAR(100), CD_COMP VARCHAR(100), CD_RISICO VARCHAR(100), CD_EVENT VARCHAR(100), GID_ACTIE VARCHAR(100), CD_ACTIE VARCHAR(100));
 CREATE TABLE twh1502 (IND_KLANT VARCHAR(100), IND_OBJECT VARCHAR(100), IND_SUBOBJ VARCHAR(100), MK_NUM VARCHAR(100), CD_DEEL VARCHAR(100), CD_ELEMENT VARCHAR(100), CD_COMP VARCHAR(100), CD_RISICO VARCHAR(100), CD_EVENT VARCHAR(100), GID_ACTIE VARCHAR(100), CD_ACTIE VARCHAR(100));
--- conditie.26.cs
+-- conditie.EditConditions.cs
 CREATE TABLE PVE (PVE_Klant VARCHAR(100), PVE_SObject_ID VARCHAR(100), PVE_Attr_ID VARCHAR(100), PVE_Sleutel3 VARCHAR(100), PVE_Sleutel4 VARCHAR(100), PVE_Sleutel5 VARCHAR(100), PVE_Sleutel6 VARCHAR(100), PVE_Sleutel7 VARCHAR(100), PVE_Sleutel8 VARCHAR(100), PVE_PrioDef VARCHAR(100), PVE_KwalDef VARCHAR(100), PVE_KwalNu VARCHAR(100), PVE_DateUpd DATETIME);
 CREATE TABLE SObject (SObject_Klant VARCHAR(100));
 CREATE TABLE Attribuut (Attr_Klant VARCHAR(100));
 CREATE TABLE GewijzigdObject (GObject_Klant VARCHAR(100), GObject_ID VARCHAR(100), GObject_Attr_ID VARCHAR(100), GObject_Sleutel3 VARCHAR(100), GObject_Sleutel4 VARCHAR(100), GObject_Sleutel5 VARCHAR(100), GObject_Sleutel6 VARCHAR(100), GObject_Sleutel7 VARCHAR(100), GObject_Sleutel8 VARCHAR(100), GObject_WpId VARCHAR(100), GObject_MaintCost VARCHAR(100));
 CREATE TABLE Diodates (DioVersion VARCHAR(12));
--- conditie.27.cs
+-- conditie.Comparison.cs
 CREATE TABLE cm_meetca (projectnr VARCHAR(100), ref1 VARCHAR(100), datum VARCHAR(100), locatie VARCHAR(100), vnr VARCHAR(100), afstand VARCHAR(100), zijnwij VARCHAR(100), allesbehalve VARCHAR(100), hoofdprofielc VARCHAR(100), lipvak VARCHAR(100), spelingmanierlip VARCHAR(100), manierenmaat VARCHAR(100), conditievanmanieren VARCHAR(100), datumaanpassing VARCHAR(100), conditiewaarde VARCHAR(100), conditiewaardevoorw VARCHAR(100));
--- conditie.28.cs (ConditieMeting = CONDITIEMETING above)
+-- conditie.ElementReports.cs (ConditieMeting = CONDITIEMETING above)
 CREATE TABLE ConditieRegel (Klant VARCHAR(100), I600 VARCHAR(100), I500 VARCHAR(100), DEEL VARCHAR(100), I300 VARCHAR(100), I150 VARCHAR(100), I152 VARCHAR(100), DATUM INT, KAST VARCHAR(100), I050 VARCHAR(100), VCODE VARCHAR(100), ECODE VARCHAR(100), ARCODE VARCHAR(100), ATEKST VARCHAR(100), KARCODE VARCHAR(100), KATEKST VARCHAR(100), JCODE VARCHAR(100), MECODE VARCHAR(100), PCODE VARCHAR(100), PTEKST VARCHAR(100), MTECHCODE VARCHAR(100), MCV VARCHAR(100), MCVTEKST VARCHAR(100), KCCODE VARCHAR(100), ONDZOEK VARCHAR(100), OPDRACHTGEVER VARCHAR(100), INVULLER VARCHAR(100), ATEXTNOTE VARCHAR(100), KTEXTNOTE VARCHAR(100), MPHOTOLOC VARCHAR(100));
--- conditie.29.cs
+-- conditie.MeasurementCards.cs
 CREATE TABLE gebruiker_parameters (gebruiker VARCHAR(100), t70 VARCHAR(100), t43 VARCHAR(100), t7 VARCHAR(100), t4 VARCHAR(100));
 CREATE TABLE gebruiker_parameters_vnr (gebruiker VARCHAR(100), t700 VARCHAR(100));
 CREATE TABLE project (t100 VARCHAR(100), t95 VARCHAR(100));
@@ -121,7 +121,7 @@ CREATE TABLE cm_filternamen (t500 VARCHAR(100), t1691 VARCHAR(100), t1697 VARCHA
 CREATE TABLE cm_combined (t700 VARCHAR(100));
 CREATE TABLE cm_meetkaart (t700 VARCHAR(100), t500 INT);
 CREATE TABLE P12 (t100 VARCHAR(100), t200 VARCHAR(100), t400 VARCHAR(100), t1608 VARCHAR(100), t900 VARCHAR(100), t1000 VARCHAR(100), t1100 VARCHAR(100), t1300 VARCHAR(100), t1002 VARCHAR(100));
--- conditie.31.cs
+-- conditie.Charts.cs
 CREATE TABLE m_foto (suppid_eigenschap VARCHAR(100), id_eigenschap VARCHAR(100), opname INT);
 CREATE TABLE m_video (suppid_eigenschap VARCHAR(100), id_eigenschap VARCHAR(100), volgorde INT, video_naam VARCHAR(100), opname INT);
 -- inspectie_wijzig.cs
@@ -139,7 +139,7 @@ CREATE TABLE ebt727 (i400code INT, i600code INT, i500code INT, I220CODE VARCHAR(
 CREATE TABLE ebt835 (i400code INT, i200nr VARCHAR(100), i202nr VARCHAR(100), T220CODE VARCHAR(100));
 CREATE TABLE ebt830 (i400code INT, t202code VARCHAR(100), t202expl VARCHAR(100));
 CREATE TABLE CMCA (i400code INT, i600code INT, i500code INT, i220code VARCHAR(100), vultype VARCHAR(100), VTEKST VARCHAR(100), VDATUM VARCHAR(100), IDENTIF VARCHAR(100));
--- conditie.3.cs (_Fill_List)
+-- conditie.ElementList.cs (_Fill_List)
 CREATE TABLE q280cond_metm (q280cond_meting VARCHAR(100), q280onderdeel_id VARCHAR(100), q280equipnr VARCHAR(100), q280tekst VARCHAR(100), q280inspvdd VARCHAR(100), q280coderingsinspvdd VARCHAR(100), q280sgrinsp VARCHAR(100), q280watter_id VARCHAR(100), q280insp_datum VARCHAR(100));
 CREATE TABLE q487bwrk_onderd (q487onderdeel_id VARCHAR(100), q487onderdeel VARCHAR(100));
 CREATE TABLE R_EXP_FOTO_FILTERNAAM (STR_NUMMER VARCHAR(100), BOG_LETTER VARCHAR(100), BOG_CIJFER VARCHAR(100), LOCATIE VARCHAR(100), q467oms_veld_1pnt2 VARCHAR(100), q459material VARCHAR(100));

@@ -1,580 +1,3005 @@
-
+using CustomControls;
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using conditie.Properties;
+using ComponentOwl.BetterListView;
+using Dotnetrix.Controls;
 
 namespace conditie
 {
-    public partial class conditie
-    {
-        private static void VulParameters(System.Data.Odbc.OdbcCommand cmd, params object[] values)
-        {
-            cmd.Parameters.Clear();
-            foreach (object value in values)
-            {
-                cmd.Parameters.AddWithValue("?", value ?? System.DBNull.Value);
-            }
-        }
+	public partial class conditie : Form
+	{
+		/// <summary>
+		/// Layout stays suspended until every control is configured, then resumes once.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.components = new Container();
+			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(conditie));
+			ChartArea chartArea = new ChartArea();
+			Legend legend = new Legend();
+			Series series = new Series();
+			this.contextMenu = new ContextMenuStrip(this.components);
+			this.saveMenuItem = new ToolStripMenuItem();
+			this.reportMenu = new ToolStripMenuItem();
+			this.printMeasurementMenuItem = new ToolStripMenuItem();
+			this.printElementMenuItem = new ToolStripMenuItem();
+			this.printContainerMenuItem = new ToolStripMenuItem();
+			this.printStockListMenuItem = new ToolStripMenuItem();
+			this.menuPrintItem = new ToolStripMenuItem();
+			this.exportListMenuItem = new ToolStripMenuItem();
+			this.exportAllMeasurementsMenuItem = new ToolStripMenuItem();
+			this.exportAllElementsMenuItem = new ToolStripMenuItem();
+			this.exportSelectedMeasurementsMenuItem = new ToolStripMenuItem();
+			this.exportSelectedElementsMenuItem = new ToolStripMenuItem();
+			this.gridMenuItem = new ToolStripMenuItem();
+			this.printSeparator = new ToolStripSeparator();
+			this.specialFunctionsMenuItem = new ToolStripMenuItem();
+			this.mergeSeparator = new ToolStripSeparator();
+			this.mergeLocationsMenuItem = new ToolStripMenuItem();
+			this.historyMenuItem = new ToolStripMenuItem();
+			this.createBulkMenuItem = new ToolStripMenuItem();
+			this.bulkSeparator1 = new ToolStripSeparator();
+			this.printMenuItem3 = new ToolStripMenuItem();
+			this.checkBulkMenuItem = new ToolStripMenuItem();
+			this.bulkSeparator2 = new ToolStripSeparator();
+			this.changeBulkMenuItem = new ToolStripMenuItem();
+			this.deleteBulkMenuItem = new ToolStripMenuItem();
+			this.recallBulkMenuItem = new ToolStripMenuItem();
+			this.lblPath = new Label();
+			this.imageContextMenu = new ContextMenuStrip(this.components);
+			this.removeImageMenuItem = new ToolStripMenuItem();
+			this.ObjectLabel7 = new Label();
+			this.ObjectLabel6 = new Label();
+			this.ObjectLabel5 = new Label();
+			this.ObjectLabel4 = new Label();
+			this.ObjectLabel3 = new Label();
+			this.ObjectLabel2 = new Label();
+			this.ObjectLabel1 = new Label();
+			this.FieldValue2 = new Label();
+			this.FieldValue1 = new Label();
+			this.FieldValue3 = new Label();
+			this.FieldValue4 = new Label();
+			this.FieldValue5 = new Label();
+			this.FieldValue6 = new Label();
+			this.FieldValue7 = new Label();
+			this.FieldDescription2 = new Label();
+			this.FieldDescription1 = new Label();
+			this.FieldDescription3 = new Label();
+			this.FieldDescription4 = new Label();
+			this.FieldDescription5 = new Label();
+			this.FieldDescription6 = new Label();
+			this.FieldDescription7 = new Label();
+			this.ResultsGroup = new GroupBox();
+			this.DetailsGroup = new GroupBox();
+			this.SumOther = new Label();
+			this.SumRed = new Label();
+			this.NewValueLabel1 = new Label();
+			this.NewValueLabel2 = new Label();
+			this.NewValueLabel3 = new Label();
+			this.NewValueLabel4 = new Label();
+			this.TotalCount = new Label();
+			this.SumTotal = new Label();
+			this.OtherCount = new Label();
+			this.RedCount = new Label();
+			this.searchTextBox = new TextBox();
+			this.searchLabel = new Label();
+			this.EditGroup = new GroupBox();
+			this.extendedFilterCheck = new CheckBox();
+			this.LoadedCheckBox = new CheckBox();
+			this.WaitImage = new PictureBox();
+			this.cancelButton = new Button();
+			this.okButton = new Button();
+			this.maxCountTextBox = new TextBox();
+			this.maxCountLabel = new Label();
+			this.minCountLabel = new Label();
+			this.FilterStatusLabel = new Label();
+			this.FilterGroupLabel = new Label();
+			this.minCountTextBox = new TextBox();
+			this.FilterCategoryLabel = new Label();
+			this.FilterStatus = new ComboBox();
+			this.FilterGroup = new ComboBox();
+			this.FilterCategory = new ComboBox();
+			this.progressGroup = new GroupBox();
+			this.progressBar = new TheBestProgressBarEver();
+			this.imageIcons = new ImageList(this.components);
+			this.formContextMenu = new ContextMenuStrip(this.components);
+			this.copyToMemoryMenuItem = new ToolStripMenuItem();
+			this.copyRowMenuItem = new ToolStripMenuItem();
+			this.listToExcelMenuItem = new ToolStripMenuItem();
+			this.overviewToExcelMenuItem = new ToolStripMenuItem();
+			this.excelWithInfoMenuItem = new ToolStripMenuItem();
+			this.excelHyperlinkMenuItem = new ToolStripMenuItem();
+			this.excelLeftMenuItem = new ToolStripMenuItem();
+			this.excelRightMenuItem = new ToolStripMenuItem();
+			this.closeMenuItem = new ToolStripMenuItem();
+			this.clearReferencesMenuItem = new ToolStripMenuItem();
+			this.menuCopyItem = new ToolStripMenuItem();
+			this.clearRemarksMenuItem = new ToolStripMenuItem();
+			this.replaceNamesMenuItem = new ToolStripMenuItem();
+			this.photoFolderMenuItem = new ToolStripMenuItem();
+			this.tabControl = new TabControlEX();
+			this.measurementsTab = new TabPageEX();
+			this.objectList = new OAKControls.OAKListView();
+			this.CodeColumn = new ColumnHeader();
+			this.ColumnName = new ColumnHeader();
+			this.ColumnDetail1 = new ColumnHeader();
+			this.ColumnDeckLoose = new ColumnHeader();
+			this.ColumnDetail2 = new ColumnHeader();
+			this.ColumnDetail3 = new ColumnHeader();
+			this.ColumnDetail4 = new ColumnHeader();
+			this.ColumnDetail5 = new ColumnHeader();
+			this.ColumnDetail6 = new ColumnHeader();
+			this.ColumnDetail7 = new ColumnHeader();
+			this.ColumnPart = new ColumnHeader();
+			this.ColumnStatus = new ColumnHeader();
+			this.CardNumberColumn = new ColumnHeader();
+			this.HeaderDatum = new ColumnHeader();
+			this.HeaderNaam = new ColumnHeader();
+			this.stateImages = new ImageList(this.components);
+			this.ExtraTabPage = new TabPageEX();
+			this.MainSplit = new SplitContainer();
+			this.itemList = new OAKControls.OAKListView();
+			this.DetailCodeColumn = new ColumnHeader();
+			this.DetailNameColumn = new ColumnHeader();
+			this.ColumnMeeting = new ColumnHeader();
+			this.ColumnObjectRef = new ColumnHeader();
+			this.colClient = new ColumnHeader();
+			this.ColumnItemCode = new ColumnHeader();
+			this.colPriority = new ColumnHeader();
+			this.colCategory = new ColumnHeader();
+			this.colSeverity = new ColumnHeader();
+			this.TypeColumn = new ColumnHeader();
+			this.ColumnValueKind = new ColumnHeader();
+			this.ColumnAmount = new ColumnHeader();
+			this.ColumnUnit = new ColumnHeader();
+			this.ColumnRemark = new ColumnHeader();
+			this.colRank = new ColumnHeader();
+			this.colSource = new ColumnHeader();
+			this.colExploitation = new ColumnHeader();
+			this.colDeviationCode = new ColumnHeader();
+			this.colAverage = new ColumnHeader();
+			this.colSerialCode = new ColumnHeader();
+			this.colValueHigh = new ColumnHeader();
+			this.colYearCode = new ColumnHeader();
+			this.ColumnPeriod = new ColumnHeader();
+			this.ColumnLabel = new ColumnHeader();
+			this.colSortValue = new ColumnHeader();
+			this.CountColumn = new ColumnHeader();
+			this.colSlotOne = new ColumnHeader();
+			this.colMinValue = new ColumnHeader();
+			this.colSlotThree = new ColumnHeader();
+			this.colSlotFour = new ColumnHeader();
+			this.colInfo1 = new ColumnHeader();
+			this.colInfo2 = new ColumnHeader();
+			this.colInfo3 = new ColumnHeader();
+			this.DepartmentColumn = new ColumnHeader();
+			this.ObjectNuColumn = new ColumnHeader();
+			this.ObjVrijcodeColumn = new ColumnHeader();
+			this.elementContextMenu = new ContextMenuStrip(this.components);
+			this.filterMenuItem = new ToolStripMenuItem();
+			this.refreshMenuItem = new ToolStripMenuItem();
+			this.filterMenuItem2 = new ToolStripMenuItem();
+			this.layoutMenuItem = new ToolStripMenuItem();
+			this.printSeparator2 = new ToolStripSeparator();
+			this.printStockMenuItem = new ToolStripMenuItem();
+			this.printWeekStatementMenuItem = new ToolStripMenuItem();
+			this.elementToExcelMenuItem = new ToolStripMenuItem();
+			this.printSeparator3 = new ToolStripSeparator();
+			this.printFileMenuItem = new ToolStripMenuItem();
+			this.elementSpecialFunctionMenuItem = new ToolStripMenuItem();
+			this.contextSeparator = new ToolStripSeparator();
+			this.openMenuItem = new ToolStripMenuItem();
+			this.reportMenuItem = new ToolStripMenuItem();
+			this.unsortMenuItem = new ToolStripMenuItem();
+			this.fourthSeparator = new ToolStripSeparator();
+			this.copyMenuItem2 = new ToolStripMenuItem();
+			this.addElementMenuItem = new ToolStripMenuItem();
+			this.removeElementMenuItem = new ToolStripMenuItem();
+			this.pasteMenuItem = new ToolStripMenuItem();
+			this.overviewMenuItem = new ToolStripMenuItem();
+			this.statisticsMenuItem = new ToolStripMenuItem();
+			this.navigationMenuItem = new ToolStripMenuItem();
+			this.firstSeparator2 = new ToolStripSeparator();
+			this.conditionMenu = new ToolStripMenuItem();
+			this.ToggleOneItem = new ToolStripMenuItem();
+			this.ToggleThreeItem = new ToolStripMenuItem();
+			this.ToggleTwoItem = new ToolStripMenuItem();
+			this.addRemoveElementMenuItem = new ToolStripMenuItem();
+			this.deviationClassMenuItem = new ToolStripMenuItem();
+			this.mountingYearMenuItem = new ToolStripMenuItem();
+			this.secondSeparator2 = new ToolStripSeparator();
+			this.editMenuItem = new ToolStripMenuItem();
+			this.selectImageMenuItem = new ToolStripMenuItem();
+			this.copyImageMenuItem = new ToolStripMenuItem();
+			this.stockSeparator = new ToolStripSeparator();
+			this.stockListMenu = new ToolStripMenuItem();
+			this.addStockElementMenuItem = new ToolStripMenuItem();
+			this.removeStockElementMenuItem = new ToolStripMenuItem();
+			this.stockSeparator2 = new ToolStripSeparator();
+			this.IncludeExtraOption = new ToolStripMenuItem();
+			this.extraSeparator = new ToolStripSeparator();
+			this.fetchMarkingMenuItem = new ToolStripMenuItem();
+			this.printMenuItem2 = new ToolStripMenuItem();
+			this.toggleSerialMenuItem = new ToolStripMenuItem();
+			this.DetailSplit = new SplitContainer();
+			this.ArticleListView = new OAKControls.OAKListView();
+			this.ArticlePartColumn = new ColumnHeader();
+			this.ArticleCountColumn = new ColumnHeader();
+			this.ArticlePriceColumn = new ColumnHeader();
+			this.ArticleLocationColumn = new ColumnHeader();
+			this.ArticleTextColumn = new ColumnHeader();
+			this.ArticleWorkTypeColumn = new ColumnHeader();
+			this.ArticleSpecColumn = new ColumnHeader();
+			this.gridContextMenu = new ContextMenuStrip(this.components);
+			this.editArticleMenuItem = new ToolStripMenuItem();
+			this.DetailList = new ListView();
+			this.ColumnItemName = new ColumnHeader();
+			this.ColumnRefA = new ColumnHeader();
+			this.ColumnRemark2 = new ColumnHeader();
+			this.ColumnValueA = new ColumnHeader();
+			this.ColumnRefB = new ColumnHeader();
+			this.ColumnValueB = new ColumnHeader();
+			this.ColumnGroupCode = new ColumnHeader();
+			this.ColumnNorm = new ColumnHeader();
+			this.ColumnMaxValue = new ColumnHeader();
+			this.ColumnMinValue = new ColumnHeader();
+			this.ColumnStatus2 = new ColumnHeader();
+			this.ColumnEvaluation = new ColumnHeader();
+			this.Column232 = new ColumnHeader();
+			this.Column234 = new ColumnHeader();
+			this.Column236 = new ColumnHeader();
+			this.editContextMenu = new ContextMenuStrip(this.components);
+			this.changeImageMenuItem = new ToolStripMenuItem();
+			this.changeButtonMenuItem = new ToolStripMenuItem();
+			this.editSeparator = new ToolStripSeparator();
+			this.removeImageMenuItem2 = new ToolStripMenuItem();
+			this.editSeparator2 = new ToolStripSeparator();
+			this.goToPhotoMenuItem = new ToolStripMenuItem();
+			this.detailTab = new TabPageEX();
+			this.lblSelectedTitle = new GroupBox();
+			this.lblStatus = new Label();
+			this.lblName = new Label();
+			this.lblCategory = new Label();
+			this.lblDate = new Label();
+			this.lblAggregate = new Label();
+			this.lblSize = new Label();
+			this.lblAuthor = new Label();
+			this.lblQuality = new Label();
+			this.lblDeviationClass = new Label();
+			this.ContextListView = new ListView();
+			this.ContextColumn1 = new ColumnHeader();
+			this.ContextColumn2 = new ColumnHeader();
+			this.ContextColumn3 = new ColumnHeader();
+			this.ContextColumn4 = new ColumnHeader();
+			this.ContextColumn5 = new ColumnHeader();
+			this.ContextColumn6 = new ColumnHeader();
+			this.ContextColumn7 = new ColumnHeader();
+			this.ContextColumn8 = new ColumnHeader();
+			this.ContextColumn9 = new ColumnHeader();
+			this.ContextContainerColumn = new ColumnHeader();
+			this.ContextPriceColumn = new ColumnHeader();
+			this.itemContextMenu = new ContextMenuStrip(this.components);
+			this.copyItemMenuItem = new ToolStripMenuItem();
+			this.itemToExcelMenuItem = new ToolStripMenuItem();
+			this.picturePreview = new PictureBox();
+			this.chartTab = new TabPageEX();
+			this.chartPanel = new Panel();
+			this.expandPicture = new PictureBox();
+			this.smallChartsPanel = new FlowLayoutPanel();
+			this.statusLabel4 = new Label();
+			this.chart = new Chart();
+			this.chartContextMenu = new ContextMenuStrip(this.components);
+			this.printChartMenuItem = new ToolStripMenuItem();
+			this.betterResultList = new BetterListView();
+			this.resultTmsColumn = new BetterListViewColumnHeader();
+			this.resultCodeColumn = new BetterListViewColumnHeader();
+			this.resultElementColumn = new BetterListViewColumnHeader();
+			this.resultChartColumn = new BetterListViewColumnHeader();
+			this.resultValueColumn = new BetterListViewColumnHeader();
+			this.SaveDialog = new SaveFileDialog();
+			this.PhotoCaption1 = new Label();
+			this.PhotoCaption2 = new Label();
+			this.PhotoCaption3 = new Label();
+			this.PhotoCaption4 = new Label();
+			this.colorDialog = new ColorDialog();
+			this.openFileDialog = new OpenFileDialog();
+			this.statusStrip = new StatusStrip();
+			this.customerLabel = new ToolStripStatusLabel();
+			this.userLabel = new ToolStripStatusLabel();
+			this.statusLabel = new ToolStripStatusLabel();
+			this.statusLabel2 = new ToolStripStatusLabel();
+			this.tableIdLabel = new ToolStripStatusLabel();
+			this.statusLabel3 = new ToolStripStatusLabel();
+			this.PhotoGroup = new GroupBox();
+			this.SecondValueLabel = new Label();
+			this.FirstValueLabel = new Label();
+			this.DetailListView = new ListView();
+			this.DetailNameHeader = new ColumnHeader();
+			this.DetailMergeHeader = new ColumnHeader();
+			this.DetailIndexHeader = new ColumnHeader();
+			this.bulkContextMenu = new ContextMenuStrip(this.components);
+			this.editMenuItem2 = new ToolStripMenuItem();
+			this.deleteMenuItem = new ToolStripMenuItem();
+			this.copyMenuItem = new ToolStripMenuItem();
+			this.bulkStatusMenuItem = new ToolStripMenuItem();
+			this.firstSeparator = new ToolStripSeparator();
+			this.deleteMenuItem2 = new ToolStripMenuItem();
+			this.archiveMenuItem2 = new ToolStripMenuItem();
+			this.helpMenuItem = new ToolStripMenuItem();
+			this.exportMenuItem = new ToolStripMenuItem();
+			this.copyWithMeasurementsMenuItem = new ToolStripMenuItem();
+			this.secondSeparator = new ToolStripSeparator();
+			this.printMenuItem = new ToolStripMenuItem();
+			this.takeOverActualMenuItem = new ToolStripMenuItem();
+			this.takeOverDefaultMenuItem = new ToolStripMenuItem();
+			this.importMenuItem = new ToolStripMenuItem();
+			this.archiveMenuItem = new ToolStripMenuItem();
+			this.bulkSeparator3 = new ToolStripSeparator();
+			this.toggleBulkMenuItem = new ToolStripMenuItem();
+			this.ThirdValueLabel = new Label();
+			this.ActiveLabel = new Label();
+			this.TableLabel = new Label();
+			this.timer = new Timer(this.components);
+			this.countLabel = new Label();
+			this.StatusLabel = new Label();
+			this.toolTip = new ToolTip(this.components);
+			this.infoButton = new Button();
+			this.logoPicture = new PictureBox();
+			this.ClearImage = new PictureBox();
+			this.formMenu = new ContextMenuStrip(this.components);
+			this.SearchGroup = new GroupBox();
+			this.SelectionLabel = new Label();
+			this.NewMeasurementLabel = new Label();
+			this.NewElementLabel = new Label();
+			this.NewDescriptionLabel = new Label();
+			this.NewDeviationLabel = new Label();
+			this.NewReferenceLabel = new Label();
+			this.NewLocationLabel = new Label();
+			this.NewTableLabel = new Label();
+			this.DetailField4 = new Label();
+			this.DetailField1 = new Label();
+			this.NewPriceLabel = new Label();
+			this.DetailField2 = new Label();
+			this.DetailField3 = new Label();
+			this.DetailField5 = new Label();
+			this.DetailField6 = new Label();
+			this.DetailField7 = new Label();
+			this.mobilizeLabel = new Label();
+			this.scopeLabel = new Label();
+			this.remarkLabel = new Label();
+			this.cscopeLabel = new Label();
+			this.StatusLabel2 = new Label();
+			this.backgroundWorker = new BackgroundWorker();
+			this.toggleImages = new ImageList(this.components);
+			this.tinyLogoPicture = new PictureBox();
+			this.statusPicture = new PictureBox();
+			this.correctedPicture = new PictureBox();
+			this.PreviewImage = new PictureBox();
+			this.uncorrectedPicture = new PictureBox();
+			this.contextMenu.SuspendLayout();
+			this.imageContextMenu.SuspendLayout();
+			this.ResultsGroup.SuspendLayout();
+			this.DetailsGroup.SuspendLayout();
+			this.EditGroup.SuspendLayout();
+			((ISupportInitialize)this.WaitImage).BeginInit();
+			this.progressGroup.SuspendLayout();
+			this.formContextMenu.SuspendLayout();
+			this.tabControl.SuspendLayout();
+			this.measurementsTab.SuspendLayout();
+			this.ExtraTabPage.SuspendLayout();
+			this.MainSplit.Panel1.SuspendLayout();
+			this.MainSplit.Panel2.SuspendLayout();
+			((ISupportInitialize)this.MainSplit).BeginInit();
+			this.MainSplit.SuspendLayout();
+			this.elementContextMenu.SuspendLayout();
+			this.DetailSplit.Panel1.SuspendLayout();
+			this.DetailSplit.Panel2.SuspendLayout();
+			((ISupportInitialize)this.DetailSplit).BeginInit();
+			this.DetailSplit.SuspendLayout();
+			this.gridContextMenu.SuspendLayout();
+			this.editContextMenu.SuspendLayout();
+			this.detailTab.SuspendLayout();
+			this.lblSelectedTitle.SuspendLayout();
+			this.itemContextMenu.SuspendLayout();
+			((ISupportInitialize)this.picturePreview).BeginInit();
+			this.chartTab.SuspendLayout();
+			this.chartPanel.SuspendLayout();
+			((ISupportInitialize)this.expandPicture).BeginInit();
+			((ISupportInitialize)this.chart).BeginInit();
+			this.chartContextMenu.SuspendLayout();
+			((ISupportInitialize)this.betterResultList).BeginInit();
+			this.statusStrip.SuspendLayout();
+			this.PhotoGroup.SuspendLayout();
+			this.bulkContextMenu.SuspendLayout();
+			((ISupportInitialize)this.logoPicture).BeginInit();
+			((ISupportInitialize)this.ClearImage).BeginInit();
+			this.SearchGroup.SuspendLayout();
+			((ISupportInitialize)this.tinyLogoPicture).BeginInit();
+			((ISupportInitialize)this.statusPicture).BeginInit();
+			((ISupportInitialize)this.correctedPicture).BeginInit();
+			((ISupportInitialize)this.PreviewImage).BeginInit();
+			((ISupportInitialize)this.uncorrectedPicture).BeginInit();
+			base.SuspendLayout();
+			this.contextMenu.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.contextMenu.ImageScalingSize = new Size(24, 24);
+			this.contextMenu.Items.AddRange(new ToolStripItem[]{
+			this.saveMenuItem,
+			this.reportMenu,
+			this.mergeSeparator,
+			this.mergeLocationsMenuItem,
+			this.historyMenuItem});
+			this.contextMenu.Name = "editGSCtms";
+			this.contextMenu.Size = new Size(144, 98);
+			this.contextMenu.Opening += new CancelEventHandler(this.UpdateMenuVisibility2);
+			this.saveMenuItem.Name = "opslaanCtms";
+			this.saveMenuItem.Size = new Size(143, 22);
+			this.saveMenuItem.Text = "opslaan";
+			this.saveMenuItem.Click += new EventHandler(this.OnTabSelected);
+			this.reportMenu.DropDownItems.AddRange(new ToolStripItem[]{
+			this.printMeasurementMenuItem,
+			this.printElementMenuItem,
+			this.printContainerMenuItem,
+			this.printStockListMenuItem,
+			this.menuPrintItem,
+			this.exportListMenuItem,
+			this.printSeparator,
+			this.specialFunctionsMenuItem});
+			this.reportMenu.Name = "afdrukkenCtms";
+			this.reportMenu.Size = new Size(143, 22);
+			this.reportMenu.Text = "afdrukken";
+			this.printMeasurementMenuItem.Name = "afdrukkenMetingCtms";
+			this.printMeasurementMenuItem.Size = new Size(197, 22);
+			this.printMeasurementMenuItem.Text = "geselecteerde meting";
+			this.printMeasurementMenuItem.Click += new EventHandler(this.OnSelectReportClick);
+			this.printElementMenuItem.Name = "afdrukkenGebreekCtms";
+			this.printElementMenuItem.Size = new Size(197, 22);
+			this.printElementMenuItem.Text = "geselecteerd structuurelement";
+			this.printElementMenuItem.Click += new EventHandler(this.OnSelectMapReportClick);
+			this.printContainerMenuItem.Name = "afdrukkenContainerCtms";
+			this.printContainerMenuItem.Size = new Size(197, 22);
+			this.printContainerMenuItem.Text = "container";
+			this.printContainerMenuItem.Click += new EventHandler(this.ShowReportSelector);
+			this.printStockListMenuItem.Name = "afdrukkenVoorraadCtms";
+			this.printStockListMenuItem.Size = new Size(197, 22);
+			this.printStockListMenuItem.Text = "voorraadlijst";
+			this.printStockListMenuItem.Click += new EventHandler(this.OnSelectReportClick2);
+			this.menuPrintItem.Name = "afdrukkenCondweekstaatCtms";
+			this.menuPrintItem.Size = new Size(197, 22);
+			this.menuPrintItem.Text = "conditieweekstaat";
+			this.menuPrintItem.Click += new EventHandler(this.OnPrintReport);
+			this.exportListMenuItem.DropDownItems.AddRange(new ToolStripItem[]{
+			this.exportAllMeasurementsMenuItem,
+			this.exportAllElementsMenuItem,
+			this.exportSelectedMeasurementsMenuItem,
+			this.exportSelectedElementsMenuItem,
+			this.gridMenuItem});
+			this.exportListMenuItem.Name = "afdrukkenLijstCtms";
+			this.exportListMenuItem.Size = new Size(197, 22);
+			this.exportListMenuItem.Text = "lijstweergave naar Excel";
+			this.exportAllMeasurementsMenuItem.Name = "alleMetingenCtms";
+			this.exportAllMeasurementsMenuItem.Size = new Size(227, 22);
+			this.exportAllMeasurementsMenuItem.Text = "alle metingen (deze container)";
+			this.exportAllMeasurementsMenuItem.Click += new EventHandler(this.OnStartReport);
+			this.exportAllElementsMenuItem.Name = "alleGebrekenCtms";
+			this.exportAllElementsMenuItem.Size = new Size(227, 22);
+			this.exportAllElementsMenuItem.Text = "alle structuurelementen (deze cont.)";
+			this.exportAllElementsMenuItem.Click += new EventHandler(this.ShowReport);
+			this.exportSelectedMeasurementsMenuItem.Name = "geselecteerdeMetingenCtms";
+			this.exportSelectedMeasurementsMenuItem.Size = new Size(227, 22);
+			this.exportSelectedMeasurementsMenuItem.Text = "geselecteerde metingen";
+			this.exportSelectedMeasurementsMenuItem.Click += new EventHandler(this.FilterSelectedItems);
+			this.exportSelectedElementsMenuItem.Name = "geselecteerdeGebrekenCtms";
+			this.exportSelectedElementsMenuItem.Size = new Size(227, 22);
+			this.exportSelectedElementsMenuItem.Text = "geselecteerde structuurel.";
+			this.exportSelectedElementsMenuItem.Click += new EventHandler(this.ShowKnelpuntReport);
+			this.gridMenuItem.Name = "MetingenNamelijstCtms";
+			this.gridMenuItem.Size = new Size(227, 22);
+			this.gridMenuItem.Text = "metingen (huidige namenlijst)";
+			this.gridMenuItem.Click += new EventHandler(this.ShowStockCounts);
+			this.printSeparator.Name = "tsAfdrukken";
+			this.printSeparator.Size = new Size(194, 6);
+			this.specialFunctionsMenuItem.Name = "specialefunctiesCtms";
+			this.specialFunctionsMenuItem.Size = new Size(197, 22);
+			this.specialFunctionsMenuItem.Text = "speciale functies";
+			this.specialFunctionsMenuItem.Click += new EventHandler(this.ShowPrintMenu);
+			this.mergeSeparator.Name = "tsLS";
+			this.mergeSeparator.Size = new Size(140, 6);
+			this.mergeLocationsMenuItem.Name = "lokSamenvoegenCtms";
+			this.mergeLocationsMenuItem.Size = new Size(143, 22);
+			this.mergeLocationsMenuItem.Text = "Lok. samenvoegen";
+			this.mergeLocationsMenuItem.Click += new EventHandler(this.OnFilterClick);
+			this.historyMenuItem.DropDownItems.AddRange(new ToolStripItem[]{
+			this.createBulkMenuItem,
+			this.bulkSeparator1,
+			this.printMenuItem3,
+			this.checkBulkMenuItem,
+			this.bulkSeparator2,
+			this.changeBulkMenuItem,
+			this.deleteBulkMenuItem,
+			this.recallBulkMenuItem});
+			this.historyMenuItem.Name = "bulkbewerkingenCtms";
+			this.historyMenuItem.Size = new Size(143, 22);
+			this.historyMenuItem.Text = "bulk-bewerkingen";
+			this.createBulkMenuItem.Name = "bulkbewerkenCtms";
+			this.createBulkMenuItem.Size = new Size(218, 22);
+			this.createBulkMenuItem.Text = "bulk-bewerking aanmaken";
+			this.createBulkMenuItem.Click += new EventHandler(this.OpenFilterDialog);
+			this.bulkSeparator1.Name = "toolStripSeparator13";
+			this.bulkSeparator1.Size = new Size(215, 6);
+			this.printMenuItem3.Name = "bulkmetingtoevoegenCtms";
+			this.printMenuItem3.Size = new Size(218, 22);
+			this.printMenuItem3.Text = "bulk-meting toevoegen";
+			this.printMenuItem3.Click += new EventHandler(this.ExportSelectedClick);
+			this.checkBulkMenuItem.Name = "chkbulkmetingCtms";
+			this.checkBulkMenuItem.Size = new Size(218, 22);
+			this.checkBulkMenuItem.Text = "check bulk-meting";
+			this.checkBulkMenuItem.Click += new EventHandler(this.ImportClick);
+			this.bulkSeparator2.Name = "tsBulk2";
+			this.bulkSeparator2.Size = new Size(215, 6);
+			this.changeBulkMenuItem.Name = "bulkwijzigenCtms";
+			this.changeBulkMenuItem.Size = new Size(218, 22);
+			this.changeBulkMenuItem.Text = "bulk-meting wijzigen";
+			this.changeBulkMenuItem.Click += new EventHandler(this.ShowActiveMeasurementsClick);
+			this.deleteBulkMenuItem.Name = "bulkverwijderenCtms";
+			this.deleteBulkMenuItem.Size = new Size(218, 22);
+			this.deleteBulkMenuItem.Text = "bulk-meting verwijderen";
+			this.deleteBulkMenuItem.Click += new EventHandler(this.DeleteCardClick);
+			this.recallBulkMenuItem.Name = "bulkoproepenCtms";
+			this.recallBulkMenuItem.Size = new Size(218, 22);
+			this.recallBulkMenuItem.Text = "bulk-bewerking oproepen";
+			this.recallBulkMenuItem.Click += new EventHandler(this.CopyCardClick);
+			this.lblPath.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.lblPath.AutoSize = true;
+			this.lblPath.ForeColor = SystemColors.Desktop;
+			this.lblPath.Location = new Point(673, 312);
+			this.lblPath.Name = "aantalWlbl";
+			this.lblPath.Size = new Size(49, 13);
+			this.lblPath.TabIndex = 45;
+			this.lblPath.Text = "aantal: ";
+			this.imageContextMenu.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.imageContextMenu.ImageScalingSize = new Size(24, 24);
+			this.imageContextMenu.Items.AddRange(new ToolStripItem[]{
+			this.removeImageMenuItem});
+			this.imageContextMenu.Name = "afbeeldingmenu";
+			this.imageContextMenu.Size = new Size(188, 26);
+			this.removeImageMenuItem.Name = "verwijderAfbeeldingMenuItem";
+			this.removeImageMenuItem.Size = new Size(187, 22);
+			this.removeImageMenuItem.Text = "verwijder afbeelding";
+			this.removeImageMenuItem.Click += new EventHandler(this.OpenSelectedFile);
+			this.ObjectLabel7.AutoSize = true;
+			this.ObjectLabel7.Location = new Point(6, 147);
+			this.ObjectLabel7.Name = "labelWaarde9";
+			this.ObjectLabel7.Size = new Size(54, 13);
+			this.ObjectLabel7.TabIndex = 14;
+			this.ObjectLabel7.Text = "labelnaam9";
+			this.ObjectLabel6.AutoSize = true;
+			this.ObjectLabel6.Location = new Point(6, 126);
+			this.ObjectLabel6.Name = "labelWaarde8";
+			this.ObjectLabel6.Size = new Size(29, 13);
+			this.ObjectLabel6.TabIndex = 13;
+			this.ObjectLabel6.Text = "nr.8:";
+			this.ObjectLabel5.AutoSize = true;
+			this.ObjectLabel5.Location = new Point(6, 105);
+			this.ObjectLabel5.Name = "labelWaarde7";
+			this.ObjectLabel5.Size = new Size(68, 13);
+			this.ObjectLabel5.TabIndex = 12;
+			this.ObjectLabel5.Text = "labelnaam 7";
+			this.ObjectLabel4.AutoSize = true;
+			this.ObjectLabel4.Location = new Point(6, 84);
+			this.ObjectLabel4.Name = "labelWaarde6";
+			this.ObjectLabel4.Size = new Size(63, 13);
+			this.ObjectLabel4.TabIndex = 11;
+			this.ObjectLabel4.Text = "labelnaam 6";
+			this.ObjectLabel3.AutoSize = true;
+			this.ObjectLabel3.Location = new Point(6, 63);
+			this.ObjectLabel3.Name = "labelWaarde5";
+			this.ObjectLabel3.Size = new Size(24, 13);
+			this.ObjectLabel3.TabIndex = 10;
+			this.ObjectLabel3.Text = "nr.5:";
+			this.ObjectLabel2.AutoSize = true;
+			this.ObjectLabel2.Location = new Point(6, 42);
+			this.ObjectLabel2.Name = "labelWaarde4";
+			this.ObjectLabel2.Size = new Size(60, 13);
+			this.ObjectLabel2.TabIndex = 9;
+			this.ObjectLabel2.Text = "labelnaam 4";
+			this.ObjectLabel1.AutoSize = true;
+			this.ObjectLabel1.Location = new Point(6, 21);
+			this.ObjectLabel1.Name = "labelWaarde3";
+			this.ObjectLabel1.Size = new Size(73, 13);
+			this.ObjectLabel1.TabIndex = 8;
+			this.ObjectLabel1.Text = "labelnaam nr.3";
+			this.FieldValue2.AutoSize = true;
+			this.FieldValue2.Location = new Point(89, 147);
+			this.FieldValue2.Name = "labelWaardeValue9";
+			this.FieldValue2.Size = new Size(28, 13);
+			this.FieldValue2.TabIndex = 35;
+			this.FieldValue2.Text = "       ";
+			this.FieldValue1.AutoSize = true;
+			this.FieldValue1.Location = new Point(89, 126);
+			this.FieldValue1.Name = "labelWaardeValue8";
+			this.FieldValue1.Size = new Size(28, 13);
+			this.FieldValue1.TabIndex = 34;
+			this.FieldValue1.Text = "       ";
+			this.FieldValue3.AutoSize = true;
+			this.FieldValue3.Location = new Point(89, 105);
+			this.FieldValue3.Name = "labelWaardeValue7";
+			this.FieldValue3.Size = new Size(34, 13);
+			this.FieldValue3.TabIndex = 33;
+			this.FieldValue3.Text = "       ";
+			this.FieldValue4.AutoSize = true;
+			this.FieldValue4.Location = new Point(89, 84);
+			this.FieldValue4.Name = "labelWaardeValue6";
+			this.FieldValue4.Size = new Size(34, 13);
+			this.FieldValue4.TabIndex = 32;
+			this.FieldValue4.Text = "       ";
+			this.FieldValue5.AutoSize = true;
+			this.FieldValue5.Location = new Point(89, 63);
+			this.FieldValue5.Name = "labelWaardeValue5";
+			this.FieldValue5.Size = new Size(34, 13);
+			this.FieldValue5.TabIndex = 31;
+			this.FieldValue5.Text = "       ";
+			this.FieldValue6.AutoSize = true;
+			this.FieldValue6.Location = new Point(89, 42);
+			this.FieldValue6.Name = "labelWaardeValue4";
+			this.FieldValue6.Size = new Size(34, 13);
+			this.FieldValue6.TabIndex = 30;
+			this.FieldValue6.Text = "       ";
+			this.FieldValue7.AutoSize = true;
+			this.FieldValue7.Location = new Point(89, 21);
+			this.FieldValue7.Name = "labelWaardeValue3";
+			this.FieldValue7.Size = new Size(34, 13);
+			this.FieldValue7.TabIndex = 29;
+			this.FieldValue7.Text = "       ";
+			this.FieldDescription2.AutoSize = true;
+			this.FieldDescription2.Location = new Point(124, 147);
+			this.FieldDescription2.Name = "labelWaardeNumber9";
+			this.FieldDescription2.Size = new Size(32, 13);
+			this.FieldDescription2.TabIndex = 44;
+			this.FieldDescription2.Text = "nr.10";
+			this.FieldDescription1.AutoSize = true;
+			this.FieldDescription1.Location = new Point(124, 126);
+			this.FieldDescription1.Name = "labelWaardeNumber8";
+			this.FieldDescription1.Size = new Size(32, 13);
+			this.FieldDescription1.TabIndex = 43;
+			this.FieldDescription1.Text = "nr.9";
+			this.FieldDescription3.AutoSize = true;
+			this.FieldDescription3.Location = new Point(124, 105);
+			this.FieldDescription3.Name = "labelWaardeNumber7";
+			this.FieldDescription3.Size = new Size(38, 13);
+			this.FieldDescription3.TabIndex = 42;
+			this.FieldDescription3.Text = "nr.12";
+			this.FieldDescription4.AutoSize = true;
+			this.FieldDescription4.Location = new Point(124, 84);
+			this.FieldDescription4.Name = "labelWaardeNumber6";
+			this.FieldDescription4.Size = new Size(38, 13);
+			this.FieldDescription4.TabIndex = 41;
+			this.FieldDescription4.Text = "nr.11";
+			this.FieldDescription5.AutoSize = true;
+			this.FieldDescription5.Location = new Point(124, 63);
+			this.FieldDescription5.Name = "labelWaardeNumber5";
+			this.FieldDescription5.Size = new Size(38, 13);
+			this.FieldDescription5.TabIndex = 40;
+			this.FieldDescription5.Text = "nr.14";
+			this.FieldDescription6.AutoSize = true;
+			this.FieldDescription6.Location = new Point(124, 42);
+			this.FieldDescription6.Name = "labelWaardeNumber4";
+			this.FieldDescription6.Size = new Size(38, 13);
+			this.FieldDescription6.TabIndex = 39;
+			this.FieldDescription6.Text = "nr.13";
+			this.FieldDescription7.AutoSize = true;
+			this.FieldDescription7.Location = new Point(124, 21);
+			this.FieldDescription7.Name = "labelWaardeNumber3";
+			this.FieldDescription7.Size = new Size(38, 13);
+			this.FieldDescription7.TabIndex = 38;
+			this.FieldDescription7.Text = "nr.16";
+			this.ResultsGroup.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.ResultsGroup.Controls.Add(this.ObjectLabel1);
+			this.ResultsGroup.Controls.Add(this.ObjectLabel2);
+			this.ResultsGroup.Controls.Add(this.ObjectLabel3);
+			this.ResultsGroup.Controls.Add(this.ObjectLabel4);
+			this.ResultsGroup.Controls.Add(this.ObjectLabel5);
+			this.ResultsGroup.Controls.Add(this.ObjectLabel6);
+			this.ResultsGroup.Controls.Add(this.ObjectLabel7);
+			this.ResultsGroup.Controls.Add(this.FieldValue7);
+			this.ResultsGroup.Controls.Add(this.FieldValue6);
+			this.ResultsGroup.Controls.Add(this.FieldValue5);
+			this.ResultsGroup.Controls.Add(this.FieldValue4);
+			this.ResultsGroup.Controls.Add(this.FieldDescription2);
+			this.ResultsGroup.Controls.Add(this.FieldValue3);
+			this.ResultsGroup.Controls.Add(this.FieldDescription1);
+			this.ResultsGroup.Controls.Add(this.FieldValue1);
+			this.ResultsGroup.Controls.Add(this.FieldDescription3);
+			this.ResultsGroup.Controls.Add(this.FieldValue2);
+			this.ResultsGroup.Controls.Add(this.FieldDescription4);
+			this.ResultsGroup.Controls.Add(this.FieldDescription7);
+			this.ResultsGroup.Controls.Add(this.FieldDescription5);
+			this.ResultsGroup.Controls.Add(this.FieldDescription6);
+			this.ResultsGroup.Location = new Point(308, 497);
+			this.ResultsGroup.Name = "labelWaarde";
+			this.ResultsGroup.Size = new Size(290, 182);
+			this.ResultsGroup.TabIndex = 56;
+			this.ResultsGroup.TabStop = false;
+			this.ResultsGroup.Text = "waarde";
+			this.ResultsGroup.Visible = false;
+			this.DetailsGroup.Controls.Add(this.SumOther);
+			this.DetailsGroup.Controls.Add(this.SumRed);
+			this.DetailsGroup.Controls.Add(this.NewValueLabel1);
+			this.DetailsGroup.Controls.Add(this.NewValueLabel2);
+			this.DetailsGroup.Controls.Add(this.NewValueLabel3);
+			this.DetailsGroup.Controls.Add(this.NewValueLabel4);
+			this.DetailsGroup.Controls.Add(this.TotalCount);
+			this.DetailsGroup.Controls.Add(this.SumTotal);
+			this.DetailsGroup.Controls.Add(this.OtherCount);
+			this.DetailsGroup.Controls.Add(this.RedCount);
+			this.DetailsGroup.Location = new Point(516, 12);
+			this.DetailsGroup.Name = "bewerkButton";
+			this.DetailsGroup.Size = new Size(185, 116);
+			this.DetailsGroup.TabIndex = 58;
+			this.DetailsGroup.TabStop = false;
+			this.DetailsGroup.Text = "ingevoerde waarden";
+			this.DetailsGroup.Visible = false;
+			this.SumOther.ForeColor = Color.Blue;
+			this.SumOther.Location = new Point(140, 42);
+			this.SumOther.Name = "labelNieuwtot";
+			this.SumOther.Size = new Size(37, 13);
+			this.SumOther.TabIndex = 56;
+			this.SumOther.Text = "tot";
+			this.SumOther.TextAlign = ContentAlignment.TopRight;
+			this.SumRed.ForeColor = Color.Red;
+			this.SumRed.Location = new Point(140, 63);
+			this.SumRed.Name = "labelNieuwtot2";
+			this.SumRed.Size = new Size(37, 13);
+			this.SumRed.TabIndex = 57;
+			this.SumRed.Text = "tot";
+			this.SumRed.TextAlign = ContentAlignment.TopRight;
+			this.NewValueLabel1.AutoSize = true;
+			this.NewValueLabel1.Location = new Point(6, 21);
+			this.NewValueLabel1.Name = "labelNieuw1";
+			this.NewValueLabel1.Size = new Size(52, 13);
+			this.NewValueLabel1.TabIndex = 45;
+			this.NewValueLabel1.Text = "uitslag: min";
+			this.NewValueLabel2.AutoSize = true;
+			this.NewValueLabel2.Location = new Point(114, 21);
+			this.NewValueLabel2.Name = "labelNieuw2";
+			this.NewValueLabel2.Size = new Size(25, 13);
+			this.NewValueLabel2.TabIndex = 46;
+			this.NewValueLabel2.Text = "max";
+			this.NewValueLabel3.AutoSize = true;
+			this.NewValueLabel3.Location = new Point(6, 42);
+			this.NewValueLabel3.Name = "labelNieuw3";
+			this.NewValueLabel3.Size = new Size(35, 13);
+			this.NewValueLabel3.TabIndex = 47;
+			this.NewValueLabel3.Text = "       ";
+			this.NewValueLabel4.AutoSize = true;
+			this.NewValueLabel4.Location = new Point(6, 63);
+			this.NewValueLabel4.Name = "labelNieuw4";
+			this.NewValueLabel4.Size = new Size(58, 13);
+			this.NewValueLabel4.TabIndex = 48;
+			this.NewValueLabel4.Text = "holte waarde";
+			this.TotalCount.Location = new Point(87, 21);
+			this.TotalCount.Name = "labelNieuw1a";
+			this.TotalCount.Size = new Size(27, 13);
+			this.TotalCount.TabIndex = 52;
+			this.TotalCount.Text = "min:";
+			this.TotalCount.TextAlign = ContentAlignment.TopRight;
+			this.SumTotal.Location = new Point(140, 21);
+			this.SumTotal.Name = "labelNieuw2a";
+			this.SumTotal.Size = new Size(37, 13);
+			this.SumTotal.TabIndex = 53;
+			this.SumTotal.Text = "schaal:";
+			this.SumTotal.TextAlign = ContentAlignment.TopRight;
+			this.OtherCount.ForeColor = Color.Blue;
+			this.OtherCount.Location = new Point(86, 42);
+			this.OtherCount.Name = "labelNieuw3a";
+			this.OtherCount.Size = new Size(28, 13);
+			this.OtherCount.TabIndex = 54;
+			this.OtherCount.Text = "max:";
+			this.OtherCount.TextAlign = ContentAlignment.TopRight;
+			this.RedCount.ForeColor = Color.Red;
+			this.RedCount.Location = new Point(83, 63);
+			this.RedCount.Name = "labelNieuw4a";
+			this.RedCount.Size = new Size(31, 13);
+			this.RedCount.TabIndex = 55;
+			this.RedCount.Text = "half:";
+			this.RedCount.TextAlign = ContentAlignment.TopRight;
+			this.searchTextBox.Location = new Point(74, 13);
+			this.searchTextBox.Name = "bewerkTextBox";
+			this.searchTextBox.Size = new Size(100, 22);
+			this.searchTextBox.TabIndex = 58;
+			this.searchTextBox.KeyDown += new KeyEventHandler(this.OnEnterKeyPressed);
+			this.searchLabel.AutoSize = true;
+			this.searchLabel.Location = new Point(6, 16);
+			this.searchLabel.Name = "bewerkLabel";
+			this.searchLabel.Size = new Size(39, 13);
+			this.searchLabel.TabIndex = 38;
+			this.searchLabel.Text = "label1";
+			this.EditGroup.Controls.Add(this.extendedFilterCheck);
+			this.EditGroup.Controls.Add(this.LoadedCheckBox);
+			this.EditGroup.Controls.Add(this.WaitImage);
+			this.EditGroup.Controls.Add(this.cancelButton);
+			this.EditGroup.Controls.Add(this.okButton);
+			this.EditGroup.Controls.Add(this.maxCountTextBox);
+			this.EditGroup.Controls.Add(this.maxCountLabel);
+			this.EditGroup.Controls.Add(this.minCountLabel);
+			this.EditGroup.Controls.Add(this.FilterStatusLabel);
+			this.EditGroup.Controls.Add(this.FilterGroupLabel);
+			this.EditGroup.Controls.Add(this.minCountTextBox);
+			this.EditGroup.Controls.Add(this.FilterCategoryLabel);
+			this.EditGroup.Controls.Add(this.FilterStatus);
+			this.EditGroup.Controls.Add(this.FilterGroup);
+			this.EditGroup.Controls.Add(this.searchTextBox);
+			this.EditGroup.Controls.Add(this.searchLabel);
+			this.EditGroup.Controls.Add(this.FilterCategory);
+			this.EditGroup.Location = new Point(55, 12);
+			this.EditGroup.Name = "bewerkGroupBox";
+			this.EditGroup.Size = new Size(452, 113);
+			this.EditGroup.TabIndex = 65;
+			this.EditGroup.TabStop = false;
+			this.EditGroup.Text = "bewerken";
+			this.EditGroup.Visible = false;
+			this.extendedFilterCheck.AutoSize = true;
+			this.extendedFilterCheck.Location = new Point(375, 40);
+			this.extendedFilterCheck.Name = "bewerkCheckBoxm";
+			this.extendedFilterCheck.RightToLeft = RightToLeft.Yes;
+			this.extendedFilterCheck.Size = new Size(71, 17);
+			this.extendedFilterCheck.TabIndex = 76;
+			this.extendedFilterCheck.Text = "mobicon";
+			this.extendedFilterCheck.UseVisualStyleBackColor = true;
+			this.extendedFilterCheck.KeyDown += new KeyEventHandler(this.OnEnterKeyPressed);
+			this.LoadedCheckBox.AutoSize = true;
+			this.LoadedCheckBox.Location = new Point(391, 15);
+			this.LoadedCheckBox.Name = "bewerkCheckBox";
+			this.LoadedCheckBox.RightToLeft = RightToLeft.Yes;
+			this.LoadedCheckBox.Size = new Size(55, 17);
+			this.LoadedCheckBox.TabIndex = 75;
+			this.LoadedCheckBox.Text = "gebruik";
+			this.LoadedCheckBox.UseVisualStyleBackColor = true;
+			this.LoadedCheckBox.KeyDown += new KeyEventHandler(this.OnEnterKeyPressed);
+			this.WaitImage.Image = ((Image)componentResourceManager.GetObject("bewerkPictureBox.Image"));
+			this.WaitImage.Location = new Point(420, 87);
+			this.WaitImage.Name = "bewerkPictureBox";
+			this.WaitImage.Size = new Size(18, 18);
+			this.WaitImage.TabIndex = 74;
+			this.WaitImage.TabStop = false;
+			this.WaitImage.Click += new EventHandler(this.EditExtendedFilter);
+			this.cancelButton.Location = new Point(99, 82);
+			this.cancelButton.Name = "bewerkButtonCancel";
+			this.cancelButton.Size = new Size(75, 23);
+			this.cancelButton.TabIndex = 72;
+			this.cancelButton.Text = "annuleren";
+			this.cancelButton.UseVisualStyleBackColor = true;
+			this.cancelButton.Click += new EventHandler(this.ResetFilters);
+			this.okButton.Location = new Point(11, 82);
+			this.okButton.Name = "bewerkButtonOK";
+			this.okButton.Size = new Size(75, 23);
+			this.okButton.TabIndex = 71;
+			this.okButton.Text = "O K";
+			this.okButton.UseVisualStyleBackColor = true;
+			this.okButton.Click += new EventHandler(this.ApplySearch);
+			this.maxCountTextBox.Location = new Point(338, 85);
+			this.maxCountTextBox.Name = "bewerkTextBox3";
+			this.maxCountTextBox.Size = new Size(31, 22);
+			this.maxCountTextBox.TabIndex = 70;
+			this.maxCountTextBox.KeyDown += new KeyEventHandler(this.OnEnterKeyPressed);
+			this.maxCountLabel.AutoSize = true;
+			this.maxCountLabel.Location = new Point(309, 88);
+			this.maxCountLabel.Name = "bewerkLabel3";
+			this.maxCountLabel.Size = new Size(24, 13);
+			this.maxCountLabel.TabIndex = 69;
+			this.maxCountLabel.Text = "half";
+			this.minCountLabel.AutoSize = true;
+			this.minCountLabel.Location = new Point(195, 88);
+			this.minCountLabel.Name = "bewerkLabel4";
+			this.minCountLabel.Size = new Size(77, 13);
+			this.minCountLabel.TabIndex = 68;
+			this.minCountLabel.Text = "holte_waardeNr.";
+			this.FilterStatusLabel.AutoSize = true;
+			this.FilterStatusLabel.Location = new Point(200, 64);
+			this.FilterStatusLabel.Name = "bewerkLabel2a";
+			this.FilterStatusLabel.Size = new Size(28, 13);
+			this.FilterStatusLabel.TabIndex = 67;
+			this.FilterStatusLabel.Text = "max:";
+			this.FilterGroupLabel.AutoSize = true;
+			this.FilterGroupLabel.Location = new Point(200, 40);
+			this.FilterGroupLabel.Name = "bewerkLabel1a";
+			this.FilterGroupLabel.Size = new Size(36, 13);
+			this.FilterGroupLabel.TabIndex = 66;
+			this.FilterGroupLabel.Text = "schaal";
+			this.minCountTextBox.Location = new Point(272, 85);
+			this.minCountTextBox.Name = "bewerkTextBox2";
+			this.minCountTextBox.Size = new Size(31, 22);
+			this.minCountTextBox.TabIndex = 65;
+			this.minCountTextBox.KeyDown += new KeyEventHandler(this.OnEnterKeyPressed);
+			this.FilterCategoryLabel.AutoSize = true;
+			this.FilterCategoryLabel.Location = new Point(200, 16);
+			this.FilterCategoryLabel.Name = "bewerkLabel0a";
+			this.FilterCategoryLabel.Size = new Size(38, 13);
+			this.FilterCategoryLabel.TabIndex = 63;
+			this.FilterCategoryLabel.Text = "uitslag:";
+			this.FilterStatus.FormattingEnabled = true;
+			this.FilterStatus.Location = new Point(248, 61);
+			this.FilterStatus.Name = "mobiliseerbaarComboBox";
+			this.FilterStatus.Size = new Size(121, 21);
+			this.FilterStatus.TabIndex = 64;
+			this.FilterStatus.KeyDown += new KeyEventHandler(this.OnEnterKeyPressed);
+			this.FilterGroup.FormattingEnabled = true;
+			this.FilterGroup.Location = new Point(248, 37);
+			this.FilterGroup.Name = "gebruikComboBox";
+			this.FilterGroup.Size = new Size(121, 21);
+			this.FilterGroup.TabIndex = 63;
+			this.FilterGroup.KeyDown += new KeyEventHandler(this.OnEnterKeyPressed);
+			this.FilterCategory.FormattingEnabled = true;
+			this.FilterCategory.Location = new Point(248, 13);
+			this.FilterCategory.Name = "afwijkingsClassComboBox";
+			this.FilterCategory.Size = new Size(121, 21);
+			this.FilterCategory.TabIndex = 62;
+			this.FilterCategory.KeyDown += new KeyEventHandler(this.OnEnterKeyPressed);
+			this.progressGroup.Controls.Add(this.progressBar);
+			this.progressGroup.Location = new Point(706, 94);
+			this.progressGroup.Name = "progressBarGroupBox";
+			this.progressGroup.Size = new Size(494, 34);
+			this.progressGroup.TabIndex = 68;
+			this.progressGroup.TabStop = false;
+			this.progressGroup.Visible = false;
+			this.progressBar.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
+			this.progressBar.BarColor = SystemColors.Highlight;
+			this.progressBar.CenterText = "opruimen";
+			this.progressBar.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.progressBar.Location = new Point(7, 11);
+			this.progressBar.Margin = new Padding(4, 3, 4, 3);
+			this.progressBar.Maximum = 100;
+			this.progressBar.Minimum = 0;
+			this.progressBar.Name = "progressBar";
+			this.progressBar.ShowPercentage = false;
+			this.progressBar.Size = new Size(480, 19);
+			this.progressBar.Step = 10;
+			this.progressBar.Style = ProgressBarStyle.Blocks;
+			this.progressBar.TabIndex = 1;
+			this.progressBar.Value = 0;
+			this.imageIcons.ImageStream = (ImageListStreamer)componentResourceManager.GetObject("ConditieImageList.ImageStream");
+			this.imageIcons.TransparentColor = Color.Transparent;
+			this.imageIcons.Images.SetKeyName(0, "conditie.jpg");
+			this.imageIcons.Images.SetKeyName(1, "Afbeelding 012.jpg");
+			this.imageIcons.Images.SetKeyName(2, "button4.jpg");
+			this.formContextMenu.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.formContextMenu.ImageScalingSize = new Size(24, 24);
+			this.formContextMenu.Items.AddRange(new ToolStripItem[]{
+				this.copyToMemoryMenuItem,
+				this.copyRowMenuItem,
+				this.listToExcelMenuItem,
+				this.overviewToExcelMenuItem,
+				this.closeMenuItem,
+				this.replaceNamesMenuItem,
+				this.photoFolderMenuItem});
+			this.formContextMenu.Name = "kopieerMenu";
+			this.formContextMenu.Size = new Size(221, 158);
+			this.formContextMenu.Opening += new CancelEventHandler(this.UpdateMenuVisibility);
+			this.copyToMemoryMenuItem.Name = "kopierenMenuItem";
+			this.copyToMemoryMenuItem.Size = new Size(220, 22);
+			this.copyToMemoryMenuItem.Text = "kopiëren in geheugen";
+			this.copyToMemoryMenuItem.Click += new EventHandler(this.ToggleFloater);
+			this.copyRowMenuItem.Name = "kopieerRijMenuItem";
+			this.copyRowMenuItem.Size = new Size(220, 22);
+			this.copyRowMenuItem.Text = "kopiëer geselecteerde rij";
+			this.copyRowMenuItem.Click += new EventHandler(this.OpenLocatie);
+			this.listToExcelMenuItem.Enabled = false;
+			this.listToExcelMenuItem.Name = "naarExcelMenuItem";
+			this.listToExcelMenuItem.Size = new Size(220, 22);
+			this.listToExcelMenuItem.Text = "lijstweergave naar Excel";
+			this.listToExcelMenuItem.Click += new EventHandler(this.OpenReport);
+			this.overviewToExcelMenuItem.DropDownItems.AddRange(new ToolStripItem[]{
+				this.excelWithInfoMenuItem,
+				this.excelHyperlinkMenuItem,
+				this.excelLeftMenuItem,
+				this.excelRightMenuItem});
+			this.overviewToExcelMenuItem.Name = "naarBeterExcelMenuItem";
+			this.overviewToExcelMenuItem.Size = new Size(220, 22);
+			this.overviewToExcelMenuItem.Text = "huidig overzicht naar Excel";
+			this.excelWithInfoMenuItem.Name = "excelMetaInformatieMenuItem";
+			this.excelWithInfoMenuItem.Size = new Size(105, 22);
+			this.excelWithInfoMenuItem.Text = "met informatie";
+			this.excelWithInfoMenuItem.Click += new EventHandler(this.OnReservedResize);
+			this.excelHyperlinkMenuItem.Checked = true;
+			this.excelHyperlinkMenuItem.CheckState = CheckState.Checked;
+			this.excelHyperlinkMenuItem.Name = "excelHyperlinkmenuItem";
+			this.excelHyperlinkMenuItem.Size = new Size(105, 22);
+			this.excelHyperlinkMenuItem.Text = "met hyperlink";
+			this.excelHyperlinkMenuItem.Click += new EventHandler(this.OnReservedClick);
+			this.excelLeftMenuItem.Name = "excelLinksmenuItem";
+			this.excelLeftMenuItem.Size = new Size(105, 22);
+			this.excelLeftMenuItem.Text = "links";
+			this.excelLeftMenuItem.Click += new EventHandler(this.OnReservedLoad);
+			this.excelRightMenuItem.Name = "excelRechtsmenuItem";
+			this.excelRightMenuItem.Size = new Size(105, 22);
+			this.excelRightMenuItem.Text = "rechts";
+			this.excelRightMenuItem.Click += new EventHandler(this.OnReservedChange);
+			this.closeMenuItem.DropDownItems.AddRange(new ToolStripItem[]{
+				this.clearReferencesMenuItem,
+				this.menuCopyItem,
+				this.clearRemarksMenuItem});
+			this.closeMenuItem.Name = "leegmakenMenuItem";
+			this.closeMenuItem.Size = new Size(220, 22);
+			this.closeMenuItem.Text = "leegmaken";
+			this.clearReferencesMenuItem.Name = "alleReferentieMenuItem";
+			this.clearReferencesMenuItem.Size = new Size(135, 22);
+			this.clearReferencesMenuItem.Text = "alle referenties";
+			this.clearReferencesMenuItem.Click += new EventHandler(this.OpenSettings);
+			this.menuCopyItem.Name = "alleTotaalPrisMenuItem";
+			this.menuCopyItem.Size = new Size(135, 22);
+			this.menuCopyItem.Text = "alle totaalprijzen";
+			this.menuCopyItem.Click += new EventHandler(this.OpenDefaultDefects);
+			this.clearRemarksMenuItem.Name = "alleOpmerkingenMenuItem";
+			this.clearRemarksMenuItem.Size = new Size(135, 22);
+			this.clearRemarksMenuItem.Text = "alle opmerkingen";
+			this.clearRemarksMenuItem.Click += new EventHandler(this.OnRisicoMatrixClick);
+			this.replaceNamesMenuItem.Name = "namenMenuItem";
+			this.replaceNamesMenuItem.Size = new Size(220, 22);
+			this.replaceNamesMenuItem.Text = "namen vervangen";
+			this.replaceNamesMenuItem.Click += new EventHandler(this.ReloadDataClick);
+			this.photoFolderMenuItem.Name = "folderMenuItem";
+			this.photoFolderMenuItem.Size = new Size(220, 22);
+			this.photoFolderMenuItem.Text = "fotomap selecteren ...";
+			this.photoFolderMenuItem.Click += new EventHandler(this.CleanupOldFiles);
+			this.tabControl.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+			this.tabControl.BackColor = Color.White;
+			this.tabControl.Controls.Add(this.measurementsTab);
+			this.tabControl.Controls.Add(this.ExtraTabPage);
+			this.tabControl.Controls.Add(this.detailTab);
+			this.tabControl.Controls.Add(this.chartTab);
+			this.tabControl.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.tabControl.Location = new Point(12, 131);
+			this.tabControl.Name = "datasetTabControl";
+			this.tabControl.SelectedIndex = 0;
+			this.tabControl.SelectedTabColor = SystemColors.ButtonHighlight;
+			this.tabControl.SelectedTabFontStyle = FontStyle.Underline;
+			this.tabControl.Size = new Size(1192, 360);
+			this.tabControl.TabColor = SystemColors.ButtonFace;
+			this.tabControl.TabIndex = 72;
+			this.tabControl.UseVisualStyles = false;
+			this.tabControl.SelectedIndexChanging += new TabPageChangeEventHandler(this.HandleTabChanged);
+			this.measurementsTab.Controls.Add(this.objectList);
+			this.measurementsTab.Location = new Point(4, 25);
+			this.measurementsTab.Name = "metingenTabPage";
+			this.measurementsTab.Size = new Size(1184, 331);
+			this.measurementsTab.TabIndex = 0;
+			this.measurementsTab.Text = "metingen";
+			this.measurementsTab.Click += new EventHandler(this.HandleEmptyEvent);
+			this.objectList.AllowColumnReorder = true;
+			this.objectList.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+			this.objectList.Columns.AddRange(new ColumnHeader[]{
+				this.CodeColumn,
+				this.ColumnName,
+				this.ColumnDetail1,
+				this.ColumnDeckLoose,
+				this.ColumnDetail2,
+				this.ColumnDetail3,
+				this.ColumnDetail4,
+				this.ColumnDetail5,
+				this.ColumnDetail6,
+				this.ColumnDetail7,
+				this.ColumnPart,
+				this.ColumnStatus,
+				this.CardNumberColumn,
+				this.HeaderDatum,
+				this.HeaderNaam
+			});
+			this.objectList.ContextMenuStrip = this.contextMenu;
+			this.objectList.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.objectList.FullRowSelect = true;
+			this.objectList.GridLines = true;
+			this.objectList.HideSelection = false;
+			this.objectList.Location = new Point(3, 4);
+			this.objectList.Name = "MetingenlistView";
+			this.objectList.Size = new Size(1181, 325);
+			this.objectList.SmallImageList = this.stateImages;
+			this.objectList.TabIndex = 1;
+			this.objectList.UseCompatibleStateImageBehavior = false;
+			this.objectList.View = View.Details;
+			this.objectList.ColumnClick += new ColumnClickEventHandler(this.HandleMainColumnClick);
+			this.objectList.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(this.OnSelectionChanged);
+			this.objectList.SelectedIndexChanged += new EventHandler(this.OnResultItemSelected);
+			this.objectList.DoubleClick += new EventHandler(this.ResetSourceFilter);
+			this.objectList.KeyDown += new KeyEventHandler(this.HandleSelectAllKey);
+			this.objectList.MouseDown += new MouseEventHandler(this.SetMouseTagHint);
+			this.objectList.MouseLeave += new EventHandler(this.ClearListTag);
+			this.objectList.MouseUp += new MouseEventHandler(this.ClearTagAndRefresh);
+			this.CodeColumn.Tag = "serienr";
+			this.CodeColumn.Text = "container";
+			this.ColumnName.Tag = "soort";
+			this.ColumnName.Text = "soort";
+			this.ColumnDetail1.Tag = "naam";
+			this.ColumnDetail1.Text = "structuurelement";
+			this.ColumnDetail1.Width = 140;
+			this.ColumnDeckLoose.Tag = "dek_los";
+			this.ColumnDeckLoose.Text = "dek_los_scheidend";
+			this.ColumnDeckLoose.Width = 120;
+			this.ColumnDetail2.Tag = "plaats";
+			this.ColumnDetail2.Text = "locatie";
+			this.ColumnDetail2.Width = 120;
+			this.ColumnDetail3.Tag = "doss_loc";
+			this.ColumnDetail3.Text = "dossier_locatie";
+			this.ColumnDetail3.Width = 121;
+			this.ColumnDetail4.Tag = "doss_dat";
+			this.ColumnDetail4.Text = "dossier_datum";
+			this.ColumnDetail4.Width = 95;
+			this.ColumnDetail5.Tag = "doss_oms";
+			this.ColumnDetail5.Text = "dossier_omschrijving";
+			this.ColumnDetail5.Width = 101;
+			this.ColumnDetail6.Tag = "_exploitatie";
+			this.ColumnDetail6.Text = "tcm_status";
+			this.ColumnDetail7.Tag = "_q";
+			this.ColumnDetail7.Text = "index";
+			this.ColumnDetail7.TextAlign = HorizontalAlignment.Right;
+			this.ColumnPart.Tag = "onderdeel";
+			this.ColumnPart.Text = "onderdeel";
+			this.ColumnPart.Width = 46;
+			this.ColumnStatus.Tag = "locatie";
+			this.ColumnStatus.Text = "locatiecode";
+			this.CardNumberColumn.Tag = "locatieCds";
+			this.CardNumberColumn.Text = "exploitatiecode";
+			this.HeaderDatum.Tag = "__datum";
+			this.HeaderDatum.Text = "__datum";
+			this.HeaderDatum.Width = 0;
+			this.HeaderNaam.Tag = "__naam";
+			this.HeaderNaam.Text = "__naam";
+			this.HeaderNaam.Width = 0;
+			this.stateImages.ImageStream = (ImageListStreamer)componentResourceManager.GetObject("ImageList.ImageStream");
+			this.stateImages.TransparentColor = Color.Transparent;
+			this.stateImages.Images.SetKeyName(0, "");
+			this.stateImages.Images.SetKeyName(1, "");
+			this.stateImages.Images.SetKeyName(2, "");
+			this.stateImages.Images.SetKeyName(3, "");
+			this.stateImages.Images.SetKeyName(4, "");
+			this.stateImages.Images.SetKeyName(5, "");
+			this.stateImages.Images.SetKeyName(6, "");
+			this.ExtraTabPage.Controls.Add(this.MainSplit);
+			this.ExtraTabPage.Enabled = false;
+			this.ExtraTabPage.Location = new Point(4, 25);
+			this.ExtraTabPage.Name = "structuurelementenTabPage";
+			this.ExtraTabPage.Size = new Size(1184, 331);
+			this.ExtraTabPage.TabIndex = 2;
+			this.ExtraTabPage.Text = "metingen";
+			this.MainSplit.BorderStyle = BorderStyle.FixedSingle;
+			this.MainSplit.Dock = DockStyle.Fill;
+			this.MainSplit.Location = new Point(0, 0);
+			this.MainSplit.Name = "gebrekSplitContainer";
+			this.MainSplit.Orientation = Orientation.Horizontal;
+			this.MainSplit.Panel1.Controls.Add(this.itemList);
+			this.MainSplit.Panel2.Controls.Add(this.DetailSplit);
+			this.MainSplit.Size = new Size(1184, 331);
+			this.MainSplit.SplitterDistance = 121;
+			this.MainSplit.TabIndex = 0;
+			this.itemList.AllowColumnReorder = true;
+			this.itemList.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+			this.itemList.Columns.AddRange(new ColumnHeader[]{
+				this.DetailCodeColumn,
+				this.DetailNameColumn,
+				this.ColumnMeeting,
+				this.ColumnObjectRef,
+				this.colClient,
+				this.ColumnItemCode,
+				this.colPriority,
+				this.colCategory,
+				this.colSeverity,
+				this.TypeColumn,
+				this.ColumnValueKind,
+				this.ColumnAmount,
+				this.ColumnUnit,
+				this.ColumnRemark,
+				this.colRank,
+				this.colSource,
+				this.colExploitation,
+				this.colDeviationCode,
+				this.colAverage,
+				this.colSerialCode,
+				this.colValueHigh,
+				this.colYearCode,
+				this.ColumnPeriod,
+				this.ColumnLabel,
+				this.colSortValue,
+				this.CountColumn,
+				this.colSlotOne,
+				this.colMinValue,
+				this.colSlotThree,
+				this.colSlotFour,
+				this.colInfo1,
+				this.colInfo2,
+				this.colInfo3,
+				this.DepartmentColumn,
+				this.ObjectNuColumn,
+				this.ObjVrijcodeColumn
+			});
+			this.itemList.ContextMenuStrip = this.elementContextMenu;
+			this.itemList.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.itemList.FullRowSelect = true;
+			this.itemList.GridLines = true;
+			this.itemList.HideSelection = false;
+			this.itemList.Location = new Point(3, 4);
+			this.itemList.Name = "GebrekkenlistView";
+			this.itemList.Size = new Size(1176, 113);
+			this.itemList.SmallImageList = this.stateImages;
+			this.itemList.TabIndex = 3;
+			this.itemList.UseCompatibleStateImageBehavior = false;
+			this.itemList.View = View.Details;
+			this.itemList.ColumnClick += new ColumnClickEventHandler(this.HandleFilterColumnClick);
+			this.itemList.SelectedIndexChanged += new EventHandler(this.ProcessSelectedItem);
+			this.itemList.KeyDown += new KeyEventHandler(this.OnEscapeKeyDown);
+			this.itemList.MouseDoubleClick += new MouseEventHandler(this.HandleMouseClick);
+			this.DetailCodeColumn.Tag = "serienr";
+			this.DetailCodeColumn.Text = "structuurelement";
+			this.DetailNameColumn.Tag = "naam";
+			this.DetailNameColumn.Text = "element";
+			this.ColumnMeeting.Tag = "code";
+			this.ColumnMeeting.Text = "nummer";
+			this.ColumnObjectRef.Tag = "codegeneric";
+			this.ColumnObjectRef.Text = "code";
+			this.ColumnObjectRef.Width = 45;
+			this.colClient.Tag = "soortcode";
+			this.colClient.Text = "soort";
+			this.colClient.Width = 20;
+			this.ColumnItemCode.Tag = "verdieping";
+			this.ColumnItemCode.Text = "verdieping";
+			this.colPriority.Tag = "serienrClass";
+			this.colPriority.Text = "class";
+			this.colPriority.Width = 35;
+			this.colCategory.Tag = "conditieClass";
+			this.colCategory.Text = "conditie";
+			this.colCategory.Width = 35;
+			this.colSeverity.Tag = "afwijkingsClass";
+			this.colSeverity.Text = "afwijking";
+			this.colSeverity.Width = 35;
+			this.TypeColumn.Tag = "montagejaar";
+			this.TypeColumn.Text = "mon. jaar";
+			this.TypeColumn.Width = 38;
+			this.ColumnValueKind.Tag = "jaarvolgendeinspectie";
+			this.ColumnValueKind.Text = "volg. mon";
+			this.ColumnAmount.Tag = "totaalprijs";
+			this.ColumnAmount.Text = "totaal prijs";
+			this.ColumnAmount.TextAlign = HorizontalAlignment.Right;
+			this.ColumnUnit.Tag = "totaalprijssoortcode";
+			this.ColumnUnit.Text = "prijs soort";
+			this.ColumnRemark.Tag = "prijsopmerking";
+			this.ColumnRemark.Text = "opmerking";
+			this.colRank.Tag = "inspsoortopmerking";
+			this.colRank.Text = "soort opmerk.";
+			this.colSource.Tag = "c5";
+			this.colSource.Text = "aggr";
+			this.colSource.Width = 40;
+			this.colExploitation.Tag = "exploitatieaggr";
+			this.colExploitation.Text = "expl.";
+			this.colExploitation.Width = 20;
+			this.colDeviationCode.Tag = "afwijkingsCss";
+			this.colDeviationCode.Text = "afw.code";
+			this.colDeviationCode.Width = 35;
+			this.colAverage.Tag = "lokaalIDStr";
+			this.colAverage.Text = "lokaal ID";
+			this.colAverage.Width = 85;
+			this.colSerialCode.Tag = "serienrcssIDStr";
+			this.colSerialCode.Text = "serienr code";
+			this.colValueHigh.Tag = "conditiecssIDStr";
+			this.colValueHigh.Text = "conditie code";
+			this.colYearCode.Tag = "montagejaarcssintStr";
+			this.colYearCode.Text = "mon. jaar code";
+			this.ColumnPeriod.Tag = "jaarvolgendeinspectiecssintStr";
+			this.ColumnPeriod.Text = "volg. mon. code";
+			this.ColumnLabel.Tag = "totaalprijscssIDStr";
+			this.ColumnLabel.Text = "totaal prijscode";
+			this.colSortValue.Tag = "refcssIDStr";
+			this.colSortValue.Text = "referentie code";
+			this.CountColumn.Tag = "c5cssIDStr";
+			this.CountColumn.Text = "aggregatie code";
+			this.colSlotOne.Tag = "mobilisatiecssDouble";
+			this.colSlotOne.Text = "MB";
+			this.colSlotOne.TextAlign = HorizontalAlignment.Center;
+			this.colSlotOne.Width = 30;
+			this.colMinValue.Tag = "mobilisatieratiocssDouble";
+			this.colMinValue.Text = "MBR";
+			this.colMinValue.TextAlign = HorizontalAlignment.Center;
+			this.colMinValue.Width = 30;
+			this.colSlotThree.Tag = "spreadgsccssDouble";
+			this.colSlotThree.Text = "STD";
+			this.colSlotThree.TextAlign = HorizontalAlignment.Center;
+			this.colSlotThree.Width = 30;
+			this.colSlotFour.Tag = "q5cssDouble";
+			this.colSlotFour.Text = "SCK";
+			this.colSlotFour.TextAlign = HorizontalAlignment.Center;
+			this.colSlotFour.Width = 30;
+			this.colInfo1.Tag = "cdscssDouble";
+			this.colInfo2.Tag = "__id";
+			this.colInfo3.Tag = "__tblID";
+			this.DepartmentColumn.Tag = "afdeling";
+			this.ObjectNuColumn.Tag = "object_nu";
+			this.ObjVrijcodeColumn.Tag = "objvrijcode";
+			this.elementContextMenu.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.elementContextMenu.ImageScalingSize = new Size(24, 24);
+			this.elementContextMenu.Items.AddRange(new ToolStripItem[]{
+				this.filterMenuItem,
+				this.contextSeparator,
+				this.openMenuItem,
+				this.reportMenuItem,
+				this.unsortMenuItem,
+				this.fourthSeparator,
+				this.copyMenuItem2,
+				this.pasteMenuItem,
+				this.firstSeparator2,
+				this.conditionMenu,
+				this.addRemoveElementMenuItem,
+				this.deviationClassMenuItem,
+				this.mountingYearMenuItem,
+				this.secondSeparator2,
+				this.editMenuItem,
+				this.stockSeparator,
+				this.stockListMenu,
+				this.stockSeparator2,
+				this.IncludeExtraOption,
+				this.extraSeparator,
+				this.fetchMarkingMenuItem,
+				this.printMenuItem2,
+				this.toggleSerialMenuItem
+			});
+			this.elementContextMenu.Name = "gebrekkenmetingMenu";
+			this.elementContextMenu.Size = new Size(206, 420);
+			this.elementContextMenu.Opening += new CancelEventHandler(this.UpdateButtonState);
+			this.filterMenuItem.DropDownItems.AddRange(new ToolStripItem[]{
+				this.refreshMenuItem,
+				this.filterMenuItem2,
+				this.layoutMenuItem,
+				this.printSeparator2,
+				this.printStockMenuItem,
+				this.printWeekStatementMenuItem,
+				this.elementToExcelMenuItem,
+				this.printSeparator3,
+				this.printFileMenuItem,
+				this.elementSpecialFunctionMenuItem
+			});
+			this.filterMenuItem.Name = "afdrukkenMenu";
+			this.filterMenuItem.Size = new Size(205, 22);
+			this.filterMenuItem.Text = "afdrukken";
+			this.refreshMenuItem.Name = "metingAfdrukkenMenuItem";
+			this.refreshMenuItem.ShortcutKeys = Keys.F9;
+			this.refreshMenuItem.Size = new Size(155, 22);
+			this.refreshMenuItem.Text = "meting ...";
+			this.refreshMenuItem.Click += new EventHandler(this.EditMeasurements);
+			this.filterMenuItem2.Name = "structuurelementWijzigenMenuItem";
+			this.filterMenuItem2.ShortcutKeys = Keys.F2;
+			this.filterMenuItem2.Size = new Size(155, 22);
+			this.filterMenuItem2.Tag = "";
+			this.filterMenuItem2.Text = "struct.element ...";
+			this.filterMenuItem2.ToolTipText = "struct.element(en)";
+			this.filterMenuItem2.Click += new EventHandler(this.EditStructureElements);
+			this.layoutMenuItem.Name = "containerAfdrukkenMenuItem";
+			this.layoutMenuItem.ShortcutKeys = Keys.F11;
+			this.layoutMenuItem.Size = new Size(155, 22);
+			this.layoutMenuItem.Text = "container ...";
+			this.layoutMenuItem.Click += new EventHandler(this.DeleteSelectedMeasurements);
+			this.printSeparator2.Name = "tsAfdrukkenMeting";
+			this.printSeparator2.Size = new Size(152, 6);
+			this.printStockMenuItem.Name = "voorraadAfdrukkenMenuItem";
+			this.printStockMenuItem.Size = new Size(155, 22);
+			this.printStockMenuItem.Text = "voorraadlijst ...";
+			this.printStockMenuItem.ToolTipText = "struct.element(en)";
+			this.printStockMenuItem.Click += new EventHandler(this.DuplicateSelectedItem);
+			this.printWeekStatementMenuItem.Name = "condweekstaatMenuItem";
+			this.printWeekStatementMenuItem.Size = new Size(155, 22);
+			this.printWeekStatementMenuItem.Text = "Condweekstaat ...";
+			this.printWeekStatementMenuItem.Click += new EventHandler(this.ExportPhotoData);
+			this.elementToExcelMenuItem.Name = "naarExcelStructuurelementMenuItem";
+			this.elementToExcelMenuItem.Size = new Size(155, 22);
+			this.elementToExcelMenuItem.Text = "naar Excel ...";
+			this.elementToExcelMenuItem.Click += new EventHandler(this.SyncPhotoRecords);
+			this.printSeparator3.Name = "tsAfdrukkenStructuurelement";
+			this.printSeparator3.Size = new Size(152, 6);
+			this.printFileMenuItem.Name = "cmDateiAfdrukkenStructuurelementMenuItem";
+			this.printFileMenuItem.Size = new Size(155, 22);
+			this.printFileMenuItem.Text = "cm-file ...";
+			this.printFileMenuItem.ToolTipText = "struct.element(en)";
+			this.printFileMenuItem.Click += new EventHandler(this.EditSequenceNumbers);
+			this.elementSpecialFunctionMenuItem.Name = "specialeFunctieStructuurelementMenuItem";
+			this.elementSpecialFunctionMenuItem.Size = new Size(155, 22);
+			this.elementSpecialFunctionMenuItem.Text = "speciale functie ...";
+			this.elementSpecialFunctionMenuItem.Click += new EventHandler(this.OnConditionEditClick);
+			this.contextSeparator.Name = "tsAfdrukken";
+			this.contextSeparator.Size = new Size(202, 6);
+			this.openMenuItem.AccessibleRole = AccessibleRole.None;
+			this.openMenuItem.Name = "tsMetingenWijzigen";
+			this.openMenuItem.Size = new Size(205, 22);
+			this.openMenuItem.Text = "metingenmenu";
+			this.openMenuItem.Visible = false;
+			this.reportMenuItem.Name = "structuurelementWijzigenMenuItem";
+			this.reportMenuItem.ShortcutKeys = (Keys.W | Keys.Control);
+			this.reportMenuItem.Size = new Size(205, 22);
+			this.reportMenuItem.Text = "structuurelement wijzigen";
+			this.reportMenuItem.Click += new EventHandler(this.OnEditClick);
+			this.unsortMenuItem.Name = "kijkMetingenMenuItem";
+			this.unsortMenuItem.ShortcutKeys = (Keys.P | Keys.Alt);
+			this.unsortMenuItem.Size = new Size(205, 22);
+			this.unsortMenuItem.Text = "metingenmenu";
+			this.unsortMenuItem.Visible = false;
+			this.unsortMenuItem.Click += new EventHandler(this.OpenChangeForm);
+			this.fourthSeparator.Name = "tsGebrekWijzigen";
+			this.fourthSeparator.Size = new Size(202, 6);
+			this.copyMenuItem2.DropDownItems.AddRange(new ToolStripItem[]{
+				this.addElementMenuItem,
+				this.removeElementMenuItem
+			});
+			this.copyMenuItem2.Name = "gebrekmutatie";
+			this.copyMenuItem2.Size = new Size(205, 22);
+			this.copyMenuItem2.Text = "structuurelement mutatie";
+			this.addElementMenuItem.Name = "uitklapGebrekToevoegenMenuItem";
+			this.addElementMenuItem.Size = new Size(152, 22);
+			this.addElementMenuItem.Text = "toevoegen ...";
+			this.addElementMenuItem.Click += new EventHandler(this.OnStandardClick);
+			this.removeElementMenuItem.Name = "uitklapGebrekVerwijderenMenuItem";
+			this.removeElementMenuItem.Size = new Size(152, 22);
+			this.removeElementMenuItem.Text = "verwijderen ...";
+			this.removeElementMenuItem.Click += new EventHandler(this.OnAlternateClick);
+			this.pasteMenuItem.DropDownItems.AddRange(new ToolStripItem[]{
+				this.overviewMenuItem,
+				this.statisticsMenuItem,
+				this.navigationMenuItem
+			});
+			this.pasteMenuItem.Name = "rapportageStructuurelement";
+			this.pasteMenuItem.Size = new Size(205, 22);
+			this.pasteMenuItem.Text = "rapportages";
+			this.overviewMenuItem.Name = "conditieOverzichtGebrekMenuItem";
+			this.overviewMenuItem.Size = new Size(161, 22);
+			this.overviewMenuItem.Text = "overzicht ...";
+			this.overviewMenuItem.Click += new EventHandler(this.ImportFile);
+			this.statisticsMenuItem.Name = "statistiekGebrekMenuItem";
+			this.statisticsMenuItem.Size = new Size(161, 22);
+			this.statisticsMenuItem.Text = "statistiek ...";
+			this.statisticsMenuItem.Click += new EventHandler(this.RunPhotoExport);
+			this.navigationMenuItem.Name = "navigatieGebrekMenuItem";
+			this.navigationMenuItem.Size = new Size(161, 22);
+			this.navigationMenuItem.Text = "navigatie ...";
+			this.navigationMenuItem.Click += new EventHandler(this.ReadRemoteFiles);
+			this.firstSeparator2.Name = "tsMetingenWijzigen";
+			this.firstSeparator2.Size = new Size(202, 6);
+			this.conditionMenu.DropDownItems.AddRange(new ToolStripItem[]{
+				this.ToggleOneItem,
+				this.ToggleThreeItem,
+				this.ToggleTwoItem
+			});
+			this.conditionMenu.Name = "rapportageMetingMenu";
+			this.conditionMenu.Size = new Size(205, 22);
+			this.conditionMenu.Text = "conditie wijzigen";
+			this.conditionMenu.Visible = false;
+			this.ToggleOneItem.Name = "conditieOverzichtMenuItem";
+			this.ToggleOneItem.Size = new Size(110, 22);
+			this.ToggleOneItem.Text = "overzicht ...";
+			this.ToggleOneItem.Click += new EventHandler(this.OnToggleOneClicked);
+			this.ToggleThreeItem.Name = "navigatieMenuItem";
+			this.ToggleThreeItem.Size = new Size(110, 22);
+			this.ToggleThreeItem.Text = "navigatie ...";
+			this.ToggleThreeItem.Click += new EventHandler(this.OnToggleThreeClicked);
+			this.ToggleTwoItem.Name = "statistiekenMenuItem";
+			this.ToggleTwoItem.Size = new Size(110, 22);
+			this.ToggleTwoItem.Text = "statistiek ...";
+			this.ToggleTwoItem.Click += new EventHandler(this.OnToggleTwoClicked);
+			this.addRemoveElementMenuItem.Name = "gebrekwijzigenMenuItem";
+			this.addRemoveElementMenuItem.Size = new Size(205, 22);
+			this.addRemoveElementMenuItem.Text = "toev./verw. structuurel.";
+			this.addRemoveElementMenuItem.Click += new EventHandler(this.ToggleDefectFloater);
+			this.deviationClassMenuItem.Name = "afwijkingsClassMenuItem";
+			this.deviationClassMenuItem.Size = new Size(205, 22);
+			this.deviationClassMenuItem.Text = "afwijkings-class";
+			this.deviationClassMenuItem.Click += new EventHandler(this.ToggleLocationFloater);
+			this.mountingYearMenuItem.Name = "montagejaarMenuItem";
+			this.mountingYearMenuItem.Size = new Size(205, 22);
+			this.mountingYearMenuItem.Text = "montage jaar";
+			this.mountingYearMenuItem.Click += new EventHandler(this.ToggleTextFloater);
+			this.secondSeparator2.Name = "restkopieerMenu";
+			this.secondSeparator2.Size = new Size(202, 6);
+			this.editMenuItem.DropDownItems.AddRange(new ToolStripItem[]{
+				this.selectImageMenuItem,
+				this.copyImageMenuItem
+			});
+			this.editMenuItem.Name = "Afbeelding";
+			this.editMenuItem.Size = new Size(205, 22);
+			this.editMenuItem.Text = "Afbeelding";
+			this.selectImageMenuItem.Name = "selecteerAfbeeldingMenuItem";
+			this.selectImageMenuItem.Size = new Size(265, 22);
+			this.selectImageMenuItem.Text = "selecteer afbeelding uit fotomap ...";
+			this.selectImageMenuItem.Click += new EventHandler(this.OnExportListClick);
+			this.copyImageMenuItem.Name = "kopieerAfbeeldingMenuItem";
+			this.copyImageMenuItem.ShortcutKeys = (Keys.C | Keys.Shift | Keys.Control);
+			this.copyImageMenuItem.Size = new Size(265, 22);
+			this.copyImageMenuItem.Text = "kopieer afbeelding naar fotomap ...";
+			this.copyImageMenuItem.Click += new EventHandler(this.CopySelectedRows);
+			this.stockSeparator.Name = "tsPakweg";
+			this.stockSeparator.Size = new Size(202, 6);
+			this.stockListMenu.DropDownItems.AddRange(new ToolStripItem[]{
+				this.addStockElementMenuItem,
+				this.removeStockElementMenuItem
+			});
+			this.stockListMenu.Name = "voorraadlijstMenu";
+			this.stockListMenu.Size = new Size(205, 22);
+			this.stockListMenu.Text = "voorraadlijst";
+			this.stockListMenu.Click += new EventHandler(this.DeleteTempFile);
+			this.addStockElementMenuItem.Name = "structuurelamentToevoegenMenuItem";
+			this.addStockElementMenuItem.Size = new Size(197, 22);
+			this.addStockElementMenuItem.Text = "structuurelement toevoegen";
+			this.addStockElementMenuItem.Click += new EventHandler(this.RunSelectedReport);
+			this.removeStockElementMenuItem.Name = "structuurelementVerwijderenMenuItem";
+			this.removeStockElementMenuItem.Size = new Size(197, 22);
+			this.removeStockElementMenuItem.Text = "structuurelement verwijderen";
+			this.removeStockElementMenuItem.Click += new EventHandler(this.ShowFotoReport);
+			this.stockSeparator2.Name = "tsVoorraadlijst";
+			this.stockSeparator2.Size = new Size(202, 6);
+			this.IncludeExtraOption.CheckOnClick = true;
+			this.IncludeExtraOption.Font = new Font("Tahoma", 9f, FontStyle.Italic, GraphicsUnit.Point, 0);
+			this.IncludeExtraOption.Name = "qUitenqmenuItem";
+			this.IncludeExtraOption.Size = new Size(205, 22);
+			this.IncludeExtraOption.Text = "toon alle structuurelementen";
+			this.IncludeExtraOption.Visible = false;
+			this.IncludeExtraOption.CheckedChanged += new EventHandler(this.ToggleColumnWidths);
+			this.extraSeparator.Name = "refexitsMenuItem1";
+			this.extraSeparator.Size = new Size(202, 6);
+			this.extraSeparator.Visible = false;
+			this.fetchMarkingMenuItem.Name = "rekensomMenuItem";
+			this.fetchMarkingMenuItem.Size = new Size(205, 22);
+			this.fetchMarkingMenuItem.Text = "markering ophalen";
+			this.fetchMarkingMenuItem.Click += new EventHandler(this.EditFormatting);
+			this.printMenuItem2.Name = "mobilisatieMenuItem";
+			this.printMenuItem2.Size = new Size(205, 22);
+			this.printMenuItem2.Text = "flag tbv mobilisatie";
+			this.printMenuItem2.Click += new EventHandler(this.ReloadAndRefresh);
+			this.toggleSerialMenuItem.Name = "huidigSerienrClassMenuItem";
+			this.toggleSerialMenuItem.ShortcutKeys = Keys.F5;
+			this.toggleSerialMenuItem.Size = new Size(205, 22);
+			this.toggleSerialMenuItem.Text = "een-aan";
+			this.toggleSerialMenuItem.Visible = false;
+			this.toggleSerialMenuItem.Click += new EventHandler(this.TestConnection);
+			this.DetailSplit.BorderStyle = BorderStyle.FixedSingle;
+			this.DetailSplit.Dock = DockStyle.Fill;
+			this.DetailSplit.Location = new Point(0, 0);
+			this.DetailSplit.Name = "MetingenSplitContainer";
+			this.DetailSplit.Orientation = Orientation.Horizontal;
+			this.DetailSplit.Panel1.Controls.Add(this.ArticleListView);
+			this.DetailSplit.Panel2.Controls.Add(this.DetailList);
+			this.DetailSplit.Size = new Size(1184, 206);
+			this.DetailSplit.SplitterDistance = 78;
+			this.DetailSplit.TabIndex = 0;
+			this.ArticleListView.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+			this.ArticleListView.Columns.AddRange(new ColumnHeader[]{
+				this.ArticlePartColumn,
+				this.ArticleCountColumn,
+				this.ArticlePriceColumn,
+				this.ArticleLocationColumn,
+				this.ArticleTextColumn,
+				this.ArticleWorkTypeColumn,
+				this.ArticleSpecColumn
+			});
+			this.ArticleListView.ContextMenuStrip = this.gridContextMenu;
+			this.ArticleListView.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.ArticleListView.FullRowSelect = true;
+			this.ArticleListView.GridLines = true;
+			this.ArticleListView.HideSelection = false;
+			this.ArticleListView.Location = new Point(3, 3);
+			this.ArticleListView.MultiSelect = false;
+			this.ArticleListView.Name = "structuurelementOnderdeelListView";
+			this.ArticleListView.Size = new Size(1176, 70);
+			this.ArticleListView.SmallImageList = this.stateImages;
+			this.ArticleListView.TabIndex = 2;
+			this.ArticleListView.UseCompatibleStateImageBehavior = false;
+			this.ArticleListView.View = View.Details;
+			this.ArticlePartColumn.Text = "onderdeel";
+			this.ArticlePartColumn.Width = 41;
+			this.ArticleCountColumn.Text = "aantal";
+			this.ArticleCountColumn.TextAlign = HorizontalAlignment.Right;
+			this.ArticlePriceColumn.Text = "totaal prijs";
+			this.ArticlePriceColumn.Width = 38;
+			this.ArticleLocationColumn.Text = "locatie";
+			this.ArticleTextColumn.Text = "montage door";
+			this.ArticleTextColumn.Width = 270;
+			this.ArticleWorkTypeColumn.Text = "soort werk";
+			this.ArticleWorkTypeColumn.Width = 196;
+			this.ArticleSpecColumn.Text = "werkspecificatie";
+			this.ArticleSpecColumn.Width = 214;
+			this.gridContextMenu.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.gridContextMenu.ImageScalingSize = new Size(24, 24);
+			this.gridContextMenu.Items.AddRange(new ToolStripItem[]{
+				this.editArticleMenuItem
+			});
+			this.gridContextMenu.Name = "onderdeelMenu";
+			this.gridContextMenu.Size = new Size(126, 26);
+			this.editArticleMenuItem.Name = "onderdeelWijzigenMenuItem";
+			this.editArticleMenuItem.ShortcutKeys = Keys.F2;
+			this.editArticleMenuItem.Size = new Size(125, 22);
+			this.editArticleMenuItem.Text = "wijzigen ...";
+			this.editArticleMenuItem.Click += new EventHandler(this.LoadArticles);
+			this.DetailList.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+			this.DetailList.Columns.AddRange(new ColumnHeader[]{
+				this.ColumnItemName,
+				this.ColumnRefA,
+				this.ColumnRemark2,
+				this.ColumnValueA,
+				this.ColumnRefB,
+				this.ColumnValueB,
+				this.ColumnGroupCode,
+				this.ColumnNorm,
+				this.ColumnMaxValue,
+				this.ColumnMinValue,
+				this.ColumnStatus2,
+				this.ColumnEvaluation,
+				this.Column232,
+				this.Column234,
+				this.Column236
+			});
+			this.DetailList.ContextMenuStrip = this.editContextMenu;
+			this.DetailList.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.DetailList.FullRowSelect = true;
+			this.DetailList.GridLines = true;
+			this.DetailList.HideSelection = false;
+			this.DetailList.Location = new Point(3, 3);
+			this.DetailList.MultiSelect = false;
+			this.DetailList.Name = "afbeeldingenListView";
+			this.DetailList.Size = new Size(1174, 115);
+			this.DetailList.SmallImageList = this.stateImages;
+			this.DetailList.TabIndex = 30;
+			this.toolTip.SetToolTip(this.DetailList, "bestandsnaam - foto ");
+			this.DetailList.UseCompatibleStateImageBehavior = false;
+			this.DetailList.View = View.Details;
+			this.DetailList.SelectedIndexChanged += new EventHandler(this.FindingSelected);
+			this.DetailList.DoubleClick += new EventHandler(this.OnProcessClick);
+			this.ColumnItemName.Text = "bestandsnaam";
+			this.ColumnItemName.Width = 160;
+			this.ColumnRefA.Text = "omschrijving";
+			this.ColumnRefA.Width = 117;
+			this.ColumnRemark2.Tag = "locatie";
+			this.ColumnRemark2.Text = "index";
+			this.ColumnRemark2.TextAlign = HorizontalAlignment.Right;
+			this.ColumnRemark2.Width = 40;
+			this.ColumnValueA.Text = "locatiecode";
+			this.ColumnValueA.Width = 120;
+			this.ColumnRefB.Text = "locatie";
+			this.ColumnRefB.Width = 140;
+			this.ColumnValueB.Text = "exploitatie";
+			this.ColumnValueB.Width = 144;
+			this.ColumnGroupCode.Text = "info";
+			this.ColumnNorm.Text = "ingevoerd";
+			this.ColumnMaxValue.Text = "gemuteerd";
+			this.ColumnMinValue.Text = "door";
+			this.ColumnStatus2.Text = "size";
+			this.ColumnEvaluation.Text = "ratio";
+			this.ColumnEvaluation.Width = 40;
+			this.Column232.Tag = "ingevoerddatum";
+			this.Column232.Text = "ingevoerddatum";
+			this.Column232.Width = 140;
+			this.Column234.Tag = "gemuteerddatum";
+			this.Column234.Text = "gemuteerddatum";
+			this.Column234.Width = 140;
+			this.Column236.Tag = "doorddatum";
+			this.Column236.Text = "doorddatum";
+			this.Column236.Width = 140;
+			this.editContextMenu.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.editContextMenu.ImageScalingSize = new Size(24, 24);
+			this.editContextMenu.Items.AddRange(new ToolStripItem[]{
+				this.changeImageMenuItem,
+				this.changeButtonMenuItem,
+				this.editSeparator,
+				this.removeImageMenuItem2,
+				this.editSeparator2,
+				this.goToPhotoMenuItem
+			});
+			this.editContextMenu.Name = "afbeeldingenMenu";
+			this.editContextMenu.Size = new Size(182, 104);
+			this.changeImageMenuItem.Name = "afbeeldingWijzigenMenuItem";
+			this.changeImageMenuItem.ShortcutKeys = Keys.F2;
+			this.changeImageMenuItem.Size = new Size(181, 22);
+			this.changeImageMenuItem.Text = "Afbeelding toev./wijzigen ...";
+			this.changeImageMenuItem.Click += new EventHandler(this.ProcessPendingEntry);
+			this.changeButtonMenuItem.Name = "wijzigButtonMenuItem";
+			this.changeButtonMenuItem.Size = new Size(181, 22);
+			this.changeButtonMenuItem.Text = "wijzig button ...";
+			this.changeButtonMenuItem.Click += new EventHandler(this.EditDefectClick);
+			this.editSeparator.Name = "tsUitvoeren";
+			this.editSeparator.Size = new Size(178, 6);
+			this.removeImageMenuItem2.Name = "afbeeldingVerwijderenMenuItem";
+			this.removeImageMenuItem2.ShortcutKeys = Keys.F11;
+			this.removeImageMenuItem2.Size = new Size(181, 22);
+			this.removeImageMenuItem2.Text = "afbeelding verwijderen ...";
+			this.removeImageMenuItem2.Click += new EventHandler(this.RemovePendingItem);
+			this.editSeparator2.Name = "tsUitvoeren";
+			this.editSeparator2.Size = new Size(178, 6);
+			this.goToPhotoMenuItem.Name = "goNaarFotoMenuItem";
+			this.goToPhotoMenuItem.Size = new Size(181, 22);
+			this.goToPhotoMenuItem.Text = "ga naar foto ....";
+			this.goToPhotoMenuItem.Click += new EventHandler(this.OnOpenTabClick);
+			this.detailTab.Controls.Add(this.lblPath);
+			this.detailTab.Controls.Add(this.lblSelectedTitle);
+			this.detailTab.Controls.Add(this.ContextListView);
+			this.detailTab.Controls.Add(this.picturePreview);
+			this.detailTab.Enabled = false;
+			this.detailTab.ForeColor = SystemColors.ControlText;
+			this.detailTab.Location = new Point(4, 25);
+			this.detailTab.Name = "conditieTabPage";
+			this.detailTab.Size = new Size(1184, 331);
+			this.detailTab.TabIndex = 1;
+			this.detailTab.Text = "conditie";
+			this.lblSelectedTitle.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.lblSelectedTitle.BackColor = Color.Transparent;
+			this.lblSelectedTitle.Controls.Add(this.lblStatus);
+			this.lblSelectedTitle.Controls.Add(this.lblName);
+			this.lblSelectedTitle.Controls.Add(this.lblCategory);
+			this.lblSelectedTitle.Controls.Add(this.lblDate);
+			this.lblSelectedTitle.Controls.Add(this.lblAggregate);
+			this.lblSelectedTitle.Controls.Add(this.lblSize);
+			this.lblSelectedTitle.Controls.Add(this.lblAuthor);
+			this.lblSelectedTitle.Controls.Add(this.lblQuality);
+			this.lblSelectedTitle.Controls.Add(this.lblDeviationClass);
+			this.lblSelectedTitle.Location = new Point(0, 251);
+			this.lblSelectedTitle.Name = "aggregatieFilterGroupbox";
+			this.lblSelectedTitle.Size = new Size(449, 74);
+			this.lblSelectedTitle.TabIndex = 66;
+			this.lblSelectedTitle.TabStop = false;
+			this.lblSelectedTitle.Text = "waardes huidig structuurelement";
+			this.lblStatus.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.lblStatus.ForeColor = SystemColors.Desktop;
+			this.lblStatus.Location = new Point(305, 0);
+			this.lblStatus.Name = "schaalLabel";
+			this.lblStatus.Size = new Size(135, 13);
+			this.lblStatus.TabIndex = 52;
+			this.lblStatus.Text = "conditie";
+			this.lblStatus.TextAlign = ContentAlignment.TopRight;
+			this.lblName.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.lblName.AutoSize = true;
+			this.lblName.ForeColor = SystemColors.Desktop;
+			this.lblName.Location = new Point(6, 16);
+			this.lblName.Name = "afwijkingmobiliseerbaarLabel";
+			this.lblName.Size = new Size(55, 13);
+			this.lblName.TabIndex = 38;
+			this.lblName.Text = "afwijking:";
+			this.lblCategory.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.lblCategory.AutoSize = true;
+			this.lblCategory.ForeColor = SystemColors.Desktop;
+			this.lblCategory.Location = new Point(6, 32);
+			this.lblCategory.Name = "refmobiliseerbaarLabel";
+			this.lblCategory.Size = new Size(55, 13);
+			this.lblCategory.TabIndex = 39;
+			this.lblCategory.Text = "referentie:";
+			this.lblDate.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.lblDate.AutoSize = true;
+			this.lblDate.ForeColor = SystemColors.Desktop;
+			this.lblDate.Location = new Point(53, 49);
+			this.lblDate.Name = "refmobiliseerbaarTextBox";
+			this.lblDate.Size = new Size(55, 13);
+			this.lblDate.TabIndex = 50;
+			this.lblDate.Text = "referentie:";
+			this.lblAggregate.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.lblAggregate.AutoSize = true;
+			this.lblAggregate.ForeColor = SystemColors.Desktop;
+			this.lblAggregate.Location = new Point(6, 49);
+			this.lblAggregate.Name = "exitmobiliseerbaarLabel";
+			this.lblAggregate.Size = new Size(59, 13);
+			this.lblAggregate.TabIndex = 40;
+			this.lblAggregate.Text = "aggregatie:";
+			this.lblSize.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.lblSize.AutoSize = true;
+			this.lblSize.ForeColor = SystemColors.Desktop;
+			this.lblSize.Location = new Point(349, 49);
+			this.lblSize.Name = "wkmobiliseerbaarTextBox";
+			this.lblSize.Size = new Size(36, 13);
+			this.lblSize.TabIndex = 48;
+			this.lblSize.Text = "waarde";
+			this.lblAuthor.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.lblAuthor.AutoSize = true;
+			this.lblAuthor.ForeColor = SystemColors.Desktop;
+			this.lblAuthor.Location = new Point(199, 49);
+			this.lblAuthor.Name = "pmobiliseerbaarTextBox";
+			this.lblAuthor.Size = new Size(34, 13);
+			this.lblAuthor.TabIndex = 49;
+			this.lblAuthor.Text = "prijs: ";
+			this.lblQuality.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.lblQuality.AutoSize = true;
+			this.lblQuality.ForeColor = SystemColors.Desktop;
+			this.lblQuality.Location = new Point(305, 49);
+			this.lblQuality.Name = "kwaliteitmobiliseerbaarLabel";
+			this.lblQuality.Size = new Size(53, 13);
+			this.lblQuality.TabIndex = 42;
+			this.lblQuality.Text = "kwaliteit:";
+			this.lblDeviationClass.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.lblDeviationClass.AutoSize = true;
+			this.lblDeviationClass.ForeColor = SystemColors.Desktop;
+			this.lblDeviationClass.Location = new Point(140, 49);
+			this.lblDeviationClass.Name = "schadeclassmobiliseerbaarLabel";
+			this.lblDeviationClass.Size = new Size(70, 13);
+			this.lblDeviationClass.TabIndex = 41;
+			this.lblDeviationClass.Text = "afw. class:";
+			this.ContextListView.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left);
+			this.ContextListView.Columns.AddRange(new ColumnHeader[]{
+				this.ContextColumn1,
+				this.ContextColumn2,
+				this.ContextColumn3,
+				this.ContextColumn4,
+				this.ContextColumn5,
+				this.ContextColumn6,
+				this.ContextColumn7,
+				this.ContextColumn8,
+				this.ContextColumn9,
+				this.ContextContainerColumn,
+				this.ContextPriceColumn
+			});
+			this.ContextListView.ContextMenuStrip = this.itemContextMenu;
+			this.ContextListView.FullRowSelect = true;
+			this.ContextListView.HideSelection = false;
+			this.ContextListView.Location = new Point(3, 6);
+			this.ContextListView.Name = "aggregatieListView";
+			this.ContextListView.Size = new Size(664, 239);
+			this.ContextListView.SmallImageList = this.stateImages;
+			this.ContextListView.TabIndex = 1;
+			this.ContextListView.UseCompatibleStateImageBehavior = false;
+			this.ContextListView.View = View.Details;
+			this.ContextListView.SelectedIndexChanged += new EventHandler(this.ShowSelectedItem);
+			this.ContextColumn1.Text = "uitslagen";
+			this.ContextColumn2.Text = "";
+			this.ContextColumn2.Width = 216;
+			this.ContextColumn3.Text = "";
+			this.ContextColumn3.Width = 194;
+			this.ContextColumn4.Text = "";
+			this.ContextColumn4.Width = 0;
+			this.ContextColumn5.Text = "";
+			this.ContextColumn5.Width = 0;
+			this.ContextColumn6.Text = "";
+			this.ContextColumn6.Width = 0;
+			this.ContextColumn7.Text = "";
+			this.ContextColumn7.Width = 0;
+			this.ContextColumn8.Text = "";
+			this.ContextColumn8.Width = 0;
+			this.ContextColumn9.Text = "";
+			this.ContextColumn9.Width = 0;
+			this.ContextContainerColumn.Text = "container";
+			this.ContextContainerColumn.Width = 89;
+			this.ContextPriceColumn.Text = "totaalprijs";
+			this.ContextPriceColumn.TextAlign = HorizontalAlignment.Right;
+			this.ContextPriceColumn.Width = 50;
+			this.itemContextMenu.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.itemContextMenu.ImageScalingSize = new Size(24, 24);
+			this.itemContextMenu.Items.AddRange(new ToolStripItem[]{
+				this.copyItemMenuItem,
+				this.itemToExcelMenuItem
+			});
+			this.itemContextMenu.Name = "aggregatieMenu";
+			this.itemContextMenu.Size = new Size(222, 48);
+			this.itemContextMenu.Opening += new CancelEventHandler(this.ContextMenuOpening);
+			this.copyItemMenuItem.Name = "kopiërenAggregatieMenuItem";
+			this.copyItemMenuItem.Size = new Size(221, 22);
+			this.copyItemMenuItem.Text = "Kopieer geselecteerde item";
+			this.copyItemMenuItem.ToolTipText = "Kopieer en plak in structuurelement opmerkingen";
+			this.copyItemMenuItem.Click += new EventHandler(this.ExportRecords);
+			this.itemToExcelMenuItem.Name = "excelAggregatieMenuItem";
+			this.itemToExcelMenuItem.Size = new Size(221, 22);
+			this.itemToExcelMenuItem.Text = "naar Excel";
+			this.itemToExcelMenuItem.Click += new EventHandler(this.ProcessSelectedRecordsTagged);
+			this.picturePreview.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+			this.picturePreview.BackColor = Color.Transparent;
+			this.picturePreview.ContextMenuStrip = this.imageContextMenu;
+			this.picturePreview.Location = new Point(676, 6);
+			this.picturePreview.Name = "conditieObj";
+			this.picturePreview.Size = new Size(489, 300);
+			this.picturePreview.SizeMode = PictureBoxSizeMode.Zoom;
+			this.picturePreview.TabIndex = 0;
+			this.picturePreview.TabStop = false;
+			this.chartTab.Controls.Add(this.chartPanel);
+			this.chartTab.Controls.Add(this.betterResultList);
+			this.chartTab.Location = new Point(4, 25);
+			this.chartTab.Name = "grafiekTabPage";
+			this.chartTab.Size = new Size(1184, 331);
+			this.chartTab.TabIndex = 3;
+			this.chartTab.Text = "Grafiek";
+			this.chartPanel.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+			this.chartPanel.Controls.Add(this.expandPicture);
+			this.chartPanel.Controls.Add(this.smallChartsPanel);
+			this.chartPanel.Controls.Add(this.statusLabel4);
+			this.chartPanel.Controls.Add(this.chart);
+			this.chartPanel.Location = new Point(315, 4);
+			this.chartPanel.Name = "grafiekPanel";
+			this.chartPanel.Size = new Size(866, 324);
+			this.chartPanel.TabIndex = 76;
+			this.expandPicture.Image = Resources.ResourceImage19;
+			this.expandPicture.Location = new Point(0, 3);
+			this.expandPicture.Name = "uitklapButton";
+			this.expandPicture.Size = new Size(32, 32);
+			this.expandPicture.TabIndex = 76;
+			this.expandPicture.TabStop = false;
+			this.expandPicture.Click += new EventHandler(this.HandleVisibilityUpdate);
+			this.smallChartsPanel.AutoScroll = true;
+			this.smallChartsPanel.FlowDirection = FlowDirection.TopDown;
+			this.smallChartsPanel.Location = new Point(36, 3);
+			this.smallChartsPanel.Name = "filterFlowPanel";
+			this.smallChartsPanel.Size = new Size(828, 104);
+			this.smallChartsPanel.TabIndex = 5;
+			this.statusLabel4.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+			this.statusLabel4.Font = new Font("Tahoma", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+			this.statusLabel4.ForeColor = Color.Blue;
+			this.statusLabel4.Location = new Point(12, 304);
+			this.statusLabel4.Name = "grafiekGebrekLabel";
+			this.statusLabel4.Size = new Size(842, 15);
+			this.statusLabel4.TabIndex = 75;
+			this.statusLabel4.Text = "GEBREK";
+			this.statusLabel4.TextAlign = ContentAlignment.MiddleCenter;
+			this.chart.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+			chartArea.Name = "ChartArea1";
+			this.chart.ChartAreas.Add(chartArea);
+			this.chart.ContextMenuStrip = this.chartContextMenu;
+			legend.Name = "Legend1";
+			this.chart.Legends.Add(legend);
+			this.chart.Location = new Point(3, 113);
+			this.chart.Name = "histogramChart";
+			series.ChartArea = "ChartArea1";
+			series.Legend = "Legend1";
+			series.Name = "Series1";
+			this.chart.Series.Add(series);
+			this.chart.Size = new Size(860, 183);
+			this.chart.TabIndex = 6;
+			this.chart.Text = "histogramChart";
+			this.chartContextMenu.ImageScalingSize = new Size(20, 20);
+			this.chartContextMenu.Items.AddRange(new ToolStripItem[]{
+				this.printChartMenuItem
+			});
+			this.chartContextMenu.Name = "histogramMenu";
+			this.chartContextMenu.Size = new Size(127, 26);
+			this.printChartMenuItem.Name = "histogramAfdrukkenMenuItem";
+			this.printChartMenuItem.Size = new Size(126, 22);
+			this.printChartMenuItem.Text = "afdrukken ...";
+			this.printChartMenuItem.Click += new EventHandler(this.CopyChartToClipboard);
+			this.betterResultList.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left);
+			this.betterResultList.Columns.Add(this.resultTmsColumn);
+			this.betterResultList.Columns.Add(this.resultCodeColumn);
+			this.betterResultList.Columns.Add(this.resultElementColumn);
+			this.betterResultList.Columns.Add(this.resultChartColumn);
+			this.betterResultList.Columns.Add(this.resultValueColumn);
+			this.betterResultList.Font = new Font("Tahoma", 8.25f, FontStyle.Regular);
+			this.betterResultList.HideSelectionMode = BetterListViewHideSelectionMode.KeepSelection;
+			this.betterResultList.Location = new Point(5, 4);
+			this.betterResultList.Name = "grafiekOverschrijdingListView";
+			this.betterResultList.Size = new Size(306, 325);
+			this.betterResultList.TabIndex = 1;
+			this.betterResultList.SelectedItemsChanged += new BetterListViewSelectedItemsChangedEventHandler(this.OnSelectedItemsChanged);
+			this.betterResultList.DoubleClick += new EventHandler(this.SelectMatchingItem);
+			this.resultTmsColumn.Name = "HistogramGebrekNaamColumn";
+			this.resultTmsColumn.Text = "tms";
+			this.resultTmsColumn.Width = 68;
+			this.resultCodeColumn.Name = "GrafiekGebrekCodeColumn";
+			this.resultCodeColumn.Text = "code";
+			this.resultCodeColumn.Width = 56;
+			this.resultElementColumn.Name = "GrafiekGebrekNaamColumn";
+			this.resultElementColumn.Text = "element";
+			this.resultElementColumn.Width = 152;
+			this.resultChartColumn.Name = "grafiekColumn";
+			this.resultChartColumn.Style = BetterListViewColumnHeaderStyle.Hidden;
+			this.resultChartColumn.Text = "grafiek";
+			this.resultValueColumn.Name = "GrafiekWaardeColumn";
+			this.resultValueColumn.Text = "totaalprijs";
+			this.SaveDialog.Title = "Har til map";
+			this.PhotoCaption1.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+			this.PhotoCaption1.Font = new Font("Tahoma", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+			this.PhotoCaption1.ForeColor = Color.Blue;
+			this.PhotoCaption1.Location = new Point(805, 11);
+			this.PhotoCaption1.Name = "tblbader";
+			this.PhotoCaption1.Size = new Size(221, 17);
+			this.PhotoCaption1.TabIndex = 73;
+			this.PhotoCaption1.Text = "element: ";
+			this.PhotoCaption1.TextAlign = ContentAlignment.MiddleRight;
+			this.PhotoCaption2.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+			this.PhotoCaption2.Font = new Font("Tahoma", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+			this.PhotoCaption2.ForeColor = Color.Blue;
+			this.PhotoCaption2.Location = new Point(805, 32);
+			this.PhotoCaption2.Name = "tbllocatie";
+			this.PhotoCaption2.Size = new Size(221, 17);
+			this.PhotoCaption2.TabIndex = 74;
+			this.PhotoCaption2.Text = "locatie: ";
+			this.PhotoCaption2.TextAlign = ContentAlignment.MiddleRight;
+			this.PhotoCaption3.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+			this.PhotoCaption3.Font = new Font("Tahoma", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+			this.PhotoCaption3.ForeColor = Color.Blue;
+			this.PhotoCaption3.Location = new Point(805, 53);
+			this.PhotoCaption3.Name = "tblgebrekvan";
+			this.PhotoCaption3.Size = new Size(221, 17);
+			this.PhotoCaption3.TabIndex = 75;
+			this.PhotoCaption3.Text = "gebrek van: ";
+			this.PhotoCaption3.TextAlign = ContentAlignment.MiddleRight;
+			this.PhotoCaption4.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+			this.PhotoCaption4.Font = new Font("Tahoma", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+			this.PhotoCaption4.ForeColor = Color.Blue;
+			this.PhotoCaption4.Location = new Point(805, 77);
+			this.PhotoCaption4.Name = "tblsoortrapport";
+			this.PhotoCaption4.Size = new Size(221, 17);
+			this.PhotoCaption4.TabIndex = 76;
+			this.PhotoCaption4.Text = "soort rapport: ";
+			this.PhotoCaption4.TextAlign = ContentAlignment.MiddleRight;
+			this.statusStrip.BackColor = Color.AliceBlue;
+			this.statusStrip.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.statusStrip.ImageScalingSize = new Size(24, 24);
+			this.statusStrip.Items.AddRange(new ToolStripItem[]{
+				this.customerLabel,
+				this.userLabel,
+				this.statusLabel,
+				this.statusLabel2,
+				this.tableIdLabel,
+				this.statusLabel3
+			});
+			this.statusStrip.Location = new Point(0, 683);
+			this.statusStrip.Name = "nietAttachedStatusStrip";
+			this.statusStrip.Size = new Size(1215, 22);
+			this.statusStrip.TabIndex = 77;
+			this.statusStrip.Text = "nietAttachedStatusStrip";
+			this.customerLabel.BorderSides = ToolStripStatusLabelBorderSides.Right;
+			this.customerLabel.Name = "ldatumStrip";
+			this.customerLabel.Size = new Size(59, 17);
+			this.customerLabel.Text = "lregel-datum";
+			this.userLabel.BorderSides = ToolStripStatusLabelBorderSides.Right;
+			this.userLabel.Name = "lgebruikerStrip";
+			this.userLabel.Size = new Size(84, 17);
+			this.userLabel.Text = "lregel-gebruiker";
+			this.statusLabel.BorderSides = ToolStripStatusLabelBorderSides.Right;
+			this.statusLabel.Name = "lcoStrip";
+			this.statusLabel.Size = new Size(74, 17);
+			this.statusLabel.Text = "lregel-status";
+			this.statusLabel2.BorderSides = ToolStripStatusLabelBorderSides.Right;
+			this.statusLabel2.Name = "lidStrip";
+			this.statusLabel2.Size = new Size(85, 17);
+			this.statusLabel2.Text = "lregel-id-num";
+			this.tableIdLabel.Name = "lTblIDStrip";
+			this.tableIdLabel.Size = new Size(68, 17);
+			this.tableIdLabel.Text = "lregel-tblID";
+			this.statusLabel3.Name = "lSamengesteldeRentgegel";
+			this.statusLabel3.Size = new Size(830, 17);
+			this.statusLabel3.Spring = true;
+			this.statusLabel3.Text = "lrreg";
+			this.statusLabel3.TextAlign = ContentAlignment.MiddleRight;
+			this.PhotoGroup.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
+			this.PhotoGroup.Controls.Add(this.SecondValueLabel);
+			this.PhotoGroup.Controls.Add(this.FirstValueLabel);
+			this.PhotoGroup.Controls.Add(this.DetailListView);
+			this.PhotoGroup.Controls.Add(this.ThirdValueLabel);
+			this.PhotoGroup.Controls.Add(this.ActiveLabel);
+			this.PhotoGroup.Controls.Add(this.TableLabel);
+			this.PhotoGroup.Location = new Point(613, 497);
+			this.PhotoGroup.Name = "bulkGroupBox";
+			this.PhotoGroup.Size = new Size(429, 182);
+			this.PhotoGroup.TabIndex = 79;
+			this.PhotoGroup.TabStop = false;
+			this.PhotoGroup.Text = "bulkmetingen";
+			this.PhotoGroup.Visible = false;
+			this.SecondValueLabel.AutoSize = true;
+			this.SecondValueLabel.Location = new Point(263, 42);
+			this.SecondValueLabel.Name = "bulksamenvoegendLabel";
+			this.SecondValueLabel.Size = new Size(73, 13);
+			this.SecondValueLabel.TabIndex = 7;
+			this.SecondValueLabel.Text = "samenvoegend";
+			this.FirstValueLabel.AutoSize = true;
+			this.FirstValueLabel.Location = new Point(263, 21);
+			this.FirstValueLabel.Name = "bulksamengesteldLabel";
+			this.FirstValueLabel.Size = new Size(78, 13);
+			this.FirstValueLabel.TabIndex = 6;
+			this.FirstValueLabel.Text = "samengesteld uit";
+			this.DetailListView.Columns.AddRange(new ColumnHeader[]{
+				this.DetailNameHeader,
+				this.DetailMergeHeader,
+				this.DetailIndexHeader
+			});
+			this.DetailListView.ContextMenuStrip = this.bulkContextMenu;
+			this.DetailListView.FullRowSelect = true;
+			this.DetailListView.HeaderStyle = ColumnHeaderStyle.Nonclickable;
+			this.DetailListView.HideSelection = false;
+			this.DetailListView.Location = new Point(9, 16);
+			this.DetailListView.Name = "bulkmetingListView";
+			this.DetailListView.Size = new Size(201, 160);
+			this.DetailListView.TabIndex = 4;
+			this.DetailListView.UseCompatibleStateImageBehavior = false;
+			this.DetailListView.View = View.Details;
+			this.DetailListView.SelectedIndexChanged += new EventHandler(this.ShowSelectedDetail);
+			this.DetailListView.DoubleClick += new EventHandler(this.OnRefreshClick);
+			this.DetailNameHeader.Text = "bulknaam";
+			this.DetailNameHeader.Width = 59;
+			this.DetailMergeHeader.Text = "samenvoegend";
+			this.DetailMergeHeader.Width = 89;
+			this.DetailIndexHeader.Text = "index";
+			this.DetailIndexHeader.TextAlign = HorizontalAlignment.Right;
+			this.DetailIndexHeader.Width = 21;
+			this.bulkContextMenu.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.bulkContextMenu.ImageScalingSize = new Size(24, 24);
+			this.bulkContextMenu.Items.AddRange(new ToolStripItem[]{
+				this.editMenuItem2,
+				this.deleteMenuItem,
+				this.copyMenuItem,
+				this.bulkStatusMenuItem,
+				this.firstSeparator,
+				this.deleteMenuItem2,
+				this.archiveMenuItem2,
+				this.helpMenuItem,
+				this.exportMenuItem,
+				this.copyWithMeasurementsMenuItem,
+				this.secondSeparator,
+				this.printMenuItem,
+				this.importMenuItem,
+				this.archiveMenuItem,
+				this.bulkSeparator3,
+				this.toggleBulkMenuItem
+			});
+			this.bulkContextMenu.Name = "bulkMetingenMenu";
+			this.bulkContextMenu.Size = new Size(240, 308);
+			this.bulkContextMenu.Opening += new CancelEventHandler(this.UpdateContextMenuState);
+			this.editMenuItem2.Name = "bulkAfdrukkenMenuItem2";
+			this.editMenuItem2.ShortcutKeys = Keys.F9;
+			this.editMenuItem2.Size = new Size(239, 22);
+			this.editMenuItem2.Text = "bulkmeting afdrukken ...";
+			this.editMenuItem2.Click += new EventHandler(this.AddMeasurement);
+			this.deleteMenuItem.Name = "bulkWijzigenMenuItem";
+			this.deleteMenuItem.ShortcutKeys = Keys.F2;
+			this.deleteMenuItem.Size = new Size(239, 22);
+			this.deleteMenuItem.Text = "bulkmeting wijzigen";
+			this.deleteMenuItem.Click += new EventHandler(this.OnEditMeeting);
+			this.copyMenuItem.Name = "bulkVerwijderenMenuItem";
+			this.copyMenuItem.ShortcutKeys = Keys.F11;
+			this.copyMenuItem.Size = new Size(239, 22);
+			this.copyMenuItem.Text = "bulkmeting verwijderen ...";
+			this.copyMenuItem.Click += new EventHandler(this.OnDeleteMeeting);
+			this.bulkStatusMenuItem.Name = "instellenBulkMetingMenuItem";
+			this.bulkStatusMenuItem.Size = new Size(239, 22);
+			this.bulkStatusMenuItem.Text = "status scherm instellen bulkmetingen";
+			this.bulkStatusMenuItem.Click += new EventHandler(this.OpenValidation);
+			this.firstSeparator.Name = "tsBulk";
+			this.firstSeparator.Size = new Size(236, 6);
+			this.deleteMenuItem2.Name = "bulkKopierenMenuItem";
+			this.deleteMenuItem2.Size = new Size(239, 22);
+			this.deleteMenuItem2.Text = "kopiëer naar bulkmeting";
+			this.deleteMenuItem2.Click += new EventHandler(this.AddMeasurementToList);
+			this.archiveMenuItem2.Name = "kopierenBulkMenuItem";
+			this.archiveMenuItem2.ShortcutKeys = (Keys.C | Keys.Control);
+			this.archiveMenuItem2.Size = new Size(239, 22);
+			this.archiveMenuItem2.Text = "kopiëren in geheugen";
+			this.archiveMenuItem2.Click += new EventHandler(this.CopyToClipboard);
+			this.helpMenuItem.Name = "plakkenBulkMenuItem";
+			this.helpMenuItem.ShortcutKeys = (Keys.V | Keys.Control);
+			this.helpMenuItem.Size = new Size(239, 22);
+			this.helpMenuItem.Text = "kopiegeheugen plakken";
+			this.helpMenuItem.Click += new EventHandler(this.PasteFromClipboard);
+			this.exportMenuItem.Name = "wisGeheugenBulkMenuItem";
+			this.exportMenuItem.Size = new Size(239, 22);
+			this.exportMenuItem.Text = "kopiegeheugen wissen";
+			this.exportMenuItem.Click += new EventHandler(this.AddConditionFromSelection);
+			this.copyWithMeasurementsMenuItem.Name = "kopiegeheugenAlleMenuItem";
+			this.copyWithMeasurementsMenuItem.Size = new Size(239, 22);
+			this.copyWithMeasurementsMenuItem.Text = "kopiegehuegen inclusief metingen";
+			this.copyWithMeasurementsMenuItem.Click += new EventHandler(this.OpenSelectedReport);
+			this.secondSeparator.Name = "tsKopieer";
+			this.secondSeparator.Size = new Size(236, 6);
+			this.printMenuItem.DropDownItems.AddRange(new ToolStripItem[]{
+				this.takeOverActualMenuItem,
+				this.takeOverDefaultMenuItem
+			});
+			this.printMenuItem.Name = "structuurelementToevoegenBulkmenu";
+			this.printMenuItem.Size = new Size(239, 22);
+			this.printMenuItem.Text = "structuurelement toevoegen";
+			this.takeOverActualMenuItem.Name = "veldenOvernemenNormaalMenuItem";
+			this.takeOverActualMenuItem.Size = new Size(170, 22);
+			this.takeOverActualMenuItem.Text = "feitelijk ingevoerd";
+			this.takeOverActualMenuItem.Click += new EventHandler(this.ExportSelectedItem);
+			this.takeOverDefaultMenuItem.Name = "structuurelementOvernemenStandaardMenuItem";
+			this.takeOverDefaultMenuItem.Size = new Size(170, 22);
+			this.takeOverDefaultMenuItem.Text = "standaard invulwaarde";
+			this.takeOverDefaultMenuItem.Click += new EventHandler(this.ImportBackupFile);
+			this.importMenuItem.Name = "afwijkendeIndexBulkMenuItem";
+			this.importMenuItem.Size = new Size(239, 22);
+			this.importMenuItem.Text = "overnemen structuurelement";
+			this.importMenuItem.Click += new EventHandler(this.ImportFiles);
+			this.archiveMenuItem.Name = "structuurelementRestCopieerMenuItem";
+			this.archiveMenuItem.Size = new Size(239, 22);
+			this.archiveMenuItem.Text = "restwaarden kopieren";
+			this.archiveMenuItem.Click += new EventHandler(this.OnExportSelectedClick);
+			this.bulkSeparator3.Name = "tsBulkstructuurelement";
+			this.bulkSeparator3.Size = new Size(236, 6);
+			this.toggleBulkMenuItem.Name = "InstellenMetingMenuItem";
+			this.toggleBulkMenuItem.ShortcutKeys = Keys.F5;
+			this.toggleBulkMenuItem.Size = new Size(239, 22);
+			this.toggleBulkMenuItem.Text = "een-aan";
+			this.toggleBulkMenuItem.Click += new EventHandler(this.TestConnection);
+			this.ThirdValueLabel.AutoSize = true;
+			this.ThirdValueLabel.Location = new Point(219, 63);
+			this.ThirdValueLabel.Name = "bulkbeschrijvingLabel";
+			this.ThirdValueLabel.Size = new Size(71, 13);
+			this.ThirdValueLabel.TabIndex = 3;
+			this.ThirdValueLabel.Text = "beschrijving";
+			this.ActiveLabel.AutoSize = true;
+			this.ActiveLabel.Location = new Point(219, 42);
+			this.ActiveLabel.Name = "bulkactiefCheckbox";
+			this.ActiveLabel.Size = new Size(36, 13);
+			this.ActiveLabel.TabIndex = 2;
+			this.ActiveLabel.Text = "actief";
+			this.TableLabel.AutoSize = true;
+			this.TableLabel.Location = new Point(219, 21);
+			this.TableLabel.Name = "bulktabelCheckbox";
+			this.TableLabel.Size = new Size(41, 13);
+			this.TableLabel.TabIndex = 1;
+			this.TableLabel.Text = "tabel: ";
+			this.countLabel.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
+			this.countLabel.Location = new Point(1070, 497);
+			this.countLabel.Name = "datasetLabel";
+			this.countLabel.Size = new Size(89, 13);
+			this.countLabel.TabIndex = 9;
+			this.countLabel.Text = "Testdata";
+			this.countLabel.TextAlign = ContentAlignment.TopRight;
+			this.StatusLabel.AutoSize = true;
+			this.StatusLabel.Location = new Point(799, 11);
+			this.StatusLabel.Name = "organisatieLabel";
+			this.StatusLabel.Size = new Size(24, 13);
+			this.StatusLabel.TabIndex = 58;
+			this.StatusLabel.Text = "ibv";
+			this.StatusLabel.Visible = false;
+			this.infoButton.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+			this.infoButton.Location = new Point(1205, 12);
+			this.infoButton.Name = "ConInfo";
+			this.infoButton.Size = new Size(10, 13);
+			this.infoButton.TabIndex = 88;
+			this.toolTip.SetToolTip(this.infoButton, "Conditiemeting\\r\\nPreview 2nd version");
+			this.infoButton.UseVisualStyleBackColor = true;
+			this.infoButton.Click += new EventHandler(this.TogglePhotoPanel);
+			this.logoPicture.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
+			this.logoPicture.Image = ((Image)componentResourceManager.GetObject("nasaarf.Image"));
+			this.logoPicture.Location = new Point(1064, 662);
+			this.logoPicture.Name = "afkeurButton";
+			this.logoPicture.Size = new Size(18, 18);
+			this.logoPicture.TabIndex = 100;
+			this.logoPicture.TabStop = false;
+			this.logoPicture.Tag = "";
+			this.toolTip.SetToolTip(this.logoPicture, "opmerkingen");
+			this.logoPicture.Click += new EventHandler(this.ToggleDetailPanel);
+			this.ClearImage.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
+			this.ClearImage.Image = Resources.ResourceImage38;
+			this.ClearImage.Location = new Point(1167, 661);
+			this.ClearImage.Name = "toolButton";
+			this.ClearImage.Size = new Size(18, 18);
+			this.ClearImage.TabIndex = 98;
+			this.ClearImage.TabStop = false;
+			this.ClearImage.Tag = "";
+			this.toolTip.SetToolTip(this.ClearImage, "cm utilitytool");
+			this.ClearImage.Click += new EventHandler(this.ConfirmAndClear);
+			this.formMenu.ImageScalingSize = new Size(24, 24);
+			this.formMenu.Name = "formulierMenu";
+			this.formMenu.Size = new Size(61, 4);
+			this.SearchGroup.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+			this.SearchGroup.Controls.Add(this.SelectionLabel);
+			this.SearchGroup.Controls.Add(this.NewMeasurementLabel);
+			this.SearchGroup.Controls.Add(this.NewElementLabel);
+			this.SearchGroup.Controls.Add(this.NewDescriptionLabel);
+			this.SearchGroup.Controls.Add(this.NewDeviationLabel);
+			this.SearchGroup.Controls.Add(this.NewReferenceLabel);
+			this.SearchGroup.Controls.Add(this.NewLocationLabel);
+			this.SearchGroup.Controls.Add(this.NewTableLabel);
+			this.SearchGroup.Controls.Add(this.DetailField4);
+			this.SearchGroup.Controls.Add(this.DetailField1);
+			this.SearchGroup.Controls.Add(this.NewPriceLabel);
+			this.SearchGroup.Controls.Add(this.DetailField2);
+			this.SearchGroup.Controls.Add(this.DetailField3);
+			this.SearchGroup.Controls.Add(this.DetailField5);
+			this.SearchGroup.Controls.Add(this.DetailField6);
+			this.SearchGroup.Controls.Add(this.DetailField7);
+			this.SearchGroup.Location = new Point(12, 497);
+			this.SearchGroup.Name = "nieuwGroupBox";
+			this.SearchGroup.Size = new Size(290, 182);
+			this.SearchGroup.TabIndex = 45;
+			this.SearchGroup.TabStop = false;
+			this.SearchGroup.Text = "nieuw";
+			this.SearchGroup.Visible = false;
+			this.SelectionLabel.AutoSize = true;
+			this.SelectionLabel.Location = new Point(85, 16);
+			this.SelectionLabel.Name = "nieuwMetingButton";
+			this.SelectionLabel.Size = new Size(39, 13);
+			this.SelectionLabel.TabIndex = 22;
+			this.SelectionLabel.Text = "label1";
+			this.NewMeasurementLabel.AutoSize = true;
+			this.NewMeasurementLabel.Location = new Point(9, 16);
+			this.NewMeasurementLabel.Name = "nieuwMetingLabel";
+			this.NewMeasurementLabel.Size = new Size(39, 13);
+			this.NewMeasurementLabel.TabIndex = 1;
+			this.NewMeasurementLabel.Text = "label1";
+			this.NewElementLabel.AutoSize = true;
+			this.NewElementLabel.Location = new Point(9, 37);
+			this.NewElementLabel.Name = "nieuwGebrekLabel";
+			this.NewElementLabel.Size = new Size(67, 13);
+			this.NewElementLabel.TabIndex = 2;
+			this.NewElementLabel.Text = "structuurel.:";
+			this.NewDescriptionLabel.AutoSize = true;
+			this.NewDescriptionLabel.Location = new Point(9, 58);
+			this.NewDescriptionLabel.Name = "nieuwOmschrLabel";
+			this.NewDescriptionLabel.Size = new Size(35, 13);
+			this.NewDescriptionLabel.TabIndex = 3;
+			this.NewDescriptionLabel.Text = "omschr.";
+			this.NewDeviationLabel.AutoSize = true;
+			this.NewDeviationLabel.Location = new Point(9, 79);
+			this.NewDeviationLabel.Name = "nieuwSchadeclassLabel";
+			this.NewDeviationLabel.Size = new Size(38, 13);
+			this.NewDeviationLabel.TabIndex = 4;
+			this.NewDeviationLabel.Text = "afwijk.";
+			this.NewReferenceLabel.AutoSize = true;
+			this.NewReferenceLabel.Location = new Point(9, 121);
+			this.NewReferenceLabel.Name = "nieuwRefClassLabel";
+			this.NewReferenceLabel.Size = new Size(28, 13);
+			this.NewReferenceLabel.TabIndex = 5;
+			this.NewReferenceLabel.Text = "ref.";
+			this.NewLocationLabel.AutoSize = true;
+			this.NewLocationLabel.Location = new Point(9, 142);
+			this.NewLocationLabel.Name = "nieuwPlaatsLabel";
+			this.NewLocationLabel.Size = new Size(56, 13);
+			this.NewLocationLabel.TabIndex = 6;
+			this.NewLocationLabel.Text = "locatie:";
+			this.NewTableLabel.AutoSize = true;
+			this.NewTableLabel.Location = new Point(9, 163);
+			this.NewTableLabel.Name = "nieuwBSitemLabel";
+			this.NewTableLabel.Size = new Size(39, 13);
+			this.NewTableLabel.TabIndex = 7;
+			this.NewTableLabel.Text = "tbl-nr.";
+			this.DetailField4.AutoSize = true;
+			this.DetailField4.Location = new Point(86, 100);
+			this.DetailField4.Name = "nieuwPrisLabel";
+			this.DetailField4.Size = new Size(36, 13);
+			this.DetailField4.TabIndex = 37;
+			this.DetailField4.Text = "prijs: ";
+			this.DetailField1.AutoSize = true;
+			this.DetailField1.Location = new Point(85, 37);
+			this.DetailField1.Name = "nieuwGebrekTextbox";
+			this.DetailField1.Size = new Size(67, 13);
+			this.DetailField1.TabIndex = 23;
+			this.DetailField1.Text = "structuurel.:";
+			this.NewPriceLabel.AutoSize = true;
+			this.NewPriceLabel.Location = new Point(10, 100);
+			this.NewPriceLabel.Name = "nieuwPrisLabel";
+			this.NewPriceLabel.Size = new Size(36, 13);
+			this.NewPriceLabel.TabIndex = 36;
+			this.NewPriceLabel.Text = "prijs: ";
+			this.DetailField2.AutoSize = true;
+			this.DetailField2.Location = new Point(85, 58);
+			this.DetailField2.Name = "nieuwOmschrLabel";
+			this.DetailField2.Size = new Size(35, 13);
+			this.DetailField2.TabIndex = 24;
+			this.DetailField2.Text = "omschr.";
+			this.DetailField3.AutoSize = true;
+			this.DetailField3.Location = new Point(85, 79);
+			this.DetailField3.Name = "nieuwSchadeclassLabel";
+			this.DetailField3.Size = new Size(38, 13);
+			this.DetailField3.TabIndex = 25;
+			this.DetailField3.Text = "afwijk.";
+			this.DetailField5.AutoSize = true;
+			this.DetailField5.Location = new Point(85, 121);
+			this.DetailField5.Name = "nieuwRefClassLabel";
+			this.DetailField5.Size = new Size(28, 13);
+			this.DetailField5.TabIndex = 26;
+			this.DetailField5.Text = "ref.";
+			this.DetailField6.AutoSize = true;
+			this.DetailField6.Location = new Point(85, 142);
+			this.DetailField6.Name = "nieuwPlaatsLabel";
+			this.DetailField6.Size = new Size(56, 13);
+			this.DetailField6.TabIndex = 27;
+			this.DetailField6.Text = "locatie:";
+			this.DetailField7.AutoSize = true;
+			this.DetailField7.Location = new Point(85, 163);
+			this.DetailField7.Name = "nieuwBSitemLabel";
+			this.DetailField7.Size = new Size(39, 13);
+			this.DetailField7.TabIndex = 28;
+			this.DetailField7.Text = "tbl-nr.";
+			this.mobilizeLabel.AutoSize = true;
+			this.mobilizeLabel.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.mobilizeLabel.Location = new Point(1124, 615);
+			this.mobilizeLabel.Name = "mobiliseerLabel";
+			this.mobilizeLabel.Size = new Size(71, 16);
+			this.mobilizeLabel.TabIndex = 84;
+			this.mobilizeLabel.Text = "ja/directY";
+			this.mobilizeLabel.Visible = false;
+			this.scopeLabel.AutoSize = true;
+			this.scopeLabel.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.scopeLabel.Location = new Point(1124, 597);
+			this.scopeLabel.Name = "scopenLabel";
+			this.scopeLabel.Size = new Size(61, 15);
+			this.scopeLabel.TabIndex = 83;
+			this.scopeLabel.Text = "scopende";
+			this.scopeLabel.Visible = false;
+			this.remarkLabel.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+			this.remarkLabel.AutoSize = true;
+			this.remarkLabel.Location = new Point(1124, 584);
+			this.remarkLabel.Name = "opmerkingLabel";
+			this.remarkLabel.Size = new Size(58, 13);
+			this.remarkLabel.TabIndex = 82;
+			this.remarkLabel.Text = "opmerking";
+			this.remarkLabel.Visible = false;
+			this.cscopeLabel.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+			this.cscopeLabel.AutoSize = true;
+			this.cscopeLabel.Font = new Font("Microsoft Sans Serif", 6.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.cscopeLabel.Location = new Point(1124, 571);
+			this.cscopeLabel.Name = "cscopeLabel";
+			this.cscopeLabel.Size = new Size(45, 12);
+			this.cscopeLabel.TabIndex = 85;
+			this.cscopeLabel.Text = "cscope";
+			this.cscopeLabel.Visible = false;
+			this.StatusLabel2.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+			this.StatusLabel2.AutoSize = true;
+			this.StatusLabel2.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.StatusLabel2.Location = new Point(1124, 555);
+			this.StatusLabel2.Name = "mobiliteLabel";
+			this.StatusLabel2.Size = new Size(52, 13);
+			this.StatusLabel2.TabIndex = 86;
+			this.StatusLabel2.Text = "mobilité";
+			this.StatusLabel2.Visible = false;
+			this.backgroundWorker.DoWork += new DoWorkEventHandler(this.RunBackgroundLoad);
+			this.backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.OnWorkerCompleted);
+			this.toggleImages.ImageStream = (ImageListStreamer)componentResourceManager.GetObject("KleurImageList.ImageStream");
+			this.toggleImages.TransparentColor = Color.Transparent;
+			this.toggleImages.Images.SetKeyName(0, "k.b2kl.gif");
+			this.toggleImages.Images.SetKeyName(1, "k.bb2r.gif");
+			this.toggleImages.Images.SetKeyName(2, "button4.jpg");
+			this.tinyLogoPicture.Image = Resources.ResourceImage31;
+			this.tinyLogoPicture.Location = new Point(0, 4);
+			this.tinyLogoPicture.Name = "tinyLogoPictureBox";
+			this.tinyLogoPicture.Size = new Size(50, 50);
+			this.tinyLogoPicture.TabIndex = 99;
+			this.tinyLogoPicture.TabStop = false;
+			this.statusPicture.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
+			this.statusPicture.Image = ((Image)componentResourceManager.GetObject("scopeObj.Image"));
+			this.statusPicture.Location = new Point(1186, 661);
+			this.statusPicture.Name = "scopeObj";
+			this.statusPicture.Size = new Size(18, 18);
+			this.statusPicture.TabIndex = 81;
+			this.statusPicture.TabStop = false;
+			this.statusPicture.Tag = "";
+			this.statusPicture.Click += new EventHandler(this.ToggleDetailsPanel);
+			this.correctedPicture.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
+			this.correctedPicture.Image = ((Image)componentResourceManager.GetObject("magentaObj.Image"));
+			this.correctedPicture.Location = new Point(-20, 685);
+			this.correctedPicture.Name = "gecorrigeerdObj";
+			this.correctedPicture.Size = new Size(18, 18);
+			this.correctedPicture.TabIndex = 70;
+			this.correctedPicture.TabStop = false;
+			this.correctedPicture.Visible = false;
+			this.PreviewImage.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+			this.PreviewImage.Location = new Point(1032, 12);
+			this.PreviewImage.Name = "datasetPictureBox";
+			this.PreviewImage.Size = new Size(170, 113);
+			this.PreviewImage.SizeMode = PictureBoxSizeMode.StretchImage;
+			this.PreviewImage.TabIndex = 87;
+			this.PreviewImage.TabStop = false;
+			this.uncorrectedPicture.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
+			this.uncorrectedPicture.Image = ((Image)componentResourceManager.GetObject("groenObj.Image"));
+			this.uncorrectedPicture.Location = new Point(-43, 685);
+			this.uncorrectedPicture.Name = "nietgecorrigeerdObj";
+			this.uncorrectedPicture.Size = new Size(18, 18);
+			this.uncorrectedPicture.TabIndex = 69;
+			this.uncorrectedPicture.TabStop = false;
+			this.uncorrectedPicture.Visible = false;
+			base.AutoScaleDimensions = new SizeF(6f, 13f);
+			base.AutoScaleMode = AutoScaleMode.Font;
+			this.BackColor = Color.White;
+			base.ClientSize = new Size(1215, 705);
+			base.ContextMenuStrip = this.formContextMenu;
+			base.Controls.Add(this.logoPicture);
+			base.Controls.Add(this.tinyLogoPicture);
+			base.Controls.Add(this.ClearImage);
+			base.Controls.Add(this.infoButton);
+			base.Controls.Add(this.StatusLabel2);
+			base.Controls.Add(this.cscopeLabel);
+			base.Controls.Add(this.mobilizeLabel);
+			base.Controls.Add(this.scopeLabel);
+			base.Controls.Add(this.remarkLabel);
+			base.Controls.Add(this.statusPicture);
+			base.Controls.Add(this.StatusLabel);
+			base.Controls.Add(this.statusStrip);
+			base.Controls.Add(this.correctedPicture);
+			base.Controls.Add(this.PreviewImage);
+			base.Controls.Add(this.uncorrectedPicture);
+			base.Controls.Add(this.EditGroup);
+			base.Controls.Add(this.PhotoGroup);
+			base.Controls.Add(this.countLabel);
+			base.Controls.Add(this.tabControl);
+			base.Controls.Add(this.SearchGroup);
+			base.Controls.Add(this.DetailsGroup);
+			base.Controls.Add(this.ResultsGroup);
+			base.Controls.Add(this.progressGroup);
+			base.Controls.Add(this.PhotoCaption3);
+			base.Controls.Add(this.PhotoCaption2);
+			base.Controls.Add(this.PhotoCaption4);
+			base.Controls.Add(this.PhotoCaption1);
+			this.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			base.Icon = (Icon)componentResourceManager.GetObject("$this.Icon");
+			base.MinimumSize = new Size(936, 732);
+			base.Name = "Form1";
+			this.Text = "Conditiemeting";
+			base.WindowState = FormWindowState.Maximized;
+			base.FormClosing += new FormClosingEventHandler(this.OnFormClosing);
+			base.Load += new EventHandler(this.HandleFormLoad);
+			base.Shown += new EventHandler(this.ApplyFilterName);
+			this.contextMenu.ResumeLayout(false);
+			this.imageContextMenu.ResumeLayout(false);
+			this.ResultsGroup.ResumeLayout(false);
+			this.ResultsGroup.PerformLayout();
+			this.DetailsGroup.ResumeLayout(false);
+			this.DetailsGroup.PerformLayout();
+			this.EditGroup.ResumeLayout(false);
+			this.EditGroup.PerformLayout();
+			((ISupportInitialize)this.WaitImage).EndInit();
+			this.progressGroup.ResumeLayout(false);
+			this.formContextMenu.ResumeLayout(false);
+			this.tabControl.ResumeLayout(false);
+			this.measurementsTab.ResumeLayout(false);
+			this.ExtraTabPage.ResumeLayout(false);
+			this.MainSplit.Panel1.ResumeLayout(false);
+			this.MainSplit.Panel2.ResumeLayout(false);
+			((ISupportInitialize)this.MainSplit).EndInit();
+			this.MainSplit.ResumeLayout(false);
+			this.elementContextMenu.ResumeLayout(false);
+			this.DetailSplit.Panel1.ResumeLayout(false);
+			this.DetailSplit.Panel2.ResumeLayout(false);
+			((ISupportInitialize)this.DetailSplit).EndInit();
+			this.DetailSplit.ResumeLayout(false);
+			this.gridContextMenu.ResumeLayout(false);
+			this.editContextMenu.ResumeLayout(false);
+			this.detailTab.ResumeLayout(false);
+			this.detailTab.PerformLayout();
+			this.lblSelectedTitle.ResumeLayout(false);
+			this.lblSelectedTitle.PerformLayout();
+			this.itemContextMenu.ResumeLayout(false);
+			((ISupportInitialize)this.picturePreview).EndInit();
+			this.chartTab.ResumeLayout(false);
+			this.chartPanel.ResumeLayout(false);
+			((ISupportInitialize)this.expandPicture).EndInit();
+			((ISupportInitialize)this.chart).EndInit();
+			this.chartContextMenu.ResumeLayout(false);
+			((ISupportInitialize)this.betterResultList).EndInit();
+			this.statusStrip.ResumeLayout(false);
+			this.statusStrip.PerformLayout();
+			this.PhotoGroup.ResumeLayout(false);
+			this.PhotoGroup.PerformLayout();
+			this.bulkContextMenu.ResumeLayout(false);
+			((ISupportInitialize)this.logoPicture).EndInit();
+			((ISupportInitialize)this.ClearImage).EndInit();
+			this.SearchGroup.ResumeLayout(false);
+			this.SearchGroup.PerformLayout();
+			((ISupportInitialize)this.tinyLogoPicture).EndInit();
+			((ISupportInitialize)this.statusPicture).EndInit();
+			((ISupportInitialize)this.correctedPicture).EndInit();
+			((ISupportInitialize)this.PreviewImage).EndInit();
+			((ISupportInitialize)this.uncorrectedPicture).EndInit();
+			base.ResumeLayout(false);
+			base.PerformLayout();
+		}
 
-        private void EditStructureElements(object e, System.EventArgs x)
-        {
-            if(this.itemList.FocusedItem==null)
-            {
-                return;
-            }
+		private System.ComponentModel.IContainer components = null;
+		private ContextMenuStrip contextMenu;
+		private ToolStripMenuItem saveMenuItem;
+		private ToolStripMenuItem reportMenu;
+		private ToolStripMenuItem printMeasurementMenuItem;
+		private ToolStripMenuItem printElementMenuItem;
+		private ToolStripMenuItem printContainerMenuItem;
+		private ToolStripMenuItem printStockListMenuItem;
+		private ToolStripMenuItem menuPrintItem;
+		private ToolStripMenuItem exportListMenuItem;
+		private ToolStripMenuItem exportAllMeasurementsMenuItem;
+		private ToolStripMenuItem exportAllElementsMenuItem;
+		private ToolStripMenuItem exportSelectedMeasurementsMenuItem;
+		private ToolStripMenuItem exportSelectedElementsMenuItem;
+		private ToolStripMenuItem gridMenuItem;
+		private ToolStripSeparator printSeparator;
+		private ToolStripMenuItem specialFunctionsMenuItem;
+		private ToolStripSeparator mergeSeparator;
+		private ToolStripMenuItem mergeLocationsMenuItem;
+		private ToolStripMenuItem historyMenuItem;
+		private ToolStripMenuItem createBulkMenuItem;
+		private ToolStripSeparator bulkSeparator1;
+		private ToolStripMenuItem printMenuItem3;
+		private ToolStripMenuItem checkBulkMenuItem;
+		private ToolStripSeparator bulkSeparator2;
+		private ToolStripMenuItem changeBulkMenuItem;
+		private ToolStripMenuItem deleteBulkMenuItem;
+		private ToolStripMenuItem recallBulkMenuItem;
+		private Label lblPath;
+		private ContextMenuStrip imageContextMenu;
+		private ToolStripMenuItem removeImageMenuItem;
+		private Label ObjectLabel7;
+		private Label ObjectLabel6;
+		private Label ObjectLabel5;
+		private Label ObjectLabel4;
+		private Label ObjectLabel3;
+		private Label ObjectLabel2;
+		private Label ObjectLabel1;
+		private Label FieldValue2;
+		private Label FieldValue1;
+		private Label FieldValue3;
+		private Label FieldValue4;
+		private Label FieldValue5;
+		private Label FieldValue6;
+		private Label FieldValue7;
+		private Label FieldDescription2;
+		private Label FieldDescription1;
+		private Label FieldDescription3;
+		private Label FieldDescription4;
+		private Label FieldDescription5;
+		private Label FieldDescription6;
+		private Label FieldDescription7;
+		private GroupBox ResultsGroup;
+		private GroupBox DetailsGroup;
+		private Label SumOther;
+		private Label SumRed;
+		private Label NewValueLabel1;
+		private Label NewValueLabel2;
+		private Label NewValueLabel3;
+		private Label NewValueLabel4;
+		private Label TotalCount;
+		private Label SumTotal;
+		private Label OtherCount;
+		private Label RedCount;
+		private TextBox searchTextBox;
+		private Label searchLabel;
+		private GroupBox EditGroup;
+		private CheckBox extendedFilterCheck;
+		private CheckBox LoadedCheckBox;
+		private PictureBox WaitImage;
+		private Button cancelButton;
+		private Button okButton;
+		private TextBox maxCountTextBox;
+		private Label maxCountLabel;
+		private Label minCountLabel;
+		private Label FilterStatusLabel;
+		private Label FilterGroupLabel;
+		private TextBox minCountTextBox;
+		private Label FilterCategoryLabel;
+		private ComboBox FilterStatus;
+		private ComboBox FilterGroup;
+		private ComboBox FilterCategory;
+		private GroupBox progressGroup;
+		private TheBestProgressBarEver progressBar;
+		private ImageList imageIcons;
+		private ContextMenuStrip formContextMenu;
+		private ToolStripMenuItem copyToMemoryMenuItem;
+		private ToolStripMenuItem copyRowMenuItem;
+		private ToolStripMenuItem listToExcelMenuItem;
+		private ToolStripMenuItem overviewToExcelMenuItem;
+		private ToolStripMenuItem excelWithInfoMenuItem;
+		private ToolStripMenuItem excelHyperlinkMenuItem;
+		private ToolStripMenuItem excelLeftMenuItem;
+		private ToolStripMenuItem excelRightMenuItem;
+		private ToolStripMenuItem closeMenuItem;
+		private ToolStripMenuItem clearReferencesMenuItem;
+		private ToolStripMenuItem menuCopyItem;
+		private ToolStripMenuItem clearRemarksMenuItem;
+		private ToolStripMenuItem replaceNamesMenuItem;
+		private ToolStripMenuItem photoFolderMenuItem;
+		private TabControlEX tabControl;
+		private TabPageEX measurementsTab;
+		private OAKControls.OAKListView objectList;
+		private ColumnHeader CodeColumn;
+		private ColumnHeader ColumnName;
+		private ColumnHeader ColumnDetail1;
+		private ColumnHeader ColumnDeckLoose;
+		private ColumnHeader ColumnDetail2;
+		private ColumnHeader ColumnDetail3;
+		private ColumnHeader ColumnDetail4;
+		private ColumnHeader ColumnDetail5;
+		private ColumnHeader ColumnDetail6;
+		private ColumnHeader ColumnDetail7;
+		private ColumnHeader ColumnPart;
+		private ColumnHeader ColumnStatus;
+		private ColumnHeader CardNumberColumn;
+		private ColumnHeader HeaderDatum;
+		private ColumnHeader HeaderNaam;
+		private ImageList stateImages;
+		private TabPageEX ExtraTabPage;
+		private SplitContainer MainSplit;
+		private OAKControls.OAKListView itemList;
+		private ColumnHeader DetailCodeColumn;
+		private ColumnHeader DetailNameColumn;
+		private ColumnHeader ColumnMeeting;
+		private ColumnHeader ColumnObjectRef;
+		private ColumnHeader colClient;
+		private ColumnHeader ColumnItemCode;
+		private ColumnHeader colPriority;
+		private ColumnHeader colCategory;
+		private ColumnHeader colSeverity;
+		private ColumnHeader TypeColumn;
+		private ColumnHeader ColumnValueKind;
+		private ColumnHeader ColumnAmount;
+		private ColumnHeader ColumnUnit;
+		private ColumnHeader ColumnRemark;
+		private ColumnHeader colRank;
+		private ColumnHeader colSource;
+		private ColumnHeader colExploitation;
+		private ColumnHeader colDeviationCode;
+		private ColumnHeader colAverage;
+		private ColumnHeader colSerialCode;
+		private ColumnHeader colValueHigh;
+		private ColumnHeader colYearCode;
+		private ColumnHeader ColumnPeriod;
+		private ColumnHeader ColumnLabel;
+		private ColumnHeader colSortValue;
+		private ColumnHeader CountColumn;
+		private ColumnHeader colSlotOne;
+		private ColumnHeader colMinValue;
+		private ColumnHeader colSlotThree;
+		private ColumnHeader colSlotFour;
+		private ColumnHeader colInfo1;
+		private ColumnHeader colInfo2;
+		private ColumnHeader colInfo3;
+		private ContextMenuStrip elementContextMenu;
+		private ToolStripMenuItem filterMenuItem;
+		private ToolStripMenuItem refreshMenuItem;
+		private ToolStripMenuItem filterMenuItem2;
+		private ToolStripMenuItem layoutMenuItem;
+		private ToolStripSeparator printSeparator2;
+		private ToolStripMenuItem printStockMenuItem;
+		private ToolStripMenuItem printWeekStatementMenuItem;
+		private ToolStripMenuItem elementToExcelMenuItem;
+		private ToolStripSeparator printSeparator3;
+		private ToolStripMenuItem printFileMenuItem;
+		private ToolStripMenuItem elementSpecialFunctionMenuItem;
+		private ToolStripSeparator contextSeparator;
+		private ToolStripMenuItem openMenuItem;
+		private ToolStripMenuItem reportMenuItem;
+		private ToolStripMenuItem unsortMenuItem;
+		private ToolStripSeparator fourthSeparator;
+		private ToolStripMenuItem copyMenuItem2;
+		private ToolStripMenuItem addElementMenuItem;
+		private ToolStripMenuItem removeElementMenuItem;
+		private ToolStripMenuItem pasteMenuItem;
+		private ToolStripMenuItem overviewMenuItem;
+		private ToolStripMenuItem statisticsMenuItem;
+		private ToolStripMenuItem navigationMenuItem;
+		private ToolStripSeparator firstSeparator2;
+		private ToolStripMenuItem conditionMenu;
+		private ToolStripMenuItem ToggleOneItem;
+		private ToolStripMenuItem ToggleThreeItem;
+		private ToolStripMenuItem ToggleTwoItem;
+		private ToolStripMenuItem addRemoveElementMenuItem;
+		private ToolStripMenuItem deviationClassMenuItem;
+		private ToolStripMenuItem mountingYearMenuItem;
+		private ToolStripSeparator secondSeparator2;
+		private ToolStripMenuItem editMenuItem;
+		private ToolStripMenuItem selectImageMenuItem;
+		private ToolStripMenuItem copyImageMenuItem;
+		private ToolStripSeparator stockSeparator;
+		private ToolStripMenuItem stockListMenu;
+		private ToolStripMenuItem addStockElementMenuItem;
+		private ToolStripMenuItem removeStockElementMenuItem;
+		private ToolStripSeparator stockSeparator2;
+		private ToolStripMenuItem IncludeExtraOption;
+		private ToolStripSeparator extraSeparator;
+		private ToolStripMenuItem fetchMarkingMenuItem;
+		private ToolStripMenuItem printMenuItem2;
+		private ToolStripMenuItem toggleSerialMenuItem;
+		private SplitContainer DetailSplit;
+		private OAKControls.OAKListView ArticleListView;
+		private ColumnHeader ArticlePartColumn;
+		private ColumnHeader ArticleCountColumn;
+		private ColumnHeader ArticlePriceColumn;
+		private ColumnHeader ArticleLocationColumn;
+		private ColumnHeader ArticleTextColumn;
+		private ColumnHeader ArticleWorkTypeColumn;
+		private ColumnHeader ArticleSpecColumn;
+		private ContextMenuStrip gridContextMenu;
+		private ToolStripMenuItem editArticleMenuItem;
+		private ListView DetailList;
+		private ColumnHeader ColumnItemName;
+		private ColumnHeader ColumnRefA;
+		private ColumnHeader ColumnRemark2;
+		private ColumnHeader ColumnValueA;
+		private ColumnHeader ColumnRefB;
+		private ColumnHeader ColumnValueB;
+		private ColumnHeader ColumnGroupCode;
+		private ColumnHeader ColumnNorm;
+		private ColumnHeader ColumnMaxValue;
+		private ColumnHeader ColumnMinValue;
+		private ColumnHeader ColumnStatus2;
+		private ColumnHeader ColumnEvaluation;
+		private ColumnHeader Column232;
+		private ColumnHeader Column234;
+		private ColumnHeader Column236;
+		private ContextMenuStrip editContextMenu;
+		private ToolStripMenuItem changeImageMenuItem;
+		private ToolStripMenuItem changeButtonMenuItem;
+		private ToolStripSeparator editSeparator;
+		private ToolStripMenuItem removeImageMenuItem2;
+		private ToolStripSeparator editSeparator2;
+		private ToolStripMenuItem goToPhotoMenuItem;
+		private TabPageEX detailTab;
+		private GroupBox lblSelectedTitle;
+		private Label lblStatus;
+		private Label lblName;
+		private Label lblCategory;
+		private Label lblDate;
+		private Label lblAggregate;
+		private Label lblSize;
+		private Label lblAuthor;
+		private Label lblQuality;
+		private Label lblDeviationClass;
+		private ListView ContextListView;
+		private ColumnHeader ContextColumn1;
+		private ColumnHeader ContextColumn2;
+		private ColumnHeader ContextColumn3;
+		private ColumnHeader ContextColumn4;
+		private ColumnHeader ContextColumn5;
+		private ColumnHeader ContextColumn6;
+		private ColumnHeader ContextColumn7;
+		private ColumnHeader ContextColumn8;
+		private ColumnHeader ContextColumn9;
+		private ColumnHeader ContextContainerColumn;
+		private ColumnHeader ContextPriceColumn;
+		private ContextMenuStrip itemContextMenu;
+		private ToolStripMenuItem copyItemMenuItem;
+		private ToolStripMenuItem itemToExcelMenuItem;
+		private PictureBox picturePreview;
+		private TabPageEX chartTab;
+		private Panel chartPanel;
+		private PictureBox expandPicture;
+		private FlowLayoutPanel smallChartsPanel;
+		private Label statusLabel4;
+		private Chart chart;
+		private ContextMenuStrip chartContextMenu;
+		private ToolStripMenuItem printChartMenuItem;
+		private BetterListView betterResultList;
+		private BetterListViewColumnHeader resultTmsColumn;
+		private BetterListViewColumnHeader resultCodeColumn;
+		private BetterListViewColumnHeader resultElementColumn;
+		private BetterListViewColumnHeader resultChartColumn;
+		private BetterListViewColumnHeader resultValueColumn;
+		private SaveFileDialog SaveDialog;
+		private Label PhotoCaption1;
+		private Label PhotoCaption2;
+		private Label PhotoCaption3;
+		private Label PhotoCaption4;
+		private ColorDialog colorDialog;
+		private OpenFileDialog openFileDialog;
+		private StatusStrip statusStrip;
+		private ToolStripStatusLabel customerLabel;
+		private ToolStripStatusLabel userLabel;
+		private ToolStripStatusLabel statusLabel;
+		private ToolStripStatusLabel statusLabel2;
+		private ToolStripStatusLabel tableIdLabel;
+		private ToolStripStatusLabel statusLabel3;
+		private GroupBox PhotoGroup;
+		private Label SecondValueLabel;
+		private Label FirstValueLabel;
+		private ListView DetailListView;
+		private ColumnHeader DetailNameHeader;
+		private ColumnHeader DetailMergeHeader;
+		private ColumnHeader DetailIndexHeader;
+		private ContextMenuStrip bulkContextMenu;
+		private ToolStripMenuItem editMenuItem2;
+		private ToolStripMenuItem deleteMenuItem;
+		private ToolStripMenuItem copyMenuItem;
+		private ToolStripMenuItem bulkStatusMenuItem;
+		private ToolStripSeparator firstSeparator;
+		private ToolStripMenuItem deleteMenuItem2;
+		private ToolStripMenuItem archiveMenuItem2;
+		private ToolStripMenuItem helpMenuItem;
+		private ToolStripMenuItem exportMenuItem;
+		private ToolStripMenuItem copyWithMeasurementsMenuItem;
+		private ToolStripSeparator secondSeparator;
+		private ToolStripMenuItem printMenuItem;
+		private ToolStripMenuItem takeOverActualMenuItem;
+		private ToolStripMenuItem takeOverDefaultMenuItem;
+		private ToolStripMenuItem importMenuItem;
+		private ToolStripMenuItem archiveMenuItem;
+		private ToolStripSeparator bulkSeparator3;
+		private ToolStripMenuItem toggleBulkMenuItem;
+		private Label ThirdValueLabel;
+		private Label ActiveLabel;
+		private Label TableLabel;
+		private Timer timer;
+		private Label countLabel;
+		private Label StatusLabel;
+		private ToolTip toolTip;
+		private Button infoButton;
+		private PictureBox logoPicture;
+		private PictureBox ClearImage;
+		private ContextMenuStrip formMenu;
+		private GroupBox SearchGroup;
+		private Label SelectionLabel;
+		private Label NewMeasurementLabel;
+		private Label NewElementLabel;
+		private Label NewDescriptionLabel;
+		private Label NewDeviationLabel;
+		private Label NewReferenceLabel;
+		private Label NewLocationLabel;
+		private Label NewTableLabel;
+		private Label DetailField4;
+		private Label DetailField1;
+		private Label NewPriceLabel;
+		private Label DetailField2;
+		private Label DetailField3;
+		private Label DetailField5;
+		private Label DetailField6;
+		private Label DetailField7;
+		private Label mobilizeLabel;
+		private Label scopeLabel;
+		private Label remarkLabel;
+		private Label cscopeLabel;
+		private Label StatusLabel2;
+		private BackgroundWorker backgroundWorker;
+		private ImageList toggleImages;
+		private PictureBox tinyLogoPicture;
+		private PictureBox statusPicture;
+		private PictureBox correctedPicture;
+		private PictureBox PreviewImage;
+		private PictureBox uncorrectedPicture;
 
-            System.Data.Odbc.OdbcConnection cnn = new System.Data.Odbc.OdbcConnection();
-            cnn.ConnectionString = this.connectionString;
-            try
-            {
-                cnn.Open();
-            }
-            catch(System.Exception ex)
-            {
-                System.Windows.Forms.MessageBox.Show(ex.Message, "Melding");
-                return;
-            }
-
-            string sWhere = " WHERE vrijcode=? AND klantnr=? AND objnr=? AND regelnr=? AND datum=? AND klasse=? AND subklasse=? AND objvrijcode=? AND object_nu=?";
-
-            System.Data.DataTable dtItems = new System.Data.DataTable("Items");
-            dtItems.Columns.Add("tag");
-            dtItems.Columns.Add("Object");
-            dtItems.Columns.Add("Route");
-            dtItems.Columns.Add("Klnr");
-            dtItems.Columns.Add("Opm");
-            dtItems.Columns.Add("CIC code");
-            dtItems.Columns.Add("CIC naam");
-            dtItems.Columns.Add("Leeg1");
-            dtItems.Columns.Add("Leeg2");
-            dtItems.Columns.Add("Leeg3");
-            dtItems.Columns.Add("Nieuw objnr");
-            dtItems.Columns.Add("Verplicht");
-            dtItems.Columns.Add("Objvrijcode id");
-            dtItems.Columns.Add("Datum object.obj_re_gpsdate");
-            dtItems.Columns.Add("afdeling");
-            dtItems.Columns.Add("Klant object.object_nu");
-            dtItems.Columns.Add("Klant object.objvrijcode");
-            dtItems.Columns.Add("Type meting");
-            dtItems.Columns.Add("Objvrijcode nieuw");
-            string sFocused = this.itemList.FocusedItem.Tag.ToString();
-
-            if(this.itemList.SelectedItems.Count == 1)
-            {
-                foreach(System.Windows.Forms.ListViewItem lvi in this.itemList.Items)
-                {
-                    System.Data.DataRow dr = dtItems.Rows.Add(new object[] { });
-                    dr["tag"] = lvi.Tag.ToString();
-
-                    dr[1] = lvi.SubItems[this.ColumnItemCode.Index].Text;
-                    dr[2] = lvi.SubItems[this.ColumnMeeting.Index].Text;
-                    dr[3] = lvi.SubItems[this.ColumnValueKind.Index].Text;
-                    dr[4] = lvi.SubItems[this.ColumnAmount.Index].Text;
-                    dr[5] = lvi.SubItems[this.ColumnUnit.Index].Text;
-                    dr[6] = lvi.SubItems[this.ColumnRemark.Index].Text;
-                    dr["Nieuw objnr"] = "";
-                    dr["Leeg1"] = "";
-                    dr["Leeg2"] = "";
-                    dr["Leeg3"] = "";
-                    dr["Verplicht"] ="Nee";
-
-                    string[] sHelp = lvi.Tag.ToString().Split('|');
-                    System.Data.DataRow existingRow = FindExistingRow(sHelp, cnn);
-                    if (existingRow != null)
-                    {
-                        dr["Leeg1"] = existingRow[2].ToString().Trim();
-                        dr["Leeg2"] = existingRow[1].ToString().Trim();
-                        dr["Leeg3"] = existingRow[3].ToString().Trim();
-                        dr["Verplicht"] ="Ja";
-                    }
-
-                    dr["Objvrijcode id"] = sHelp[0] + "|" + sHelp[1] + "|" + sHelp[2] + "|" + sHelp[3] +"|"+  sHelp[13] + "|" + sHelp[6] + "|";
-                    dr["Datum object.obj_re_gpsdate"] = sHelp[3].ToString();
-                    dr["afdeling"] = sHelp[14].ToString();
-                    dr["Klant object.object_nu"] = sHelp[7].ToString();
-                    dr["Klant object.objvrijcode"] = sHelp[6];
-                    dr["Type meting"] = lvi.SubItems[this.ColumnPeriod.Index].Text;
-                    dr["Objvrijcode nieuw"] = lvi.SubItems[this.ColumnLabel.Index].Text;
-                }
-            }
-            else
-            {
-                foreach(System.Windows.Forms.ListViewItem lvi in this.itemList.SelectedItems)
-                {
-                    System.Data.DataRow dr = dtItems.Rows.Add(new object[] { });
-                    dr["tag"] = lvi.Tag.ToString();
-
-                    dr[1] = lvi.SubItems[this.ColumnItemCode.Index].Text;
-                    dr[2] = lvi.SubItems[this.ColumnMeeting.Index].Text;
-                    dr[3] = lvi.SubItems[this.ColumnValueKind.Index].Text;
-                    dr[4] = lvi.SubItems[this.ColumnAmount.Index].Text;
-                    dr[5] = lvi.SubItems[this.ColumnUnit.Index].Text;
-                    dr[6] = lvi.SubItems[this.ColumnRemark.Index].Text;
-                    dr["Nieuw objnr"] = "";
-                    dr["Leeg1"] = "";
-                    dr["Leeg2"] = "";
-                    dr["Leeg3"] = "";
-                    dr["Verplicht"] ="Nee";
-
-                    string[] sHelp = lvi.Tag.ToString().Split('|');
-                    System.Data.DataRow existingRow = FindExistingRow(sHelp,cnn);
-                    if(existingRow!=null)
-                    {
-                        dr["Leeg1"]=existingRow[2].ToString().Trim();
-                        dr["Leeg2"]=existingRow[1].ToString().Trim();
-                        dr["Leeg3"]=existingRow[3].ToString().Trim();
-                        dr["Verplicht"]="Ja";
-                    }
-
-                    dr["Objvrijcode id"] = sHelp[0] + "|" + sHelp[1] + "|" + sHelp[2] + "|" + sHelp[3] + "|"+  sHelp[13] + "|" + sHelp[6]+"|";
-                    dr["Datum object.obj_re_gpsdate"] = sHelp[3].ToString();
-                    dr["afdeling"] = sHelp[14].ToString();
-                    dr["Klant object.object_nu"] = sHelp[7].ToString();
-                    dr["Klant object.objvrijcode"] = sHelp[6];
-                    dr["Type meting"] = lvi.SubItems[this.ColumnPeriod.Index].Text;
-                    dr["Objvrijcode nieuw"] = lvi.SubItems[this.ColumnLabel.Index].Text;
-                }
-            }
-
-            string sKlanten = "";
-            string sObject = "";
-            System.Collections.Generic.List<object> klantParameters = new System.Collections.Generic.List<object>();
-            System.Data.DataView dv = new System.Data.DataView(dtItems, "", "tag", System.Data.DataViewRowState.CurrentRows);
-            foreach(System.Data.DataRowView drv in dv)
-            {
-                string s=drv["tag"].ToString();
-                string[] tagParts = s.Split('|');
-                if(sObject!=tagParts[0]+"|"+tagParts[1])
-                {
-                    sObject=tagParts[0]+"|"+tagParts[1];
-                    if(sKlanten.Length>0)
-                    {
-                        sKlanten+=" OR ";
-                    }
-                    sKlanten+="(vrijcode=? AND klantnr=? AND objnr=?)";
-                    klantParameters.Add(this.clientName);
-                    klantParameters.Add(tagParts[0].ToString());
-                    klantParameters.Add(tagParts[1].ToString());
-                }
-            }
-            dv.Dispose();
-            string sSql1 = "SELECT * FROM klantaanlg WHERE " + sKlanten;
-            System.Data.Odbc.OdbcDataAdapter da1 = this.CreateAdapter(sSql1, cnn);
-            VulParameters(da1.SelectCommand, klantParameters.ToArray());
-            System.Data.DataSet dsKlant = new System.Data.DataSet();
-            da1.Fill(dsKlant);
-            dsKlant.Tables[0].TableName = "Klantaanlg";
-            da1.Dispose();
-            //Ophalen verslagen
-            sSql1 = "SELECT * FROM afdeling WHERE vrijcode=?";
-            da1 = this.CreateAdapter(sSql1, cnn);
-            VulParameters(da1.SelectCommand, this.clientName);
-            System.Data.DataSet dsVerslag1 = new System.Data.DataSet();
-            da1.Fill(dsVerslag1);
-            da1.Dispose();
-            dsVerslag1.Tables[0].TableName = "afdeling";
-            dsKlant.Tables.Add(dsVerslag1.Tables["afdeling"].Copy());
-            dsVerslag1.Dispose();
-            //Ophalen verslagen
-            sSql1 = "SELECT * FROM locatie WHERE c_vrijcod=?";
-            da1 = this.CreateAdapter(sSql1, cnn);
-            VulParameters(da1.SelectCommand, this.clientName);
-            System.Data.DataSet dsVerslag = new System.Data.DataSet();
-            da1.Fill(dsVerslag);
-            da1.Dispose();
-            dsVerslag.Tables[0].TableName="locatie";
-            dsKlant.Tables.Add(dsVerslag.Tables["locatie"].Copy());
-            dsVerslag.Dispose();
-            //Ophalen verslagen
-            sSql1="SELECT * FROM objreg WHERE vrijcode=?";
-            da1 = this.CreateAdapter(sSql1, cnn);
-            VulParameters(da1.SelectCommand, this.clientName);
-            System.Data.DataSet dsVerslag2 = new System.Data.DataSet();
-            da1.Fill(dsVerslag2);
-            da1.Dispose();
-            dsVerslag2.Tables[0].TableName="objreg";
-            dsKlant.Tables.Add(dsVerslag2.Tables["objreg"].Copy());
-            dsVerslag2.Dispose();
-            //Ophalen verslagen
-            sSql1="SELECT * FROM model WHERE vrijcode=?";
-            da1 = this.CreateAdapter(sSql1, cnn);
-            VulParameters(da1.SelectCommand, this.clientName);
-            System.Data.DataSet dsVerslag3 = new System.Data.DataSet();
-            da1.Fill(dsVerslag3);
-            da1.Dispose();
-            dsVerslag3.Tables[0].TableName="model";
-            dsKlant.Tables.Add(dsVerslag3.Tables["model"].Copy());
-            dsVerslag3.Dispose();
-
-            inspectie_wijzig het_wijzig = new inspectie_wijzig();
-            het_wijzig.dtItems = dtItems;
-            het_wijzig.iSizes = this.iWyzigSizes;
-            het_wijzig.sFocused = sFocused;
-            het_wijzig.dsMeetkaart = dsKlant;
-            het_wijzig.sKlant=this.clientName;
-            het_wijzig.sConnection = this.connectionString;
-            het_wijzig.sVrijCode=this.cFilters.objreg1_naam;
-            het_wijzig.iPos=this.positionIndexes;
-            het_wijzig.Commands=this.QueryCommands;
-            het_wijzig.ShowDialog();
-            dsKlant.Dispose();
-            this.iWyzigSizes=het_wijzig.iSizes;
-            if (het_wijzig.bSave == false)
-            {
-                het_wijzig.Dispose();
-                cnn.Close();
-                return;
-            }
-            dtItems=het_wijzig.dtItems;
-            this.positionIndexes=het_wijzig.iPos;
-            het_wijzig.Dispose();
-            System.Data.DataRow[] drUpdate,drAdd;
-
-            //Lees de hulptabel in.
-            string sSql = "SELECT * FROM cm_legenda WHERE c_vrijcod=?";
-            System.Data.Odbc.OdbcDataAdapter da = this.CreateAdapter(sSql, cnn);
-            VulParameters(da.SelectCommand, this.clientName);
-            System.Data.DataSet ds = new System.Data.DataSet();
-            da.Fill(ds);
-            da.Dispose();
-            System.Data.DataView dvC=new System.Data.DataView(ds.Tables[0], "", "c_nr", System.Data.DataViewRowState.CurrentRows);
-
-            sSql = "SELECT * FROM cm_classificatie WHERE vrijcode=?";
-            da = this.CreateAdapter(sSql, cnn);
-            VulParameters(da.SelectCommand, this.clientName);
-            ds = new System.Data.DataSet();
-            da.Fill(ds);
-            da.Dispose();
-            System.Data.DataView dvB=new System.Data.DataView(ds.Tables[0], "", "c_klasse", System.Data.DataViewRowState.CurrentRows);
-
-            sSql = "SELECT * FROM cm_subclassificatie WHERE c_vrijcod=?";
-            da = this.CreateAdapter(sSql, cnn);
-            VulParameters(da.SelectCommand, this.clientName);
-            ds = new System.Data.DataSet();
-            da.Fill(ds);
-            da.Dispose();
-            System.Data.DataView dvS=new System.Data.DataView(ds.Tables[0], "", "c_klasse, c_nr", System.Data.DataViewRowState.CurrentRows);
-
-            sSql = "SELECT * FROM cm_objectcode WHERE vrijcode=?";
-            da = this.CreateAdapter(sSql, cnn);
-            VulParameters(da.SelectCommand, this.clientName);
-            ds = new System.Data.DataSet();
-            da.Fill(ds);
-            da.Dispose();
-            System.Data.DataView dvD=new System.Data.DataView(ds.Tables[0], "", "c_nr", System.Data.DataViewRowState.CurrentRows);
-            ds.Dispose();
-
-            dtItems.Columns.Add("tagNieuw");
-            dtItems.Columns.Add("nameNieuw");
-            drUpdate = dtItems.Select("Verplicht='Ja'", "Route");
-            drAdd = dtItems.Select("Verplicht='Nee'", "Route");
-            System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-            if (drUpdate.Length > 0)
-            {
-                this.progressBar.Value = 0;
-                this.progressBar.CenterText = "Bezig met werken...";
-                this.PositionProgressPanel(0, drUpdate.Length);
-                this.progressGroup.Visible = true;
-                foreach (System.Data.DataRow item in drUpdate)
-                {
-                    this.progressBar.Value += 1;
-                    this.progressBar.Refresh();
-
-                    string[] s = item["tag"].ToString().Split('|');
-
-                    string sOpmerking = item["Opm"].ToString().Replace(',', '.');
-
-                    if (item["Klant object.object_nu"].ToString().TrimEnd() != s[7].ToString())
-                    {
-                        string sVrijcod = GenerateUniqueNumber(s, item["Datum object.obj_re_gpsdate"].ToString().Trim(), item["Klant object.object_nu"].ToString().TrimEnd());
-                        item["Klant object.objvrijcode"] = sVrijcod;
-                        string sStatus = s[6];
-
-                        System.Data.Odbc.OdbcCommand cmd = cnn.CreateCommand();
-                        System.Data.Odbc.OdbcTransaction objTrans = cnn.BeginTransaction();
-                        cmd.Transaction=objTrans;
-                        try
-                        {
-                            string sNew="";
-                            string sKey = s[4].ToString()+s[5].ToString()+item["Klant object.object_nu"].ToString().TrimEnd();
-
-                            int i = dvC.Find(sKey);
-                            if (i == -1) //key niet gevonden
-                            {
-                                i = dvB.Find(s[4].ToString());
-                                if (i > -1)
-                                    sNew = sNew + dvB[i]["c_aut_class"].ToString().Substring(0, 1).ToUpper() + dvB[i]["c_aut_class"].ToString().Substring(1).ToLower().TrimEnd() + " - ";
-
-                                i = dvS.Find(new object[] { s[4].ToString(), s[5].ToString() });
-                                if (i > -1)
-                                    sNew = sNew + dvS[i]["c_aut_class"].ToString().Substring(0,1).ToUpper()+dvS[i]["c_aut_class"].ToString().Substring(1).ToUpper().ToLower().TrimEnd() +" - ";
-
-                                i = dvD.Find(item["Klant object.object_nu"].ToString().TrimEnd());
-                                if (i > -1)
-                                {
-                                    string sName = dvD[i]["c_legenda"].ToString().Substring(0,1).ToUpper()+dvD[i]["c_legenda"].ToString().Substring(1).ToUpper().ToLower().TrimEnd();
-                                    sNew = sNew + sName +" - ";
-                                    item["nameNieuw"] = item["Klant object.object_nu"].ToString().TrimEnd()+":"+sName;
-                                }
-
-                                sNew = this.NormalizeText(sNew);
-                                item["tagNieuw"] = sKey+":"+sNew;
-                                try
-                                {
-                                    cmd.CommandText = "INSERT INTO cm_legenda (c_vrijcod, c_nr, c_legenda) VALUES (?, ?, ?)";
-                                    VulParameters(cmd, this.clientName, sKey, sNew);
-                                    cmd.ExecuteNonQuery();
-                                    System.Data.DataRow lprow = dataSet.Tables[7].Rows.Add(new object[] {});
-                                    lprow[0]="insert";
-                                    lprow[1]=sKey;
-                                    lprow[2]=sNew;
-                                    lprow[3]="";
-                                }
-                                catch
-                                {
-                                }
-                            }
-                            else  //Key gevonden
-                            {
-                                item["tagNieuw"] = sKey+":"+dvC[i]["c_legenda"].ToString();
-                            }
-
-                            cmd.CommandText = "UPDATE cm_conditieregel SET klnr=?, opmerking=?, cic_code=?, cic_naam=?, datum=?, afdeling=?, c_nr=?, object_nu=?, objvrijcode=?, objvrijcode_nieuw=?, type_meting=?" + sWhere;
-                            VulParameters(cmd, item["Klnr"].ToString(), this.ConvertDecimalSeparator(sOpmerking), this.NormalizeText(item["CIC code"].ToString()), item["CIC naam"].ToString(),
-                                item["Datum object.obj_re_gpsdate"].ToString(), item["afdeling"].ToString(), sKey, item["Klant object.object_nu"].ToString().TrimEnd(), sVrijcod,
-                                item["Objvrijcode nieuw"].ToString().Trim(), item["Type meting"].ToString().Trim(),
-                                this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), sStatus, s[7].ToString());
-                            System.Console.WriteLine(cmd.CommandText);
-                            cmd.ExecuteNonQuery();
-
-                            if (item["Leeg1"].ToString().Length + item["Leeg2"].ToString().Length + item["Leeg3"].ToString().Length > 0)
-                            {
-                                if (item["Verplicht"].ToString() == "Ja")
-                                {
-                                    cmd.CommandText = "UPDATE cm_gebrek SET gebrek=?, oorzaak=?, opmerking=?, datum=?, c_nr=?, object_nu=?, objvrijcode=?" + sWhere;
-                                    VulParameters(cmd, this.NormalizeText(item["Leeg1"].ToString()), this.NormalizeText(item["Leeg2"].ToString()), this.NormalizeText(item["Leeg3"].ToString()),
-                                        item["Datum object.obj_re_gpsdate"].ToString(), sKey, item["Klant object.object_nu"].ToString().TrimEnd(), sVrijcod,
-                                        this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), sStatus, s[7].ToString());
-                                }
-                                else
-                                {
-                                    cmd.CommandText = "INSERT INTO cm_gebrek (gebrek, oorzaak, opmerking, vrijcode, klantnr, objnr, regelnr, datum, klasse, subklasse, objvrijcode, object_nu, c_nr) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
-                                    VulParameters(cmd, this.NormalizeText(item["Leeg1"].ToString()), this.NormalizeText(item["Leeg2"].ToString()), this.NormalizeText(item["Leeg3"].ToString()),
-                                        this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), item["Datum object.obj_re_gpsdate"].ToString(), s[4].ToString(), s[5].ToString(),
-                                        sVrijcod, item["Klant object.object_nu"].ToString().TrimEnd(), sKey);
-                                }
-                                cmd.ExecuteNonQuery();
-                            }
-
-                            string[] sTr = new string[] { "cm_foto", "cm_document", "cm_memo", "cm_status" };
-                            for (int ix = 0; ix < sTr.Length; ix++)
-                            {
-                                cmd.CommandText = "UPDATE " + sTr[ix] + " SET c_nr=?, object_nu=?, datum=?, objvrijcode=?" + sWhere;
-                                VulParameters(cmd, sKey, item["Klant object.object_nu"].ToString().TrimEnd(), item["Datum object.obj_re_gpsdate"].ToString().TrimEnd(), sVrijcod,
-                                    this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), sStatus, s[7].ToString());
-                                cmd.ExecuteNonQuery();
-                            }
-                            objTrans.Commit();
-                        }
-                        catch (System.Exception ex1)
-                        {
-                            System.Console.WriteLine(ex1.Message);
-                            objTrans.Rollback();
-                        }
-                    }
-                    else
-                    {
-                        string sVrijcod = s[6].ToString();
-                        if (item["Datum object.obj_re_gpsdate"].ToString().Trim() != s[3].ToString())
-                        {
-                            sVrijcod = GenerateUniqueNumber(s, item["Datum object.obj_re_gpsdate"].ToString().Trim(), item["Klant object.object_nu"].ToString().TrimEnd());
-                            item["Klant object.objvrijcode"] = sVrijcod;
-                        }
-
-                        System.Data.Odbc.OdbcCommand cmd = cnn.CreateCommand();
-                        System.Data.Odbc.OdbcTransaction objTrans = cnn.BeginTransaction();
-                        cmd.Transaction = objTrans;
-                        try
-                        {
-                            cmd.CommandText = "UPDATE cm_conditieregel SET klnr=?, opmerking=?, cic_code=?, cic_naam=?, datum=?, afdeling=?, objvrijcode=?, objvrijcode_nieuw=?, type_meting=?" + sWhere;
-                            VulParameters(cmd, item["Klnr"].ToString(), this.ConvertDecimalSeparator(sOpmerking), this.NormalizeText(item["CIC code"].ToString()), item["CIC naam"].ToString(),
-                                item["Datum object.obj_re_gpsdate"].ToString(), item["afdeling"].ToString(), sVrijcod,
-                                item["Objvrijcode nieuw"].ToString().Trim(), item["Type meting"].ToString().Trim(),
-                                this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), s[6].ToString(), s[7].ToString());
-                            System.Console.WriteLine(cmd.CommandText);
-                            cmd.ExecuteNonQuery();
-
-                            if (item["Leeg1"].ToString().Length + item["Leeg2"].ToString().Length + item["Leeg3"].ToString().Length > 0)
-                            {
-                                if (item["Verplicht"].ToString() == "Ja")
-                                {
-                                    cmd.CommandText = "UPDATE cm_gebrek SET gebrek=?, oorzaak=?, opmerking=?, datum=?, objvrijcode=?" + sWhere;
-                                    VulParameters(cmd, this.NormalizeText(item["Leeg1"].ToString()), this.NormalizeText(item["Leeg2"].ToString()), this.NormalizeText(item["Leeg3"].ToString()),
-                                        item["Datum object.obj_re_gpsdate"].ToString(), sVrijcod,
-                                        this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), s[6].ToString(), s[7].ToString());
-                                }
-                                else
-                                {
-                                    cmd.CommandText = "INSERT INTO cm_gebrek (gebrek, oorzaak, opmerking, vrijcode, klantnr, objnr, regelnr, datum, klasse, subklasse, objvrijcode, object_nu, c_nr) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
-                                    VulParameters(cmd, this.NormalizeText(item["Leeg1"].ToString()), this.NormalizeText(item["Leeg2"].ToString()), this.NormalizeText(item["Leeg3"].ToString()),
-                                        this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), item["Datum object.obj_re_gpsdate"].ToString(), s[4].ToString(), s[5].ToString(),
-                                        sVrijcod, s[7].ToString(), s[4].ToString() + s[5].ToString() + s[7].ToString());
-                                }
-                                cmd.ExecuteNonQuery();
-
-                                if (item["Datum object.obj_re_gpsdate"].ToString() != s[3].ToString())
-                                {
-                                    string[] sTab = new string[] { "cm_parameter", "cm_historie", "cm_meting", "cm_herstel" };
-                                    for (int ii = 0; ii < sTab.Length; ii++)
-                                    {
-                                        cmd.CommandText = "UPDATE " + sTab[ii] + " SET datum=?, objvrijcode=?" + sWhere;
-                                        VulParameters(cmd, item["Datum object.obj_re_gpsdate"].ToString(), sVrijcod,
-                                            this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), s[6].ToString(), s[7].ToString());
-                                        cmd.ExecuteNonQuery();
-                                    }
-                                }
-                            }
-                            objTrans.Commit();
-                        }
-                        catch (System.Exception)
-                        {
-                            objTrans.Rollback();
-                        }
-                    }
-                }
-            }
-            this.progressGroup.Visible = false;
-            if (drAdd.Length > 0)
-            {
-                this.progressBar.Value = 0;
-                this.progressBar.CenterText = "Bezig met werken...";
-                this.PositionProgressPanel(0, drAdd.Length);
-                this.progressGroup.Visible = true;
-
-                this.columnSorter = new ListViewColumnSorter();
-                itemList.ListViewItemSorter = null;
-                System.Data.Odbc.OdbcCommand cmd1 = cnn.CreateCommand();
-                System.Data.Odbc.OdbcTransaction objTrans1 = cnn.BeginTransaction();
-                cmd1.Transaction = objTrans1;
-                try
-                {
-                    foreach (System.Data.DataRow item1 in drAdd)
-                    {
-                        this.progressBar.Value += 1;
-                        this.progressBar.Refresh();
-
-                        string[] s1 = item1["tag"].ToString().Split('|');
-
-                        string sOpmerking = item1["Opm"].ToString().Replace(',', '.');
-
-                        if (s1[3].ToString() == StringTable.cau(29951))
-                        {
-                            s1[3] = "";
-                        }
-
-                        item1["Klant object.objvrijcode"] = s1[6].ToString();
-                        cmd1.CommandText = "INSERT INTO cm_conditieregel (klnr, opmerking, cic_code, cic_naam, vrijcode, klantnr, objnr, regelnr, datum, klasse, subklasse, objvrijcode, object_nu, c_nr, gebruiker, afdeling) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
-                        VulParameters(cmd1, item1["Klnr"].ToString(), sOpmerking, this.NormalizeText(item1["CIC code"].ToString()), item1["CIC naam"].ToString(),
-                            this.clientName, s1[0].ToString(), s1[1].ToString(), s1[2].ToString(), s1[3].ToString(), s1[4].ToString(), s1[5].ToString(), s1[6].ToString(), s1[7].ToString(),
-                            s1[4].ToString() + s1[5].ToString() + s1[7].ToString(), this.DefaultDefect, item1["afdeling"].ToString());
-                        cmd1.ExecuteNonQuery();
-                        if ((item1["Leeg1"].ToString().Length + item1["Leeg2"].ToString().Length + item1["Leeg3"].ToString().Length) > 0)
-                        {
-                            cmd1.CommandText = "INSERT INTO cm_gebrek (gebrek, oorzaak, opmerking, vrijcode, klantnr, objnr, regelnr, datum, klasse, subklasse, objvrijcode, object_nu, c_nr) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
-                            VulParameters(cmd1, this.NormalizeText(item1["Leeg1"].ToString()), this.NormalizeText(item1["Leeg2"].ToString()), this.NormalizeText(item1["Leeg3"].ToString()),
-                                this.clientName, s1[0].ToString(), s1[1].ToString(), s1[2].ToString(), s1[3].ToString(), s1[4].ToString(), s1[5].ToString(), s1[6].ToString(), s1[7].ToString(),
-                                s1[4].ToString() + s1[5].ToString() + s1[7].ToString());
-                            cmd1.ExecuteNonQuery();
-                        }
-                    }
-                    objTrans1.Commit();
-                }
-                catch (System.Exception)
-                {
-                    objTrans1.Rollback();
-                }
-                this.progressGroup.Visible = false;
-                this.itemList.ListViewItemSorter = columnSorter;
-            }
-
-            foreach (System.Data.DataRow dr1 in drUpdate)
-            {
-                for (int i = 0; i < itemList.Items.Count; i++)
-                {
-                    if (itemList.Items[i].Tag.ToString() == dr1["tag"].ToString())
-                    {
-                        itemList.Items[i].SubItems[this.ColumnValueKind.Index].Text = dr1["Klnr"].ToString();
-                        itemList.Items[i].SubItems[this.ColumnAmount.Index].Text = dr1["Opm"].ToString();
-                        itemList.Items[i].SubItems[this.ColumnUnit.Index].Text = dr1["CIC code"].ToString();
-                        itemList.Items[i].SubItems[this.ColumnRemark.Index].Text = dr1["CIC naam"].ToString();
-                        itemList.Items[i].SubItems[this.ColumnMeeting.Index].Text = dr1["Route"].ToString();
-                        itemList.Items[i].SubItems[this.DepartmentColumn.Index].Text = dr1["afdeling"].ToString();
-                        if (dr1["tagNieuw"].ToString() != "")
-                        {
-                            itemList.Items[i].SubItems[this.ColumnItemCode.Index].Text = dr1["tagNieuw"].ToString();
-                            itemList.Items[i].SubItems[this.ObjectNuColumn.Index].Text = dr1["Klant object.object_nu"].ToString();
-                        }
-                        int i1 = dvD.Find(dr1["Klant object.object_nu"].ToString());
-                        if (i1 > -1)
-                        {
-                            itemList.Items[i].SubItems[this.ObjectNuColumn.Index].Text = dvD[i1][0].ToString().Trim() + ":" + dvD[i1][1].ToString().Trim();
-                        }
-
-                        string[] s2;
-                        s2 = dr1["Route"].ToString().Split('-');
-                        string s1x = s2[0].Trim();
-
-                        string[] s = dr1["tag"].ToString().Split('|');
-                        s[3] = s1x;
-                        s[14] = dr1["afdeling"].ToString();
-
-                        string newTag = "";
-                        if (dr1["tagNieuw"].ToString() != "")
-                        {
-                            s[7] = dr1["Klant object.object_nu"].ToString().Trim();
-                            s[13] = s[4] + s[5] + s[7];
-                        }
-
-                        if (s[6] != dr1["Klant object.objvrijcode"].ToString())
-                        {
-                            itemList.Items[i].SubItems[this.ObjVrijcodeColumn.Index].Text = dr1["Klant object.objvrijcode"].ToString();
-                            s[6] = dr1["Klant object.objvrijcode"].ToString();
-                        }
-
-                        if (s[7] != dr1["Klant object.object_nu"].ToString())
-                        {
-                            s[7] = dr1["Klant object.object_nu"].ToString();
-                        }
-
-                        for (int ix = 0; ix < s.Length - 1; ix++)
-                            newTag = newTag + s[ix] + "|";
-
-                        newTag = newTag + s[14];
-
-                        itemList.Items[i].Tag = newTag;
-                        System.Console.WriteLine("id :" + newTag + " - " + itemList.Items[i].SubItems[this.ObjectNuColumn.Index].Text);
-                        dr1["nameNieuw"] = newTag;
-
-                        break;
-                    }
-                }
-            }
-
-            cnn.Close();
-
-            this.ColorNumericCells();
-            if (sortDescription != "")
-            {
-                string[] ss = sortDescription.Split('.');
-
-                columnSorter.SortColumn = int.Parse(ss[0]);
-                if (ss[1] == "Asc")
-                {
-                    columnSorter.Order = System.Windows.Forms.SortOrder.Ascending;
-                }
-                else
-                {
-                    columnSorter.Order = System.Windows.Forms.SortOrder.Descending;
-                }
-            }
-            System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
-        }
-    }
+		private string connectionString;
+		private string clientName;
+		private string clientCode = "";
+		private string CurrentQuery;
+		private string sPar_Server;
+		private string sPar_User;
+		private string sPar_Klant;
+		private string logFilePath;
+		private IbvUsr.cProject Project;
+		private IbvUsr.cParameters cParms;
+		private IbvUsr.cFilterNaam cFilters;
+		private commands.sqlcommands QueryCommands;
+		private TableLookup tableLookup;
+		private ListViewColumnSorter ResultSorter;
+		private ListViewColumnSorter columnSorter;
+		private string sortDescription;
+		private System.Data.DataView ResultView;
+		private string userRole;
+		private string firstFilterValue;
+		private string secondFilterValue;
+		private string thirdFilterValue;
+		private string ContactName;
+		private string sDecimal;
+		private string sDateFor;
+		private string photoFolder;
+		private string reportFilter;
+		private string defaultFolder;
+		private string logoPath;
+		private string DefaultDefect;
+		private string sExtendedFilter;
+		private string lastExportFolder;
+		private string validationCode;
+		private bool bQuest;
+		private bool bNormatief;
+		private bool bElmVraag;
+		private bool bStdRegels;
+		private bool IsSigned;
+		private bool isColorApplied;
+		private bool cancelRequested;
+		private Loadbron loadingDialog;
+		private int[] columnWidths;
+		private int[] columnWidths2;
+		private int[] positions;
+		private int[] positionIndexes;
+		private int[] iWyzigSizes;
+		private System.Data.DataSet dataSet;
+		private System.Data.DataSet ObjectDataSet;
+		private System.Data.DataSet CardDataSet;
+		private System.Data.DataSet LookupData;
+		private System.Data.DataSet FindingDataSet;
+		private System.Data.DataSet PhotoDataSet;
+		private System.Data.DataSet ArticleDataSet;
+		private System.Data.DataSet PhotoDataSet2;
+		private System.Data.DataSet LayoutDataSet;
+		private usercontrols.ConditionControl classicGrid;
+		private usercontrols.analyse analyseControl;
+		private objecten.Floater frmFloater;
+		private objecten.FloaterFotoGebreken frmFloaterGebreken;
+		private locatie_gebrek frmFloaterLocaties;
+		private teksten frmFloaterTeksten;
+		private edgelocatie.weblocatie frmLocatie;
+		private ToolStripMenuItem remarkMenuItem;
+		private ToolStripMenuItem saveToClientMenuItem;
+		private ColumnHeader myColV09281;
+		private ColumnHeader myColV09282;
+		private ColumnHeader myColAspect;
+		private ColumnHeader myColEenheid;
+		private ColumnHeader myColLaag;
+		private ColumnHeader myColSubcode;
+		private ColumnHeader OrderDateColumn;
+		private ColumnHeader ShowPhotoColumn;
+		private ColumnHeader QuickAssessmentColumn;
+		private ColumnHeader WeightedScoreColumn;
+		private ColumnHeader DepartmentColumn;
+		private ColumnHeader ObjectNuColumn;
+		private ColumnHeader ObjVrijcodeColumn;
+		public event Send_SelectieChanged selectionChanged;
+		public event _cmLoaded loadedHandler;
+	}
 }

@@ -110,7 +110,7 @@ namespace conditie
 
 		/// <summary>
 		/// Writes the card and its text lines, each line cut at 70 characters as the change in
-		/// conditie.9.cs does.
+		/// conditie.EditDeleteCard.cs does.
 		/// </summary>
 		private bool SaveCard()
 		{

@@ -6,7 +6,7 @@ namespace conditie
 {
 	/// <summary>
 	/// Deletes one card number from every object selected in lvwObjects, from the same tables as
-	/// the single delete in conditie.9.cs, all in one transaction.
+	/// the single delete in conditie.EditDeleteCard.cs, all in one transaction.
 	/// </summary>
 	public class meetkaart_delete : meetkaart_selectie
 	{

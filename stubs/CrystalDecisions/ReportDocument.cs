@@ -1,6 +1,6 @@
 // Stand-in for the Crystal Reports engine (CrystalDecisions.CrystalReports.Engine), a report renderer that cannot be had
 // here and is not rebuilt: a report can be made and loaded and hands out the sections of its definition, but nothing
-// is read or rendered. Only the members conditie.17.cs and gebreken.cs use.
+// is read or rendered. Only the members conditie.ConditionAndSettings.cs and gebreken.cs use.
 using System.Collections.Generic;
 using System.ComponentModel;
 

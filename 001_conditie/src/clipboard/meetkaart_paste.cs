@@ -52,7 +52,7 @@ namespace clipboard
 		/// card number; gid is left to the database. sM700 gets the key of the new card: client,
 		/// object, subobject, card number, and from the source card's conditie_hoofd row the
 		/// fields the caller's list tag is built from: datum (4), actief (6), omstandigheden
-		/// (7, the name) and opmerkingen (8), as conditie.9.cs stores them. Returns false when
+		/// (7, the name) and opmerkingen (8), as conditie.EditDeleteCard.cs stores them. Returns false when
 		/// the source card has no rows.
 		/// </summary>
 		public bool _CopyKaart_CM(string sKlantVan, string sObjectVan, string sSubVan, string sMkVan, string sKlantNaar, string sObjectNaar, string sSubNaar, string sMkNaar, string sConnection)

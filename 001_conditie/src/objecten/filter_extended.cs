@@ -5,7 +5,7 @@ namespace objecten
 {
 	/// <summary>
 	/// Edits the extended filter. The caller adds sCommand to its query as the loc_code of
-	/// cm_loc_m_foto (conditie.4.cs ApplySearch), so sCommand is the value entered. bSave is true
+	/// cm_loc_m_foto (conditie.Search.cs ApplySearch), so sCommand is the value entered. bSave is true
 	/// only when the dialog ends with OK.
 	/// </summary>
 	public class filter_extended : SearchForm

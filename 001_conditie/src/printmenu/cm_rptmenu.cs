@@ -8,7 +8,7 @@ namespace printmenu
 {
 	/// <summary>
 	/// Lets the user choose which items of the menu ctmObject are shown. On OK it writes CM.xml,
-	/// which the caller reads back right away (conditie.31.cs ApplyMenuVisibility): one row per
+	/// which the caller reads back right away (conditie.Charts.cs ApplyMenuVisibility): one row per
 	/// item (position = item name, zichtbaar = "J" or "N"), items one level below the menu's own
 	/// entries in cm_hoofdscherm, the level below that in cm_hoofdscherm_kolom1 and the next in
 	/// cm_hoofdscherm_kolom1_item15. The menu's own entries are not read there, so they only
