@@ -6,8 +6,8 @@ cd "$(dirname "$0")"
 prog="${1:-conditie}"; shift || true
 dotnet build conditiemeting.slnx -v:q -nologo
 case "$prog" in
-  edgelocatie) exe=002_edgelocatie/bin/Debug/net48/edgelocatie.exe ;;
-  conditie) exe=001_conditie/bin/Debug/net48/conditie.exe; bash 001_conditie/db/setup.sh ;;
+  edgelocatie) exe=edgelocatie/bin/Debug/net48/edgelocatie.exe ;;
+  conditie) exe=conditie/bin/Debug/net48/conditie.exe; bash conditie/db/setup.sh ;;
   *) echo "usage: $0 edgelocatie|conditie [args]" >&2; exit 2 ;;
 esac
 export MONO_IOMAP=all

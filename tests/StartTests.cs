@@ -5,7 +5,7 @@ using System.IO;
 using Xunit;
 
 // The main program's own start (conditie.exe with a terminal, a user and a client) against the database that
-// 001_conditie/db/setup.sh loads. The start stops at the column layout file (its names are hidden strings), after
+// conditie/db/setup.sh loads. The start stops at the column layout file (its names are hidden strings), after
 // the start-up corrections have run.
 public class StartTests
 {

@@ -1,4 +1,4 @@
--- Tables and columns that the program's plain SQL names (001_conditie/src), one table each, loaded into
+-- Tables and columns that the program's plain SQL names (conditie/src), one table each, loaded into
 -- the database `funet` by setup.sh. Names are taken as the code writes them; the server runs with
 -- lower_case_table_names=1, so a table the code spells in two ways (Conditie/conditie, ConditieMeting/
 -- CONDITIEMETING) is one table. Columns are VARCHAR(100) unless the code uses them as numbers (INT) or
