@@ -35,7 +35,7 @@ public class CardTransferTests
 	{
 		var file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ModusCM.xml");
 		File.Delete(file);
-		MainForm.Click(MainForm.Get<ToolStripMenuItem>(CardList(), "archiveMenuItem2"));
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(CardList(), "kopierenBulkMenuItem"));
 		var copied = new DataSet();
 		copied.ReadXml(file);
 		Assert.Equal(new object[] { "12", "A", "B", "7" }, copied.Tables["CM"].Rows[0].ItemArray);
@@ -49,12 +49,12 @@ public class CardTransferTests
 		MainForm.Execute("insert into tw1500 (gid, IND_KLANT, IND_OBJECT, IND_SUBOBJ, MK_NUM) values ('1', '12', 'A', 'B', '7'), ('2', '12', 'A', 'B', '7')");
 		MainForm.Execute("insert into conditie_hoofd (projectnr, objectc, sobjectc, meting, datum, omstandigheden, opmerkingen, actief) values (12, 'A', 'B', 7, '14-12-2026', 'Schouw', 'Droog', '1')");
 		var form = CardList();
-		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "archiveMenuItem2"));
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "kopierenBulkMenuItem"));
 		var cards = MainForm.Get<ListView>(form, "DetailListView");
 		var target = cards.Items.Add("3");
 		target.SubItems.Add("C|D");
 		target.Focused = true;
-		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "helpMenuItem"));
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "plakkenBulkMenuItem"));
 		Assert.Equal(2, MainForm.Rows("select gid from tw1500 where IND_KLANT = '12' and IND_OBJECT = 'C' and IND_SUBOBJ = 'D' and MK_NUM = '7'").Rows.Count);
 		var pasted = cards.Items[cards.Items.Count - 1];
 		Assert.Equal("7", pasted.Text);

@@ -55,7 +55,7 @@ public class MeasurementCardTests
 		var file = Path.Combine(Path.GetTempPath(), "meetkaart601.xml");
 		File.Delete(file);
 		MainForm.Answer(MainForm.ChooseFile(file), MainForm.Press(DialogResult.OK));
-		Run(form, "printMenuItem3");
+		Run(form, "bulkmetingtoevoegenCtms");
 		var card = XDocument.Load(file).Root;
 		Assert.Equal("jaarmeting", card.Element("omschrijving").Value);
 		Assert.Equal("kantoor", card.Element("vgo").Element("i600naam").Value);

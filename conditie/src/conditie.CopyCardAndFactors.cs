@@ -579,36 +579,36 @@ namespace conditie
 			if(DetailListView.FocusedItem == null)
 				return;
 			//
-			deleteMenuItem.Enabled = copyMenuItem.Enabled = editMenuItem2.Enabled = deleteMenuItem2.Enabled = printMenuItem.Enabled = refreshMenuItem.Enabled = true;
-			bulkStatusMenuItem.Enabled = archiveMenuItem.Enabled = exportMenuItem.Enabled = true;
+			bulkWijzigenMenuItem.Enabled = bulkVerwijderenMenuItem.Enabled = bulkAfdrukkenMenuItem2.Enabled = bulkKopierenMenuItem.Enabled = structuurelementToevoegenBulkmenu.Enabled = metingAfdrukkenMenuItem.Enabled = true;
+			bulkStatusMenuItem.Enabled = structuurelementRestCopieerMenuItem.Enabled = wisGeheugenBulkMenuItem.Enabled = true;
 			//
 			if(DetailListView.FocusedItem.Text != StringTable.cau(14322) && DetailListView.SelectedIndices.Count > 0)
 			{
 				if(DetailListView.SelectedItems.Count > 1)
 				{					
-					deleteMenuItem.Enabled = false;
-					copyMenuItem.Enabled = false;
-					editMenuItem2.Enabled = false;
-					deleteMenuItem2.Enabled = false;
+					bulkWijzigenMenuItem.Enabled = false;
+					bulkVerwijderenMenuItem.Enabled = false;
+					bulkAfdrukkenMenuItem2.Enabled = false;
+					bulkKopierenMenuItem.Enabled = false;
 				}
 				if(DetailListView.Items.Count == 1)
 				{
 					
-					deleteMenuItem.Enabled = false;
-					copyMenuItem.Enabled = false;
-					editMenuItem2.Enabled = true;
-					deleteMenuItem2.Enabled = false;
-					bulkStatusMenuItem.Enabled = archiveMenuItem.Enabled = exportMenuItem.Enabled = false;
+					bulkWijzigenMenuItem.Enabled = false;
+					bulkVerwijderenMenuItem.Enabled = false;
+					bulkAfdrukkenMenuItem2.Enabled = true;
+					bulkKopierenMenuItem.Enabled = false;
+					bulkStatusMenuItem.Enabled = structuurelementRestCopieerMenuItem.Enabled = wisGeheugenBulkMenuItem.Enabled = false;
 				}
 			}
 			else
 			{
-				deleteMenuItem.Enabled = false;
-				copyMenuItem.Enabled = false;
-				deleteMenuItem2.Enabled = false;
-				printMenuItem.Enabled = false;
+				bulkWijzigenMenuItem.Enabled = false;
+				bulkVerwijderenMenuItem.Enabled = false;
+				bulkKopierenMenuItem.Enabled = false;
+				structuurelementToevoegenBulkmenu.Enabled = false;
 				saveToClientMenuItem.Enabled = false; //save to customer file
-				bulkStatusMenuItem.Enabled = archiveMenuItem.Enabled = exportMenuItem.Enabled = false;
+				bulkStatusMenuItem.Enabled = structuurelementRestCopieerMenuItem.Enabled = wisGeheugenBulkMenuItem.Enabled = false;
 			}
 		}
 
@@ -619,10 +619,10 @@ namespace conditie
 			bool b_cm = itemList.FocusedItem.SubItems[ColumnObjectRef.Index].Text == StringTable.cau(14403);
 			if(b_cm)
 			{
-				layoutMenuItem.Enabled = false;
+				containerAfdrukkenMenuItem.Enabled = false;
 			}
 			else
-				layoutMenuItem.Enabled = true;
+				containerAfdrukkenMenuItem.Enabled = true;
 			//
 			if(itemList.SelectedItems.Count > 1)
 			{

@@ -188,7 +188,7 @@ namespace conditie
             if (System.IO.File.Exists(System.IO.Path.GetDirectoryName(Application.ExecutablePath) +
                 @"\bin_ibv\a600sql.ini") == false)
             {
-                menuCopyItem.Visible = false;
+                alleTotaalPrisMenuItem.Visible = false;
             }
 
             if (System.IO.File.Exists(System.IO.Path.GetDirectoryName(Application.ExecutablePath) +

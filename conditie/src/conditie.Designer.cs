@@ -35,15 +35,15 @@ namespace conditie
 			this.exportAllElementsMenuItem = new ToolStripMenuItem();
 			this.exportSelectedMeasurementsMenuItem = new ToolStripMenuItem();
 			this.exportSelectedElementsMenuItem = new ToolStripMenuItem();
-			this.gridMenuItem = new ToolStripMenuItem();
+			this.MetingenNamelijstCtms = new ToolStripMenuItem();
 			this.printSeparator = new ToolStripSeparator();
 			this.specialFunctionsMenuItem = new ToolStripMenuItem();
 			this.mergeSeparator = new ToolStripSeparator();
 			this.mergeLocationsMenuItem = new ToolStripMenuItem();
-			this.historyMenuItem = new ToolStripMenuItem();
+			this.bulkbewerkingenCtms = new ToolStripMenuItem();
 			this.createBulkMenuItem = new ToolStripMenuItem();
 			this.bulkSeparator1 = new ToolStripSeparator();
-			this.printMenuItem3 = new ToolStripMenuItem();
+			this.bulkmetingtoevoegenCtms = new ToolStripMenuItem();
 			this.checkBulkMenuItem = new ToolStripMenuItem();
 			this.bulkSeparator2 = new ToolStripSeparator();
 			this.changeBulkMenuItem = new ToolStripMenuItem();
@@ -115,9 +115,9 @@ namespace conditie
 			this.excelHyperlinkMenuItem = new ToolStripMenuItem();
 			this.excelLeftMenuItem = new ToolStripMenuItem();
 			this.excelRightMenuItem = new ToolStripMenuItem();
-			this.closeMenuItem = new ToolStripMenuItem();
+			this.leegmakenMenuItem = new ToolStripMenuItem();
 			this.clearReferencesMenuItem = new ToolStripMenuItem();
-			this.menuCopyItem = new ToolStripMenuItem();
+			this.alleTotaalPrisMenuItem = new ToolStripMenuItem();
 			this.clearRemarksMenuItem = new ToolStripMenuItem();
 			this.replaceNamesMenuItem = new ToolStripMenuItem();
 			this.photoFolderMenuItem = new ToolStripMenuItem();
@@ -180,10 +180,10 @@ namespace conditie
 			this.ObjectNuColumn = new ColumnHeader();
 			this.ObjVrijcodeColumn = new ColumnHeader();
 			this.elementContextMenu = new ContextMenuStrip(this.components);
-			this.filterMenuItem = new ToolStripMenuItem();
-			this.refreshMenuItem = new ToolStripMenuItem();
+			this.afdrukkenMenu = new ToolStripMenuItem();
+			this.metingAfdrukkenMenuItem = new ToolStripMenuItem();
 			this.filterMenuItem2 = new ToolStripMenuItem();
-			this.layoutMenuItem = new ToolStripMenuItem();
+			this.containerAfdrukkenMenuItem = new ToolStripMenuItem();
 			this.printSeparator2 = new ToolStripSeparator();
 			this.printStockMenuItem = new ToolStripMenuItem();
 			this.printWeekStatementMenuItem = new ToolStripMenuItem();
@@ -194,20 +194,20 @@ namespace conditie
 			this.contextSeparator = new ToolStripSeparator();
 			this.openMenuItem = new ToolStripMenuItem();
 			this.reportMenuItem = new ToolStripMenuItem();
-			this.unsortMenuItem = new ToolStripMenuItem();
+			this.kijkMetingenMenuItem = new ToolStripMenuItem();
 			this.fourthSeparator = new ToolStripSeparator();
-			this.copyMenuItem2 = new ToolStripMenuItem();
+			this.gebrekmutatie = new ToolStripMenuItem();
 			this.addElementMenuItem = new ToolStripMenuItem();
 			this.removeElementMenuItem = new ToolStripMenuItem();
-			this.pasteMenuItem = new ToolStripMenuItem();
+			this.rapportageStructuurelement = new ToolStripMenuItem();
 			this.overviewMenuItem = new ToolStripMenuItem();
 			this.statisticsMenuItem = new ToolStripMenuItem();
 			this.navigationMenuItem = new ToolStripMenuItem();
 			this.firstSeparator2 = new ToolStripSeparator();
 			this.conditionMenu = new ToolStripMenuItem();
-			this.ToggleOneItem = new ToolStripMenuItem();
-			this.ToggleThreeItem = new ToolStripMenuItem();
-			this.ToggleTwoItem = new ToolStripMenuItem();
+			this.conditieOverzichtMenuItem = new ToolStripMenuItem();
+			this.navigatieMenuItem = new ToolStripMenuItem();
+			this.statistiekenMenuItem = new ToolStripMenuItem();
 			this.addRemoveElementMenuItem = new ToolStripMenuItem();
 			this.deviationClassMenuItem = new ToolStripMenuItem();
 			this.mountingYearMenuItem = new ToolStripMenuItem();
@@ -223,7 +223,7 @@ namespace conditie
 			this.IncludeExtraOption = new ToolStripMenuItem();
 			this.extraSeparator = new ToolStripSeparator();
 			this.fetchMarkingMenuItem = new ToolStripMenuItem();
-			this.printMenuItem2 = new ToolStripMenuItem();
+			this.mobilisatieMenuItem = new ToolStripMenuItem();
 			this.toggleSerialMenuItem = new ToolStripMenuItem();
 			this.DetailSplit = new SplitContainer();
 			this.ArticleListView = new OAKControls.OAKListView();
@@ -322,22 +322,22 @@ namespace conditie
 			this.DetailMergeHeader = new ColumnHeader();
 			this.DetailIndexHeader = new ColumnHeader();
 			this.bulkContextMenu = new ContextMenuStrip(this.components);
-			this.editMenuItem2 = new ToolStripMenuItem();
-			this.deleteMenuItem = new ToolStripMenuItem();
-			this.copyMenuItem = new ToolStripMenuItem();
+			this.bulkAfdrukkenMenuItem2 = new ToolStripMenuItem();
+			this.bulkWijzigenMenuItem = new ToolStripMenuItem();
+			this.bulkVerwijderenMenuItem = new ToolStripMenuItem();
 			this.bulkStatusMenuItem = new ToolStripMenuItem();
 			this.firstSeparator = new ToolStripSeparator();
-			this.deleteMenuItem2 = new ToolStripMenuItem();
-			this.archiveMenuItem2 = new ToolStripMenuItem();
-			this.helpMenuItem = new ToolStripMenuItem();
-			this.exportMenuItem = new ToolStripMenuItem();
+			this.bulkKopierenMenuItem = new ToolStripMenuItem();
+			this.kopierenBulkMenuItem = new ToolStripMenuItem();
+			this.plakkenBulkMenuItem = new ToolStripMenuItem();
+			this.wisGeheugenBulkMenuItem = new ToolStripMenuItem();
 			this.copyWithMeasurementsMenuItem = new ToolStripMenuItem();
 			this.secondSeparator = new ToolStripSeparator();
-			this.printMenuItem = new ToolStripMenuItem();
+			this.structuurelementToevoegenBulkmenu = new ToolStripMenuItem();
 			this.takeOverActualMenuItem = new ToolStripMenuItem();
 			this.takeOverDefaultMenuItem = new ToolStripMenuItem();
 			this.importMenuItem = new ToolStripMenuItem();
-			this.archiveMenuItem = new ToolStripMenuItem();
+			this.structuurelementRestCopieerMenuItem = new ToolStripMenuItem();
 			this.bulkSeparator3 = new ToolStripSeparator();
 			this.toggleBulkMenuItem = new ToolStripMenuItem();
 			this.ThirdValueLabel = new Label();
@@ -431,7 +431,7 @@ namespace conditie
 			this.reportMenu,
 			this.mergeSeparator,
 			this.mergeLocationsMenuItem,
-			this.historyMenuItem});
+			this.bulkbewerkingenCtms});
 			this.contextMenu.Name = "editGSCtms";
 			this.contextMenu.Size = new Size(144, 98);
 			this.contextMenu.Opening += new CancelEventHandler(this.UpdateMenuVisibility2);
@@ -476,7 +476,7 @@ namespace conditie
 			this.exportAllElementsMenuItem,
 			this.exportSelectedMeasurementsMenuItem,
 			this.exportSelectedElementsMenuItem,
-			this.gridMenuItem});
+			this.MetingenNamelijstCtms});
 			this.exportListMenuItem.Name = "afdrukkenLijstCtms";
 			this.exportListMenuItem.Size = new Size(197, 22);
 			this.exportListMenuItem.Text = "lijstweergave naar Excel";
@@ -496,10 +496,10 @@ namespace conditie
 			this.exportSelectedElementsMenuItem.Size = new Size(227, 22);
 			this.exportSelectedElementsMenuItem.Text = "geselecteerde structuurel.";
 			this.exportSelectedElementsMenuItem.Click += new EventHandler(this.ShowKnelpuntReport);
-			this.gridMenuItem.Name = "MetingenNamelijstCtms";
-			this.gridMenuItem.Size = new Size(227, 22);
-			this.gridMenuItem.Text = "metingen (huidige namenlijst)";
-			this.gridMenuItem.Click += new EventHandler(this.ShowStockCounts);
+			this.MetingenNamelijstCtms.Name = "MetingenNamelijstCtms";
+			this.MetingenNamelijstCtms.Size = new Size(227, 22);
+			this.MetingenNamelijstCtms.Text = "metingen (huidige namenlijst)";
+			this.MetingenNamelijstCtms.Click += new EventHandler(this.ShowStockCounts);
 			this.printSeparator.Name = "tsAfdrukken";
 			this.printSeparator.Size = new Size(194, 6);
 			this.specialFunctionsMenuItem.Name = "specialefunctiesCtms";
@@ -512,28 +512,28 @@ namespace conditie
 			this.mergeLocationsMenuItem.Size = new Size(143, 22);
 			this.mergeLocationsMenuItem.Text = "Lok. samenvoegen";
 			this.mergeLocationsMenuItem.Click += new EventHandler(this.OnFilterClick);
-			this.historyMenuItem.DropDownItems.AddRange(new ToolStripItem[]{
+			this.bulkbewerkingenCtms.DropDownItems.AddRange(new ToolStripItem[]{
 			this.createBulkMenuItem,
 			this.bulkSeparator1,
-			this.printMenuItem3,
+			this.bulkmetingtoevoegenCtms,
 			this.checkBulkMenuItem,
 			this.bulkSeparator2,
 			this.changeBulkMenuItem,
 			this.deleteBulkMenuItem,
 			this.recallBulkMenuItem});
-			this.historyMenuItem.Name = "bulkbewerkingenCtms";
-			this.historyMenuItem.Size = new Size(143, 22);
-			this.historyMenuItem.Text = "bulk-bewerkingen";
+			this.bulkbewerkingenCtms.Name = "bulkbewerkingenCtms";
+			this.bulkbewerkingenCtms.Size = new Size(143, 22);
+			this.bulkbewerkingenCtms.Text = "bulk-bewerkingen";
 			this.createBulkMenuItem.Name = "bulkbewerkenCtms";
 			this.createBulkMenuItem.Size = new Size(218, 22);
 			this.createBulkMenuItem.Text = "bulk-bewerking aanmaken";
 			this.createBulkMenuItem.Click += new EventHandler(this.OpenFilterDialog);
 			this.bulkSeparator1.Name = "toolStripSeparator13";
 			this.bulkSeparator1.Size = new Size(215, 6);
-			this.printMenuItem3.Name = "bulkmetingtoevoegenCtms";
-			this.printMenuItem3.Size = new Size(218, 22);
-			this.printMenuItem3.Text = "bulk-meting toevoegen";
-			this.printMenuItem3.Click += new EventHandler(this.ExportSelectedClick);
+			this.bulkmetingtoevoegenCtms.Name = "bulkmetingtoevoegenCtms";
+			this.bulkmetingtoevoegenCtms.Size = new Size(218, 22);
+			this.bulkmetingtoevoegenCtms.Text = "bulk-meting toevoegen";
+			this.bulkmetingtoevoegenCtms.Click += new EventHandler(this.ExportSelectedClick);
 			this.checkBulkMenuItem.Name = "chkbulkmetingCtms";
 			this.checkBulkMenuItem.Size = new Size(218, 22);
 			this.checkBulkMenuItem.Text = "check bulk-meting";
@@ -972,7 +972,7 @@ namespace conditie
 				this.copyRowMenuItem,
 				this.listToExcelMenuItem,
 				this.overviewToExcelMenuItem,
-				this.closeMenuItem,
+				this.leegmakenMenuItem,
 				this.replaceNamesMenuItem,
 				this.photoFolderMenuItem});
 			this.formContextMenu.Name = "kopieerMenu";
@@ -1017,21 +1017,21 @@ namespace conditie
 			this.excelRightMenuItem.Size = new Size(105, 22);
 			this.excelRightMenuItem.Text = "rechts";
 			this.excelRightMenuItem.Click += new EventHandler(this.OnReservedChange);
-			this.closeMenuItem.DropDownItems.AddRange(new ToolStripItem[]{
+			this.leegmakenMenuItem.DropDownItems.AddRange(new ToolStripItem[]{
 				this.clearReferencesMenuItem,
-				this.menuCopyItem,
+				this.alleTotaalPrisMenuItem,
 				this.clearRemarksMenuItem});
-			this.closeMenuItem.Name = "leegmakenMenuItem";
-			this.closeMenuItem.Size = new Size(220, 22);
-			this.closeMenuItem.Text = "leegmaken";
+			this.leegmakenMenuItem.Name = "leegmakenMenuItem";
+			this.leegmakenMenuItem.Size = new Size(220, 22);
+			this.leegmakenMenuItem.Text = "leegmaken";
 			this.clearReferencesMenuItem.Name = "alleReferentieMenuItem";
 			this.clearReferencesMenuItem.Size = new Size(135, 22);
 			this.clearReferencesMenuItem.Text = "alle referenties";
 			this.clearReferencesMenuItem.Click += new EventHandler(this.OpenSettings);
-			this.menuCopyItem.Name = "alleTotaalPrisMenuItem";
-			this.menuCopyItem.Size = new Size(135, 22);
-			this.menuCopyItem.Text = "alle totaalprijzen";
-			this.menuCopyItem.Click += new EventHandler(this.OpenDefaultDefects);
+			this.alleTotaalPrisMenuItem.Name = "alleTotaalPrisMenuItem";
+			this.alleTotaalPrisMenuItem.Size = new Size(135, 22);
+			this.alleTotaalPrisMenuItem.Text = "alle totaalprijzen";
+			this.alleTotaalPrisMenuItem.Click += new EventHandler(this.OpenDefaultDefects);
 			this.clearRemarksMenuItem.Name = "alleOpmerkingenMenuItem";
 			this.clearRemarksMenuItem.Size = new Size(135, 22);
 			this.clearRemarksMenuItem.Text = "alle opmerkingen";
@@ -1317,14 +1317,14 @@ namespace conditie
 			this.elementContextMenu.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			this.elementContextMenu.ImageScalingSize = new Size(24, 24);
 			this.elementContextMenu.Items.AddRange(new ToolStripItem[]{
-				this.filterMenuItem,
+				this.afdrukkenMenu,
 				this.contextSeparator,
 				this.openMenuItem,
 				this.reportMenuItem,
-				this.unsortMenuItem,
+				this.kijkMetingenMenuItem,
 				this.fourthSeparator,
-				this.copyMenuItem2,
-				this.pasteMenuItem,
+				this.gebrekmutatie,
+				this.rapportageStructuurelement,
 				this.firstSeparator2,
 				this.conditionMenu,
 				this.addRemoveElementMenuItem,
@@ -1338,16 +1338,16 @@ namespace conditie
 				this.IncludeExtraOption,
 				this.extraSeparator,
 				this.fetchMarkingMenuItem,
-				this.printMenuItem2,
+				this.mobilisatieMenuItem,
 				this.toggleSerialMenuItem
 			});
 			this.elementContextMenu.Name = "gebrekkenmetingMenu";
 			this.elementContextMenu.Size = new Size(206, 420);
 			this.elementContextMenu.Opening += new CancelEventHandler(this.UpdateButtonState);
-			this.filterMenuItem.DropDownItems.AddRange(new ToolStripItem[]{
-				this.refreshMenuItem,
+			this.afdrukkenMenu.DropDownItems.AddRange(new ToolStripItem[]{
+				this.metingAfdrukkenMenuItem,
 				this.filterMenuItem2,
-				this.layoutMenuItem,
+				this.containerAfdrukkenMenuItem,
 				this.printSeparator2,
 				this.printStockMenuItem,
 				this.printWeekStatementMenuItem,
@@ -1356,14 +1356,14 @@ namespace conditie
 				this.printFileMenuItem,
 				this.elementSpecialFunctionMenuItem
 			});
-			this.filterMenuItem.Name = "afdrukkenMenu";
-			this.filterMenuItem.Size = new Size(205, 22);
-			this.filterMenuItem.Text = "afdrukken";
-			this.refreshMenuItem.Name = "metingAfdrukkenMenuItem";
-			this.refreshMenuItem.ShortcutKeys = Keys.F9;
-			this.refreshMenuItem.Size = new Size(155, 22);
-			this.refreshMenuItem.Text = "meting ...";
-			this.refreshMenuItem.Click += new EventHandler(this.EditMeasurements);
+			this.afdrukkenMenu.Name = "afdrukkenMenu";
+			this.afdrukkenMenu.Size = new Size(205, 22);
+			this.afdrukkenMenu.Text = "afdrukken";
+			this.metingAfdrukkenMenuItem.Name = "metingAfdrukkenMenuItem";
+			this.metingAfdrukkenMenuItem.ShortcutKeys = Keys.F9;
+			this.metingAfdrukkenMenuItem.Size = new Size(155, 22);
+			this.metingAfdrukkenMenuItem.Text = "meting ...";
+			this.metingAfdrukkenMenuItem.Click += new EventHandler(this.EditMeasurements);
 			this.filterMenuItem2.Name = "structuurelementWijzigenMenuItem";
 			this.filterMenuItem2.ShortcutKeys = Keys.F2;
 			this.filterMenuItem2.Size = new Size(155, 22);
@@ -1371,11 +1371,11 @@ namespace conditie
 			this.filterMenuItem2.Text = "struct.element ...";
 			this.filterMenuItem2.ToolTipText = "struct.element(en)";
 			this.filterMenuItem2.Click += new EventHandler(this.EditStructureElements);
-			this.layoutMenuItem.Name = "containerAfdrukkenMenuItem";
-			this.layoutMenuItem.ShortcutKeys = Keys.F11;
-			this.layoutMenuItem.Size = new Size(155, 22);
-			this.layoutMenuItem.Text = "container ...";
-			this.layoutMenuItem.Click += new EventHandler(this.DeleteSelectedMeasurements);
+			this.containerAfdrukkenMenuItem.Name = "containerAfdrukkenMenuItem";
+			this.containerAfdrukkenMenuItem.ShortcutKeys = Keys.F11;
+			this.containerAfdrukkenMenuItem.Size = new Size(155, 22);
+			this.containerAfdrukkenMenuItem.Text = "container ...";
+			this.containerAfdrukkenMenuItem.Click += new EventHandler(this.DeleteSelectedMeasurements);
 			this.printSeparator2.Name = "tsAfdrukkenMeting";
 			this.printSeparator2.Size = new Size(152, 6);
 			this.printStockMenuItem.Name = "voorraadAfdrukkenMenuItem";
@@ -1414,21 +1414,21 @@ namespace conditie
 			this.reportMenuItem.Size = new Size(205, 22);
 			this.reportMenuItem.Text = "structuurelement wijzigen";
 			this.reportMenuItem.Click += new EventHandler(this.OnEditClick);
-			this.unsortMenuItem.Name = "kijkMetingenMenuItem";
-			this.unsortMenuItem.ShortcutKeys = (Keys.P | Keys.Alt);
-			this.unsortMenuItem.Size = new Size(205, 22);
-			this.unsortMenuItem.Text = "metingenmenu";
-			this.unsortMenuItem.Visible = false;
-			this.unsortMenuItem.Click += new EventHandler(this.OpenChangeForm);
+			this.kijkMetingenMenuItem.Name = "kijkMetingenMenuItem";
+			this.kijkMetingenMenuItem.ShortcutKeys = (Keys.P | Keys.Alt);
+			this.kijkMetingenMenuItem.Size = new Size(205, 22);
+			this.kijkMetingenMenuItem.Text = "metingenmenu";
+			this.kijkMetingenMenuItem.Visible = false;
+			this.kijkMetingenMenuItem.Click += new EventHandler(this.OpenChangeForm);
 			this.fourthSeparator.Name = "tsGebrekWijzigen";
 			this.fourthSeparator.Size = new Size(202, 6);
-			this.copyMenuItem2.DropDownItems.AddRange(new ToolStripItem[]{
+			this.gebrekmutatie.DropDownItems.AddRange(new ToolStripItem[]{
 				this.addElementMenuItem,
 				this.removeElementMenuItem
 			});
-			this.copyMenuItem2.Name = "gebrekmutatie";
-			this.copyMenuItem2.Size = new Size(205, 22);
-			this.copyMenuItem2.Text = "structuurelement mutatie";
+			this.gebrekmutatie.Name = "gebrekmutatie";
+			this.gebrekmutatie.Size = new Size(205, 22);
+			this.gebrekmutatie.Text = "structuurelement mutatie";
 			this.addElementMenuItem.Name = "uitklapGebrekToevoegenMenuItem";
 			this.addElementMenuItem.Size = new Size(152, 22);
 			this.addElementMenuItem.Text = "toevoegen ...";
@@ -1437,14 +1437,14 @@ namespace conditie
 			this.removeElementMenuItem.Size = new Size(152, 22);
 			this.removeElementMenuItem.Text = "verwijderen ...";
 			this.removeElementMenuItem.Click += new EventHandler(this.OnAlternateClick);
-			this.pasteMenuItem.DropDownItems.AddRange(new ToolStripItem[]{
+			this.rapportageStructuurelement.DropDownItems.AddRange(new ToolStripItem[]{
 				this.overviewMenuItem,
 				this.statisticsMenuItem,
 				this.navigationMenuItem
 			});
-			this.pasteMenuItem.Name = "rapportageStructuurelement";
-			this.pasteMenuItem.Size = new Size(205, 22);
-			this.pasteMenuItem.Text = "rapportages";
+			this.rapportageStructuurelement.Name = "rapportageStructuurelement";
+			this.rapportageStructuurelement.Size = new Size(205, 22);
+			this.rapportageStructuurelement.Text = "rapportages";
 			this.overviewMenuItem.Name = "conditieOverzichtGebrekMenuItem";
 			this.overviewMenuItem.Size = new Size(161, 22);
 			this.overviewMenuItem.Text = "overzicht ...";
@@ -1460,26 +1460,26 @@ namespace conditie
 			this.firstSeparator2.Name = "tsMetingenWijzigen";
 			this.firstSeparator2.Size = new Size(202, 6);
 			this.conditionMenu.DropDownItems.AddRange(new ToolStripItem[]{
-				this.ToggleOneItem,
-				this.ToggleThreeItem,
-				this.ToggleTwoItem
+				this.conditieOverzichtMenuItem,
+				this.navigatieMenuItem,
+				this.statistiekenMenuItem
 			});
 			this.conditionMenu.Name = "rapportageMetingMenu";
 			this.conditionMenu.Size = new Size(205, 22);
 			this.conditionMenu.Text = "conditie wijzigen";
 			this.conditionMenu.Visible = false;
-			this.ToggleOneItem.Name = "conditieOverzichtMenuItem";
-			this.ToggleOneItem.Size = new Size(110, 22);
-			this.ToggleOneItem.Text = "overzicht ...";
-			this.ToggleOneItem.Click += new EventHandler(this.OnToggleOneClicked);
-			this.ToggleThreeItem.Name = "navigatieMenuItem";
-			this.ToggleThreeItem.Size = new Size(110, 22);
-			this.ToggleThreeItem.Text = "navigatie ...";
-			this.ToggleThreeItem.Click += new EventHandler(this.OnToggleThreeClicked);
-			this.ToggleTwoItem.Name = "statistiekenMenuItem";
-			this.ToggleTwoItem.Size = new Size(110, 22);
-			this.ToggleTwoItem.Text = "statistiek ...";
-			this.ToggleTwoItem.Click += new EventHandler(this.OnToggleTwoClicked);
+			this.conditieOverzichtMenuItem.Name = "conditieOverzichtMenuItem";
+			this.conditieOverzichtMenuItem.Size = new Size(110, 22);
+			this.conditieOverzichtMenuItem.Text = "overzicht ...";
+			this.conditieOverzichtMenuItem.Click += new EventHandler(this.OnToggleOneClicked);
+			this.navigatieMenuItem.Name = "navigatieMenuItem";
+			this.navigatieMenuItem.Size = new Size(110, 22);
+			this.navigatieMenuItem.Text = "navigatie ...";
+			this.navigatieMenuItem.Click += new EventHandler(this.OnToggleThreeClicked);
+			this.statistiekenMenuItem.Name = "statistiekenMenuItem";
+			this.statistiekenMenuItem.Size = new Size(110, 22);
+			this.statistiekenMenuItem.Text = "statistiek ...";
+			this.statistiekenMenuItem.Click += new EventHandler(this.OnToggleTwoClicked);
 			this.addRemoveElementMenuItem.Name = "gebrekwijzigenMenuItem";
 			this.addRemoveElementMenuItem.Size = new Size(205, 22);
 			this.addRemoveElementMenuItem.Text = "toev./verw. structuurel.";
@@ -1544,10 +1544,10 @@ namespace conditie
 			this.fetchMarkingMenuItem.Size = new Size(205, 22);
 			this.fetchMarkingMenuItem.Text = "markering ophalen";
 			this.fetchMarkingMenuItem.Click += new EventHandler(this.EditFormatting);
-			this.printMenuItem2.Name = "mobilisatieMenuItem";
-			this.printMenuItem2.Size = new Size(205, 22);
-			this.printMenuItem2.Text = "flag tbv mobilisatie";
-			this.printMenuItem2.Click += new EventHandler(this.ReloadAndRefresh);
+			this.mobilisatieMenuItem.Name = "mobilisatieMenuItem";
+			this.mobilisatieMenuItem.Size = new Size(205, 22);
+			this.mobilisatieMenuItem.Text = "flag tbv mobilisatie";
+			this.mobilisatieMenuItem.Click += new EventHandler(this.ReloadAndRefresh);
 			this.toggleSerialMenuItem.Name = "huidigSerienrClassMenuItem";
 			this.toggleSerialMenuItem.ShortcutKeys = Keys.F5;
 			this.toggleSerialMenuItem.Size = new Size(205, 22);
@@ -2105,78 +2105,78 @@ namespace conditie
 			this.bulkContextMenu.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			this.bulkContextMenu.ImageScalingSize = new Size(24, 24);
 			this.bulkContextMenu.Items.AddRange(new ToolStripItem[]{
-				this.editMenuItem2,
-				this.deleteMenuItem,
-				this.copyMenuItem,
+				this.bulkAfdrukkenMenuItem2,
+				this.bulkWijzigenMenuItem,
+				this.bulkVerwijderenMenuItem,
 				this.bulkStatusMenuItem,
 				this.firstSeparator,
-				this.deleteMenuItem2,
-				this.archiveMenuItem2,
-				this.helpMenuItem,
-				this.exportMenuItem,
+				this.bulkKopierenMenuItem,
+				this.kopierenBulkMenuItem,
+				this.plakkenBulkMenuItem,
+				this.wisGeheugenBulkMenuItem,
 				this.copyWithMeasurementsMenuItem,
 				this.secondSeparator,
-				this.printMenuItem,
+				this.structuurelementToevoegenBulkmenu,
 				this.importMenuItem,
-				this.archiveMenuItem,
+				this.structuurelementRestCopieerMenuItem,
 				this.bulkSeparator3,
 				this.toggleBulkMenuItem
 			});
 			this.bulkContextMenu.Name = "bulkMetingenMenu";
 			this.bulkContextMenu.Size = new Size(240, 308);
 			this.bulkContextMenu.Opening += new CancelEventHandler(this.UpdateContextMenuState);
-			this.editMenuItem2.Name = "bulkAfdrukkenMenuItem2";
-			this.editMenuItem2.ShortcutKeys = Keys.F9;
-			this.editMenuItem2.Size = new Size(239, 22);
-			this.editMenuItem2.Text = "bulkmeting afdrukken ...";
-			this.editMenuItem2.Click += new EventHandler(this.AddMeasurement);
-			this.deleteMenuItem.Name = "bulkWijzigenMenuItem";
-			this.deleteMenuItem.ShortcutKeys = Keys.F2;
-			this.deleteMenuItem.Size = new Size(239, 22);
-			this.deleteMenuItem.Text = "bulkmeting wijzigen";
-			this.deleteMenuItem.Click += new EventHandler(this.OnEditMeeting);
-			this.copyMenuItem.Name = "bulkVerwijderenMenuItem";
-			this.copyMenuItem.ShortcutKeys = Keys.F11;
-			this.copyMenuItem.Size = new Size(239, 22);
-			this.copyMenuItem.Text = "bulkmeting verwijderen ...";
-			this.copyMenuItem.Click += new EventHandler(this.OnDeleteMeeting);
+			this.bulkAfdrukkenMenuItem2.Name = "bulkAfdrukkenMenuItem2";
+			this.bulkAfdrukkenMenuItem2.ShortcutKeys = Keys.F9;
+			this.bulkAfdrukkenMenuItem2.Size = new Size(239, 22);
+			this.bulkAfdrukkenMenuItem2.Text = "bulkmeting afdrukken ...";
+			this.bulkAfdrukkenMenuItem2.Click += new EventHandler(this.AddMeasurement);
+			this.bulkWijzigenMenuItem.Name = "bulkWijzigenMenuItem";
+			this.bulkWijzigenMenuItem.ShortcutKeys = Keys.F2;
+			this.bulkWijzigenMenuItem.Size = new Size(239, 22);
+			this.bulkWijzigenMenuItem.Text = "bulkmeting wijzigen";
+			this.bulkWijzigenMenuItem.Click += new EventHandler(this.OnEditMeeting);
+			this.bulkVerwijderenMenuItem.Name = "bulkVerwijderenMenuItem";
+			this.bulkVerwijderenMenuItem.ShortcutKeys = Keys.F11;
+			this.bulkVerwijderenMenuItem.Size = new Size(239, 22);
+			this.bulkVerwijderenMenuItem.Text = "bulkmeting verwijderen ...";
+			this.bulkVerwijderenMenuItem.Click += new EventHandler(this.OnDeleteMeeting);
 			this.bulkStatusMenuItem.Name = "instellenBulkMetingMenuItem";
 			this.bulkStatusMenuItem.Size = new Size(239, 22);
 			this.bulkStatusMenuItem.Text = "status scherm instellen bulkmetingen";
 			this.bulkStatusMenuItem.Click += new EventHandler(this.OpenValidation);
 			this.firstSeparator.Name = "tsBulk";
 			this.firstSeparator.Size = new Size(236, 6);
-			this.deleteMenuItem2.Name = "bulkKopierenMenuItem";
-			this.deleteMenuItem2.Size = new Size(239, 22);
-			this.deleteMenuItem2.Text = "kopiëer naar bulkmeting";
-			this.deleteMenuItem2.Click += new EventHandler(this.AddMeasurementToList);
-			this.archiveMenuItem2.Name = "kopierenBulkMenuItem";
-			this.archiveMenuItem2.ShortcutKeys = (Keys.C | Keys.Control);
-			this.archiveMenuItem2.Size = new Size(239, 22);
-			this.archiveMenuItem2.Text = "kopiëren in geheugen";
-			this.archiveMenuItem2.Click += new EventHandler(this.CopyToClipboard);
-			this.helpMenuItem.Name = "plakkenBulkMenuItem";
-			this.helpMenuItem.ShortcutKeys = (Keys.V | Keys.Control);
-			this.helpMenuItem.Size = new Size(239, 22);
-			this.helpMenuItem.Text = "kopiegeheugen plakken";
-			this.helpMenuItem.Click += new EventHandler(this.PasteFromClipboard);
-			this.exportMenuItem.Name = "wisGeheugenBulkMenuItem";
-			this.exportMenuItem.Size = new Size(239, 22);
-			this.exportMenuItem.Text = "kopiegeheugen wissen";
-			this.exportMenuItem.Click += new EventHandler(this.AddConditionFromSelection);
+			this.bulkKopierenMenuItem.Name = "bulkKopierenMenuItem";
+			this.bulkKopierenMenuItem.Size = new Size(239, 22);
+			this.bulkKopierenMenuItem.Text = "kopiëer naar bulkmeting";
+			this.bulkKopierenMenuItem.Click += new EventHandler(this.AddMeasurementToList);
+			this.kopierenBulkMenuItem.Name = "kopierenBulkMenuItem";
+			this.kopierenBulkMenuItem.ShortcutKeys = (Keys.C | Keys.Control);
+			this.kopierenBulkMenuItem.Size = new Size(239, 22);
+			this.kopierenBulkMenuItem.Text = "kopiëren in geheugen";
+			this.kopierenBulkMenuItem.Click += new EventHandler(this.CopyToClipboard);
+			this.plakkenBulkMenuItem.Name = "plakkenBulkMenuItem";
+			this.plakkenBulkMenuItem.ShortcutKeys = (Keys.V | Keys.Control);
+			this.plakkenBulkMenuItem.Size = new Size(239, 22);
+			this.plakkenBulkMenuItem.Text = "kopiegeheugen plakken";
+			this.plakkenBulkMenuItem.Click += new EventHandler(this.PasteFromClipboard);
+			this.wisGeheugenBulkMenuItem.Name = "wisGeheugenBulkMenuItem";
+			this.wisGeheugenBulkMenuItem.Size = new Size(239, 22);
+			this.wisGeheugenBulkMenuItem.Text = "kopiegeheugen wissen";
+			this.wisGeheugenBulkMenuItem.Click += new EventHandler(this.AddConditionFromSelection);
 			this.copyWithMeasurementsMenuItem.Name = "kopiegeheugenAlleMenuItem";
 			this.copyWithMeasurementsMenuItem.Size = new Size(239, 22);
 			this.copyWithMeasurementsMenuItem.Text = "kopiegehuegen inclusief metingen";
 			this.copyWithMeasurementsMenuItem.Click += new EventHandler(this.OpenSelectedReport);
 			this.secondSeparator.Name = "tsKopieer";
 			this.secondSeparator.Size = new Size(236, 6);
-			this.printMenuItem.DropDownItems.AddRange(new ToolStripItem[]{
+			this.structuurelementToevoegenBulkmenu.DropDownItems.AddRange(new ToolStripItem[]{
 				this.takeOverActualMenuItem,
 				this.takeOverDefaultMenuItem
 			});
-			this.printMenuItem.Name = "structuurelementToevoegenBulkmenu";
-			this.printMenuItem.Size = new Size(239, 22);
-			this.printMenuItem.Text = "structuurelement toevoegen";
+			this.structuurelementToevoegenBulkmenu.Name = "structuurelementToevoegenBulkmenu";
+			this.structuurelementToevoegenBulkmenu.Size = new Size(239, 22);
+			this.structuurelementToevoegenBulkmenu.Text = "structuurelement toevoegen";
 			this.takeOverActualMenuItem.Name = "veldenOvernemenNormaalMenuItem";
 			this.takeOverActualMenuItem.Size = new Size(170, 22);
 			this.takeOverActualMenuItem.Text = "feitelijk ingevoerd";
@@ -2189,10 +2189,10 @@ namespace conditie
 			this.importMenuItem.Size = new Size(239, 22);
 			this.importMenuItem.Text = "overnemen structuurelement";
 			this.importMenuItem.Click += new EventHandler(this.ImportFiles);
-			this.archiveMenuItem.Name = "structuurelementRestCopieerMenuItem";
-			this.archiveMenuItem.Size = new Size(239, 22);
-			this.archiveMenuItem.Text = "restwaarden kopieren";
-			this.archiveMenuItem.Click += new EventHandler(this.OnExportSelectedClick);
+			this.structuurelementRestCopieerMenuItem.Name = "structuurelementRestCopieerMenuItem";
+			this.structuurelementRestCopieerMenuItem.Size = new Size(239, 22);
+			this.structuurelementRestCopieerMenuItem.Text = "restwaarden kopieren";
+			this.structuurelementRestCopieerMenuItem.Click += new EventHandler(this.OnExportSelectedClick);
 			this.bulkSeparator3.Name = "tsBulkstructuurelement";
 			this.bulkSeparator3.Size = new Size(236, 6);
 			this.toggleBulkMenuItem.Name = "InstellenMetingMenuItem";
@@ -2580,15 +2580,15 @@ namespace conditie
 		private ToolStripMenuItem exportAllElementsMenuItem;
 		private ToolStripMenuItem exportSelectedMeasurementsMenuItem;
 		private ToolStripMenuItem exportSelectedElementsMenuItem;
-		private ToolStripMenuItem gridMenuItem;
+		private ToolStripMenuItem MetingenNamelijstCtms;
 		private ToolStripSeparator printSeparator;
 		private ToolStripMenuItem specialFunctionsMenuItem;
 		private ToolStripSeparator mergeSeparator;
 		private ToolStripMenuItem mergeLocationsMenuItem;
-		private ToolStripMenuItem historyMenuItem;
+		private ToolStripMenuItem bulkbewerkingenCtms;
 		private ToolStripMenuItem createBulkMenuItem;
 		private ToolStripSeparator bulkSeparator1;
-		private ToolStripMenuItem printMenuItem3;
+		private ToolStripMenuItem bulkmetingtoevoegenCtms;
 		private ToolStripMenuItem checkBulkMenuItem;
 		private ToolStripSeparator bulkSeparator2;
 		private ToolStripMenuItem changeBulkMenuItem;
@@ -2660,9 +2660,9 @@ namespace conditie
 		private ToolStripMenuItem excelHyperlinkMenuItem;
 		private ToolStripMenuItem excelLeftMenuItem;
 		private ToolStripMenuItem excelRightMenuItem;
-		private ToolStripMenuItem closeMenuItem;
+		private ToolStripMenuItem leegmakenMenuItem;
 		private ToolStripMenuItem clearReferencesMenuItem;
-		private ToolStripMenuItem menuCopyItem;
+		private ToolStripMenuItem alleTotaalPrisMenuItem;
 		private ToolStripMenuItem clearRemarksMenuItem;
 		private ToolStripMenuItem replaceNamesMenuItem;
 		private ToolStripMenuItem photoFolderMenuItem;
@@ -2722,10 +2722,10 @@ namespace conditie
 		private ColumnHeader colInfo2;
 		private ColumnHeader colInfo3;
 		private ContextMenuStrip elementContextMenu;
-		private ToolStripMenuItem filterMenuItem;
-		private ToolStripMenuItem refreshMenuItem;
+		private ToolStripMenuItem afdrukkenMenu;
+		private ToolStripMenuItem metingAfdrukkenMenuItem;
 		private ToolStripMenuItem filterMenuItem2;
-		private ToolStripMenuItem layoutMenuItem;
+		private ToolStripMenuItem containerAfdrukkenMenuItem;
 		private ToolStripSeparator printSeparator2;
 		private ToolStripMenuItem printStockMenuItem;
 		private ToolStripMenuItem printWeekStatementMenuItem;
@@ -2736,20 +2736,20 @@ namespace conditie
 		private ToolStripSeparator contextSeparator;
 		private ToolStripMenuItem openMenuItem;
 		private ToolStripMenuItem reportMenuItem;
-		private ToolStripMenuItem unsortMenuItem;
+		private ToolStripMenuItem kijkMetingenMenuItem;
 		private ToolStripSeparator fourthSeparator;
-		private ToolStripMenuItem copyMenuItem2;
+		private ToolStripMenuItem gebrekmutatie;
 		private ToolStripMenuItem addElementMenuItem;
 		private ToolStripMenuItem removeElementMenuItem;
-		private ToolStripMenuItem pasteMenuItem;
+		private ToolStripMenuItem rapportageStructuurelement;
 		private ToolStripMenuItem overviewMenuItem;
 		private ToolStripMenuItem statisticsMenuItem;
 		private ToolStripMenuItem navigationMenuItem;
 		private ToolStripSeparator firstSeparator2;
 		private ToolStripMenuItem conditionMenu;
-		private ToolStripMenuItem ToggleOneItem;
-		private ToolStripMenuItem ToggleThreeItem;
-		private ToolStripMenuItem ToggleTwoItem;
+		private ToolStripMenuItem conditieOverzichtMenuItem;
+		private ToolStripMenuItem navigatieMenuItem;
+		private ToolStripMenuItem statistiekenMenuItem;
 		private ToolStripMenuItem addRemoveElementMenuItem;
 		private ToolStripMenuItem deviationClassMenuItem;
 		private ToolStripMenuItem mountingYearMenuItem;
@@ -2765,7 +2765,7 @@ namespace conditie
 		private ToolStripMenuItem IncludeExtraOption;
 		private ToolStripSeparator extraSeparator;
 		private ToolStripMenuItem fetchMarkingMenuItem;
-		private ToolStripMenuItem printMenuItem2;
+		private ToolStripMenuItem mobilisatieMenuItem;
 		private ToolStripMenuItem toggleSerialMenuItem;
 		private SplitContainer DetailSplit;
 		private OAKControls.OAKListView ArticleListView;
@@ -2864,22 +2864,22 @@ namespace conditie
 		private ColumnHeader DetailMergeHeader;
 		private ColumnHeader DetailIndexHeader;
 		private ContextMenuStrip bulkContextMenu;
-		private ToolStripMenuItem editMenuItem2;
-		private ToolStripMenuItem deleteMenuItem;
-		private ToolStripMenuItem copyMenuItem;
+		private ToolStripMenuItem bulkAfdrukkenMenuItem2;
+		private ToolStripMenuItem bulkWijzigenMenuItem;
+		private ToolStripMenuItem bulkVerwijderenMenuItem;
 		private ToolStripMenuItem bulkStatusMenuItem;
 		private ToolStripSeparator firstSeparator;
-		private ToolStripMenuItem deleteMenuItem2;
-		private ToolStripMenuItem archiveMenuItem2;
-		private ToolStripMenuItem helpMenuItem;
-		private ToolStripMenuItem exportMenuItem;
+		private ToolStripMenuItem bulkKopierenMenuItem;
+		private ToolStripMenuItem kopierenBulkMenuItem;
+		private ToolStripMenuItem plakkenBulkMenuItem;
+		private ToolStripMenuItem wisGeheugenBulkMenuItem;
 		private ToolStripMenuItem copyWithMeasurementsMenuItem;
 		private ToolStripSeparator secondSeparator;
-		private ToolStripMenuItem printMenuItem;
+		private ToolStripMenuItem structuurelementToevoegenBulkmenu;
 		private ToolStripMenuItem takeOverActualMenuItem;
 		private ToolStripMenuItem takeOverDefaultMenuItem;
 		private ToolStripMenuItem importMenuItem;
-		private ToolStripMenuItem archiveMenuItem;
+		private ToolStripMenuItem structuurelementRestCopieerMenuItem;
 		private ToolStripSeparator bulkSeparator3;
 		private ToolStripMenuItem toggleBulkMenuItem;
 		private Label ThirdValueLabel;

@@ -318,12 +318,12 @@ namespace conditie
 			bool bis = File.Exists(sThemaMap + "cmrapma.dll");
 			if(!bis)
 			{
-                gridMenuItem.Visible = false;
+                MetingenNamelijstCtms.Visible = false;
  			}
 			
 			if(!File.Exists(sThemaMap + "cmgmp.dll"))
 			{
-                printMenuItem3.Visible = false;
+                bulkmetingtoevoegenCtms.Visible = false;
 				
 			}
 

@@ -267,24 +267,24 @@ namespace conditie
 			bool result = true;
 			if (level == StringTable.cau(15210))
 			{
-				openMenuItem.Visible = (layoutMenuItem.Visible = (pasteMenuItem.Visible = (copyMenuItem2.Visible = false)));
+				openMenuItem.Visible = (containerAfdrukkenMenuItem.Visible = (rapportageStructuurelement.Visible = (gebrekmutatie.Visible = false)));
 				fourthSeparator.Visible = (firstSeparator2.Visible = false);
 				contextSeparator.Visible = (filterMenuItem2.Visible = false);
-				editMenuItem2.Visible = (deleteMenuItem.Visible = (copyMenuItem.Visible = (deleteMenuItem2.Visible = false)));
+				bulkAfdrukkenMenuItem2.Visible = (bulkWijzigenMenuItem.Visible = (bulkVerwijderenMenuItem.Visible = (bulkKopierenMenuItem.Visible = false)));
 				firstSeparator.Visible = (secondSeparator.Visible = false);
-				printMenuItem.Visible = (secondSeparator.Visible = false);
+				structuurelementToevoegenBulkmenu.Visible = (secondSeparator.Visible = false);
 				ArticleListView.ContextMenuStrip = null;
 				DetailList.ContextMenuStrip = null;
-				filterMenuItem.Visible = false;
-				refreshMenuItem.Enabled = (filterMenuItem2.Enabled = (layoutMenuItem.Enabled = false));
+				afdrukkenMenu.Visible = false;
+				metingAfdrukkenMenuItem.Enabled = (filterMenuItem2.Enabled = (containerAfdrukkenMenuItem.Enabled = false));
 				reportMenuItem.Visible = (reportMenuItem.Enabled = false);
-				printMenuItem2.Visible = false;
-				closeMenuItem.Visible = false;
+				mobilisatieMenuItem.Visible = false;
+				leegmakenMenuItem.Visible = false;
 				itemList.MouseDoubleClick -= new MouseEventHandler(HandleMouseClick);
 				DetailList.DoubleClick -= new EventHandler(OnProcessClick);
-				exportMenuItem.Visible = false;
+				wisGeheugenBulkMenuItem.Visible = false;
 				importMenuItem.Visible = false;
-				historyMenuItem.Visible = false;
+				bulkbewerkingenCtms.Visible = false;
 				classicGrid.DisableEdit();
 				return true;
 			}
@@ -297,21 +297,21 @@ namespace conditie
 			{
 				if (ResultView[index][StringTable.cau(20588)].ToString() == StringTable.cau(15492))
 				{
-					openMenuItem.Visible = (layoutMenuItem.Visible = (pasteMenuItem.Visible = (copyMenuItem2.Visible = true)));
-					editMenuItem2.Visible = (deleteMenuItem.Visible = (copyMenuItem.Visible = (deleteMenuItem2.Visible = true)));
+					openMenuItem.Visible = (containerAfdrukkenMenuItem.Visible = (rapportageStructuurelement.Visible = (gebrekmutatie.Visible = true)));
+					bulkAfdrukkenMenuItem2.Visible = (bulkWijzigenMenuItem.Visible = (bulkVerwijderenMenuItem.Visible = (bulkKopierenMenuItem.Visible = true)));
 					firstSeparator.Visible = (secondSeparator.Visible = (firstSeparator2.Visible = (fourthSeparator.Visible = false)));
 					ArticleListView.ContextMenuStrip = gridContextMenu;
-					printMenuItem.Visible = (secondSeparator.Visible = true);
+					structuurelementToevoegenBulkmenu.Visible = (secondSeparator.Visible = true);
 				}
 				else
 				{
-					openMenuItem.Visible = (layoutMenuItem.Visible = (pasteMenuItem.Visible = (copyMenuItem2.Visible = false)));
-					editMenuItem2.Visible = (deleteMenuItem.Visible = (copyMenuItem.Visible = (deleteMenuItem2.Visible = false)));
+					openMenuItem.Visible = (containerAfdrukkenMenuItem.Visible = (rapportageStructuurelement.Visible = (gebrekmutatie.Visible = false)));
+					bulkAfdrukkenMenuItem2.Visible = (bulkWijzigenMenuItem.Visible = (bulkVerwijderenMenuItem.Visible = (bulkKopierenMenuItem.Visible = false)));
 					firstSeparator.Visible = (secondSeparator.Visible = (firstSeparator2.Visible = (fourthSeparator.Visible = false)));
 					ArticleListView.ContextMenuStrip = gridContextMenu;
-					printMenuItem.Visible = (secondSeparator.Visible = false);
-					filterMenuItem.Visible = (reportMenuItem.Visible = (fourthSeparator.Visible = false));
-					refreshMenuItem.Enabled = (filterMenuItem2.Enabled = (layoutMenuItem.Enabled = (reportMenuItem.Enabled = (unsortMenuItem.Enabled = false))));
+					structuurelementToevoegenBulkmenu.Visible = (secondSeparator.Visible = false);
+					afdrukkenMenu.Visible = (reportMenuItem.Visible = (fourthSeparator.Visible = false));
+					metingAfdrukkenMenuItem.Enabled = (filterMenuItem2.Enabled = (containerAfdrukkenMenuItem.Enabled = (reportMenuItem.Enabled = (kijkMetingenMenuItem.Enabled = false))));
 					classicGrid.DisableEdit();
 				}
 			}
@@ -320,20 +320,20 @@ namespace conditie
 			{
 				if (ResultView[index][StringTable.cau(20588)].ToString() == StringTable.cau(15492))
 				{
-					editMenuItem2.Visible = (deleteMenuItem.Visible = (copyMenuItem.Visible = (deleteMenuItem2.Visible = true)));
+					bulkAfdrukkenMenuItem2.Visible = (bulkWijzigenMenuItem.Visible = (bulkVerwijderenMenuItem.Visible = (bulkKopierenMenuItem.Visible = true)));
 					firstSeparator.Visible = (secondSeparator.Visible = (firstSeparator2.Visible = (fourthSeparator.Visible = false)));
-					printMenuItem.Visible = (secondSeparator.Visible = true);
-					importMenuItem.Visible = (helpMenuItem.Visible = (archiveMenuItem2.Visible = true));
-					editMenuItem2.Enabled = (deleteMenuItem.Enabled = (copyMenuItem.Enabled = true));
+					structuurelementToevoegenBulkmenu.Visible = (secondSeparator.Visible = true);
+					importMenuItem.Visible = (plakkenBulkMenuItem.Visible = (kopierenBulkMenuItem.Visible = true));
+					bulkAfdrukkenMenuItem2.Enabled = (bulkWijzigenMenuItem.Enabled = (bulkVerwijderenMenuItem.Enabled = true));
 				}
 				else
 				{
-					editMenuItem2.Visible = (deleteMenuItem.Visible = (copyMenuItem.Visible = (deleteMenuItem2.Visible = false)));
+					bulkAfdrukkenMenuItem2.Visible = (bulkWijzigenMenuItem.Visible = (bulkVerwijderenMenuItem.Visible = (bulkKopierenMenuItem.Visible = false)));
 					firstSeparator.Visible = (secondSeparator.Visible = (firstSeparator2.Visible = (fourthSeparator.Visible = false)));
-					printMenuItem.Visible = (secondSeparator.Visible = false);
-					importMenuItem.Visible = (helpMenuItem.Visible = (archiveMenuItem2.Visible = false));
-					editMenuItem2.Enabled = (deleteMenuItem.Enabled = (copyMenuItem.Enabled = false));
-					exportMenuItem.Visible = false;
+					structuurelementToevoegenBulkmenu.Visible = (secondSeparator.Visible = false);
+					importMenuItem.Visible = (plakkenBulkMenuItem.Visible = (kopierenBulkMenuItem.Visible = false));
+					bulkAfdrukkenMenuItem2.Enabled = (bulkWijzigenMenuItem.Enabled = (bulkVerwijderenMenuItem.Enabled = false));
+					wisGeheugenBulkMenuItem.Visible = false;
 				}
 			}
 			return result;

@@ -268,35 +268,35 @@ namespace conditie
         #region menuclick
         private void OnToggleOneClicked(object sender, System.EventArgs e)
         {
-            if (ToggleOneItem.Checked)
+            if (conditieOverzichtMenuItem.Checked)
             {
-                ToggleOneItem.Checked = false;
+                conditieOverzichtMenuItem.Checked = false;
             }
             else
             {
-                ToggleOneItem.Checked = true;
+                conditieOverzichtMenuItem.Checked = true;
             }
         }
         private void OnToggleTwoClicked(object sender, System.EventArgs e)
         {
-            if (ToggleTwoItem.Checked)
+            if (statistiekenMenuItem.Checked)
             {
-                ToggleTwoItem.Checked = false;
+                statistiekenMenuItem.Checked = false;
             }
             else
             {
-                ToggleTwoItem.Checked = true;
+                statistiekenMenuItem.Checked = true;
             }
         }
         private void OnToggleThreeClicked(object sender, System.EventArgs e)
         {
-            if (ToggleThreeItem.Checked)
+            if (navigatieMenuItem.Checked)
             {
-                ToggleThreeItem.Checked = false;
+                navigatieMenuItem.Checked = false;
             }
             else
             {
-                ToggleThreeItem.Checked = true;
+                navigatieMenuItem.Checked = true;
             }
         }
         private void ShowSelectedDetail(object sender, System.EventArgs e)
