@@ -10,7 +10,7 @@ namespace conditie
 	{
 		private const int LvmSetItemA = 0x1006;
 
-		private void OnEditMeeting(object e, EventArgs x)
+		private void OnEditMeeting(object sender, EventArgs e)
 		{
 
 			if ((DetailListView.FocusedItem == null))
@@ -301,7 +301,7 @@ namespace conditie
 			conn.Close();
 		}
 
-		private void OnDeleteMeeting(object e, EventArgs x)
+		private void OnDeleteMeeting(object sender, EventArgs e)
 		{
             if ((DetailListView.FocusedItem == null) || DetailListView.FocusedItem.Text == "0") return;
 
@@ -478,7 +478,7 @@ namespace conditie
 
 		}
 
-		private void OnTabSelected(object e, EventArgs x)
+		private void OnTabSelected(object sender, EventArgs e)
 		{
 
 			tabControl.SelectedIndex = 1;

@@ -13,7 +13,7 @@ namespace conditie
             }
         }
 
-        private void EditStructureElements(object e, System.EventArgs x)
+        private void EditStructureElements(object sender, System.EventArgs e)
         {
             if(this.itemList.FocusedItem==null)
             {

@@ -7,7 +7,7 @@ namespace conditie
 {
     public partial class conditie : Form
     {
-        private void ProcessSelectedItem(object e, EventArgs x)
+        private void ProcessSelectedItem(object sender, EventArgs e)
         {
             if (itemList.FocusedItem == null)
             {

@@ -8,7 +8,7 @@ namespace conditie
 {
 	public partial class conditie : System.Windows.Forms.Form
 	{
-		private void FilterSelectedItems(object e, EventArgs x)
+		private void FilterSelectedItems(object sender, EventArgs e)
 		{
 			if (objectList.SelectedItems.Count == 0)
 			{
@@ -74,7 +74,7 @@ namespace conditie
 			}
 		}
 
-		private void ShowFotoReport(object e, EventArgs x)
+		private void ShowFotoReport(object sender, EventArgs e)
 		{
 			string	dir = Path.GetDirectoryName(Application.ExecutablePath);
 				
@@ -188,7 +188,7 @@ namespace conditie
 			dlg1.Show();		
 		}
 
-		private void ShowKnelpuntReport(object e, EventArgs x)
+		private void ShowKnelpuntReport(object sender, EventArgs e)
 		{
 			string	dir = Path.GetDirectoryName(Application.ExecutablePath);
 				
@@ -233,7 +233,7 @@ namespace conditie
 			}
 		}
 
-		private void ExportPhotoData(object e, EventArgs x)
+		private void ExportPhotoData(object sender, EventArgs e)
 		{
 			if (itemList.FocusedItem == null)
 			{
@@ -333,7 +333,7 @@ namespace conditie
 			runner.Run(connectionString, clientName, sDateFor, this.Project.sMapFoto, "");
 		}
 
-		private void SyncPhotoRecords(object e, EventArgs x)
+		private void SyncPhotoRecords(object sender, EventArgs e)
 		{
 			string[]	tagParts;
 
@@ -620,7 +620,7 @@ namespace conditie
 			oConn.Close();
 		}
 
-		private void ShowStockCounts(object e, EventArgs x)
+		private void ShowStockCounts(object sender, EventArgs e)
 		{
 			string[]		sReeks = null;
 		

@@ -343,7 +343,7 @@ namespace conditie.usercontrols
             return adapter;
         }
 
-        private void btnNext_Click(object e, EventArgs x)
+        private void btnNext_Click(object sender, EventArgs e)
         {
             int num = int.Parse(this.lblRecIndex.Text) + 1;
             if (!this.SaveRecord())
@@ -354,7 +354,7 @@ namespace conditie.usercontrols
             this.lblMod.Text = "0";
         }
 
-        private void btnPrev_Click(object e, EventArgs x)
+        private void btnPrev_Click(object sender, EventArgs e)
         {
             int num = int.Parse(this.lblRecIndex.Text) - 1;
             if (!this.SaveRecord())
@@ -679,13 +679,13 @@ namespace conditie.usercontrols
             return true;
         }
 
-        private void CodeTextBox_Leave(object e, EventArgs x)
+        private void CodeTextBox_Leave(object sender, EventArgs e)
         {
             if (this.bChgRec)
             {
                 return;
             }
-            TextBox box = (TextBox)e;
+            TextBox box = (TextBox)sender;
             if (box.Text.ToString().Equals(box.Tag.ToString()))
             {
                 return;
@@ -732,14 +732,14 @@ namespace conditie.usercontrols
             this.bChgRec = false;
         }
 
-        private void LookupTextBox_Leave(object e, EventArgs x)
+        private void LookupTextBox_Leave(object sender, EventArgs e)
         {
             if (this.bChgRec)
             {
                 return;
             }
             this.bChgRec = true;
-            TextBox box = (TextBox)e;
+            TextBox box = (TextBox)sender;
             ComboBox box2 = new ComboBox();
             if (box.Text.ToString().Equals(box.Tag.ToString()))
             {
@@ -814,13 +814,13 @@ namespace conditie.usercontrols
             this.bChgRec = false;
         }
 
-        private void klassiek_wijzig_KeyPress(object e, KeyPressEventArgs x)
+        private void klassiek_wijzig_KeyPress(object sender, KeyPressEventArgs e)
         {
         }
 
-        private void klassiek_wijzig_KeyDown(object e, KeyEventArgs x)
+        private void klassiek_wijzig_KeyDown(object sender, KeyEventArgs e)
         {
-            switch (x.KeyData)
+            switch (e.KeyData)
             {
                 case Keys.Up:
                     this.btnNext_Click(null, null);
@@ -840,7 +840,7 @@ namespace conditie.usercontrols
             }
         }
 
-        private void btnBack_Click(object e, EventArgs x)
+        private void btnBack_Click(object sender, EventArgs e)
         {
             this.bChgRec = true;
             foreach (Control control in this.Controls)
@@ -909,37 +909,37 @@ namespace conditie.usercontrols
             this.bChgRec = false;
         }
 
-        private void LetterKeyPress(object e, KeyPressEventArgs x)
+        private void LetterKeyPress(object sender, KeyPressEventArgs e)
         {
             bool flag = true;
-            if (x.KeyChar == '.')
+            if (e.KeyChar == '.')
             {
                 flag = false;
             }
-            if (x.KeyChar == '\b')
+            if (e.KeyChar == '\b')
             {
                 flag = false;
             }
-            if (x.KeyChar == 'M')
+            if (e.KeyChar == 'M')
             {
                 flag = false;
             }
-            if (x.KeyChar == 'S')
+            if (e.KeyChar == 'S')
             {
                 flag = false;
             }
-            if (x.KeyChar == 'm')
+            if (e.KeyChar == 'm')
             {
                 flag = false;
             }
-            if (x.KeyChar == 's')
+            if (e.KeyChar == 's')
             {
                 flag = false;
             }
-            x.Handled = flag;
+            e.Handled = flag;
         }
 
-        private void btnDelete_Click(object e, EventArgs x)
+        private void btnDelete_Click(object sender, EventArgs e)
         {
             if (this.blvKlassiek.FocusedItem == null)
             {
@@ -991,7 +991,7 @@ namespace conditie.usercontrols
             return strValue.Trim();
         }
 
-        private void btnModContinued_Click(object e, EventArgs x)
+        private void btnModContinued_Click(object sender, EventArgs e)
         {
             if (this.SaveRecord())
             {
@@ -1010,7 +1010,7 @@ namespace conditie.usercontrols
             }
         }
 
-        private void btnAccept_Click(object e, EventArgs x)
+        private void btnAccept_Click(object sender, EventArgs e)
         {
             if (!this.SaveRecord())
             {
@@ -1041,53 +1041,53 @@ namespace conditie.usercontrols
             }
         }
 
-        private void klassiek_wijzig_FormClosing(object e, FormClosingEventArgs x)
+        private void klassiek_wijzig_FormClosing(object sender, FormClosingEventArgs e)
         {
         }
 
-        private void DigitKeyPress(object e, KeyPressEventArgs x)
+        private void DigitKeyPress(object sender, KeyPressEventArgs e)
         {
             bool flag = true;
-            if (char.IsNumber(x.KeyChar))
+            if (char.IsNumber(e.KeyChar))
             {
                 flag = false;
             }
-            if (x.KeyChar == '\b')
+            if (e.KeyChar == '\b')
             {
                 flag = false;
             }
-            if (x.KeyChar == '-')
+            if (e.KeyChar == '-')
             {
                 flag = false;
             }
-            if (x.KeyChar == '_')
+            if (e.KeyChar == '_')
             {
                 flag = false;
             }
-            x.Handled = flag;
+            e.Handled = flag;
         }
 
-        private void DecimalKeyPress(object e, KeyPressEventArgs x)
+        private void DecimalKeyPress(object sender, KeyPressEventArgs e)
         {
             bool flag = true;
-            if (char.IsNumber(x.KeyChar))
+            if (char.IsNumber(e.KeyChar))
             {
                 flag = false;
             }
-            if (x.KeyChar == ',')
+            if (e.KeyChar == ',')
             {
                 flag = false;
             }
-            if (x.KeyChar == '\b')
+            if (e.KeyChar == '\b')
             {
                 flag = false;
             }
-            if (x.KeyChar == '.')
+            if (e.KeyChar == '.')
             {
                 flag = true;
                 SendKeys.Send(",");
             }
-            x.Handled = flag;
+            e.Handled = flag;
         }
 
         private void LoadLookups()
@@ -1167,7 +1167,7 @@ namespace conditie.usercontrols
             }
         }
 
-        private void cbbScheding_Changed(object e, EventArgs x)
+        private void cbbScheding_Changed(object sender, EventArgs e)
         {
             if (this.bChgRec)
             {
@@ -1259,14 +1259,14 @@ namespace conditie.usercontrols
             }
         }
 
-        private void Combo_SelectedIndexChanged(object e, EventArgs x)
+        private void Combo_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.bChgRec)
             {
                 return;
             }
             this.bChgRec = true;
-            ComboBox box = e as ComboBox;
+            ComboBox box = sender as ComboBox;
             TextBox box2 = null;
             switch (box.Name)
             {
@@ -1374,7 +1374,7 @@ namespace conditie.usercontrols
             table.Dispose();
         }
 
-        private void txtRemark3_Changed(object e, EventArgs x)
+        private void txtRemark3_Changed(object sender, EventArgs e)
         {
             int num = int.Parse(this.lblRecIndex.Text);
             this.blvKlassiek.Items[num].SubItems[this.ColumnIndex("OPMERKING3")].Text = this.txtRemark3.Text;
@@ -1432,7 +1432,7 @@ namespace conditie.usercontrols
             command.Parameters.AddWithValue("", strArray[7]);
         }
 
-        private void radio_CheckedChanged(object e, EventArgs x)
+        private void radio_CheckedChanged(object sender, EventArgs e)
         {
             this.ComputeBeschouwCode();
         }
