@@ -339,7 +339,7 @@ namespace conditie
             OnSelectedItemsChanged(null, null);
         }
 
-        private void BindDoughnutChart(smallmap e) {
+        private void BindDoughnutChart(smallmap smallChart) {
             global::System.Windows.Forms.DataVisualization.Charting.Axis axisX = chart.ChartAreas[0].AxisX;
             string value = "";
             axisX.Title = value;
@@ -351,27 +351,27 @@ namespace conditie
             chart.Series.Clear();
             chart.Titles.Clear();
             chart.Legends.Clear();
-            if (!e.idChart.EndsWith("pie")) {
+            if (!smallChart.idChart.EndsWith("pie")) {
                 return;
             }
             string text = "Series1";
             chart.Legends.Add("");
             chart.Series.Add(text);
-            chart.Titles.Add(e.sTitel);
+            chart.Titles.Add(smallChart.sTitel);
             chart.Titles[0].Font = new global::System.Drawing.Font("Microsoft Sans Serif", 12f, global::System.Drawing.FontStyle.Bold);
             global::System.Windows.Forms.DataVisualization.Charting.DataPointCollection points = chart.Series[text].Points;
-            string[] xValues = e.XValues;
-            global::System.Collections.IEnumerable[] yValues = new global::System.Collections.IEnumerable[1] { e.YValues };
+            string[] xValues = smallChart.XValues;
+            global::System.Collections.IEnumerable[] yValues = new global::System.Collections.IEnumerable[1] { smallChart.YValues };
             points.DataBindXY(xValues, yValues);
             chart.Series[text].ChartType = global::System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Doughnut;
             chart.Series[0].ToolTip = "#VALX ( #VALY ) #PERCENT";
             chart.Series[text]["DoughnutRadius"] = "70";
             chart.Series[text]["PielLabelStyle"] = "Outside";
             chart.Series[text].SmartLabelStyle.Enabled = true;
-            chart.Tag = e.idChart;
+            chart.Tag = smallChart.idChart;
         }
 
-        private void ShowLargeChart(smallmap e) {
+        private void ShowLargeChart(smallmap smallChart) {
             global::System.Windows.Forms.DataVisualization.Charting.Axis axisX = chart.ChartAreas[0].AxisX;
             string value = "";
             axisX.Title = value;
@@ -383,24 +383,24 @@ namespace conditie
             chart.Series.Clear();
             chart.Titles.Clear();
             chart.Legends.Clear();
-            if (!e._SmallChart.idChart.EndsWith("pie")) {
+            if (!smallChart._SmallChart.idChart.EndsWith("pie")) {
                 return;
             }
             string text = "Series1";
             chart.Legends.Add("");
             chart.Series.Add(text);
-            chart.Titles.Add(e._SmallChart.sTitel);
+            chart.Titles.Add(smallChart._SmallChart.sTitel);
             chart.Titles[0].Font = new global::System.Drawing.Font("Microsoft Sans Serif", 12f, global::System.Drawing.FontStyle.Bold);
             global::System.Windows.Forms.DataVisualization.Charting.DataPointCollection points = chart.Series[text].Points;
-            string[] xValues = e._SmallChart.XValues;
-            global::System.Collections.IEnumerable[] yValues = new global::System.Collections.IEnumerable[1] { e._SmallChart.YValues };
+            string[] xValues = smallChart._SmallChart.XValues;
+            global::System.Collections.IEnumerable[] yValues = new global::System.Collections.IEnumerable[1] { smallChart._SmallChart.YValues };
             points.DataBindXY(xValues, yValues);
             chart.Series[text].ChartType = global::System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Doughnut;
             chart.Series[0].ToolTip = "#VALX ( #VALY ) #PERCENT";
             chart.Series[text]["DoughnutRadius"] = "70";
             chart.Series[text]["PielLabelStyle"] = "Outside";
             chart.Series[text].SmartLabelStyle.Enabled = true;
-            chart.Tag = e._SmallChart.idChart;
+            chart.Tag = smallChart._SmallChart.idChart;
         }
 
         private void RefreshWithWaitCursor(object sender, global::System.EventArgs e) {

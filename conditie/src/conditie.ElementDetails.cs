@@ -215,31 +215,31 @@ namespace conditie
             ShowTextDetails();
         }
 
-        private void PopulateDetails(string e, System.Data.Odbc.OdbcConnection x)
+        private void PopulateDetails(string tag, System.Data.Odbc.OdbcConnection connection)
         {
             this.Tag = StringTable.cau(22424);
-            string[] conditierapport_gegevens = e.Split('|');
+            string[] conditierapport_gegevens = tag.Split('|');
             int rijcounter = itemList.FocusedItem.Index;
             string graad = itemList.Items[rijcounter].SubItems[ColumnLabel.Index].Text;
             string diktemin = itemList.Items[rijcounter].SubItems[ColumnPeriod.Index].Text;
             String sqlc;
             sqlc = StringTable.cau(102) + clientName + StringTable.cau(1863) + conditierapport_gegevens[0].ToString() + StringTable.cau(1906) + conditierapport_gegevens[1].ToString() + StringTable.cau(12784) + conditierapport_gegevens[2].ToString() + StringTable.cau(21250) + conditierapport_gegevens[3].ToString() + StringTable.cau(21299) + conditierapport_gegevens[4].ToString() + StringTable.cau(21280) + conditierapport_gegevens[5].ToString() + StringTable.cau(21457) + conditierapport_gegevens[6].ToString() + StringTable.cau(21440) + conditierapport_gegevens[7].ToString() + StringTable.cau(4957);
 
-            System.Data.Odbc.OdbcDataAdapter dataAdapter1 = CreateAdapter(sqlc, x);
+            System.Data.Odbc.OdbcDataAdapter dataAdapter1 = CreateAdapter(sqlc, connection);
             System.Data.DataSet myDataSet = new System.Data.DataSet();
             dataAdapter1.Fill(myDataSet);
             sqlc = StringTable.cau(22400) + clientName + StringTable.cau(4957);
-            System.Data.Odbc.OdbcDataAdapter odaWpd = CreateAdapter(sqlc, x);
+            System.Data.Odbc.OdbcDataAdapter odaWpd = CreateAdapter(sqlc, connection);
             System.Data.DataTable dtWpd = new System.Data.DataTable();
             odaWpd.Fill(dtWpd);
 
             sqlc = StringTable.cau(22442) + clientName + StringTable.cau(4957);
-            System.Data.Odbc.OdbcDataAdapter odaRedenafkeur = CreateAdapter(sqlc, x);
+            System.Data.Odbc.OdbcDataAdapter odaRedenafkeur = CreateAdapter(sqlc, connection);
             System.Data.DataTable dtRedenafkeur = new System.Data.DataTable();
             odaRedenafkeur.Fill(dtRedenafkeur);
 
             sqlc = StringTable.cau(22132) + clientName + StringTable.cau(4957);
-            System.Data.Odbc.OdbcDataAdapter odaHerkomst = CreateAdapter(sqlc, x);
+            System.Data.Odbc.OdbcDataAdapter odaHerkomst = CreateAdapter(sqlc, connection);
             System.Data.DataTable dtHerkomst = new System.Data.DataTable();
             odaHerkomst.Fill(dtHerkomst);
 
@@ -350,7 +350,7 @@ namespace conditie
                         newItem.SubItems[ColumnStatus2.Index].Text = StringTable.cau(15210);
                     }
 
-                    newItem.SubItems[ColumnEvaluation.Index].Text = BuildConditionStatus(conditierapport_gegevens, myDataRow[StringTable.cau(5911)].ToString().Trim(), x);
+                    newItem.SubItems[ColumnEvaluation.Index].Text = BuildConditionStatus(conditierapport_gegevens, myDataRow[StringTable.cau(5911)].ToString().Trim(), connection);
                     if (myDataRow[StringTable.cau(3253)].ToString().Trim() != "")
                     {
                         newItem.SubItems[ColumnRemark2.Index].Text = myDataRow[StringTable.cau(3253)].ToString().Trim();

@@ -9,7 +9,7 @@ namespace conditie
 {
     public partial class conditie : System.Windows.Forms.Form
     {
-        private bool ImportConditionFile(string e, bool x)
+        private bool ImportConditionFile(string fileName, bool checkHeader)
         {   
             OdbcConnection cmd = new OdbcConnection();
             cmd.ConnectionString = this.connectionString;
@@ -23,10 +23,10 @@ namespace conditie
                 return false;
             }
             DataSet dts=new DataSet();
-            e = e.Replace(StringTable.cau(17644), StringTable.cau(17641));
+            fileName = fileName.Replace(StringTable.cau(17644), StringTable.cau(17641));
             string a2 = Path.GetDirectoryName(Application.ExecutablePath);
             dts.ReadXmlSchema(a2 + StringTable.cau(17443));
-            dts.ReadXml(e);
+            dts.ReadXml(fileName);
 
             bool b0 = false;
             string b1 = "";
@@ -43,7 +43,7 @@ namespace conditie
             string d2 = "";
             string d3 = "";
 
-            if (x)
+            if (checkHeader)
             {
                 string c4 = dts.Tables[StringTable.cau(4292)].Rows[0][StringTable.cau(17819)].ToString().Trim();
                 d1 = dts.Tables[StringTable.cau(4292)].Rows[0][StringTable.cau(8511)].ToString().Trim();
@@ -69,7 +69,7 @@ namespace conditie
                 cmd.Close();
                 dts.Dispose(); return false; 
             }
-            if (!x) 
+            if (!checkHeader) 
             { 
                 DataRow drh = dts.Tables[StringTable.cau(16537)].Rows[0];
                 d1 = drh[StringTable.cau(6968)].ToString().Trim();
@@ -962,7 +962,7 @@ namespace conditie
                         this.progressBar.Value = 0; this.progressBar.CenterText = "";
                         this.progressGroup.Visible = false; this.progressGroup.SendToBack();
                         tablet_conditie.gebreken_wyzig_b mjpm = new tablet_conditie.gebreken_wyzig_b();
-                        mjpm.sFileName = e;
+                        mjpm.sFileName = fileName;
                         mjpm.sBouwdelenBestand = a2 + StringTable.cau(4006) + this.clientName + StringTable.cau(16631);
                         mjpm.sKlant = clientName;
                         mjpm.bNen = IsSigned;
@@ -973,7 +973,7 @@ namespace conditie
                         mjpm.ShowDialog();
                         if (mjpm.bOk)
                         {
-                            ImportConditionFile(e, false);
+                            ImportConditionFile(fileName, false);
                         }
                         if (!mjpm.bOk)
                         {

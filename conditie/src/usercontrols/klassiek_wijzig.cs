@@ -178,16 +178,16 @@ namespace conditie.usercontrols
             this.FillSerialCombo();
         }
 
-        private void ShowRecord(int e)
+        private void ShowRecord(int recordIndex)
         {
             int count = this.blvKlassiek.Items.Count;
-            if (e >= count)
+            if (recordIndex >= count)
             {
-                e = e - 1;
+                recordIndex = recordIndex - 1;
             }
-            if (e == -1)
+            if (recordIndex == -1)
             {
-                e = 0;
+                recordIndex = 0;
             }
             this.bChgRec = true;
             foreach (Control control in this.Controls)
@@ -197,8 +197,8 @@ namespace conditie.usercontrols
                     ((TextBox)control).Tag = "";
                 }
             }
-            this.LoadLocation(this.blvKlassiek.Items[e].Tag.ToString());
-            BetterListViewItem item = this.blvKlassiek.Items[e];
+            this.LoadLocation(this.blvKlassiek.Items[recordIndex].Tag.ToString());
+            BetterListViewItem item = this.blvKlassiek.Items[recordIndex];
             this.txtMatNrCode.Tag = item.SubItems[this.ColumnIndex("MATNRCODE")].Text;
             this.txtMatNrCode.Text = this.txtMatNrCode.Tag.ToString();
             this.SelectComboValue(this.txtMatNrCode.Text, this.cbbMatNrCode);
@@ -287,11 +287,11 @@ namespace conditie.usercontrols
             this.cbbScheding.Tag = this.cbbScheding.SelectedIndex.ToString();
             this.cbbBegKode.Tag = this.cbbBegKode.SelectedIndex.ToString();
             this.lblMtNr.Text = this.txtMatNrCode.Text;
-            this.lblRecIndex.Text = e.ToString();
+            this.lblRecIndex.Text = recordIndex.ToString();
             this.bChgRec = false;
         }
 
-        private bool ExecuteSql(string e)
+        private bool ExecuteSql(string sql)
         {
             OdbcConnection connection = new OdbcConnection();
             connection.ConnectionString = this.sConnection;
@@ -304,22 +304,22 @@ namespace conditie.usercontrols
                 MessageBox.Show(exception.Message);
                 return false;
             }
-            OdbcCommand command = new OdbcCommand(e, connection);
+            OdbcCommand command = new OdbcCommand(sql, connection);
             command.ExecuteNonQuery();
             connection.Close();
             command.Dispose();
             return true;
         }
 
-        private bool ExecuteSql(string e, OdbcConnection x)
+        private bool ExecuteSql(string sql, OdbcConnection dbConnection)
         {
-            OdbcCommand command = new OdbcCommand(e, x);
+            OdbcCommand command = new OdbcCommand(sql, dbConnection);
             command.ExecuteNonQuery();
             command.Dispose();
             return true;
         }
 
-        private OdbcDataAdapter CreateAdapter(string e)
+        private OdbcDataAdapter CreateAdapter(string sql)
         {
             OdbcConnection connection = new OdbcConnection();
             connection.ConnectionString = this.sConnection;
@@ -332,14 +332,14 @@ namespace conditie.usercontrols
                 MessageBox.Show(exception.Message);
                 return null;
             }
-            OdbcDataAdapter adapter = new OdbcDataAdapter(e, connection);
+            OdbcDataAdapter adapter = new OdbcDataAdapter(sql, connection);
             connection.Close();
             return adapter;
         }
 
-        private OdbcDataAdapter CreateAdapter(string e, OdbcConnection x)
+        private OdbcDataAdapter CreateAdapter(string sql, OdbcConnection dbConnection)
         {
-            OdbcDataAdapter adapter = new OdbcDataAdapter(e, x);
+            OdbcDataAdapter adapter = new OdbcDataAdapter(sql, dbConnection);
             return adapter;
         }
 
@@ -1153,17 +1153,17 @@ namespace conditie.usercontrols
             Console.WriteLine("Autocomplete complete- " + DateTime.Now.ToString("dd-MM-yyyy HH:MM:ss"));
         }
 
-        private void FillCombo(DataTable e, ComboBox x, int y)
+        private void FillCombo(DataTable table, ComboBox box, int withEmpty)
         {
-            ComboBox.ObjectCollection items = x.Items;
+            ComboBox.ObjectCollection items = box.Items;
             items.Clear();
-            if (y.Equals(1))
+            if (withEmpty.Equals(1))
             {
-                x.Items.Add(new klassiek_wijzig.cbbItem("", "0"));
+                box.Items.Add(new klassiek_wijzig.cbbItem("", "0"));
             }
-            foreach (DataRow row in e.Rows)
+            foreach (DataRow row in table.Rows)
             {
-                x.Items.Add(new klassiek_wijzig.cbbItem(row["omschrijving"].ToString().Trim(), row[StringTable.cau(4411)].ToString().Trim()));
+                box.Items.Add(new klassiek_wijzig.cbbItem(row["omschrijving"].ToString().Trim(), row[StringTable.cau(4411)].ToString().Trim()));
             }
         }
 
@@ -1198,11 +1198,11 @@ namespace conditie.usercontrols
             this.cbbBegKode.Enabled = true;
         }
 
-        private void FillBegKodes(string e)
+        private void FillBegKodes(string schedingIndex)
         {
             try
             {
-                string[] parts = this.beschouwCodes[int.Parse(e)].Split(new char[] { '-' });
+                string[] parts = this.beschouwCodes[int.Parse(schedingIndex)].Split(new char[] { '-' });
                 this.cbbBegKode.Items.Clear();
                 for (int i = 0; i < parts.Length; i++)
                 {
@@ -1219,31 +1219,31 @@ namespace conditie.usercontrols
             }
         }
 
-        private void SelectComboValue(string e, ComboBox x)
+        private void SelectComboValue(string value, ComboBox box)
         {
-            if (e.Equals(""))
+            if (value.Equals(""))
             {
                 try
                 {
-                    x.Text = "";
-                    x.Tag = "0";
-                    x.SelectedIndex = 0;
+                    box.Text = "";
+                    box.Tag = "0";
+                    box.SelectedIndex = 0;
                 }
                 catch
                 {
                 }
                 return;
             }
-            for (int i = 0; i < x.Items.Count; i++)
+            for (int i = 0; i < box.Items.Count; i++)
             {
-                klassiek_wijzig.cbbItem items = x.Items[i] as klassiek_wijzig.cbbItem;
-                if (items.Value.Equals(e))
+                klassiek_wijzig.cbbItem items = box.Items[i] as klassiek_wijzig.cbbItem;
+                if (items.Value.Equals(value))
                 {
-                    x.SelectedIndex = i;
+                    box.SelectedIndex = i;
                     break;
                 }
             }
-            if (x.Name.Equals("cbbLocatCode") && !this.txtMatNrCode.Text.Equals(this.txtMatNrCode.Tag.ToString()))
+            if (box.Name.Equals("cbbLocatCode") && !this.txtMatNrCode.Text.Equals(this.txtMatNrCode.Tag.ToString()))
             {
                 this.FillMetCoaCombo();
             }
@@ -1358,9 +1358,9 @@ namespace conditie.usercontrols
             this.columnIndexView = new DataView(table, "", "Name", DataViewRowState.CurrentRows);
         }
 
-        private int ColumnIndex(string e)
+        private int ColumnIndex(string tag)
         {
-            int index = this.columnIndexView.Find(e);
+            int index = this.columnIndexView.Find(tag);
             return int.Parse(this.columnIndexView[index][1].ToString());
         }
 
@@ -1380,11 +1380,11 @@ namespace conditie.usercontrols
             this.blvKlassiek.Items[num].SubItems[this.ColumnIndex("OPMERKING3")].Text = this.txtRemark3.Text;
         }
 
-        private void StoreMeasurementData(TextBox e, string x)
+        private void StoreMeasurementData(TextBox box, string value)
         {
             OdbcCommand command = new OdbcCommand("insert into StoreMetingData values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)");
             string mtInsBEOP = "";
-            switch (e.Name)
+            switch (box.Name)
             {
                 case "bpt":
                     mtInsBEOP = "SERIAL";
@@ -1420,7 +1420,7 @@ namespace conditie.usercontrols
             }
             string[] strArray = this.lblWQ.Text.Split(new char[] { '|' });
             command.Parameters.AddWithValue("", mtInsBEOP);
-            command.Parameters.AddWithValue("", x);
+            command.Parameters.AddWithValue("", value);
             command.Parameters.AddWithValue("", strArray[0]);
             command.Parameters.AddWithValue("", strArray[1]);
             command.Parameters.AddWithValue("", strArray[2]);
