@@ -13,7 +13,7 @@ namespace conditie
 	/// </summary>
 	public class smallmap : UserControl
 	{
-		public delegate void SmallToLarge(smallmap p0);
+		public delegate void SmallToLarge(smallmap chart);
 
 		private IContainer components;
 
