@@ -237,7 +237,7 @@ namespace conditie {
             this.ProcessSelectedItem(null, null);
         }
         private void OnRefreshClick(object sender, System.EventArgs e) {
-            this.TestConnection(null, null);
+            this.RerunSearch(null, null);
         }
         private void OnRisicoMatrixClick(object sender, System.EventArgs e) {
             Cm_RisicoMatrix();

@@ -103,7 +103,7 @@ namespace conditie
         {
         }
 
-        private void CleanupOldFiles(object sender, EventArgs e)
+        private void ResetColumnLayout(object sender, EventArgs e)
         {
             string Location = Environment.GetFolderPath(
                 Environment.SpecialFolder.ApplicationData)

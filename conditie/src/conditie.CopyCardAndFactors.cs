@@ -193,7 +193,7 @@ namespace conditie
 			cn.Close();
 		}
 
-		private void TestConnection(object sender, System.EventArgs e)
+		private void RerunSearch(object sender, System.EventArgs e)
 		{
 			OdbcConnection c = new OdbcConnection();
 			c.ConnectionString = connectionString;

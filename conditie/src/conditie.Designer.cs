@@ -1043,7 +1043,7 @@ namespace conditie
 			this.photoFolderMenuItem.Name = "folderMenuItem";
 			this.photoFolderMenuItem.Size = new Size(220, 22);
 			this.photoFolderMenuItem.Text = "fotomap selecteren ...";
-			this.photoFolderMenuItem.Click += new EventHandler(this.CleanupOldFiles);
+			this.photoFolderMenuItem.Click += new EventHandler(this.ResetColumnLayout);
 			this.tabControl.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
 			this.tabControl.BackColor = Color.White;
 			this.tabControl.Controls.Add(this.measurementsTab);
@@ -1553,7 +1553,7 @@ namespace conditie
 			this.toggleSerialMenuItem.Size = new Size(205, 22);
 			this.toggleSerialMenuItem.Text = "een-aan";
 			this.toggleSerialMenuItem.Visible = false;
-			this.toggleSerialMenuItem.Click += new EventHandler(this.TestConnection);
+			this.toggleSerialMenuItem.Click += new EventHandler(this.RerunSearch);
 			this.DetailSplit.BorderStyle = BorderStyle.FixedSingle;
 			this.DetailSplit.Dock = DockStyle.Fill;
 			this.DetailSplit.Location = new Point(0, 0);
@@ -2134,12 +2134,12 @@ namespace conditie
 			this.bulkWijzigenMenuItem.ShortcutKeys = Keys.F2;
 			this.bulkWijzigenMenuItem.Size = new Size(239, 22);
 			this.bulkWijzigenMenuItem.Text = "bulkmeting wijzigen";
-			this.bulkWijzigenMenuItem.Click += new EventHandler(this.OnEditMeeting);
+			this.bulkWijzigenMenuItem.Click += new EventHandler(this.OnEditMeasurement);
 			this.bulkVerwijderenMenuItem.Name = "bulkVerwijderenMenuItem";
 			this.bulkVerwijderenMenuItem.ShortcutKeys = Keys.F11;
 			this.bulkVerwijderenMenuItem.Size = new Size(239, 22);
 			this.bulkVerwijderenMenuItem.Text = "bulkmeting verwijderen ...";
-			this.bulkVerwijderenMenuItem.Click += new EventHandler(this.OnDeleteMeeting);
+			this.bulkVerwijderenMenuItem.Click += new EventHandler(this.OnDeleteMeasurement);
 			this.bulkStatusMenuItem.Name = "instellenBulkMetingMenuItem";
 			this.bulkStatusMenuItem.Size = new Size(239, 22);
 			this.bulkStatusMenuItem.Text = "status scherm instellen bulkmetingen";
@@ -2199,7 +2199,7 @@ namespace conditie
 			this.toggleBulkMenuItem.ShortcutKeys = Keys.F5;
 			this.toggleBulkMenuItem.Size = new Size(239, 22);
 			this.toggleBulkMenuItem.Text = "een-aan";
-			this.toggleBulkMenuItem.Click += new EventHandler(this.TestConnection);
+			this.toggleBulkMenuItem.Click += new EventHandler(this.RerunSearch);
 			this.ThirdValueLabel.AutoSize = true;
 			this.ThirdValueLabel.Location = new Point(219, 63);
 			this.ThirdValueLabel.Name = "bulkbeschrijvingLabel";

@@ -10,7 +10,7 @@ namespace conditie
 	{
 		private const int LvmSetItemA = 0x1006;
 
-		private void OnEditMeeting(object sender, EventArgs e)
+		private void OnEditMeasurement(object sender, EventArgs e)
 		{
 
 			if ((DetailListView.FocusedItem == null))
@@ -301,7 +301,7 @@ namespace conditie
 			conn.Close();
 		}
 
-		private void OnDeleteMeeting(object sender, EventArgs e)
+		private void OnDeleteMeasurement(object sender, EventArgs e)
 		{
             if ((DetailListView.FocusedItem == null) || DetailListView.FocusedItem.Text == "0") return;
 
