@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.Odbc;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -84,27 +85,42 @@ public class CardTransferTests
 		Assert.Equal(new[] { "m1", "m2" }, new[] { rows.Rows[0][0], rows.Rows[1][0] });
 	}
 
-	// The card's condition text is longer than its column, so the insert into CMCA fails. The file's path holds a
-	// backslash, as a Windows path does: ImportCard cuts the path at the first one.
-	[Fact]
-	public void CardImportWhoseInsertFailsIsNotReportedAsDone()
+	// A card file of building 12/5/3 with these values, for ImportCard; the building is known (eb634) and has no
+	// rooms yet.
+	static void CardFile(VastgoedObject building)
 	{
 		MainForm.Execute("delete from eb634");
 		MainForm.Execute("delete from eb639");
 		MainForm.Execute("delete from CMCA");
 		MainForm.Execute("insert into eb634 (i400code, i600code, i500code) values (12, 5, 3)");
-		var building = new VastgoedObject { i400code = "12", i600code = "5", i500code = "3", inspecteur = "", inspectiedatum = "", omstandigheid = new string('x', 101) };
-		var folder = Path.GetTempPath().TrimEnd('/');
-		using (var writer = new StreamWriter(Path.Combine(folder, "card-5-3.xml")))
+		building.i400code = "12";
+		building.i600code = "5";
+		building.i500code = "3";
+		using (var writer = new StreamWriter(Path.Combine(Path.GetTempPath(), "card-5-3.xml")))
 		{
 			new XmlSerializer(typeof(Meetkaart)).Serialize(writer, new Meetkaart { vgo = building });
 		}
-		var form = MainForm.Create();
-		MainForm.Answer(MainForm.ChooseFile(folder + "\\card-5-3.xml"), import =>
+	}
+
+	// The answers of an import: the card file chosen, card number 7 typed and OK pressed, then the answers that follow.
+	static void AnswerImport(params Action<Form>[] then)
+	{
+		Action<Form> number = import =>
 		{
 			MainForm.Get<TextBox>(import, "txtKaartNr").Text = "7";
 			MainForm.Click(MainForm.Get<Button>(import, "okButton"));
-		});
+		};
+		MainForm.Answer(new[] { MainForm.ChooseFile(Path.GetTempPath().TrimEnd('/') + "\\card-5-3.xml"), number }.Concat(then).ToArray());
+	}
+
+	// The card's condition text is longer than its column, so the insert into CMCA fails. The file's path holds a
+	// backslash, as a Windows path does: ImportCard cuts the path at the first one.
+	[Fact]
+	public void CardImportWhoseInsertFailsIsNotReportedAsDone()
+	{
+		CardFile(new VastgoedObject { inspecteur = "", inspectiedatum = "", omstandigheid = new string('x', 101) });
+		var form = MainForm.Create();
+		AnswerImport();
 		var error = Assert.Throws<TargetInvocationException>(() => MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "checkBulkMenuItem")));
 		Assert.IsType<OdbcException>(error.InnerException);
 		Assert.Equal(0, MainForm.Rows("select i220code from CMCA").Rows.Count);
@@ -113,30 +129,14 @@ public class CardTransferTests
 	[Fact]
 	public void CardImportAddsTheRoomWithItsConditionAndImportedAgainClearsIt()
 	{
-		MainForm.Execute("delete from eb634");
-		MainForm.Execute("delete from eb639");
-		MainForm.Execute("delete from CMCA");
-		MainForm.Execute("insert into eb634 (i400code, i600code, i500code) values (12, 5, 3)");
-		var building = new VastgoedObject { i400code = "12", i600code = "5", i500code = "3", inspecteur = "Jan", inspectiedatum = "1-2-2020", omstandigheid = "droog" };
-		var folder = Path.GetTempPath().TrimEnd('/');
-		using (var writer = new StreamWriter(Path.Combine(folder, "card-5-3.xml")))
-		{
-			new XmlSerializer(typeof(Meetkaart)).Serialize(writer, new Meetkaart { vgo = building });
-		}
+		CardFile(new VastgoedObject { inspecteur = "Jan", inspectiedatum = "1-2-2020", omstandigheid = "droog" });
 		var form = MainForm.Create();
-		Action import = () =>
-		{
-			MainForm.Answer(MainForm.ChooseFile(folder + "\\card-5-3.xml"), window =>
-			{
-				MainForm.Get<TextBox>(window, "txtKaartNr").Text = "7";
-				MainForm.Click(MainForm.Get<Button>(window, "okButton"));
-			}, MainForm.Press(DialogResult.OK));
-			MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "checkBulkMenuItem"));
-		};
-		import();
+		AnswerImport(MainForm.Press(DialogResult.OK));
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "checkBulkMenuItem"));
 		Assert.Equal("7", MainForm.Rows("select I220CODE from eb639 where i600code = 5").Rows[0][0]);
 		Assert.Equal(new object[] { "droog", "Jan" }, MainForm.Rows("select VTEKST, IDENTIF from CMCA where i220code = '7'").Rows[0].ItemArray);
-		import();
+		AnswerImport(MainForm.Press(DialogResult.OK));
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "checkBulkMenuItem"));
 		Assert.Equal(new object[] { DBNull.Value, "test" }, MainForm.Rows("select VTEKST, IDENTIF from CMCA where i220code = '7'").Rows[0].ItemArray);
 	}
 }
