@@ -102,12 +102,18 @@ public class CardTransferTests
 		}
 	}
 
-	// The answers of an import: the card file chosen, card number 7 typed and OK pressed, then the answers that follow.
+	// The answers of an import: the card file chosen, card number 7 (or the one given) typed and OK pressed, then the
+	// answers that follow.
 	static void AnswerImport(params Action<Form>[] then)
+	{
+		AnswerImport("7", then);
+	}
+
+	static void AnswerImport(string cardNumber, params Action<Form>[] then)
 	{
 		Action<Form> number = import =>
 		{
-			MainForm.Get<TextBox>(import, "txtKaartNr").Text = "7";
+			MainForm.Get<TextBox>(import, "txtKaartNr").Text = cardNumber;
 			MainForm.Click(MainForm.Get<Button>(import, "okButton"));
 		};
 		MainForm.Answer(new[] { MainForm.ChooseFile(Path.GetTempPath().TrimEnd('/') + "\\card-5-3.xml"), number }.Concat(then).ToArray());
@@ -138,5 +144,19 @@ public class CardTransferTests
 		AnswerImport(MainForm.Press(DialogResult.OK));
 		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "checkBulkMenuItem"));
 		Assert.Equal(new object[] { DBNull.Value, "test" }, MainForm.Rows("select VTEKST, IDENTIF from CMCA where i220code = '7'").Rows[0].ItemArray);
+	}
+
+	// The card number goes into the room's rows as typed, an apostrophe too.
+	[Fact]
+	public void CardImportOfACardNumberWithAnApostropheAddsAndClearsItsRoom()
+	{
+		CardFile(new VastgoedObject { inspecteur = "Jan", inspectiedatum = "1-2-2020", omstandigheid = "droog" });
+		var form = MainForm.Create();
+		AnswerImport("7'A", MainForm.Press(DialogResult.OK));
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "checkBulkMenuItem"));
+		Assert.Equal(new object[] { "droog", "Jan" }, MainForm.Rows("select VTEKST, IDENTIF from CMCA where i220code = '7''A'").Rows[0].ItemArray);
+		AnswerImport("7'A", MainForm.Press(DialogResult.OK));
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "checkBulkMenuItem"));
+		Assert.Equal(new object[] { DBNull.Value, "test" }, MainForm.Rows("select VTEKST, IDENTIF from CMCA where i220code = '7''A'").Rows[0].ItemArray);
 	}
 }

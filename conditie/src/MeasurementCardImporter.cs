@@ -328,7 +328,10 @@ class MeasurementCardImporter
         }
         if (i400 != szDir.Trim())
             szFilterError = szFilterError + " '" + szDir.Trim() + "'<> '" + i400 + "'!";
-        DbCommand cmd = Connector.NewCommand("select * from eb634 where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + "");
+        DbCommand cmd = Connector.NewCommand("select * from eb634 where i400code=:gb400 and i600code=:gb600 and i500code=:gb500");
+        cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+        cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+        cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
         DataTable dt = Connector.DBselect(cmd);
         bool bIs634found = true;
         if (dt.Rows.Count == 0)
@@ -341,11 +344,19 @@ class MeasurementCardImporter
 
         if (bIs634found)
         {
-            cmd = Connector.NewCommand("select * from eb639 where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and I220CODE='" + RoomNumber + "'");
+            cmd = Connector.NewCommand("select * from eb639 where i400code=:gb400 and i600code=:gb600 and i500code=:gb500 and I220CODE=:I220CODE");
+            cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+            cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+            cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
+            cmd.Parameters.Add(Connector.NewParameter("I220CODE", RoomNumber));
             dt = Connector.DBselect(cmd);
             if (dt.Rows.Count == 0)
             {
-                cmd = Connector.NewCommand("insert into eb639 (i400code,i600code,i500code,I220CODE) values('" + i400 + "','" + i600 + "','" + i500 + "','" + RoomNumber + "')");
+                cmd = Connector.NewCommand("insert into eb639 (i400code,i600code,i500code,I220CODE) values(:i400,:i600,:i500,:i220)");
+                cmd.Parameters.Add(Connector.NewParameter("i400", i400));
+                cmd.Parameters.Add(Connector.NewParameter("i600", i600));
+                cmd.Parameters.Add(Connector.NewParameter("i500", i500));
+                cmd.Parameters.Add(Connector.NewParameter("i220", RoomNumber));
                 Connector.DBmodify(cmd);
                 if (omstandigheid != "" || inspectiedatum != "")
                 {
@@ -366,7 +377,11 @@ class MeasurementCardImporter
                 }
                 if (inspecteur != "")
                 {
-                    cmd = Connector.NewCommand("update CMCA set IDENTIF='test' where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and i220code=" + RoomNumber + " and VULTYPE='VB' and IDENTIF is null");
+                    cmd = Connector.NewCommand("update CMCA set IDENTIF='test' where i400code=:gb400 and i600code=:gb600 and i500code=:gb500 and i220code=:I220CODE and VULTYPE='VB' and IDENTIF is null");
+                    cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+                    cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+                    cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
+                    cmd.Parameters.Add(Connector.NewParameter("I220CODE", RoomNumber));
                     Connector.DBmodify(cmd);
                     cmd = Connector.NewCommand("update CMCA set IDENTIF=:SPECIAAL where i400code=:gb400 and i600code=:gb600 and i500code=:gb500 and i220code=:I220CODE and VULTYPE=:VB");
                     cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
@@ -380,15 +395,35 @@ class MeasurementCardImporter
             }
             else
             {
-                cmd = Connector.NewCommand("update eb639 set I220OMSCHR=null where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and I220CODE=" + RoomNumber + "");
+                cmd = Connector.NewCommand("update eb639 set I220OMSCHR=null where i400code=:gb400 and i600code=:gb600 and i500code=:gb500 and I220CODE=:I220CODE");
+                cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+                cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+                cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
+                cmd.Parameters.Add(Connector.NewParameter("I220CODE", RoomNumber));
                 Connector.DBmodify(cmd);
-                cmd = Connector.NewCommand("update CMCA set vtekst=null,vdatum=null where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and i220code=" + RoomNumber + "");
+                cmd = Connector.NewCommand("update CMCA set vtekst=null,vdatum=null where i400code=:gb400 and i600code=:gb600 and i500code=:gb500 and i220code=:I220CODE");
+                cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+                cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+                cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
+                cmd.Parameters.Add(Connector.NewParameter("I220CODE", RoomNumber));
                 Connector.DBmodify(cmd);
-                cmd = Connector.NewCommand("update CMCA set IDENTIF='test' where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and i220code=" + RoomNumber + "");
+                cmd = Connector.NewCommand("update CMCA set IDENTIF='test' where i400code=:gb400 and i600code=:gb600 and i500code=:gb500 and i220code=:I220CODE");
+                cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+                cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+                cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
+                cmd.Parameters.Add(Connector.NewParameter("I220CODE", RoomNumber));
                 Connector.DBmodify(cmd);
-                cmd = Connector.NewCommand("update eb639 set SPECIAAL=null where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and I220CODE=" + RoomNumber + "");
+                cmd = Connector.NewCommand("update eb639 set SPECIAAL=null where i400code=:gb400 and i600code=:gb600 and i500code=:gb500 and I220CODE=:I220CODE");
+                cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+                cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+                cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
+                cmd.Parameters.Add(Connector.NewParameter("I220CODE", RoomNumber));
                 Connector.DBmodify(cmd);
-                cmd = Connector.NewCommand(StringTable.cau(12377) + i400 + " and i600code=" + i600 + " and i500code=" + i500 + StringTable.cau(12389) + RoomNumber + "");
+                cmd = Connector.NewCommand(StringTable.cau(12377) + ":gb400 and i600code=:gb600 and i500code=:gb500" + StringTable.cau(12389) + ":I220CODE");
+                cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+                cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+                cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
+                cmd.Parameters.Add(Connector.NewParameter("I220CODE", RoomNumber));
                 Connector.DBmodify(cmd);
             }
             List<MeetkaartRegel> regels = Card.regels.OrderBy(lw=>lw.i640nr).ThenBy(lw =>lw.i200nr).ThenBy(lw=>lw.i202nr).ThenBy(lw=>lw.t202code).ThenBy(lw=>lw.spnr).ThenBy(lw=>lw.t200code).ToList();
@@ -423,19 +458,19 @@ class MeasurementCardImporter
                     rg.aspect = "";
                 if (rg.aspect=="" || rg.aspect.ToString().Trim().Length > 2)
                 {
-                    string values = i400 + "','"
-                                  + i600 + "','"
-                                  + i500 + "','"
-                                  + RoomNumber + "','"
-                                  + rg.i640nr + "','"
-                                  + rg.i200nr + "','"
-                                  + rg.i202nr + "','"
-                                  + rg.t202code + "','"
+                    string values = EscapeQuotes(i400) + "','"
+                                  + EscapeQuotes(i600) + "','"
+                                  + EscapeQuotes(i500) + "','"
+                                  + EscapeQuotes(RoomNumber) + "','"
+                                  + EscapeQuotes(rg.i640nr) + "','"
+                                  + EscapeQuotes(rg.i200nr) + "','"
+                                  + EscapeQuotes(rg.i202nr) + "','"
+                                  + EscapeQuotes(rg.t202code) + "','"
                                   + rg.spnr + "','"
-                                  + rg.eenheid + "','"
+                                  + EscapeQuotes(rg.eenheid) + "','"
                                   + rg.hoeveelheid + "','"
-                                  + rg.t200code + "','"
-                                  + rg.t214code + "','"
+                                  + EscapeQuotes(rg.t200code) + "','"
+                                  + EscapeQuotes(rg.t214code) + "','"
                                   + rg.omvang + "','"
                                   + rg.vwaarde + "','"
                                   + rg.bouwjaar + "')";
@@ -451,22 +486,22 @@ class MeasurementCardImporter
                         aspect2 = rg.aspect.ToString().Substring(0, 1);
                     if (rg.aspect.ToString().Length > 1)
                         aspect3 = rg.aspect.ToString().Substring(1, 1);
-                    string values = i400 + "','"
-                                  + i600 + "','"
-                                  + i500 + "','"
-                                  + RoomNumber + "','"
-                                  + rg.i640nr + "','"
-                                  + rg.i200nr + "','"
-                                  + rg.i202nr + "','"
-                                  + rg.t202code + "','"
+                    string values = EscapeQuotes(i400) + "','"
+                                  + EscapeQuotes(i600) + "','"
+                                  + EscapeQuotes(i500) + "','"
+                                  + EscapeQuotes(RoomNumber) + "','"
+                                  + EscapeQuotes(rg.i640nr) + "','"
+                                  + EscapeQuotes(rg.i200nr) + "','"
+                                  + EscapeQuotes(rg.i202nr) + "','"
+                                  + EscapeQuotes(rg.t202code) + "','"
                                   + rg.spnr + "','"
-                                  + rg.eenheid + "','"
+                                  + EscapeQuotes(rg.eenheid) + "','"
                                   + rg.hoeveelheid + "','"
-                                  + rg.t200code + "','"
-                                  + rg.t214code + "','"
+                                  + EscapeQuotes(rg.t200code) + "','"
+                                  + EscapeQuotes(rg.t214code) + "','"
                                   + rg.omvang + "','"
-                                  + aspect2 + "','"
-                                  + aspect3 + "','"
+                                  + EscapeQuotes(aspect2) + "','"
+                                  + EscapeQuotes(aspect3) + "','"
                                   + rg.vwaarde + "','"
                                   + rg.bouwjaar + "')";
                     aspect1 = StringTable.cau(12477) + values;
@@ -485,7 +520,7 @@ class MeasurementCardImporter
                         if (tekst1[tk] != "")
                         {
                             tekst1[tk] = EscapeQuotes(tekst1[tk]);
-                            cmd = Connector.NewCommand(StringTable.cau(12801) + i400 + "','" + i600 + "','" + i500 + "','" + RoomNumber + "','" + rg.i640nr + "','" + rg.i200nr + "','" + rg.i202nr + "','" + rg.t202code + "','" + rg.spnr + "','" + rg.t200code + "','" + regelnr.ToString() + "','" + tekst1[tk] + "')");
+                            cmd = Connector.NewCommand(StringTable.cau(12801) + EscapeQuotes(i400) + "','" + EscapeQuotes(i600) + "','" + EscapeQuotes(i500) + "','" + EscapeQuotes(RoomNumber) + "','" + EscapeQuotes(rg.i640nr) + "','" + EscapeQuotes(rg.i200nr) + "','" + EscapeQuotes(rg.i202nr) + "','" + EscapeQuotes(rg.t202code) + "','" + rg.spnr + "','" + EscapeQuotes(rg.t200code) + "','" + regelnr.ToString() + "','" + tekst1[tk] + "')");
                             if (rg.t711omschr3 != "DELETE")
                                 Connector.DBmodify(cmd);
                             regelnr++;
@@ -495,7 +530,7 @@ class MeasurementCardImporter
                 string newSeq1= i600 + "xx" + i500 + "xx" + rg.i640nr + "xx" + rg.i200nr + "xx" + rg.i202nr + "xx" + rg.t202code + "xx" + rg.spnr;
                 if (vgl2!= newSeq1)
                 {
-                    cmd = Connector.NewCommand(StringTable.cau(12933) + i400 + "','" + i600 + "','" + i500 + "','" + RoomNumber + "','" + rg.i640nr + "','" + rg.i200nr + "','" + rg.i202nr + "','" + rg.t202code + "','" + rg.spnr + StringTable.cau(13583) + EscapeQuotes(rg.t711omschr1) + "','" + EscapeQuotes(rg.t711omschr2) + "','" + EscapeQuotes(rg.t711omschr3) + "')");
+                    cmd = Connector.NewCommand(StringTable.cau(12933) + EscapeQuotes(i400) + "','" + EscapeQuotes(i600) + "','" + EscapeQuotes(i500) + "','" + EscapeQuotes(RoomNumber) + "','" + EscapeQuotes(rg.i640nr) + "','" + EscapeQuotes(rg.i200nr) + "','" + EscapeQuotes(rg.i202nr) + "','" + EscapeQuotes(rg.t202code) + "','" + rg.spnr + StringTable.cau(13583) + EscapeQuotes(rg.t711omschr1) + "','" + EscapeQuotes(rg.t711omschr2) + "','" + EscapeQuotes(rg.t711omschr3) + "')");
                     if (rg.t711omschr3 != "DELETE")
                         Connector.DBmodify(cmd);
                     vgl2 = newSeq1;
@@ -522,7 +557,11 @@ class MeasurementCardImporter
                                 }
                             }
                             IsEb936 = true;
-                            cmd = Connector.NewCommand("query:select * from eb936 where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and i220code='" + RoomNumber + "'");
+                            cmd = Connector.NewCommand("query:select * from eb936 where i400code=:gb400 and i600code=:gb600 and i500code=:gb500 and i220code=:I220CODE");
+                            cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+                            cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+                            cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
+                            cmd.Parameters.Add(Connector.NewParameter("I220CODE", RoomNumber));
                             iv = Connector.DBselect(cmd);
                             
                             dtView = new DataView(iv, "", "336nummer", DataViewRowState.CurrentRows);
@@ -578,17 +617,17 @@ class MeasurementCardImporter
                                     dtRowNew["336nummer"] = i360;
                                     dtRowNew.EndEdit();
                                     cmd = Connector.NewCommand(StringTable.cau(13335)
-                                                             + i400 + "','"
-                                                             + i600 + "','"
-                                                             + i500 + "','"
-                                                             + RoomNumber + "','"
-                                                             + rg.i640nr + "','"
-                                                             + rg.i200nr + "','"
-                                                             + rg.i202nr + "','"
-                                                             + rg.t202code + "','"
+                                                             + EscapeQuotes(i400) + "','"
+                                                             + EscapeQuotes(i600) + "','"
+                                                             + EscapeQuotes(i500) + "','"
+                                                             + EscapeQuotes(RoomNumber) + "','"
+                                                             + EscapeQuotes(rg.i640nr) + "','"
+                                                             + EscapeQuotes(rg.i200nr) + "','"
+                                                             + EscapeQuotes(rg.i202nr) + "','"
+                                                             + EscapeQuotes(rg.t202code) + "','"
                                                              + rg.spnr + "','"
-                                                             + rg.t200code + "','"
-                                                             + RoomNumber + StringTable.cau(6227)
+                                                             + EscapeQuotes(rg.t200code) + "','"
+                                                             + EscapeQuotes(RoomNumber) + StringTable.cau(6227)
                                                              + i360
                                                              + "')");
                                     Console.WriteLine(cmd.CommandText);
@@ -598,18 +637,18 @@ class MeasurementCardImporter
 
                                     }
                                     cmd = Connector.NewCommand(StringTable.cau(13538)
-                                                             + i400 + "','"
-                                                             + i600 + "','"
-                                                             + i500 + "','"
-                                                             + RoomNumber + StringTable.cau(6227)
+                                                             + EscapeQuotes(i400) + "','"
+                                                             + EscapeQuotes(i600) + "','"
+                                                             + EscapeQuotes(i500) + "','"
+                                                             + EscapeQuotes(RoomNumber) + StringTable.cau(6227)
                                                              + i360 + "','"
-                                                             + rg.i200nr + "','"
-                                                             + rg.i202nr + "','"
-                                                             + rg.t202code + "','"
+                                                             + EscapeQuotes(rg.i200nr) + "','"
+                                                             + EscapeQuotes(rg.i202nr) + "','"
+                                                             + EscapeQuotes(rg.t202code) + "','"
                                                              + rg.spnr + "','"
-                                                             + (szTargetDir + "\\" + filNm).Substring(szFotoDir.Length) + "','"
-                                                             + rg.t200code + "','"
-                                                             + RoomNumber
+                                                             + EscapeQuotes((szTargetDir + "\\" + filNm).Substring(szFotoDir.Length)) + "','"
+                                                             + EscapeQuotes(rg.t200code) + "','"
+                                                             + EscapeQuotes(RoomNumber)
                                                              + "')");
                                     Console.WriteLine(cmd.CommandText);
                                     Connector.DBmodify(cmd);
@@ -699,7 +738,10 @@ class MeasurementCardImporter
             }
             if (i400 != szDir.Trim())
                 szFilterError = szFilterError + " '" + szDir.Trim() + "'<> '" + i400 + "'!";
-            DbCommand cmd = Connector.NewCommand("select * from eb634 where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + "");
+            DbCommand cmd = Connector.NewCommand("select * from eb634 where i400code=:gb400 and i600code=:gb600 and i500code=:gb500");
+            cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+            cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+            cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
             DataTable dt = Connector.DBselect(cmd);
             bIs634found = true;
             if (dt.Rows.Count == 0)
@@ -712,11 +754,19 @@ class MeasurementCardImporter
 
             if (bIs634found)
             {
-                cmd = Connector.NewCommand("select * from eb639 where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and I220CODE='" + RoomNumber + "'");
+                cmd = Connector.NewCommand("select * from eb639 where i400code=:gb400 and i600code=:gb600 and i500code=:gb500 and I220CODE=:I220CODE");
+                cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+                cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+                cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
+                cmd.Parameters.Add(Connector.NewParameter("I220CODE", RoomNumber));
                 dt = Connector.DBselect(cmd);
                 if (dt.Rows.Count == 0)
                 {
-                    cmd = Connector.NewCommand("insert into eb639 (i400code,i600code,i500code,I220CODE) values('" + i400 + "','" + i600 + "','" + i500 + "','" + RoomNumber + "')");
+                    cmd = Connector.NewCommand("insert into eb639 (i400code,i600code,i500code,I220CODE) values(:i400,:i600,:i500,:i220)");
+                    cmd.Parameters.Add(Connector.NewParameter("i400", i400));
+                    cmd.Parameters.Add(Connector.NewParameter("i600", i600));
+                    cmd.Parameters.Add(Connector.NewParameter("i500", i500));
+                    cmd.Parameters.Add(Connector.NewParameter("i220", RoomNumber));
                     Connector.DBmodify(cmd);
                     if (omstandigheid != "" || inspectiedatum != "")
                     {
@@ -737,7 +787,11 @@ class MeasurementCardImporter
                     }
                     if (inspecteur != "")
                     {
-                        cmd = Connector.NewCommand("update CMCA set IDENTIF='test' where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and i220code=" + RoomNumber + " and VULTYPE='VB' and IDENTIF is null");
+                        cmd = Connector.NewCommand("update CMCA set IDENTIF='test' where i400code=:gb400 and i600code=:gb600 and i500code=:gb500 and i220code=:I220CODE and VULTYPE='VB' and IDENTIF is null");
+                        cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+                        cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+                        cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
+                        cmd.Parameters.Add(Connector.NewParameter("I220CODE", RoomNumber));
                         Connector.DBmodify(cmd);
                         cmd = Connector.NewCommand("update CMCA set IDENTIF=:SPECIAAL where i400code=:gb400 and i600code=:gb600 and i500code=:gb500 and i220code=:I220CODE and VULTYPE=:VB");
                         cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
@@ -751,15 +805,35 @@ class MeasurementCardImporter
                 }
                 else
                 {
-                    cmd = Connector.NewCommand("update eb639 set I220OMSCHR=null where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and I220CODE=" + RoomNumber + "");
+                    cmd = Connector.NewCommand("update eb639 set I220OMSCHR=null where i400code=:gb400 and i600code=:gb600 and i500code=:gb500 and I220CODE=:I220CODE");
+                    cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+                    cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+                    cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
+                    cmd.Parameters.Add(Connector.NewParameter("I220CODE", RoomNumber));
                     Connector.DBmodify(cmd);
-                    cmd = Connector.NewCommand("update CMCA set vtekst=null,vdatum=null where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and i220code=" + RoomNumber + "");
+                    cmd = Connector.NewCommand("update CMCA set vtekst=null,vdatum=null where i400code=:gb400 and i600code=:gb600 and i500code=:gb500 and i220code=:I220CODE");
+                    cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+                    cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+                    cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
+                    cmd.Parameters.Add(Connector.NewParameter("I220CODE", RoomNumber));
                     Connector.DBmodify(cmd);
-                    cmd = Connector.NewCommand("update CMCA set IDENTIF='test' where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and i220code=" + RoomNumber + "");
+                    cmd = Connector.NewCommand("update CMCA set IDENTIF='test' where i400code=:gb400 and i600code=:gb600 and i500code=:gb500 and i220code=:I220CODE");
+                    cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+                    cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+                    cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
+                    cmd.Parameters.Add(Connector.NewParameter("I220CODE", RoomNumber));
                     Connector.DBmodify(cmd);
-                    cmd = Connector.NewCommand("update eb639 set SPECIAAL=null where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and I220CODE=" + RoomNumber + "");
+                    cmd = Connector.NewCommand("update eb639 set SPECIAAL=null where i400code=:gb400 and i600code=:gb600 and i500code=:gb500 and I220CODE=:I220CODE");
+                    cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+                    cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+                    cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
+                    cmd.Parameters.Add(Connector.NewParameter("I220CODE", RoomNumber));
                     Connector.DBmodify(cmd);
-                    cmd = Connector.NewCommand(StringTable.cau(12377) + i400 + " and i600code=" + i600 + " and i500code=" + i500 + StringTable.cau(12389) + RoomNumber + "");
+                    cmd = Connector.NewCommand(StringTable.cau(12377) + ":gb400 and i600code=:gb600 and i500code=:gb500" + StringTable.cau(12389) + ":I220CODE");
+                    cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+                    cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+                    cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
+                    cmd.Parameters.Add(Connector.NewParameter("I220CODE", RoomNumber));
                     Connector.DBmodify(cmd);
                 }
                 List<MeetkaartRegel> regels = Card.regels.OrderBy(lw => lw.i640nr).ThenBy(lw => lw.i200nr).ThenBy(lw => lw.i202nr).ThenBy(lw => lw.t202code).ThenBy(lw => lw.spnr).ThenBy(lw => lw.t200code).ToList();
@@ -792,19 +866,19 @@ class MeasurementCardImporter
                         rg.aspect = "";
                     if (rg.aspect == "" || rg.aspect.ToString().Trim().Length > 2)
                     {
-                        string values = i400 + "','"
-                                      + i600 + "','"
-                                      + i500 + "','"
-                                      + RoomNumber + "','"
-                                      + rg.i640nr + "','"
-                                      + rg.i200nr + "','"
-                                      + rg.i202nr + "','"
-                                      + rg.t202code + "','"
+                        string values = EscapeQuotes(i400) + "','"
+                                      + EscapeQuotes(i600) + "','"
+                                      + EscapeQuotes(i500) + "','"
+                                      + EscapeQuotes(RoomNumber) + "','"
+                                      + EscapeQuotes(rg.i640nr) + "','"
+                                      + EscapeQuotes(rg.i200nr) + "','"
+                                      + EscapeQuotes(rg.i202nr) + "','"
+                                      + EscapeQuotes(rg.t202code) + "','"
                                       + rg.spnr + "','"
-                                      + rg.eenheid + "','"
+                                      + EscapeQuotes(rg.eenheid) + "','"
                                       + rg.hoeveelheid + "','"
-                                      + rg.t200code + "','"
-                                      + rg.t214code + "','"
+                                      + EscapeQuotes(rg.t200code) + "','"
+                                      + EscapeQuotes(rg.t214code) + "','"
                                       + rg.omvang + "','"
                                       + rg.vwaarde + "','"
                                       + rg.bouwjaar + "')";
@@ -820,22 +894,22 @@ class MeasurementCardImporter
                             aspect2 = rg.aspect.ToString().Substring(0, 1);
                         if (rg.aspect.ToString().Length > 1)
                             aspect3 = rg.aspect.ToString().Substring(1, 1);
-                        string values = i400 + "','"
-                                      + i600 + "','"
-                                      + i500 + "','"
-                                      + RoomNumber + "','"
-                                      + rg.i640nr + "','"
-                                      + rg.i200nr + "','"
-                                      + rg.i202nr + "','"
-                                      + rg.t202code + "','"
+                        string values = EscapeQuotes(i400) + "','"
+                                      + EscapeQuotes(i600) + "','"
+                                      + EscapeQuotes(i500) + "','"
+                                      + EscapeQuotes(RoomNumber) + "','"
+                                      + EscapeQuotes(rg.i640nr) + "','"
+                                      + EscapeQuotes(rg.i200nr) + "','"
+                                      + EscapeQuotes(rg.i202nr) + "','"
+                                      + EscapeQuotes(rg.t202code) + "','"
                                       + rg.spnr + "','"
-                                      + rg.eenheid + "','"
+                                      + EscapeQuotes(rg.eenheid) + "','"
                                       + rg.hoeveelheid + "','"
-                                      + rg.t200code + "','"
-                                      + rg.t214code + "','"
+                                      + EscapeQuotes(rg.t200code) + "','"
+                                      + EscapeQuotes(rg.t214code) + "','"
                                       + rg.omvang + "','"
-                                      + aspect2 + "','"
-                                      + aspect3 + "','"
+                                      + EscapeQuotes(aspect2) + "','"
+                                      + EscapeQuotes(aspect3) + "','"
                                       + rg.vwaarde + "','"
                                       + rg.bouwjaar + "')";
                         aspect1 = StringTable.cau(12477) + values;
@@ -854,7 +928,7 @@ class MeasurementCardImporter
                             if (tekst1[tk] != "")
                             {
                                 tekst1[tk] = EscapeQuotes(tekst1[tk]);
-                                cmd = Connector.NewCommand(StringTable.cau(12801) + i400 + "','" + i600 + "','" + i500 + "','" + RoomNumber + "','" + rg.i640nr + "','" + rg.i200nr + "','" + rg.i202nr + "','" + rg.t202code + "','" + rg.spnr + "','" + rg.t200code + "','" + regelnr.ToString() + "','" + tekst1[tk] + "')");
+                                cmd = Connector.NewCommand(StringTable.cau(12801) + EscapeQuotes(i400) + "','" + EscapeQuotes(i600) + "','" + EscapeQuotes(i500) + "','" + EscapeQuotes(RoomNumber) + "','" + EscapeQuotes(rg.i640nr) + "','" + EscapeQuotes(rg.i200nr) + "','" + EscapeQuotes(rg.i202nr) + "','" + EscapeQuotes(rg.t202code) + "','" + rg.spnr + "','" + EscapeQuotes(rg.t200code) + "','" + regelnr.ToString() + "','" + tekst1[tk] + "')");
                                 if (rg.t711omschr3 != "DELETE")
                                     Connector.DBmodify(cmd);
                                 regelnr++;
@@ -864,7 +938,7 @@ class MeasurementCardImporter
                     string newSeq1 = i600 + "xx" + i500 + "xx" + rg.i640nr + "xx" + rg.i200nr + "xx" + rg.i202nr + "xx" + rg.t202code + "xx" + rg.spnr;
                     if (vgl2 != newSeq1)
                     {
-                        cmd = Connector.NewCommand(StringTable.cau(12933) + i400 + "','" + i600 + "','" + i500 + "','" + RoomNumber + "','" + rg.i640nr + "','" + rg.i200nr + "','" + rg.i202nr + "','" + rg.t202code + "','" + rg.spnr + StringTable.cau(13583) + EscapeQuotes(rg.t711omschr1) + "','" + EscapeQuotes(rg.t711omschr2) + "','" + EscapeQuotes(rg.t711omschr3) + "')");
+                        cmd = Connector.NewCommand(StringTable.cau(12933) + EscapeQuotes(i400) + "','" + EscapeQuotes(i600) + "','" + EscapeQuotes(i500) + "','" + EscapeQuotes(RoomNumber) + "','" + EscapeQuotes(rg.i640nr) + "','" + EscapeQuotes(rg.i200nr) + "','" + EscapeQuotes(rg.i202nr) + "','" + EscapeQuotes(rg.t202code) + "','" + rg.spnr + StringTable.cau(13583) + EscapeQuotes(rg.t711omschr1) + "','" + EscapeQuotes(rg.t711omschr2) + "','" + EscapeQuotes(rg.t711omschr3) + "')");
                         if (rg.t711omschr3 != "DELETE")
                             Connector.DBmodify(cmd);
                         vgl2 = newSeq1;
@@ -891,7 +965,11 @@ class MeasurementCardImporter
                                     }
                                 }
                                 IsEb936 = true;
-                                cmd = Connector.NewCommand("query:select * from eb936 where i400code=" + i400 + " and i600code=" + i600 + " and i500code=" + i500 + " and i220code='" + RoomNumber + "'");
+                                cmd = Connector.NewCommand("query:select * from eb936 where i400code=:gb400 and i600code=:gb600 and i500code=:gb500 and i220code=:I220CODE");
+                                cmd.Parameters.Add(Connector.NewParameter("gb400", i400));
+                                cmd.Parameters.Add(Connector.NewParameter("gb600", i600));
+                                cmd.Parameters.Add(Connector.NewParameter("gb500", i500));
+                                cmd.Parameters.Add(Connector.NewParameter("I220CODE", RoomNumber));
                                 iv = Connector.DBselect(cmd);
 
                                 dtView = new DataView(iv, "", "336nummer", DataViewRowState.CurrentRows);
@@ -947,17 +1025,17 @@ class MeasurementCardImporter
                                         dtRowNew["336nummer"] = i360;
                                         dtRowNew.EndEdit();
                                         cmd = Connector.NewCommand(StringTable.cau(13335)
-                                                                 + i400 + "','"
-                                                                 + i600 + "','"
-                                                                 + i500 + "','"
-                                                                 + RoomNumber + "','"
-                                                                 + rg.i640nr + "','"
-                                                                 + rg.i200nr + "','"
-                                                                 + rg.i202nr + "','"
-                                                                 + rg.t202code + "','"
+                                                                 + EscapeQuotes(i400) + "','"
+                                                                 + EscapeQuotes(i600) + "','"
+                                                                 + EscapeQuotes(i500) + "','"
+                                                                 + EscapeQuotes(RoomNumber) + "','"
+                                                                 + EscapeQuotes(rg.i640nr) + "','"
+                                                                 + EscapeQuotes(rg.i200nr) + "','"
+                                                                 + EscapeQuotes(rg.i202nr) + "','"
+                                                                 + EscapeQuotes(rg.t202code) + "','"
                                                                  + rg.spnr + "','"
-                                                                 + rg.t200code + "','"
-                                                                 + RoomNumber + StringTable.cau(6227)
+                                                                 + EscapeQuotes(rg.t200code) + "','"
+                                                                 + EscapeQuotes(RoomNumber) + StringTable.cau(6227)
                                                                  + i360
                                                                  + "')");
                                         Console.WriteLine(cmd.CommandText);
@@ -967,18 +1045,18 @@ class MeasurementCardImporter
 
                                         }
                                         cmd = Connector.NewCommand(StringTable.cau(13538)
-                                                                 + i400 + "','"
-                                                                 + i600 + "','"
-                                                                 + i500 + "','"
-                                                                 + RoomNumber + StringTable.cau(6227)
+                                                                 + EscapeQuotes(i400) + "','"
+                                                                 + EscapeQuotes(i600) + "','"
+                                                                 + EscapeQuotes(i500) + "','"
+                                                                 + EscapeQuotes(RoomNumber) + StringTable.cau(6227)
                                                                  + i360 + "','"
-                                                                 + rg.i200nr + "','"
-                                                                 + rg.i202nr + "','"
-                                                                 + rg.t202code + "','"
+                                                                 + EscapeQuotes(rg.i200nr) + "','"
+                                                                 + EscapeQuotes(rg.i202nr) + "','"
+                                                                 + EscapeQuotes(rg.t202code) + "','"
                                                                  + rg.spnr + "','"
-                                                                 + (szTargetDir + "\\" + filNm).Substring(szFotoDir.Length) + "','"
-                                                                 + rg.t200code + "','"
-                                                                 + RoomNumber
+                                                                 + EscapeQuotes((szTargetDir + "\\" + filNm).Substring(szFotoDir.Length)) + "','"
+                                                                 + EscapeQuotes(rg.t200code) + "','"
+                                                                 + EscapeQuotes(RoomNumber)
                                                                  + "')");
                                         Console.WriteLine(cmd.CommandText);
                                         Connector.DBmodify(cmd);
