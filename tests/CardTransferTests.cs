@@ -85,6 +85,56 @@ public class CardTransferTests
 		Assert.Equal(new[] { "m1", "m2" }, new[] { rows.Rows[0][0], rows.Rows[1][0] });
 	}
 
+	// A backup file of card 7 of province NH, location A|B, inspected by the user 12, with points m1 and m2.
+	static string BackupOfProvinceNH(conditie.conditie form)
+	{
+		var backup = new DataSet();
+		backup.Tables.Add("bestandinfo").Columns.AddRange(new[] { new DataColumn("database"), new DataColumn("aard") });
+		backup.Tables[0].Rows.Add(MainForm.Get<ToolStripItem>(form, "statusLabel3").Text, "conditiemeetkaart");
+		backup.Tables.Add("conditie").Columns.AddRange(new[] { "Nr_provincie", "Nr_gemeente", "Plaats", "Eigenaar", "Nummer", "Inspecteur_User" }.Select(name => new DataColumn(name)).ToArray());
+		backup.Tables[1].Rows.Add("NH", "A", "B", "E", "7", "12");
+		backup.Tables.Add("Meetkaartjes").Columns.AddRange(new[] { "Nr_provincie", "Nr_gemeente", "Plaats", "Nummer", "Meetpunt" }.Select(name => new DataColumn(name)).ToArray());
+		backup.Tables[2].Rows.Add("NH", "A", "B", "7", "m1");
+		backup.Tables[2].Rows.Add("NH", "A", "B", "7", "m2");
+		var file = Path.Combine(Path.GetTempPath(), "backup-NH-7.Json");
+		backup.WriteXml(file, XmlWriteMode.WriteSchema);
+		return file;
+	}
+
+	[Fact]
+	public void BackupOfACardOfAnotherProvinceComesBackUnderTheNumberChosen()
+	{
+		MainForm.Execute("delete from Conditie");
+		MainForm.Execute("delete from Meetkaartjes");
+		MainForm.Execute("insert into Conditie (Nr_provincie, Nr_gemeente, Plaats, Nummer, Inspecteur_User) values ('NH', 'A', 'B', '7', '12')");
+		var form = CardList();
+		MainForm.Answer(MainForm.ChooseFile(BackupOfProvinceNH(form)), choice =>
+		{
+			MainForm.Get<ComboBox>(choice, "cboNummer").Text = "8";
+			MainForm.Click(MainForm.Get<Button>(choice, "okButton"));
+		}, MainForm.Press(DialogResult.OK));
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "takeOverDefaultMenuItem"));
+		var rows = MainForm.Rows("select Meetpunt from Meetkaartjes where Nr_provincie = 'NH' and Nr_gemeente = 'A' and Plaats = 'B' and Nummer = '8' order by Meetpunt");
+		Assert.Equal(new[] { "m1", "m2" }, new[] { rows.Rows[0][0], rows.Rows[1][0] });
+	}
+
+	[Fact]
+	public void BackupOfACardThatIsNotInTheDatabaseSaysSoAndImportsNothing()
+	{
+		MainForm.Execute("delete from Conditie");
+		MainForm.Execute("delete from Meetkaartjes");
+		var form = CardList();
+		var message = "";
+		MainForm.Answer(MainForm.ChooseFile(BackupOfProvinceNH(form)), window =>
+		{
+			message = MainForm.Get<string>(window, "msgbox_text");
+			window.DialogResult = DialogResult.OK;
+		});
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "takeOverDefaultMenuItem"));
+		Assert.Equal("Er bestaat geen conditiemeetkaart voor : NH - A - B - E", message);
+		Assert.Equal(0, MainForm.Rows("select Meetpunt from Meetkaartjes").Rows.Count);
+	}
+
 	// A card file of building 12/5/3 with these values, for ImportCard; the building is known (eb634) and has no
 	// rooms yet.
 	static void CardFile(VastgoedObject building)

@@ -301,7 +301,7 @@ namespace conditie
             DataSet ds1 = new DataSet();
             adap.Fill(ds1);
 
-            if (ds1.Tables[0].Rows[0][0].ToString() == "'NOT FOUND'")
+            if (ds1.Tables[0].Rows.Count == 0 || ds1.Tables[0].Rows[0][0].ToString() == "'NOT FOUND'")
             {
                 String sMessage = "Er bestaat geen conditiemeetkaart voor : " +
                     sProvincie + " - " +
