@@ -295,7 +295,7 @@ namespace conditie
 
             String sSelect = "select Nummer from Conditie where Nr_provincie = ? and Nr_gemeente = ? and Plaats = ?";
             OdbcDataAdapter adap = new OdbcDataAdapter(sSelect, pkConn);
-            adap.SelectCommand.Parameters.AddWithValue("@Nr_provincie", clientName);
+            adap.SelectCommand.Parameters.AddWithValue("@Nr_provincie", sProvincie);
             adap.SelectCommand.Parameters.AddWithValue("@Nr_gemeente", sGemeente);
             adap.SelectCommand.Parameters.AddWithValue("@Plaats", sPlaats);
             DataSet ds1 = new DataSet();
@@ -318,7 +318,7 @@ namespace conditie
             sSelect = "select Nummer from Meetkaartjes where Nr_provincie = ? and Nr_gemeente = ? and Plaats = ?";
 
             adap = new OdbcDataAdapter(sSelect, pkConn);
-            adap.SelectCommand.Parameters.AddWithValue("@Nr_provincie", clientName);
+            adap.SelectCommand.Parameters.AddWithValue("@Nr_provincie", sProvincie);
             adap.SelectCommand.Parameters.AddWithValue("@Nr_gemeente", sGemeente);
             adap.SelectCommand.Parameters.AddWithValue("@Plaats", sPlaats);
             ds1 = new DataSet();
