@@ -13,24 +13,23 @@ namespace conditie
             String[] sSelect = new String[]{
                 "select Inspecteur from Conditie where ",
                 clientName,
-                " Nederland.dbo.Samengesteld_nummer (Nr_provincie, Nr_gemeente, Plaats, Eigenaar, Nummer) = '",
-                sParameters[0],
-                "' and Nr_provincie = '",
-                sParameters[1],
-                "' and Nr_gemeente ='",
-                sParameters[2],
-                "' and Plaats ='",
-                sConn,
-                "' and Eigenaar = '",
-                sParameters[4],
-                "' and Nummer = '",
-                sParameters[5],
-                "' and convert(varchar(16),Conditie_datum,120) = '",
-                sDatum1,
-                "'"
+                " Nederland.dbo.Samengesteld_nummer (Nr_provincie, Nr_gemeente, Plaats, Eigenaar, Nummer) = ?",
+                " and Nr_provincie = ?",
+                " and Nr_gemeente = ?",
+                " and Plaats = ?",
+                " and Eigenaar = ?",
+                " and Nummer = ?",
+                " and convert(varchar(16),Conditie_datum,120) = ?"
             };
 
             OdbcDataAdapter adap = OpenAdapter(String.Concat(sSelect));
+            adap.SelectCommand.Parameters.AddWithValue("@Samengesteld_nummer", sParameters[0]);
+            adap.SelectCommand.Parameters.AddWithValue("@Nr_provincie", sParameters[1]);
+            adap.SelectCommand.Parameters.AddWithValue("@Nr_gemeente", sParameters[2]);
+            adap.SelectCommand.Parameters.AddWithValue("@Plaats", sConn);
+            adap.SelectCommand.Parameters.AddWithValue("@Eigenaar", sParameters[4]);
+            adap.SelectCommand.Parameters.AddWithValue("@Nummer", sParameters[5]);
+            adap.SelectCommand.Parameters.AddWithValue("@Conditie_datum", sDatum1);
             DataSet ds1 = new DataSet();
             adap.Fill(ds1);
             adap.Dispose();
@@ -87,33 +86,35 @@ namespace conditie
                     if (dRow[8].ToString() != "")
                     {
                         String[] sInspecteur = dRow[9].ToString().Split(new Char[] { '|' });
-                           
-                        cmd.CommandText = "delete Inspecteur from Conditiepunten where Nr_provincie_conditie = '" + sInspecteur[7].ToString() + "' and Nr_gemeente_conditie = '" +
-                            sInspecteur[13].ToString() + "' and Conditiedatum = '" + clientName + "' and Nr_provincie = '" + sParameters[0] + "' and Nr_gemeente ='" + sParameters[1] +
-                            "' and Plaats ='" + sParameters[3] + "' and Eigenaar = '" + sParameters[4]
-                            + "' and Nummer = '" + sParameters[5] + "' and Meetpunt ='" + sParameters[6] + "' and Opstelpunt ='" + sParameters[7] + "'";
+
+                        // The five deletes below take these values, in this order.
+                        cmd.Parameters.Clear();
+                        cmd.Parameters.AddWithValue("@Nr_provincie_conditie", sInspecteur[7].ToString());
+                        cmd.Parameters.AddWithValue("@Nr_gemeente_conditie", sInspecteur[13].ToString());
+                        cmd.Parameters.AddWithValue("@Conditiedatum", clientName);
+                        cmd.Parameters.AddWithValue("@Nr_provincie", sParameters[0]);
+                        cmd.Parameters.AddWithValue("@Nr_gemeente", sParameters[1]);
+                        cmd.Parameters.AddWithValue("@Plaats", sParameters[3]);
+                        cmd.Parameters.AddWithValue("@Eigenaar", sParameters[4]);
+                        cmd.Parameters.AddWithValue("@Nummer", sParameters[5]);
+                        cmd.Parameters.AddWithValue("@Meetpunt", sParameters[6]);
+                        cmd.Parameters.AddWithValue("@Opstelpunt", sParameters[7]);
+                        cmd.CommandText = "delete Inspecteur from Conditiepunten where Nr_provincie_conditie = ? and Nr_gemeente_conditie = ? and Conditiedatum = ?" +
+                            " and Nr_provincie = ? and Nr_gemeente = ? and Plaats = ? and Eigenaar = ? and Nummer = ? and Meetpunt = ? and Opstelpunt = ?";
                         
                         Console.WriteLine(cmd.CommandText);
                         cmd.ExecuteNonQuery();					
-                        cmd.CommandText = "delete Inspecteur from Conditie where Nr_provincie_conditie = '" + sInspecteur[7].ToString() + "' and Nr_gemeente_conditie = '" +
-                            sInspecteur[13].ToString() + "' and Conditiedatum = '" + clientName + "' and Nr_provincie = '" + sParameters[0] + "' and Nr_gemeente ='" + sParameters[1] +
-                            "' and Plaats ='" + sParameters[3] + "' and Eigenaar = '" + sParameters[4]
-                            + "' and Nummer = '" + sParameters[5] + "' and Meetpunt ='" + sParameters[6] + "' and Opstelpunt ='" + sParameters[7] + "'";
+                        cmd.CommandText = "delete Inspecteur from Conditie where Nr_provincie_conditie = ? and Nr_gemeente_conditie = ? and Conditiedatum = ?" +
+                            " and Nr_provincie = ? and Nr_gemeente = ? and Plaats = ? and Eigenaar = ? and Nummer = ? and Meetpunt = ? and Opstelpunt = ?";
                         cmd.ExecuteNonQuery();						
-                        cmd.CommandText = "delete Inspecteur from Meetkaartjes where Nr_provincie_conditie = '" + sInspecteur[7].ToString() + "' and Nr_gemeente_conditie = '" +
-                            sInspecteur[13].ToString() + "' and Conditiedatum = '" + clientName + "' and Nr_provincie = '" + sParameters[0] + "' and Nr_gemeente ='" + sParameters[1] +
-                            "' and Plaats ='" + sParameters[3] + "' and Eigenaar = '" + sParameters[4]
-                            + "' and Nummer = '" + sParameters[5] + "' and Meetpunt ='" + sParameters[6] + "' and Opstelpunt ='" + sParameters[7] + "'";
+                        cmd.CommandText = "delete Inspecteur from Meetkaartjes where Nr_provincie_conditie = ? and Nr_gemeente_conditie = ? and Conditiedatum = ?" +
+                            " and Nr_provincie = ? and Nr_gemeente = ? and Plaats = ? and Eigenaar = ? and Nummer = ? and Meetpunt = ? and Opstelpunt = ?";
                         cmd.ExecuteNonQuery();												
-                        cmd.CommandText = "delete Inspecteur from Boombeeld where Nr_provincie_conditie = '" + sInspecteur[7].ToString() + "' and Nr_gemeente_conditie = '" +
-                            sInspecteur[13].ToString() + "' and Conditiedatum = '" + clientName + "' and Nr_provincie = '" + sParameters[0] + "' and Nr_gemeente ='" + sParameters[1] +
-                            "' and Plaats ='" + sParameters[3] + "' and Eigenaar = '" + sParameters[4]
-                            + "' and Nummer = '" + sParameters[5] + "' and Meetpunt ='" + sParameters[6] + "' and Opstelpunt ='" + sParameters[7] + "'";
+                        cmd.CommandText = "delete Inspecteur from Boombeeld where Nr_provincie_conditie = ? and Nr_gemeente_conditie = ? and Conditiedatum = ?" +
+                            " and Nr_provincie = ? and Nr_gemeente = ? and Plaats = ? and Eigenaar = ? and Nummer = ? and Meetpunt = ? and Opstelpunt = ?";
                         cmd.ExecuteNonQuery();
-                        cmd.CommandText = "delete Inspecteur from Conditiegebreken where Nr_provincie_conditie = '" + sInspecteur[7].ToString() + "' and Nr_gemeente_conditie = '" +
-                            sInspecteur[13].ToString() + "' and Conditiedatum = '" + clientName + "' and Nr_provincie = '" + sParameters[0] + "' and Nr_gemeente ='" + sParameters[1] +
-                            "' and Plaats ='" + sParameters[3] + "' and Eigenaar = '" + sParameters[4]
-                            + "' and Nummer = '" + sParameters[5] + "' and Meetpunt ='" + sParameters[6] + "' and Opstelpunt ='" + sParameters[7] + "'";
+                        cmd.CommandText = "delete Inspecteur from Conditiegebreken where Nr_provincie_conditie = ? and Nr_gemeente_conditie = ? and Conditiedatum = ?" +
+                            " and Nr_provincie = ? and Nr_gemeente = ? and Plaats = ? and Eigenaar = ? and Nummer = ? and Meetpunt = ? and Opstelpunt = ?";
                         cmd.ExecuteNonQuery();
                     }
                 }
@@ -136,23 +137,14 @@ namespace conditie
             String[] sSelect = new String[]{
                 "select Inspecteur from Conditie where ",
                 clientName,
-                " Nederland.dbo.Samengesteld_nummer (Nr_provincie, Nr_gemeente, Plaats, Eigenaar, Nummer) = '",
-                sNummer[0],
-                "' and Nr_provincie = '",
-                sNummer[1],
-                "' and Nr_gemeente ='",
-                sNummer[2],
-                "' and Plaats ='",
-                sNummer[3],
-                "' and Eigenaar = '",
-                sNummer[4],
-                "' and Nummer = '",
-                sNummer[5],
-                "' and Meetpunt ='",
-                sNummer[6],
-                "' and Opstelpunt ='",
-                sNummer[7],
-                "'"
+                " Nederland.dbo.Samengesteld_nummer (Nr_provincie, Nr_gemeente, Plaats, Eigenaar, Nummer) = ?",
+                " and Nr_provincie = ?",
+                " and Nr_gemeente = ?",
+                " and Plaats = ?",
+                " and Eigenaar = ?",
+                " and Nummer = ?",
+                " and Meetpunt = ?",
+                " and Opstelpunt = ?"
             };
 
             String sSQL = String.Concat(sSelect);
@@ -162,6 +154,14 @@ namespace conditie
             {
                 return null;
             }
+            adap.SelectCommand.Parameters.AddWithValue("@Samengesteld_nummer", sNummer[0]);
+            adap.SelectCommand.Parameters.AddWithValue("@Nr_provincie", sNummer[1]);
+            adap.SelectCommand.Parameters.AddWithValue("@Nr_gemeente", sNummer[2]);
+            adap.SelectCommand.Parameters.AddWithValue("@Plaats", sNummer[3]);
+            adap.SelectCommand.Parameters.AddWithValue("@Eigenaar", sNummer[4]);
+            adap.SelectCommand.Parameters.AddWithValue("@Nummer", sNummer[5]);
+            adap.SelectCommand.Parameters.AddWithValue("@Meetpunt", sNummer[6]);
+            adap.SelectCommand.Parameters.AddWithValue("@Opstelpunt", sNummer[7]);
 
             DataSet ds1 = new DataSet();
             adap.Fill(ds1);
