@@ -145,7 +145,7 @@ namespace conditie
                     // SubItems[1] holds "date|start time". Text without a '|' makes parts[1] throw
                     // IndexOutOfRangeException.
                     string[] parts = this.DetailListView.Items[reportIndex].SubItems[1].Text.Split(new char[] { '|' });
-                    measurementSql = measurementSql + " and mdatum = '" + EscapeSql(parts[0]) + "' and starttijd = '" + EscapeSql(parts[1]) + ";";
+                    measurementSql = measurementSql + " and mdatum = '" + EscapeSql(parts[0]) + "' and begintijd = '" + EscapeSql(parts[1]) + "';";
                     measurementLabel = parts[0];
                     startTime = parts[1];
                     measurementLabel = measurementLabel + " " + startTime + " " + this.DetailListView.Items[reportIndex].SubItems[0].Text.Trim();
@@ -160,7 +160,7 @@ namespace conditie
                     fields = this.DetailListView.Items[reportIndex].Tag.ToString().Split(new char[] { '|' });
                     reportIndex++;
                     relationSql = StringTable.cau(9410) + EscapeSql(this.clientName) + StringTable.cau(10124) + EscapeSql(parts[0])
-                                  + "' and begintijd = '" + EscapeSql(parts[1]) + ";";
+                                  + "' and begintijd = '" + EscapeSql(parts[1]) + "';";
                 }
                 else
                 {
