@@ -377,6 +377,9 @@ namespace conditie
                         {
                             System.Console.WriteLine(ex1.Message);
                             objTrans.Rollback();
+                            System.Windows.Forms.MessageBox.Show(ex1.Message, "Melding");
+                            // No list line has an empty tag, so the list keeps what is stored for this row.
+                            item["tag"] = "";
                         }
                     }
                     else
@@ -433,9 +436,12 @@ namespace conditie
                             }
                             objTrans.Commit();
                         }
-                        catch (System.Exception)
+                        catch (System.Exception ex2)
                         {
                             objTrans.Rollback();
+                            System.Windows.Forms.MessageBox.Show(ex2.Message, "Melding");
+                            // No list line has an empty tag, so the list keeps what is stored for this row.
+                            item["tag"] = "";
                         }
                     }
                 }
@@ -486,9 +492,10 @@ namespace conditie
                     }
                     objTrans1.Commit();
                 }
-                catch (System.Exception)
+                catch (System.Exception ex3)
                 {
                     objTrans1.Rollback();
+                    System.Windows.Forms.MessageBox.Show(ex3.Message, "Melding");
                 }
                 this.progressGroup.Visible = false;
                 this.itemList.ListViewItemSorter = columnSorter;
