@@ -149,7 +149,7 @@ namespace conditie
                 this.ClearLabels();
                 Application.DoEvents();
                 Console.WriteLine("Start combine read " + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff"));
-                this.LoadResults("Select * from cm_combined where t700 in ( Select t700 from cm_meetkaart where t500 = " + this.clientName + " ) " + this.clientCode, selectConnection);
+                this.LoadResults("Select * from cm_combined where t700 in ( Select t700 from cm_meetkaart where t500 = '" + this.clientName.Replace("'", "''") + "' ) " + this.clientCode, selectConnection);
                 this.LoadedCheckBox.Checked = true;
                 selectConnection.Close();
                 this.DetailList.Visible = this.itemList.Visible = this.ArticleListView.Visible = true;
