@@ -21,7 +21,7 @@ namespace conditie
                 MessageBox.Show(ex.Message, "Fout bij openen databases");
                 return;
             }
-            OdbcDataAdapter ODA = CreateAdapter(StringTable.cau(24794) + clientName + "'", connection);
+            OdbcDataAdapter ODA = CreateAdapter(StringTable.cau(24794) + SqlText(clientName) + "'", connection);
             if (ODA == null) // oeps geen provider
             {
                 connection.Close();
@@ -29,7 +29,7 @@ namespace conditie
             }
             DataSet ds = new DataSet();
             ODA.Fill(ds);
-            ODA = CreateAdapter(StringTable.cau(24804) + clientName + "'", connection);
+            ODA = CreateAdapter(StringTable.cau(24804) + SqlText(clientName) + "'", connection);
             if (ODA == null) // oeps geen provider
             {
                 connection.Close();
@@ -47,7 +47,7 @@ namespace conditie
                 }
                 DataView dvRem = new DataView(ds2.Tables[0], "", StringTable.cau(5547), DataViewRowState.CurrentRows);
 
-                ODA = CreateAdapter(StringTable.cau(25373) + clientName + "'", connection);
+                ODA = CreateAdapter(StringTable.cau(25373) + SqlText(clientName) + "'", connection);
                 if (ODA == null) // oeps geen provider
                 {
                     connection.Close();
@@ -57,7 +57,7 @@ namespace conditie
                 ODA.Fill(ds1);
                 DataView dvRaster = new DataView(ds1.Tables[0], "", StringTable.cau(29488), DataViewRowState.CurrentRows);
 
-                ODA = CreateAdapter(StringTable.cau(25383) + clientName + "'", connection);
+                ODA = CreateAdapter(StringTable.cau(25383) + SqlText(clientName) + "'", connection);
                 if (ODA == null) // oeps geen provider
                 {
                     connection.Close();
@@ -68,7 +68,7 @@ namespace conditie
                 ODA.Fill(ds3);
                 DataView dvInt = new DataView(ds3.Tables[0], "", StringTable.cau(4411), DataViewRowState.CurrentRows);
 
-                ODA = CreateAdapter(StringTable.cau(25537) + clientName + StringTable.cau(25579), connection);
+                ODA = CreateAdapter(StringTable.cau(25537) + SqlText(clientName) + StringTable.cau(25579), connection);
                 if (ODA == null) // oeps geen provider
                 {
                     connection.Close();
@@ -284,7 +284,7 @@ namespace conditie
             dsMicro.Tables[StringTable.cau(9684)].Columns.Add(StringTable.cau(11527));
             dsMicro.Tables[StringTable.cau(9684)].Columns.Add(StringTable.cau(25202));
 
-            CurrentQuery = StringTable.cau(9747) + clientName + "'";
+            CurrentQuery = StringTable.cau(9747) + SqlText(clientName) + "'";
 
             if (bQuest)
             {
@@ -337,7 +337,7 @@ namespace conditie
             dc.Dispose();
             ODA.Dispose();
             // volgnummers en noteerswaardig
-            CurrentQuery = StringTable.cau(28774) + clientName + "'";
+            CurrentQuery = StringTable.cau(28774) + SqlText(clientName) + "'";
             ODA = CreateAdapter(CurrentQuery, connection);
             DataSet dt = new DataSet();
 
@@ -356,7 +356,7 @@ namespace conditie
             }
             mainDS.Tables.Add(dt.Tables[StringTable.cau(9907)].Copy());
 
-            CurrentQuery = StringTable.cau(25296) + clientName + "'";
+            CurrentQuery = StringTable.cau(25296) + SqlText(clientName) + "'";
             ODA = CreateAdapter(CurrentQuery, connection);
             dt = new DataSet();
             if (ODA == null)
@@ -376,7 +376,7 @@ namespace conditie
             mainDS.Tables.Add(dt.Tables[StringTable.cau(25338)].Copy());
 
 
-            CurrentQuery = StringTable.cau(29167) + clientName + "'";
+            CurrentQuery = StringTable.cau(29167) + SqlText(clientName) + "'";
             ODA = CreateAdapter(CurrentQuery, connection);
             dt = new DataSet();
 
@@ -396,7 +396,7 @@ namespace conditie
 
 
             // voegen nog de namensreeksen voor de geactiveerde schermen vanuit waarop oproepen mogelijk in mjp deel
-            CurrentQuery = StringTable.cau(25312) + clientName + "'";
+            CurrentQuery = StringTable.cau(25312) + SqlText(clientName) + "'";
             ODA = CreateAdapter(CurrentQuery, connection);
             dt = new DataSet();
             ODA.Fill(dt);
@@ -405,7 +405,7 @@ namespace conditie
             dt.Tables[StringTable.cau(9916)].Columns[StringTable.cau(25274)].ColumnName = StringTable.cau(22581);
             mainDS.Tables.Add(dt.Tables[StringTable.cau(9916)].Copy());
 
-            CurrentQuery = StringTable.cau(25250) + clientName + "'";
+            CurrentQuery = StringTable.cau(25250) + SqlText(clientName) + "'";
             ODA = CreateAdapter(CurrentQuery, connection);
             dt = new DataSet();
             ODA.Fill(dt);
@@ -414,7 +414,7 @@ namespace conditie
             dt.Tables[StringTable.cau(9913)].Columns[StringTable.cau(25274)].ColumnName = StringTable.cau(22581);
             mainDS.Tables.Add(dt.Tables[StringTable.cau(9913)].Copy());
 
-            CurrentQuery = StringTable.cau(25980) + clientName + "'";
+            CurrentQuery = StringTable.cau(25980) + SqlText(clientName) + "'";
             ODA = CreateAdapter(CurrentQuery, connection);
             dt = new DataSet();
             ODA.Fill(dt);
@@ -423,7 +423,7 @@ namespace conditie
             dt.Tables[StringTable.cau(9910)].Columns[StringTable.cau(25274)].ColumnName = StringTable.cau(22581);
             mainDS.Tables.Add(dt.Tables[StringTable.cau(9910)].Copy());
 
-            CurrentQuery = StringTable.cau(25910) + clientName + "'";
+            CurrentQuery = StringTable.cau(25910) + SqlText(clientName) + "'";
             ODA = CreateAdapter(CurrentQuery, connection);
             dt = new DataSet();
             ODA.Fill(dt);
@@ -432,7 +432,7 @@ namespace conditie
             dt.Tables[StringTable.cau(14232)].Columns[StringTable.cau(25274)].ColumnName = StringTable.cau(22581);
             mainDS.Tables.Add(dt.Tables[StringTable.cau(14232)].Copy());
 
-            CurrentQuery = StringTable.cau(26048) + clientName + "'";
+            CurrentQuery = StringTable.cau(26048) + SqlText(clientName) + "'";
             ODA = CreateAdapter(CurrentQuery, connection);
             dt = new DataSet();
             ODA.Fill(dt);
@@ -444,7 +444,7 @@ namespace conditie
 
             try
             {
-                CurrentQuery = StringTable.cau(26000) + clientName + "'";
+                CurrentQuery = StringTable.cau(26000) + SqlText(clientName) + "'";
                 ODA = CreateAdapter(CurrentQuery, connection);
                 dt = new DataSet();
                 ODA.Fill(dt);
