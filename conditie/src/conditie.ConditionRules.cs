@@ -117,6 +117,7 @@ namespace conditie
                         }
                     }
                     medReden = medReden + " " + rasterCode;
+                    rasterCode = "";
 
                     rowptr = dvInt.Find(dr[StringTable.cau(5264)].ToString());
                     if (rowptr > -1)
