@@ -474,6 +474,7 @@ namespace conditie
                 catch
                 {
                 }
+                mainDS.Tables.Add(dt.Tables[StringTable.cau(1228)].Copy());
             }
 
             string sMjpDir = System.IO.Path.GetDirectoryName(Application.ExecutablePath) ;
