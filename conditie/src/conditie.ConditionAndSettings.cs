@@ -348,7 +348,7 @@ namespace conditie {
 			if (File.Exists(sAppendFile)) {	
 				DataSet ds = new DataSet();
 				XmlReadMode iRead = ds.ReadXml(sAppendFile);
-				string sLat = "CONDITIE/CM_STANDAARD_VELD_NR = '" + EscapeSqlLiteral(clientName) + "'"; 
+				string sLat = "klant_acc = '" + EscapeSqlLiteral(clientName) + "'"; 
 				DataView dvX = new DataView(ds.Tables[0], sLat, "", DataViewRowState.CurrentRows);
 				if (dvX.Count > 0) {
 					DefaultDefect = dvX[0]["standaard_veld_nr"].ToString();
