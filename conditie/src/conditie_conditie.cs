@@ -21,7 +21,7 @@ namespace conditie
 									  sParams[3].ToString(), sParams[4].ToString(), sParams[5].ToString(),
 									  sParams[6].ToString(), sParams[7].ToString() };
 			System.Data.Odbc.OdbcDataAdapter theAdapter;
-			CurrentQuery = "select count(*) total,contrl_nm from conditie where " + sWhere + "contr_id <> ?";
+			CurrentQuery = "select count(*) total,contrl_nm from conditie where " + sWhere + "contr_id <> ? group by contrl_nm";
 			theAdapter = CreateAdapter(CurrentQuery, theConnection);
 			if (theAdapter == null)
 			{
