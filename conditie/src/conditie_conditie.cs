@@ -153,15 +153,16 @@ namespace conditie
                     return "";
                 }
 
-            string sWhere = "kop = '" + clientName + "' " +
-                            "and contr_id = '" + sParam[0].ToString() + "' " +
-                            "and stn_van = '" + sParam[1].ToString() + "' " +
-                            "and stn_tm = '" + sParam[2].ToString() + "' " +
-                            "and lft_van = '" + sParam[3].ToString() + "' " +
-                            "and lft_tm = '" + sParam[4].ToString() + "' " +
-                            "and btr_van = '" + sParam[5].ToString() + "' " +
-                            "and btr_tm ='" + sParam[6].ToString() + "' " +
-                            "and opm_blob ='" + sParam[7].ToString() + StringTable.cau(22144) + sParam[8].ToString() + StringTable.cau(7733);
+            string sWhere = "kop = ? " +
+                            "and contr_id = ? " +
+                            "and stn_van = ? " +
+                            "and stn_tm = ? " +
+                            "and lft_van = ? " +
+                            "and lft_tm = ? " +
+                            "and btr_van = ? " +
+                            "and btr_tm = ? " +
+                            "and opm_blob ='" + SqlText(sParam[7]) + StringTable.cau(22144) + SqlText(sParam[8]) + StringTable.cau(7733);
+            object[] sWhereValues = { clientName, sParam[0], sParam[1], sParam[2], sParam[3], sParam[4], sParam[5], sParam[6] };
             string sQuery;
            
             System.Data.Odbc.OdbcDataAdapter theAdapter;
@@ -169,18 +170,21 @@ namespace conditie
             {
                 sQuery = "SELECT DISTINCT contrl_nm FROM conditie where " + sWhere;
                 theAdapter = new System.Data.Odbc.OdbcDataAdapter(sQuery, bconn);
+                AddQueryParameters(theAdapter, sWhereValues);
                 DataSet theDataset = new DataSet();
                 theAdapter.Fill(theDataset);
                 sReturn += theDataset.Tables[0].Rows[0][0].ToString();
 
                 sQuery = "SELECT DISTINCT reg_omsch FROM conditie where " + sWhere;
                 theAdapter = new System.Data.Odbc.OdbcDataAdapter(sQuery, bconn);
+                AddQueryParameters(theAdapter, sWhereValues);
                 theDataset = new DataSet();
                 theAdapter.Fill(theDataset);
                 sReturn = sReturn + ";" + theDataset.Tables[0].Rows[0][0].ToString();
 
                 sQuery = "SELECT DISTINCT bew_omsch FROM conditie where " + sWhere;
                 theAdapter = new System.Data.Odbc.OdbcDataAdapter(sQuery, bconn);
+                AddQueryParameters(theAdapter, sWhereValues);
                 theDataset = new DataSet();
                 theAdapter.Fill(theDataset);
                 sReturn = sReturn + ";" + theDataset.Tables[0].Rows[0][0].ToString();
