@@ -540,12 +540,12 @@ namespace conditie
 					strMeDa = str[13].ToString();
 					strMeOp = str[6].ToString();
 					//
-					myCom.CommandText = StringTable.cau(23602) + clientName + StringTable.cau(1863) + strOb + StringTable.cau(1906) + strsOb + StringTable.cau(12784) + strMeNo + StringTable.cau(24149) + strMeDa + StringTable.cau(21457) + strMeOp + StringTable.cau(21250) +  straa + StringTable.cau(4957);
+					myCom.CommandText = StringTable.cau(23602) + SqlText(clientName) + StringTable.cau(1863) + SqlText(strOb) + StringTable.cau(1906) + SqlText(strsOb) + StringTable.cau(12784) + SqlText(strMeNo) + StringTable.cau(24149) + SqlText(strMeDa) + StringTable.cau(21457) + SqlText(strMeOp) + StringTable.cau(21250) +  SqlText(straa) + StringTable.cau(4957);
 					myCom.ExecuteNonQuery();
-					myCom.CommandText = StringTable.cau(24398) + clientName + StringTable.cau(1863) + strOb + StringTable.cau(1906) + strsOb + StringTable.cau(12784) + strMeNo + StringTable.cau(21299) + strMeDa.Substring(0,2) +StringTable.cau(21280) + strMeDa.Substring(2,2) + StringTable.cau(21440) + strMeDa.Substring(4) + StringTable.cau(21457) + strMeOp + StringTable.cau(21250) +  straa + StringTable.cau(4957);
+					myCom.CommandText = StringTable.cau(24398) + SqlText(clientName) + StringTable.cau(1863) + SqlText(strOb) + StringTable.cau(1906) + SqlText(strsOb) + StringTable.cau(12784) + SqlText(strMeNo) + StringTable.cau(21299) + SqlText(strMeDa.Substring(0,2)) +StringTable.cau(21280) + SqlText(strMeDa.Substring(2,2)) + StringTable.cau(21440) + SqlText(strMeDa.Substring(4)) + StringTable.cau(21457) + SqlText(strMeOp) + StringTable.cau(21250) +  SqlText(straa) + StringTable.cau(4957);
 					myCom.ExecuteNonQuery();
 					//
-					string str2 = StringTable.cau(7705) + clientName + StringTable.cau(1863) + strOb + StringTable.cau(1906) + strsOb + StringTable.cau(12784) + strMeNo + StringTable.cau(21299) + strMeDa.Substring(0,2) +StringTable.cau(21280) + strMeDa.Substring(2,2) + StringTable.cau(21440) + strMeDa.Substring(4) + StringTable.cau(21457) + strMeOp + StringTable.cau(21250) +  straa + StringTable.cau(4957);
+					string str2 = StringTable.cau(7705) + SqlText(clientName) + StringTable.cau(1863) + SqlText(strOb) + StringTable.cau(1906) + SqlText(strsOb) + StringTable.cau(12784) + SqlText(strMeNo) + StringTable.cau(21299) + SqlText(strMeDa.Substring(0,2)) +StringTable.cau(21280) + SqlText(strMeDa.Substring(2,2)) + StringTable.cau(21440) + SqlText(strMeDa.Substring(4)) + StringTable.cau(21457) + SqlText(strMeOp) + StringTable.cau(21250) +  SqlText(straa) + StringTable.cau(4957);
 					myCom.CommandText = StringTable.cau(24128) + str2;
 					myCom.ExecuteNonQuery();
 					myCom.CommandText = StringTable.cau(24190) + str2;
