@@ -189,7 +189,7 @@ namespace conditie
             {
                 String sql_cmd = "UPDATE PVE " +
                                  "SET PVE_PrioDef = ?, " +
-                                 "PVE_KwalNu = ?, " +
+                                 "PVE_KwalDef = ?, " +
                                  "PVE_DateUpd=now() " +
                                  "WHERE PVE_Klant = ? " +
                                  "AND PVE_SObject_ID = ? " +
