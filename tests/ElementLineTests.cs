@@ -142,6 +142,25 @@ public class ElementLineTests
 	}
 
 	[Fact]
+	public void RemoveImageDeletesTheOnlyLink()
+	{
+		MainForm.Execute("delete from tw1502");
+		MainForm.Execute(Link, "G1");
+		MainForm.Execute("update tw1502 set CD_ACTIE = '999'");
+		var form = MainForm.Create();
+		// The default defect that LoadUserSettings (conditie.ConditionAndSettings.cs) sets at Load.
+		MainForm.Set(form, "DefaultDefect", "999");
+		var line = Row(MainForm.Get<ListView>(form, "itemList"), "O1");
+		line.Tag = "O1|S1|7|D|E|C|R|V";
+		line.Focused = true;
+		Row(MainForm.Get<ListView>(form, "DetailList"), "f1.jpg").Tag = "G1|x";
+		MainForm.Get<ListView>(form, "DetailList").Items[0].Focused = true;
+		MainForm.Answer(MainForm.Press(DialogResult.Yes));
+		MainForm.Click(MainForm.Get<ToolStripMenuItem>(form, "removeImageMenuItem2"));
+		Assert.Equal("", Actions("tw1502"));
+	}
+
+	[Fact]
 	public void CopyImagePutsTheSelectedRowsShownColumnsOnTheClipboard()
 	{
 		var form = MainForm.Create();

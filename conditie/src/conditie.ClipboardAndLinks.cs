@@ -206,10 +206,10 @@ namespace conditie {
             } else {
                 string[] linkParts = this.DetailList.FocusedItem.Tag.ToString().Split('|');
                 string[] parts = new string[23];
-                parts[0] = "delete from twh1502 where IND_KLANT='";
-                parts[1] = EscapeSqlLiteral(this.DefaultDefect);
+                parts[0] = "delete from tw1502 where IND_KLANT='";
+                parts[1] = EscapeSqlLiteral(this.clientName);
                 parts[2] = "' and CD_ACTIE='";
-                parts[3] = EscapeSqlLiteral(this.clientName);
+                parts[3] = EscapeSqlLiteral(this.DefaultDefect);
                 parts[4] = "' and IND_OBJECT='";
                 parts[5] = EscapeSqlLiteral(keys[0].ToString());
                 parts[6] = "' and IND_SUBOBJ='";
