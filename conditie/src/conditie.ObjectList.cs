@@ -201,7 +201,7 @@ namespace conditie
             this.progressGroup.BringToFront();
             this.betterResultList.BeginUpdate();
 
-            string sLookupSql = StringTable.cau(8355) + this.clientName + StringTable.cau(15964);
+            string sLookupSql = StringTable.cau(8355) + SqlText(this.clientName) + StringTable.cau(15964);
             odbcAdapter = new OdbcDataAdapter(sLookupSql, odbc);
             DataView dvRemarks = null;
             DataTable tblRemarks = new DataTable();
@@ -215,7 +215,7 @@ namespace conditie
             {
             }
 
-            sLookupSql = StringTable.cau(8976) + this.clientName + StringTable.cau(4957);
+            sLookupSql = StringTable.cau(8976) + SqlText(this.clientName) + StringTable.cau(4957);
             odbcAdapter = new OdbcDataAdapter(sLookupSql, odbc);
             DataView dvTypes = null;
             DataTable tblTypes = new DataTable();
@@ -370,7 +370,7 @@ namespace conditie
                 }
             }
 
-            string sSql = StringTable.cau(3793) + this.clientName + StringTable.cau(4957);
+            string sSql = StringTable.cau(3793) + SqlText(this.clientName) + StringTable.cau(4957);
             OdbcDataAdapter odbcAdapter = new OdbcDataAdapter(sSql, odbc);
             DataSet odbcTable = new DataSet();
             odbcAdapter.Fill(odbcTable);

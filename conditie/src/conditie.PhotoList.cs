@@ -489,7 +489,7 @@ namespace conditie
             codeTable.Dispose();
 
 
-            string query = StringTable.cau(10773) + clientName + StringTable.cau(4957);
+            string query = StringTable.cau(10773) + SqlText(clientName) + StringTable.cau(4957);
 
             // Tables.Add throws when a table of that name already exists, so both tables from an
             // earlier load are dropped before reloading.
@@ -512,7 +512,7 @@ namespace conditie
             ObjectDataSet.Tables.Add(result.Tables[0].Copy());
             result.Dispose();
 
-            query = StringTable.cau(10951) + clientName + StringTable.cau(4957);
+            query = StringTable.cau(10951) + SqlText(clientName) + StringTable.cau(4957);
             result = QueryCommands._GetTDataB(query, connection);
             result.Tables[0].TableName = StringTable.cau(9525);
             ObjectDataSet.Tables.Add(result.Tables[0].Copy());
@@ -536,11 +536,11 @@ namespace conditie
             // last column is copied from the result or left blank.
             if (statusLabel3.Text == StringTable.cau(11535))
             {
-                query = StringTable.cau(11574) + clientName + StringTable.cau(4957);
+                query = StringTable.cau(11574) + SqlText(clientName) + StringTable.cau(4957);
             }
             else
             {
-                query = StringTable.cau(11755) + clientName + StringTable.cau(4957);
+                query = StringTable.cau(11755) + SqlText(clientName) + StringTable.cau(4957);
             }
 
             // bQuest appends an extra clause to whichever query was chosen; LoadTable kind 7 does
@@ -580,12 +580,12 @@ namespace conditie
                 }
             }
             result.Dispose();
-            query = StringTable.cau(11482) + clientName + StringTable.cau(4957);
+            query = StringTable.cau(11482) + SqlText(clientName) + StringTable.cau(4957);
             result = QueryCommands._GetTDataB(query, connection);
             result.Tables[0].TableName = StringTable.cau(9341);
             LookupData.Tables.Add(result.Tables[0].Copy());
             result.Dispose();
-            query = StringTable.cau(11448) + clientName + StringTable.cau(4957);
+            query = StringTable.cau(11448) + SqlText(clientName) + StringTable.cau(4957);
             result = QueryCommands._GetTDataB(query, connection);
 
             result.Tables[0].TableName = StringTable.cau(9666);
@@ -617,25 +617,25 @@ namespace conditie
             switch (kind)
             {
                 case 1:
-                    query = StringTable.cau(12178) + tableName + StringTable.cau(7705) + clientName + StringTable.cau(4957);
+                    query = StringTable.cau(12178) + tableName + StringTable.cau(7705) + SqlText(clientName) + StringTable.cau(4957);
                     break;
                 case 2:
-                    query = StringTable.cau(12171) + columnName + StringTable.cau(12211) + tableName + StringTable.cau(7705) + clientName + StringTable.cau(4957);
+                    query = StringTable.cau(12171) + columnName + StringTable.cau(12211) + tableName + StringTable.cau(7705) + SqlText(clientName) + StringTable.cau(4957);
                     break;
                 case 3:
-                    query = StringTable.cau(12218) + tableName + StringTable.cau(7705) + clientName + StringTable.cau(4957);
+                    query = StringTable.cau(12218) + tableName + StringTable.cau(7705) + SqlText(clientName) + StringTable.cau(4957);
                     break;
                 case 4:
-                    query = StringTable.cau(11866) + tableName + StringTable.cau(7705) + clientName + StringTable.cau(4957);
+                    query = StringTable.cau(11866) + tableName + StringTable.cau(7705) + SqlText(clientName) + StringTable.cau(4957);
                     break;
                 case 5:
-                    query = StringTable.cau(11893) + tableName + StringTable.cau(7705) + clientName + StringTable.cau(4957);
+                    query = StringTable.cau(11893) + tableName + StringTable.cau(7705) + SqlText(clientName) + StringTable.cau(4957);
                     break;
                 case 6:
-                    query = StringTable.cau(11880) + tableName + StringTable.cau(7705) + clientName + StringTable.cau(4957);
+                    query = StringTable.cau(11880) + tableName + StringTable.cau(7705) + SqlText(clientName) + StringTable.cau(4957);
                     break;
                 case 7:
-                    query = StringTable.cau(11786) + clientName + StringTable.cau(4957);
+                    query = StringTable.cau(11786) + SqlText(clientName) + StringTable.cau(4957);
 
                     if (bQuest)
                     {//(vragenlijst)
@@ -648,7 +648,7 @@ namespace conditie
             // matches columns by name and adds any columns that table 0 lacks.
             if (kind == 3)
             {
-                query = StringTable.cau(11976) + tableName + StringTable.cau(12030) + tableName + StringTable.cau(7705) + clientName + StringTable.cau(4957);
+                query = StringTable.cau(11976) + tableName + StringTable.cau(12030) + tableName + StringTable.cau(7705) + SqlText(clientName) + StringTable.cau(4957);
                 Console.WriteLine(StringTable.cau(11947) + DateTime.Now.ToString(StringTable.cau(15142)));
                 OdbcDataAdapter mergeAdapter;
                 mergeAdapter = new System.Data.Odbc.OdbcDataAdapter(query, connection);
