@@ -223,22 +223,22 @@ namespace conditie
             string graad = itemList.Items[rijcounter].SubItems[ColumnLabel.Index].Text;
             string diktemin = itemList.Items[rijcounter].SubItems[ColumnPeriod.Index].Text;
             String sqlc;
-            sqlc = StringTable.cau(102) + clientName + StringTable.cau(1863) + conditierapport_gegevens[0].ToString() + StringTable.cau(1906) + conditierapport_gegevens[1].ToString() + StringTable.cau(12784) + conditierapport_gegevens[2].ToString() + StringTable.cau(21250) + conditierapport_gegevens[3].ToString() + StringTable.cau(21299) + conditierapport_gegevens[4].ToString() + StringTable.cau(21280) + conditierapport_gegevens[5].ToString() + StringTable.cau(21457) + conditierapport_gegevens[6].ToString() + StringTable.cau(21440) + conditierapport_gegevens[7].ToString() + StringTable.cau(4957);
+            sqlc = StringTable.cau(102) + SqlText(clientName) + StringTable.cau(1863) + SqlText(conditierapport_gegevens[0]) + StringTable.cau(1906) + SqlText(conditierapport_gegevens[1]) + StringTable.cau(12784) + SqlText(conditierapport_gegevens[2]) + StringTable.cau(21250) + SqlText(conditierapport_gegevens[3]) + StringTable.cau(21299) + SqlText(conditierapport_gegevens[4]) + StringTable.cau(21280) + SqlText(conditierapport_gegevens[5]) + StringTable.cau(21457) + SqlText(conditierapport_gegevens[6]) + StringTable.cau(21440) + SqlText(conditierapport_gegevens[7]) + StringTable.cau(4957);
 
             System.Data.Odbc.OdbcDataAdapter dataAdapter1 = CreateAdapter(sqlc, connection);
             System.Data.DataSet myDataSet = new System.Data.DataSet();
             dataAdapter1.Fill(myDataSet);
-            sqlc = StringTable.cau(22400) + clientName + StringTable.cau(4957);
+            sqlc = StringTable.cau(22400) + SqlText(clientName) + StringTable.cau(4957);
             System.Data.Odbc.OdbcDataAdapter odaWpd = CreateAdapter(sqlc, connection);
             System.Data.DataTable dtWpd = new System.Data.DataTable();
             odaWpd.Fill(dtWpd);
 
-            sqlc = StringTable.cau(22442) + clientName + StringTable.cau(4957);
+            sqlc = StringTable.cau(22442) + SqlText(clientName) + StringTable.cau(4957);
             System.Data.Odbc.OdbcDataAdapter odaRedenafkeur = CreateAdapter(sqlc, connection);
             System.Data.DataTable dtRedenafkeur = new System.Data.DataTable();
             odaRedenafkeur.Fill(dtRedenafkeur);
 
-            sqlc = StringTable.cau(22132) + clientName + StringTable.cau(4957);
+            sqlc = StringTable.cau(22132) + SqlText(clientName) + StringTable.cau(4957);
             System.Data.Odbc.OdbcDataAdapter odaHerkomst = CreateAdapter(sqlc, connection);
             System.Data.DataTable dtHerkomst = new System.Data.DataTable();
             odaHerkomst.Fill(dtHerkomst);
