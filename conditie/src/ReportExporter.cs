@@ -21,7 +21,7 @@ namespace conditie
 				info.Columns.Add("aard");
 				info.Rows.Add(sDatabase, "conditiemeetkaart");
 
-				// The same key as the import: Nr_provincie holds the client.
+				// Nr_provincie holds the client; the import looks the card up under the province in the file.
 				string[] tables = new string[] { "Conditie", "Meetkaartjes" };
 				string[] names = new string[] { "conditie", "Meetkaartjes" };
 				for (int i = 0; i < tables.Length; i++)
