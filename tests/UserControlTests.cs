@@ -42,4 +42,28 @@ public class UserControlTests
 			Assert.True(!tab.Visible && list.Visible && next.Top == top);
 		}
 	}
+
+	[Fact]
+	public void ConditionRowFocusedAfterImportLooksUpItsObject()
+	{
+		MainForm.Execute("delete from I600");
+		MainForm.Execute("delete from I231");
+		MainForm.Execute("insert into I600 (I600, I241, I231) values ('O1', 'T1', 'C1')");
+		MainForm.Execute("insert into I231 (I400, I231) values ('12', 'C1')");
+		using (var form = MainForm.Create())
+		{
+			var grid = MainForm.Get<ConditionControl>(form, "classicGrid");
+			grid.cFilters = new IbvUsr.cFilterNaam();
+			var rows = new System.Data.DataTable();
+			foreach (var column in ("Volgorde Objectnummer Tekening Risicoklasse Tekenobject Conditiecode Tekentype Thema Omschrijving Vastgesteldnaam Aanvullend Conditiesymbool Richting Stroomloos Locatie ColorRGB TekstkleurRGB Risico Gebrekcode Conditietekst Opmerking Kritiek Spanningsvrij Werkplek Groepnummer Gewogen Schaalbalk Herstelkosten Herstelbedrag Winr").Split(' '))
+				rows.Columns.Add(column);
+			var row = rows.Rows.Add();
+			row["Objectnummer"] = "O1";
+			row["Tekening"] = "T1";
+			grid._TableClear();
+			grid._TableImport(rows, "", "ok");
+			Assert.Equal(new[] { "O1-C1", "T1-12" }, MainForm.Get<string[]>(grid, "_Objectnummer"));
+		}
+	}
+
 }

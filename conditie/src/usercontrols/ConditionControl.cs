@@ -215,17 +215,17 @@ namespace conditie.usercontrols
                 blvi.SubItems[blvnGewogen.Index].Text = rowView["Gewogen"].ToString().Trim();
                 blvi.SubItems[blvnSchaalbalk.Index].Text = rowView["Schaalbalk"].ToString().Trim();
                 blvi.SubItems[blvnActief.Index].Text = sActief;
-                // The key joins nine fields with two spaces and becomes the item's Tag. It is
+                // The key joins nine fields with '|' and becomes the item's Tag. It is
                 // compared with sLastTag so the previously chosen row can be selected again. When
                 // several rows match, the last one wins.
-                string key = blvi.SubItems[blvnObject.Index].Text + "  "
-                           + blvi.SubItems[blvnTekening.Index].Text + "  "
-                           + blvi.SubItems[blvnOmschrijving.Index].Text + "  "
-                           + blvi.SubItems[blvnRisicoklasse.Index].Text + "  "
-                           + blvi.SubItems[blvnTekenobject.Index].Text + "  "
-                           + blvi.SubItems[blvnConditiecode.Index].Text + "  "
-                           + blvi.SubItems[blvnTekentype.Index].Text + "  "
-                           + blvi.SubItems[blvnLocatiecode.Index].Text + "  "
+                string key = blvi.SubItems[blvnObject.Index].Text + "|"
+                           + blvi.SubItems[blvnTekening.Index].Text + "|"
+                           + blvi.SubItems[blvnOmschrijving.Index].Text + "|"
+                           + blvi.SubItems[blvnRisicoklasse.Index].Text + "|"
+                           + blvi.SubItems[blvnTekenobject.Index].Text + "|"
+                           + blvi.SubItems[blvnConditiecode.Index].Text + "|"
+                           + blvi.SubItems[blvnTekentype.Index].Text + "|"
+                           + blvi.SubItems[blvnLocatiecode.Index].Text + "|"
                            + rowView["Vastgesteldnaam"].ToString().Trim();
                 blvi.Tag = key;
                 if (key == sLastTag)
