@@ -66,4 +66,22 @@ public class UserControlTests
 		}
 	}
 
+	[Fact]
+	public void KlassiekNextFindsTheStoredElementWhoseCodeHasAnApostrophe()
+	{
+		MainForm.Execute("delete from bPads");
+		MainForm.Execute("insert into bPads values (12, 1, 2, 3, 'S1', 'M1', 'F1', 'L1', 'O''Brien', 'R1')");
+		using (var form = MainForm.Create())
+		using (var edit = new klassiek_wijzig { sKlant = "12", sConnection = MainForm.Database, Commands = MainForm.Get<conditie.commands.sqlcommands>(form, "QueryCommands") })
+		{
+			foreach (var box in edit.Controls.OfType<TextBox>()) box.Tag = "";
+			MainForm.Get<ComboBox>(edit, "cbbScheding").Tag = MainForm.Get<ComboBox>(edit, "cbbBegKode").Tag = "-1";
+			var texts = new[] { "lblLocat", "1", "lblSubValue", "2", "lblMtypeValue", "3", "lblRecIndex", "0", "txtSerial", "S1", "txtMatNrCode", "M1", "txtMetCoaCode", "F1", "txtLocDetCode", "L1", "txtRefTemp", "O'Brien", "txtRissiCode", "R1" };
+			for (var i = 0; i < texts.Length; i += 2) MainForm.Get<Control>(edit, texts[i]).Text = texts[i + 1];
+			string shown = null;
+			MainForm.Answer(window => { shown = window.Text; window.DialogResult = DialogResult.OK; });
+			MainForm.Click(MainForm.Get<Button>(edit, "btnNext"));
+			Assert.Equal("Сохранение измерения", shown);
+		}
+	}
 }

@@ -291,7 +291,7 @@ namespace conditie.usercontrols
             this.bChgRec = false;
         }
 
-        private bool ExecuteSql(string sql)
+        private bool ExecuteSql(string sql, params string[] values)
         {
             OdbcConnection connection = new OdbcConnection();
             connection.ConnectionString = this.sConnection;
@@ -305,6 +305,10 @@ namespace conditie.usercontrols
                 return false;
             }
             OdbcCommand command = new OdbcCommand(sql, connection);
+            foreach (string value in values)
+            {
+                command.Parameters.AddWithValue("", value);
+            }
             command.ExecuteNonQuery();
             connection.Close();
             command.Dispose();
@@ -319,7 +323,7 @@ namespace conditie.usercontrols
             return true;
         }
 
-        private OdbcDataAdapter CreateAdapter(string sql)
+        private OdbcDataAdapter CreateAdapter(string sql, params string[] values)
         {
             OdbcConnection connection = new OdbcConnection();
             connection.ConnectionString = this.sConnection;
@@ -333,6 +337,10 @@ namespace conditie.usercontrols
                 return null;
             }
             OdbcDataAdapter adapter = new OdbcDataAdapter(sql, connection);
+            foreach (string value in values)
+            {
+                adapter.SelectCommand.Parameters.AddWithValue("", value);
+            }
             connection.Close();
             return adapter;
         }
@@ -433,8 +441,9 @@ namespace conditie.usercontrols
                 if (flag2)
                 {
                     bool flag3 = false;
-                    cmdText = "select * from bPads where BPKLANTCODE=" + this.sKlant + " and BPOBJECTCODE=" + this.lblLocat.Text + " and BPSUBOBJECTCODE=" + this.lblSubValue.Text + " and BPMATTYPECODE=" + this.lblMtypeValue.Text + " and BPSERIAL='" + this.txtSerial.Text + "' and BPMATAPPCODE='" + this.txtMatNrCode.Text + "' and BPFACTAPPCODE='" + this.txtMetCoaCode.Text + "' and BPFACTTYPECODE='" + this.txtLocDetCode.Text + "' and BPALGAPPCODE='" + this.txtRefTemp.Text + "' and BPRISSICODE='" + this.txtRissiCode.Text + "'";
-                    DataTable table = this.Commands._GetTableB(cmdText);
+                    cmdText = "select * from bPads where BPKLANTCODE=" + this.sKlant + " and BPOBJECTCODE=" + this.lblLocat.Text + " and BPSUBOBJECTCODE=" + this.lblSubValue.Text + " and BPMATTYPECODE=" + this.lblMtypeValue.Text + " and BPSERIAL=? and BPMATAPPCODE=? and BPFACTAPPCODE=? and BPFACTTYPECODE=? and BPALGAPPCODE=? and BPRISSICODE=?";
+                    DataTable table = new DataTable();
+                    this.CreateAdapter(cmdText, this.txtSerial.Text, this.txtMatNrCode.Text, this.txtMetCoaCode.Text, this.txtLocDetCode.Text, this.txtRefTemp.Text, this.txtRissiCode.Text).Fill(table);
                     if (table.Rows.Count > 0)
                     {
                         flag3 = true;
@@ -446,8 +455,8 @@ namespace conditie.usercontrols
                     }
                     if (this.lblMod.Text.Equals("Создать"))
                     {
-                        cmdText = string.Concat(new object[] { "insert into bads values (", this.sKlant, ",", this.lblLocat.Text, ",", this.lblSubValue.Text, ",", this.lblMtypeValue.Text, ",", this.txtSerial.Text, ",", this.txtLocatCode.Text, ",", this.txtMatNrCode.Text, ",", this.txtMetCoaCode.Text, ",", this.txtLocDetCode.Text, ",", this.txtRefTemp.Text, ",", this.txtRissiCode.Text, ",", this.txtBeopBdh.Text.Replace(',', '.'), ")" });
-                        this.ExecuteSql(cmdText);
+                        cmdText = string.Concat(new object[] { "insert into bads values (", this.sKlant, ",", this.lblLocat.Text, ",", this.lblSubValue.Text, ",", this.lblMtypeValue.Text, ",?,?,?,?,?,?,?,?)" });
+                        this.ExecuteSql(cmdText, this.txtSerial.Text, this.txtLocatCode.Text, this.txtMatNrCode.Text, this.txtMetCoaCode.Text, this.txtLocDetCode.Text, this.txtRefTemp.Text, this.txtRissiCode.Text, this.txtBeopBdh.Text.Replace(',', '.'));
                         this.txtMatNrCode.Tag = this.txtMatNrCode.Text;
                         this.txtMetCoaCode.Tag = this.txtMetCoaCode.Text;
                         this.txtLocDetCode.Tag = this.txtLocDetCode.Text;
@@ -462,11 +471,11 @@ namespace conditie.usercontrols
                             item2.SubItems.Add("");
                         }
                         this.lblRecIndex.Text = (this.blvKlassiek.Items.Count - 1).ToString();
-                        cmdText = string.Concat(new object[] { "insert into mpaddkenmerken values (", this.sKlant, ",", this.lblLocat.Text, ",", this.lblSubValue.Text, ",", this.lblMtypeValue.Text, ",", this.txtSerial.Text, ",", this.txtLocatCode.Text, ",", this.txtMatNrCode.Text, ",", this.txtMetCoaCode.Text, ",", this.txtLocDetCode.Text, ",", this.txtRefTemp.Text, ",", this.txtNumber.Text.Replace(',', '.'), ",'", _Quote(this.txtRemark1.Text), "','", _Quote(this.txtRemark2.Text), "','", _Quote(this.txtRemark3.Text), "','", _Quote(this.txtRemark4.Text), "')" });
-                        this.ExecuteSql(cmdText);
+                        cmdText = string.Concat(new object[] { "insert into mpaddkenmerken values (", this.sKlant, ",", this.lblLocat.Text, ",", this.lblSubValue.Text, ",", this.lblMtypeValue.Text, ",?,?,?,?,?,?,?,'", _Quote(this.txtRemark1.Text), "','", _Quote(this.txtRemark2.Text), "','", _Quote(this.txtRemark3.Text), "','", _Quote(this.txtRemark4.Text), "')" });
+                        this.ExecuteSql(cmdText, this.txtSerial.Text, this.txtLocatCode.Text, this.txtMatNrCode.Text, this.txtMetCoaCode.Text, this.txtLocDetCode.Text, this.txtRefTemp.Text, this.txtNumber.Text.Replace(',', '.'));
                     }
-                    string keyText = string.Concat(new string[] { StringTable.cau(62427), this.txtSerial.Text, ",", this.txtMatNrCode.Text, ",", this.txtMetCoaCode.Text, ",", this.txtLocDetCode.Text, ",", this.txtRefTemp.Text, ",", this.txtLocatCode.Text, StringTable.cau(23160), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", this.txtSerial.Tag.ToString(), "' and BPMATAPPCODE='", this.txtMatNrCode.Tag.ToString(), "' and BPFACTAPPCODE='", this.txtMetCoaCode.Tag.ToString(), "' and BPFACTTYPECODE='", this.txtLocDetCode.Tag.ToString(), "' and BPALGAPPCODE='", this.txtRefTemp.Tag.ToString(), "'" });
-                    string insertText = string.Concat(new string[] { StringTable.cau(62357), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", this.txtTeterPlaatse.Text, ",", filterCode, ",", this.txtAlgMetCode.Text, ",", this.ComputeBeschouwCode(), ",", this.txtSchadingCode.Text, ",", this.cbbBegKode.Text, ",", schedingIndex, ",", this.txtBeopBdh.Text.Replace(',', '.'), StringTable.cau(23160), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", this.txtSerial.Text, "' and BPMATAPPCODE='", this.txtMatNrCode.Text, "' and BPFACTAPPCODE='", this.txtMetCoaCode.Text, "' and BPFACTTYPECODE='", this.txtLocDetCode.Text, "' and BPALGAPPCODE='", this.txtRefTemp.Text, "' and BPRISSICODE='", this.txtRissiCode.Text, "'" });
+                    string keyText = string.Concat(new string[] { StringTable.cau(62427), this.txtSerial.Text, ",", this.txtMatNrCode.Text, ",", this.txtMetCoaCode.Text, ",", this.txtLocDetCode.Text, ",", this.txtRefTemp.Text, ",", this.txtLocatCode.Text, StringTable.cau(23160), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", _Quote(this.txtSerial.Tag.ToString()), "' and BPMATAPPCODE='", _Quote(this.txtMatNrCode.Tag.ToString()), "' and BPFACTAPPCODE='", _Quote(this.txtMetCoaCode.Tag.ToString()), "' and BPFACTTYPECODE='", _Quote(this.txtLocDetCode.Tag.ToString()), "' and BPALGAPPCODE='", _Quote(this.txtRefTemp.Tag.ToString()), "'" });
+                    string insertText = string.Concat(new string[] { StringTable.cau(62357), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", this.txtTeterPlaatse.Text, ",", filterCode, ",", this.txtAlgMetCode.Text, ",", this.ComputeBeschouwCode(), ",", this.txtSchadingCode.Text, ",", this.cbbBegKode.Text, ",", schedingIndex, ",", this.txtBeopBdh.Text.Replace(',', '.'), StringTable.cau(23160), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", _Quote(this.txtSerial.Text), "' and BPMATAPPCODE='", _Quote(this.txtMatNrCode.Text), "' and BPFACTAPPCODE='", _Quote(this.txtMetCoaCode.Text), "' and BPFACTTYPECODE='", _Quote(this.txtLocDetCode.Text), "' and BPALGAPPCODE='", _Quote(this.txtRefTemp.Text), "' and BPRISSICODE='", _Quote(this.txtRissiCode.Text), "'" });
                     item3 = new OdbcCommand(StringTable.cau(62073) + keyText);
                     list.Add(item3);
                     item3 = new OdbcCommand(StringTable.cau(62058) + keyText);
@@ -481,12 +490,12 @@ namespace conditie.usercontrols
                     list.Add(item3);
                     if (!this.txtRissiCode.Text.ToString().Equals(this.txtRissiCode.Tag.ToString()))
                     {
-                        cmdText = string.Concat(new string[] { StringTable.cau(61990), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", filterCode, ",", this.txtAlgMetCode.Text, ",", this.ComputeBeschouwCode(), ",", this.txtSchadingCode.Text, ",", this.cbbBegKode.Text, ",", schedingIndex, ",", this.txtRissiCode.Text, ",", this.txtBeopBdh.Text.Replace(',', '.'), StringTable.cau(26394), this.sKlant, StringTable.cau(4226), this.lblLocat.Text, StringTable.cau(4273), this.lblSubValue.Text, StringTable.cau(5103), this.lblMtypeValue.Text, StringTable.cau(43544), this.txtSerial.Text, StringTable.cau(62131), this.txtMatNrCode.Text, StringTable.cau(62112), this.txtMetCoaCode.Text, StringTable.cau(62801), this.txtLocDetCode.Text, StringTable.cau(62796), this.txtRefTemp.Text, StringTable.cau(62847), this.txtRissiCode.Tag.ToString(), "'" });
+                        cmdText = string.Concat(new string[] { StringTable.cau(61990), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", filterCode, ",", this.txtAlgMetCode.Text, ",", this.ComputeBeschouwCode(), ",", this.txtSchadingCode.Text, ",", this.cbbBegKode.Text, ",", schedingIndex, ",", this.txtRissiCode.Text, ",", this.txtBeopBdh.Text.Replace(',', '.'), StringTable.cau(26394), this.sKlant, StringTable.cau(4226), this.lblLocat.Text, StringTable.cau(4273), this.lblSubValue.Text, StringTable.cau(5103), this.lblMtypeValue.Text, StringTable.cau(43544), _Quote(this.txtSerial.Text), StringTable.cau(62131), _Quote(this.txtMatNrCode.Text), StringTable.cau(62112), _Quote(this.txtMetCoaCode.Text), StringTable.cau(62801), _Quote(this.txtLocDetCode.Text), StringTable.cau(62796), _Quote(this.txtRefTemp.Text), StringTable.cau(62847), _Quote(this.txtRissiCode.Tag.ToString()), "'" });
                         item3 = new OdbcCommand(cmdText);
                         list.Add(item3);
                     }
                 }
-                cmdText = string.Concat(new string[] { StringTable.cau(62826), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", this.txtTeterPlaatse.Text, ",", filterCode, ",", this.txtAlgMetCode.Text, ",", this.ComputeBeschouwCode(), ",", this.txtSchadingCode.Text, ",", this.txtRenovatieCode.Text, ",", this.cbbBegKode.Text, ",", schedingIndex, ",", this.txtBeopBdh.Text.Replace(',', '.'), StringTable.cau(23160), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", this.txtSerial.Text, "' and BPMATAPPCODE='", this.txtMatNrCode.Text, "' and BPFACTAPPCODE='", this.txtMetCoaCode.Text, "' and BPFACTTYPECODE='", this.txtLocDetCode.Text, "' and BPALGAPPCODE='", this.txtRefTemp.Text, "' and BPRISSICODE='", this.txtRissiCode.Text, StringTable.cau(62951), this.txtBeopBdh.Text.Replace(',', '.'), "'" });
+                cmdText = string.Concat(new string[] { StringTable.cau(62826), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", this.txtTeterPlaatse.Text, ",", filterCode, ",", this.txtAlgMetCode.Text, ",", this.ComputeBeschouwCode(), ",", this.txtSchadingCode.Text, ",", this.txtRenovatieCode.Text, ",", this.cbbBegKode.Text, ",", schedingIndex, ",", this.txtBeopBdh.Text.Replace(',', '.'), StringTable.cau(23160), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", _Quote(this.txtSerial.Text), "' and BPMATAPPCODE='", _Quote(this.txtMatNrCode.Text), "' and BPFACTAPPCODE='", _Quote(this.txtMetCoaCode.Text), "' and BPFACTTYPECODE='", _Quote(this.txtLocDetCode.Text), "' and BPALGAPPCODE='", _Quote(this.txtRefTemp.Text), "' and BPRISSICODE='", _Quote(this.txtRissiCode.Text), StringTable.cau(62951), _Quote(this.txtBeopBdh.Text.Replace(',', '.')), "'" });
                 item3 = new OdbcCommand(cmdText);
                 list.Add(item3);
                 this.blvKlassiek.BeginUpdate();
@@ -531,8 +540,8 @@ namespace conditie.usercontrols
                 }
                 else
                 {
-                    cmdText = string.Concat(new object[] { "insert into mpaddkenmerken values (", this.sKlant, ",", this.lblLocat.Text, ",", this.lblSubValue.Text, ",", this.lblMtypeValue.Text, ",", this.txtSerial.Text, ",", this.txtLocatCode.Text, ",", this.txtMatNrCode.Text, ",", this.txtMetCoaCode.Text, ",", this.txtLocDetCode.Text, ",", this.txtRefTemp.Text, ",", this.txtNumber.Text.Replace(',', '.'), ",'", _Quote(this.txtRemark1.Text), "','", _Quote(this.txtRemark2.Text), "','", _Quote(this.txtRemark3.Text), "','", _Quote(this.txtRemark4.Text), "')" });
-                    this.ExecuteSql(cmdText);
+                    cmdText = string.Concat(new object[] { "insert into mpaddkenmerken values (", this.sKlant, ",", this.lblLocat.Text, ",", this.lblSubValue.Text, ",", this.lblMtypeValue.Text, ",?,?,?,?,?,?,?,'", _Quote(this.txtRemark1.Text), "','", _Quote(this.txtRemark2.Text), "','", _Quote(this.txtRemark3.Text), "','", _Quote(this.txtRemark4.Text), "')" });
+                    this.ExecuteSql(cmdText, this.txtSerial.Text, this.txtLocatCode.Text, this.txtMatNrCode.Text, this.txtMetCoaCode.Text, this.txtLocDetCode.Text, this.txtRefTemp.Text, this.txtNumber.Text.Replace(',', '.'));
                 }
                 item4.SubItems[this.ColumnIndex("NUMMER")].Text = this.txtNumber.Text;
                 item4.SubItems[this.ColumnIndex("OPMERKING1")].Text = this.txtRemark1.Text.Trim();
@@ -616,8 +625,9 @@ namespace conditie.usercontrols
                 if (flag3)
                 {
                     bool flag4 = false;
-                    cmdText = "select * from bPads where BPKLANTCODE=" + this.sKlant + " and BPOBJECTCODE=" + this.sObj + " and BPSUBOBJECTCODE=" + this.sSub + " and BPMATTYPECODE=" + this.sMk + " and BPSERIAL='" + this.txtSerial.Text + "' and BPMATAPPCODE='" + this.txtMatNrCode.Text + "' and BPFACTAPPCODE='" + this.txtMetCoaCode.Text + "' and BPFACTTYPECODE='" + this.txtLocDetCode.Text + "' and BPALGAPPCODE='" + this.txtRefTemp.Text + "' and BPRISSICODE='" + this.txtRissiCode.Text + "'";
-                    DataTable table = this.Commands._GetTableB(cmdText);
+                    cmdText = "select * from bPads where BPKLANTCODE=" + this.sKlant + " and BPOBJECTCODE=" + this.sObj + " and BPSUBOBJECTCODE=" + this.sSub + " and BPMATTYPECODE=" + this.sMk + " and BPSERIAL=? and BPMATAPPCODE=? and BPFACTAPPCODE=? and BPFACTTYPECODE=? and BPALGAPPCODE=? and BPRISSICODE=?";
+                    DataTable table = new DataTable();
+                    this.CreateAdapter(cmdText, this.txtSerial.Text, this.txtMatNrCode.Text, this.txtMetCoaCode.Text, this.txtLocDetCode.Text, this.txtRefTemp.Text, this.txtRissiCode.Text).Fill(table);
                     if (table.Rows.Count > 0)
                     {
                         flag4 = true;
@@ -629,8 +639,8 @@ namespace conditie.usercontrols
                     }
                     if (this.lblMod.Text.Equals("Создать"))
                     {
-                        cmdText = string.Concat(new object[] { "insert into bads values (", this.sKlant, ",", this.sObj, ",", this.sSub, ",", this.sMk, ",", this.txtSerial.Text, ",", this.txtLocatCode.Text, ",", this.txtMatNrCode.Text, ",", this.txtMetCoaCode.Text, ",", this.txtLocDetCode.Text, ",", this.txtRefTemp.Text, ",", this.txtRissiCode.Text, ",", this.txtBeopBdh.Text, ")" });
-                        this.ExecuteSql(cmdText);
+                        cmdText = string.Concat(new object[] { "insert into bads values (", this.sKlant, ",", this.sObj, ",", this.sSub, ",", this.sMk, ",?,?,?,?,?,?,?,?)" });
+                        this.ExecuteSql(cmdText, this.txtSerial.Text, this.txtLocatCode.Text, this.txtMatNrCode.Text, this.txtMetCoaCode.Text, this.txtLocDetCode.Text, this.txtRefTemp.Text, this.txtRissiCode.Text, this.txtBeopBdh.Text);
                         this.txtMatNrCode.Tag = this.txtMatNrCode.Text;
                         this.txtMetCoaCode.Tag = this.txtMetCoaCode.Text;
                         this.txtLocDetCode.Tag = this.txtLocDetCode.Text;
@@ -640,8 +650,8 @@ namespace conditie.usercontrols
                         this.txtRefTemp.Tag = this.txtRefTemp.Text;
                         this.txtBeopBdh.Tag = this.txtBeopBdh.Text;
                     }
-                    string keyText = string.Concat(new string[] { StringTable.cau(62427), this.txtSerial.Text, ",", this.txtMatNrCode.Text, ",", this.txtMetCoaCode.Text, ",", this.txtLocDetCode.Text, ",", this.txtRefTemp.Text, ",", this.txtLocatCode.Text, StringTable.cau(26394), this.sKlant, StringTable.cau(4226), this.sObj, StringTable.cau(4273), this.sSub, StringTable.cau(5103), this.sMk, StringTable.cau(43544), this.txtSerial.Tag.ToString(), StringTable.cau(62131), this.txtMatNrCode.Tag.ToString(), StringTable.cau(62112), this.txtMetCoaCode.Tag.ToString(), StringTable.cau(62801), this.txtLocDetCode.Tag.ToString(), StringTable.cau(62796), this.txtRefTemp.Tag.ToString(), "'" });
-                    string updateText = string.Concat(new string[] { StringTable.cau(63310), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", this.txtTeterPlaatse.Text, ",", this.txtAlgMetCode.Text, ",", this.txtSchadingCode.Text, ",", this.txtBeopBdh.Text, StringTable.cau(26394), this.sKlant, StringTable.cau(4226), this.sObj, StringTable.cau(4273), this.sSub, StringTable.cau(5103), this.sMk, StringTable.cau(43544), this.txtSerial.Text, StringTable.cau(62131), this.txtMatNrCode.Text, StringTable.cau(62112), this.txtMetCoaCode.Text, StringTable.cau(62801), this.txtLocDetCode.Text, StringTable.cau(62796), this.txtRefTemp.Text, StringTable.cau(63275), this.txtBeopBdh.Text, "'" });
+                    string keyText = string.Concat(new string[] { StringTable.cau(62427), this.txtSerial.Text, ",", this.txtMatNrCode.Text, ",", this.txtMetCoaCode.Text, ",", this.txtLocDetCode.Text, ",", this.txtRefTemp.Text, ",", this.txtLocatCode.Text, StringTable.cau(26394), this.sKlant, StringTable.cau(4226), this.sObj, StringTable.cau(4273), this.sSub, StringTable.cau(5103), this.sMk, StringTable.cau(43544), _Quote(this.txtSerial.Tag.ToString()), StringTable.cau(62131), _Quote(this.txtMatNrCode.Tag.ToString()), StringTable.cau(62112), _Quote(this.txtMetCoaCode.Tag.ToString()), StringTable.cau(62801), _Quote(this.txtLocDetCode.Tag.ToString()), StringTable.cau(62796), _Quote(this.txtRefTemp.Tag.ToString()), "'" });
+                    string updateText = string.Concat(new string[] { StringTable.cau(63310), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", this.txtTeterPlaatse.Text, ",", this.txtAlgMetCode.Text, ",", this.txtSchadingCode.Text, ",", this.txtBeopBdh.Text, StringTable.cau(26394), this.sKlant, StringTable.cau(4226), this.sObj, StringTable.cau(4273), this.sSub, StringTable.cau(5103), this.sMk, StringTable.cau(43544), _Quote(this.txtSerial.Text), StringTable.cau(62131), _Quote(this.txtMatNrCode.Text), StringTable.cau(62112), _Quote(this.txtMetCoaCode.Text), StringTable.cau(62801), _Quote(this.txtLocDetCode.Text), StringTable.cau(62796), _Quote(this.txtRefTemp.Text), StringTable.cau(63275), _Quote(this.txtBeopBdh.Text), "'" });
                     item2 = new OdbcCommand(StringTable.cau(62073) + keyText);
                     list.Add(item2);
                     item2 = new OdbcCommand(StringTable.cau(62058) + keyText);
@@ -656,12 +666,12 @@ namespace conditie.usercontrols
                     list.Add(item2);
                     if (!this.txtRissiCode.Text.ToString().Equals(this.txtRissiCode.Tag.ToString()))
                     {
-                        cmdText = string.Concat(new string[] { StringTable.cau(63448), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", this.txtTeterPlaatse.Text, ",", this.txtAlgMetCode.Text, ",", this.txtSchadingCode.Text, ",", this.txtRissiCode.Text, ",", this.txtBeopBdh.Text, StringTable.cau(26394), this.sKlant, StringTable.cau(4226), this.sObj, StringTable.cau(4273), this.sSub, StringTable.cau(5103), this.sMk, StringTable.cau(43544), this.txtSerial.Text, StringTable.cau(62131), this.txtMatNrCode.Text, StringTable.cau(62112), this.txtMetCoaCode.Text, StringTable.cau(62801), this.txtLocDetCode.Text, StringTable.cau(62796), this.txtRefTemp.Text, StringTable.cau(62847), this.txtRissiCode.Tag.ToString(), "'" });
+                        cmdText = string.Concat(new string[] { StringTable.cau(63448), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", this.txtTeterPlaatse.Text, ",", this.txtAlgMetCode.Text, ",", this.txtSchadingCode.Text, ",", this.txtRissiCode.Text, ",", this.txtBeopBdh.Text, StringTable.cau(26394), this.sKlant, StringTable.cau(4226), this.sObj, StringTable.cau(4273), this.sSub, StringTable.cau(5103), this.sMk, StringTable.cau(43544), _Quote(this.txtSerial.Text), StringTable.cau(62131), _Quote(this.txtMatNrCode.Text), StringTable.cau(62112), _Quote(this.txtMetCoaCode.Text), StringTable.cau(62801), _Quote(this.txtLocDetCode.Text), StringTable.cau(62796), _Quote(this.txtRefTemp.Text), StringTable.cau(62847), _Quote(this.txtRissiCode.Tag.ToString()), "'" });
                         item2 = new OdbcCommand(cmdText);
                         list.Add(item2);
                     }
                 }
-                cmdText = string.Concat(new string[] { StringTable.cau(63310), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", this.txtTeterPlaatse.Text, ",", this.txtAlgMetCode.Text, ",", this.txtSchadingCode.Text, ",", this.txtBeopBdh.Text, StringTable.cau(26394), this.sKlant, StringTable.cau(4226), this.sObj, StringTable.cau(4273), this.sSub, StringTable.cau(5103), this.sMk, StringTable.cau(43544), this.txtSerial.Text, StringTable.cau(62131), this.txtMatNrCode.Text, StringTable.cau(62112), this.txtMetCoaCode.Text, StringTable.cau(62801), this.txtLocDetCode.Text, StringTable.cau(62796), this.txtRefTemp.Text, StringTable.cau(62847), this.txtRissiCode.Text, StringTable.cau(63275), this.txtBeopBdh.Text, "'" });
+                cmdText = string.Concat(new string[] { StringTable.cau(63310), this.txtWarmth.Text, ",", this.txtDifference.Text.Replace(',', '.'), ",", this.txtTeterPlaatse.Text, ",", this.txtAlgMetCode.Text, ",", this.txtSchadingCode.Text, ",", this.txtBeopBdh.Text, StringTable.cau(26394), this.sKlant, StringTable.cau(4226), this.sObj, StringTable.cau(4273), this.sSub, StringTable.cau(5103), this.sMk, StringTable.cau(43544), _Quote(this.txtSerial.Text), StringTable.cau(62131), _Quote(this.txtMatNrCode.Text), StringTable.cau(62112), _Quote(this.txtMetCoaCode.Text), StringTable.cau(62801), _Quote(this.txtLocDetCode.Text), StringTable.cau(62796), _Quote(this.txtRefTemp.Text), StringTable.cau(62847), _Quote(this.txtRissiCode.Text), StringTable.cau(63275), _Quote(this.txtBeopBdh.Text), "'" });
                 item2 = new OdbcCommand(cmdText);
                 list.Add(item2);
             }
@@ -948,7 +958,7 @@ namespace conditie.usercontrols
             try
             {
                 bool flag = false;
-                string text = string.Concat(new string[] { StringTable.cau(63010), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", this.txtSerial.Tag.ToString(), "' and BPMATAPPCODE='", this.txtMatNrCode.Tag.ToString(), "' and BPFACTAPPCODE='", this.txtMetCoaCode.Tag.ToString(), "' and BPFACTTYPECODE='", this.txtLocDetCode.Tag.ToString(), "' and BPALGAPPCODE='", this.txtRefTemp.Tag.ToString(), "'" });
+                string text = string.Concat(new string[] { StringTable.cau(63010), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", _Quote(this.txtSerial.Tag.ToString()), "' and BPMATAPPCODE='", _Quote(this.txtMatNrCode.Tag.ToString()), "' and BPFACTAPPCODE='", _Quote(this.txtMetCoaCode.Tag.ToString()), "' and BPFACTTYPECODE='", _Quote(this.txtLocDetCode.Tag.ToString()), "' and BPALGAPPCODE='", _Quote(this.txtRefTemp.Tag.ToString()), "'" });
                 OdbcDataAdapter adapter = this.CreateAdapter(text);
                 DataSet set = new DataSet();
                 adapter.Fill(set);
@@ -958,14 +968,14 @@ namespace conditie.usercontrols
                     flag = true;
                 }
                 set.Dispose();
-                text = string.Concat(new string[] { StringTable.cau(63223), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", this.txtSerial.Tag.ToString(), "' and BPMATAPPCODE='", this.txtMatNrCode.Tag.ToString(), "' and BPFACTAPPCODE='", this.txtMetCoaCode.Tag.ToString(), "' and BPFACTTYPECODE='", this.txtLocDetCode.Tag.ToString(), "' and BPALGAPPCODE='", this.txtRefTemp.Tag.ToString(), "' and BPRISSICODE='", this.txtRissiCode.Tag.ToString(), "'" });
+                text = string.Concat(new string[] { StringTable.cau(63223), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", _Quote(this.txtSerial.Tag.ToString()), "' and BPMATAPPCODE='", _Quote(this.txtMatNrCode.Tag.ToString()), "' and BPFACTAPPCODE='", _Quote(this.txtMetCoaCode.Tag.ToString()), "' and BPFACTTYPECODE='", _Quote(this.txtLocDetCode.Tag.ToString()), "' and BPALGAPPCODE='", _Quote(this.txtRefTemp.Tag.ToString()), "' and BPRISSICODE='", _Quote(this.txtRissiCode.Tag.ToString()), "'" });
                 this.ExecuteSql(StringTable.cau(63202) + text);
                 this.ExecuteSql(StringTable.cau(63120) + text);
                 this.ExecuteSql(StringTable.cau(63118) + text);
                 this.ExecuteSql(StringTable.cau(63164) + text);
                 if (!flag)
                 {
-                    text = string.Concat(new string[] { StringTable.cau(6822), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", this.txtSerial.Tag.ToString(), "' and BPMATAPPCODE='", this.txtMatNrCode.Tag.ToString(), "' and BPFACTAPPCODE='", this.txtMetCoaCode.Tag.ToString(), "' and BPFACTTYPECODE='", this.txtLocDetCode.Tag.ToString(), "' and BPALGAPPCODE='", this.txtRefTemp.Tag.ToString(), "'" });
+                    text = string.Concat(new string[] { StringTable.cau(6822), this.sKlant, " and BPOBJECTCODE=", this.lblLocat.Text, " and BPSUBOBJECTCODE=", this.lblSubValue.Text, " and BPMATTYPECODE=", this.lblMtypeValue.Text, " and BPSERIAL='", _Quote(this.txtSerial.Tag.ToString()), "' and BPMATAPPCODE='", _Quote(this.txtMatNrCode.Tag.ToString()), "' and BPFACTAPPCODE='", _Quote(this.txtMetCoaCode.Tag.ToString()), "' and BPFACTTYPECODE='", _Quote(this.txtLocDetCode.Tag.ToString()), "' and BPALGAPPCODE='", _Quote(this.txtRefTemp.Tag.ToString()), "'" });
                     this.ExecuteSql(text);
                 }
                 this.blvKlassiek.Items[int.Parse(this.lblRecIndex.Text)].Remove();
