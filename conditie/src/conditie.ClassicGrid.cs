@@ -27,7 +27,7 @@ namespace conditie
 			List<OdbcCommand> list = new List<OdbcCommand>();
 			foreach (ListViewItem listViewItem in this.itemList.SelectedItems)
 			{
-				string[] array = listViewItem.Tag.ToString().Split(new char[]
+				string[] array = SqlText(listViewItem.Tag).Split(new char[]
 				{
 					'|'
 				});
@@ -130,15 +130,15 @@ namespace conditie
 								StringTable.cau(21457),
 								array[6],
 								StringTable.cau(37786),
-								dataRow[StringTable.cau(5911)].ToString().Trim(),
+								SqlText(dataRow[StringTable.cau(5911)].ToString().Trim()),
 								StringTable.cau(39459),
-								dataRow[StringTable.cau(6051)].ToString().Trim(),
+								SqlText(dataRow[StringTable.cau(6051)].ToString().Trim()),
 								StringTable.cau(39646),
-								dataRow[StringTable.cau(6101)].ToString().Trim(),
+								SqlText(dataRow[StringTable.cau(6101)].ToString().Trim()),
 								StringTable.cau(39629),
-								dataRow[StringTable.cau(6122)].ToString().Trim(),
+								SqlText(dataRow[StringTable.cau(6122)].ToString().Trim()),
 								StringTable.cau(39672),
-								dataRow[StringTable.cau(5752)].ToString().Trim(),
+								SqlText(dataRow[StringTable.cau(5752)].ToString().Trim()),
 								StringTable.cau(4957)
 							});
 							text4 = text4.Replace(StringTable.cau(39575), StringTable.cau(39577)).Replace(StringTable.cau(39606), StringTable.cau(39608)).Replace(StringTable.cau(39593), StringTable.cau(40283)).Replace(StringTable.cau(40264), StringTable.cau(40314));
@@ -164,7 +164,7 @@ namespace conditie
 								StringTable.cau(21457),
 								array[6],
 								StringTable.cau(37786),
-								dataRow[StringTable.cau(5911)].ToString().Trim(),
+								SqlText(dataRow[StringTable.cau(5911)].ToString().Trim()),
 								StringTable.cau(4957)
 							});
 							list.Add(new OdbcCommand(text5));
@@ -189,7 +189,7 @@ namespace conditie
 								StringTable.cau(21457),
 								array[6],
 								StringTable.cau(37786),
-								dataRow[StringTable.cau(5911)].ToString().Trim(),
+								SqlText(dataRow[StringTable.cau(5911)].ToString().Trim()),
 								StringTable.cau(4957)
 							});
 							list.Add(new OdbcCommand(text6));
@@ -214,7 +214,7 @@ namespace conditie
 								StringTable.cau(21457),
 								array[6],
 								StringTable.cau(37786),
-								dataRow[StringTable.cau(5911)].ToString().Trim(),
+								SqlText(dataRow[StringTable.cau(5911)].ToString().Trim()),
 								StringTable.cau(4957)
 							});
 							list.Add(new OdbcCommand(text7));
@@ -243,15 +243,15 @@ namespace conditie
 							StringTable.cau(21457),
 							array[6],
 							StringTable.cau(37786),
-							dataRow[StringTable.cau(5911)].ToString().Trim(),
+							SqlText(dataRow[StringTable.cau(5911)].ToString().Trim()),
 							StringTable.cau(39459),
-							dataRow[StringTable.cau(6051)].ToString().Trim(),
+							SqlText(dataRow[StringTable.cau(6051)].ToString().Trim()),
 							StringTable.cau(39646),
-							dataRow[StringTable.cau(6101)].ToString().Trim(),
+							SqlText(dataRow[StringTable.cau(6101)].ToString().Trim()),
 							StringTable.cau(39629),
-							dataRow[StringTable.cau(6122)].ToString().Trim(),
+							SqlText(dataRow[StringTable.cau(6122)].ToString().Trim()),
 							StringTable.cau(39672),
-							dataRow[StringTable.cau(5752)].ToString().Trim(),
+							SqlText(dataRow[StringTable.cau(5752)].ToString().Trim()),
 							StringTable.cau(4957)
 						});
 						text8 = text8.Replace(StringTable.cau(39575), StringTable.cau(39577)).Replace(StringTable.cau(39606), StringTable.cau(39608)).Replace(StringTable.cau(39593), StringTable.cau(40283)).Replace(StringTable.cau(40264), StringTable.cau(40314)).Replace(StringTable.cau(40015), StringTable.cau(40048)).Replace(StringTable.cau(40032), StringTable.cau(39957)).Replace(StringTable.cau(39941), StringTable.cau(39990)).Replace(StringTable.cau(39974), StringTable.cau(39979));
@@ -277,7 +277,7 @@ namespace conditie
 							StringTable.cau(21457),
 							array[6],
 							StringTable.cau(37786),
-							dataRow[StringTable.cau(5911)].ToString().Trim(),
+							SqlText(dataRow[StringTable.cau(5911)].ToString().Trim()),
 							StringTable.cau(4957)
 						});
 						list.Add(new OdbcCommand(text9));
@@ -302,7 +302,7 @@ namespace conditie
 							StringTable.cau(21457),
 							array[6],
 							StringTable.cau(37786),
-							dataRow[StringTable.cau(5911)].ToString().Trim(),
+							SqlText(dataRow[StringTable.cau(5911)].ToString().Trim()),
 							StringTable.cau(4957)
 						});
 						list.Add(new OdbcCommand(text10));
@@ -327,7 +327,7 @@ namespace conditie
 							StringTable.cau(21457),
 							array[6],
 							StringTable.cau(37786),
-							dataRow[StringTable.cau(5911)].ToString().Trim(),
+							SqlText(dataRow[StringTable.cau(5911)].ToString().Trim()),
 							StringTable.cau(4957)
 						});
 						list.Add(new OdbcCommand(text11));
@@ -488,7 +488,7 @@ namespace conditie
 				while (enumerator.MoveNext())
 				{
 					BetterListViewItem current = enumerator.Current;
-					string[] array = current.Tag.ToString().Split(new char[]
+					string[] array = SqlText(current.Tag).Split(new char[]
 					{
 						'|'
 					});
