@@ -42,4 +42,46 @@ public class UserControlTests
 			Assert.True(!tab.Visible && list.Visible && next.Top == top);
 		}
 	}
+
+	[Fact]
+	public void ConditionRowFocusedAfterImportLooksUpItsObject()
+	{
+		MainForm.Execute("delete from I600");
+		MainForm.Execute("delete from I231");
+		MainForm.Execute("insert into I600 (I600, I241, I231) values ('O1', 'T1', 'C1')");
+		MainForm.Execute("insert into I231 (I400, I231) values ('12', 'C1')");
+		using (var form = MainForm.Create())
+		{
+			var grid = MainForm.Get<ConditionControl>(form, "classicGrid");
+			grid.cFilters = new IbvUsr.cFilterNaam();
+			var rows = new System.Data.DataTable();
+			foreach (var column in ("Volgorde Objectnummer Tekening Risicoklasse Tekenobject Conditiecode Tekentype Thema Omschrijving Vastgesteldnaam Aanvullend Conditiesymbool Richting Stroomloos Locatie ColorRGB TekstkleurRGB Risico Gebrekcode Conditietekst Opmerking Kritiek Spanningsvrij Werkplek Groepnummer Gewogen Schaalbalk Herstelkosten Herstelbedrag Winr").Split(' '))
+				rows.Columns.Add(column);
+			var row = rows.Rows.Add();
+			row["Objectnummer"] = "O1";
+			row["Tekening"] = "T1";
+			grid._TableClear();
+			grid._TableImport(rows, "", "ok");
+			Assert.Equal(new[] { "O1-C1", "T1-12" }, MainForm.Get<string[]>(grid, "_Objectnummer"));
+		}
+	}
+
+	[Fact]
+	public void KlassiekNextFindsTheStoredElementWhoseCodeHasAnApostrophe()
+	{
+		MainForm.Execute("delete from bPads");
+		MainForm.Execute("insert into bPads values (12, 1, 2, 3, 'S1', 'M1', 'F1', 'L1', 'O''Brien', 'R1')");
+		using (var form = MainForm.Create())
+		using (var edit = new klassiek_wijzig { sKlant = "12", sConnection = MainForm.Database, Commands = MainForm.Get<conditie.commands.sqlcommands>(form, "QueryCommands") })
+		{
+			foreach (var box in edit.Controls.OfType<TextBox>()) box.Tag = "";
+			MainForm.Get<ComboBox>(edit, "cbbScheding").Tag = MainForm.Get<ComboBox>(edit, "cbbBegKode").Tag = "-1";
+			var texts = new[] { "lblLocat", "1", "lblSubValue", "2", "lblMtypeValue", "3", "lblRecIndex", "0", "txtSerial", "S1", "txtMatNrCode", "M1", "txtMetCoaCode", "F1", "txtLocDetCode", "L1", "txtRefTemp", "O'Brien", "txtRissiCode", "R1" };
+			for (var i = 0; i < texts.Length; i += 2) MainForm.Get<Control>(edit, texts[i]).Text = texts[i + 1];
+			string shown = null;
+			MainForm.Answer(window => { shown = window.Text; window.DialogResult = DialogResult.OK; });
+			MainForm.Click(MainForm.Get<Button>(edit, "btnNext"));
+			Assert.Equal("Сохранение измерения", shown);
+		}
+	}
 }
