@@ -34,7 +34,7 @@ namespace conditie
 				string text3 = string.Concat(new string[]
 				{
 					StringTable.cau(102),
-					this.clientName,
+					SqlText(this.clientName),
 					StringTable.cau(1863),
 					array[0],
 					StringTable.cau(1906),
@@ -112,7 +112,7 @@ namespace conditie
 							string text4 = string.Concat(new string[]
 							{
 								StringTable.cau(39430),
-								this.clientName,
+								SqlText(this.clientName),
 								StringTable.cau(1863),
 								array[0],
 								StringTable.cau(1906),
@@ -146,7 +146,7 @@ namespace conditie
 							string text5 = string.Concat(new string[]
 							{
 								StringTable.cau(40299),
-								this.clientName,
+								SqlText(this.clientName),
 								StringTable.cau(1863),
 								array[0],
 								StringTable.cau(1906),
@@ -171,7 +171,7 @@ namespace conditie
 							string text6 = string.Concat(new string[]
 							{
 								StringTable.cau(40244),
-								this.clientName,
+								SqlText(this.clientName),
 								StringTable.cau(1863),
 								array[0],
 								StringTable.cau(1906),
@@ -196,7 +196,7 @@ namespace conditie
 							string text7 = string.Concat(new string[]
 							{
 								StringTable.cau(40401),
-								this.clientName,
+								SqlText(this.clientName),
 								StringTable.cau(1863),
 								array[0],
 								StringTable.cau(1906),
@@ -225,7 +225,7 @@ namespace conditie
 						string text8 = string.Concat(new string[]
 						{
 							StringTable.cau(40442),
-							this.clientName,
+							SqlText(this.clientName),
 							StringTable.cau(1863),
 							array[0],
 							StringTable.cau(1906),
@@ -259,7 +259,7 @@ namespace conditie
 						string text9 = string.Concat(new string[]
 						{
 							StringTable.cau(40299),
-							this.clientName,
+							SqlText(this.clientName),
 							StringTable.cau(1863),
 							array[0],
 							StringTable.cau(1906),
@@ -284,7 +284,7 @@ namespace conditie
 						string text10 = string.Concat(new string[]
 						{
 							StringTable.cau(40244),
-							this.clientName,
+							SqlText(this.clientName),
 							StringTable.cau(1863),
 							array[0],
 							StringTable.cau(1906),
@@ -309,7 +309,7 @@ namespace conditie
 						string text11 = string.Concat(new string[]
 						{
 							StringTable.cau(40401),
-							this.clientName,
+							SqlText(this.clientName),
 							StringTable.cau(1863),
 							array[0],
 							StringTable.cau(1906),
@@ -493,7 +493,7 @@ namespace conditie
 						'|'
 					});
 					string[] array2 = array;
-					string text = StringTable.cau(40122) + this.clientName + StringTable.cau(40792) + array2[0] + StringTable.cau(40070) + array2[1] + StringTable.cau(40777) + array2[2] + StringTable.cau(40806) + array2[3] + StringTable.cau(40727) + array2[4] + StringTable.cau(40708) + array2[5] + StringTable.cau(40757) + array2[6] + StringTable.cau(40738) + array2[7] + StringTable.cau(40915) + array2[8] + StringTable.cau(4957);
+					string text = StringTable.cau(40122) + SqlText(this.clientName) + StringTable.cau(40792) + array2[0] + StringTable.cau(40070) + array2[1] + StringTable.cau(40777) + array2[2] + StringTable.cau(40806) + array2[3] + StringTable.cau(40727) + array2[4] + StringTable.cau(40708) + array2[5] + StringTable.cau(40757) + array2[6] + StringTable.cau(40738) + array2[7] + StringTable.cau(40915) + array2[8] + StringTable.cau(4957);
 					list.Add(new OdbcCommand(text));
 					text = text.Replace(StringTable.cau(40896), StringTable.cau(40907));
 					list.Add(new OdbcCommand(text));
