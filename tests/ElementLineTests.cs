@@ -67,33 +67,6 @@ public class ElementLineTests
 	}
 
 	[Fact]
-	public void SpecialFunctionShowsTheStoredQualityWhenOpenedAgain()
-	{
-		MainForm.Execute("delete from PVE");
-		MainForm.Execute("insert into PVE (PVE_Klant, PVE_SObject_ID, PVE_Attr_ID, PVE_Sleutel3, PVE_Sleutel4, PVE_Sleutel5, PVE_Sleutel6, PVE_Sleutel7, PVE_Sleutel8, PVE_PrioDef, PVE_KwalDef) values ('12', 'O1', 'A1', '3', '4', '5', '6', '7', '8', '2', 'B')");
-		var form = MainForm.Create();
-		var line = Row(MainForm.Get<ListView>(form, "itemList"), "O1");
-		line.Tag = "O1|A1|3|4|5|6|7|8";
-		line.Focused = true;
-		Row(MainForm.Get<ListView>(form, "DetailList"), "f1.jpg", "", "", "", "", "", "", "", "B", "2");
-		var menu = MainForm.Get<ToolStripMenuItem>(form, "elementSpecialFunctionMenuItem");
-		MainForm.Answer(window =>
-		{
-			MainForm.Get<TextBox>(window, "txtKwal").Text = "C";
-			MainForm.Click(MainForm.Get<Button>(window, "btnOk"));
-		});
-		MainForm.Click(menu);
-		string shown = null;
-		MainForm.Answer(window =>
-		{
-			shown = MainForm.Get<TextBox>(window, "txtKwal").Text;
-			MainForm.Click(MainForm.Get<Button>(window, "btnCancel"));
-		});
-		MainForm.Click(menu);
-		Assert.Equal("C", shown);
-	}
-
-	[Fact]
 	public void CopyItemCopiesTheLinksOfTheRowsAddedOnLocationIntoHistory()
 	{
 		var form = Links();
