@@ -185,7 +185,7 @@ namespace conditie.commands
 		}
 		
 		// DataTable _GetTableB() met parameters
-		private DataTable _GetTableB(string sCmd, params string[] sValues)
+		public DataTable _GetTableB(string sCmd, params string[] sValues)
 		{
 			OdbcConnection odbc = new OdbcConnection(sConnection);
 			

@@ -323,7 +323,7 @@ namespace conditie.usercontrols
             return true;
         }
 
-        private OdbcDataAdapter CreateAdapter(string sql, params string[] values)
+        private OdbcDataAdapter CreateAdapter(string sql)
         {
             OdbcConnection connection = new OdbcConnection();
             connection.ConnectionString = this.sConnection;
@@ -337,10 +337,6 @@ namespace conditie.usercontrols
                 return null;
             }
             OdbcDataAdapter adapter = new OdbcDataAdapter(sql, connection);
-            foreach (string value in values)
-            {
-                adapter.SelectCommand.Parameters.AddWithValue("", value);
-            }
             connection.Close();
             return adapter;
         }
@@ -442,8 +438,7 @@ namespace conditie.usercontrols
                 {
                     bool flag3 = false;
                     cmdText = "select * from bPads where BPKLANTCODE=" + this.sKlant + " and BPOBJECTCODE=" + this.lblLocat.Text + " and BPSUBOBJECTCODE=" + this.lblSubValue.Text + " and BPMATTYPECODE=" + this.lblMtypeValue.Text + " and BPSERIAL=? and BPMATAPPCODE=? and BPFACTAPPCODE=? and BPFACTTYPECODE=? and BPALGAPPCODE=? and BPRISSICODE=?";
-                    DataTable table = new DataTable();
-                    this.CreateAdapter(cmdText, this.txtSerial.Text, this.txtMatNrCode.Text, this.txtMetCoaCode.Text, this.txtLocDetCode.Text, this.txtRefTemp.Text, this.txtRissiCode.Text).Fill(table);
+                    DataTable table = this.Commands._GetTableB(cmdText, this.txtSerial.Text, this.txtMatNrCode.Text, this.txtMetCoaCode.Text, this.txtLocDetCode.Text, this.txtRefTemp.Text, this.txtRissiCode.Text);
                     if (table.Rows.Count > 0)
                     {
                         flag3 = true;
@@ -626,8 +621,7 @@ namespace conditie.usercontrols
                 {
                     bool flag4 = false;
                     cmdText = "select * from bPads where BPKLANTCODE=" + this.sKlant + " and BPOBJECTCODE=" + this.sObj + " and BPSUBOBJECTCODE=" + this.sSub + " and BPMATTYPECODE=" + this.sMk + " and BPSERIAL=? and BPMATAPPCODE=? and BPFACTAPPCODE=? and BPFACTTYPECODE=? and BPALGAPPCODE=? and BPRISSICODE=?";
-                    DataTable table = new DataTable();
-                    this.CreateAdapter(cmdText, this.txtSerial.Text, this.txtMatNrCode.Text, this.txtMetCoaCode.Text, this.txtLocDetCode.Text, this.txtRefTemp.Text, this.txtRissiCode.Text).Fill(table);
+                    DataTable table = this.Commands._GetTableB(cmdText, this.txtSerial.Text, this.txtMatNrCode.Text, this.txtMetCoaCode.Text, this.txtLocDetCode.Text, this.txtRefTemp.Text, this.txtRissiCode.Text);
                     if (table.Rows.Count > 0)
                     {
                         flag4 = true;
