@@ -98,6 +98,16 @@ public class ReportTests : IDisposable
 	}
 
 	[Fact]
+	public void KopiegeheugenInclusiefMetingenReportsTheFocusedCardInAWindowThatStaysOpen()
+	{
+		MainForm.Execute("delete from tw1500");
+		MainForm.Execute("insert into tw1500 (gid, IND_KLANT, IND_OBJECT, IND_SUBOBJ, MK_NUM) values ('1', '12', 'A', 'B', '7'), ('2', '12', 'A', 'C', '7')");
+		Add("DetailListView", "7", "A|B").Focused = true;
+		Click("copyWithMeasurementsMenuItem", MainForm.Accept);
+		Assert.Equal("1", Report()["tw1500"].Rows.Cast<DataRow>().Single()["gid"]);
+	}
+
+	[Fact]
 	public void SpecialeFunctiesWritesTheMenuChoiceToCmXml()
 	{
 		var file = Path.GetDirectoryName(Application.ExecutablePath) + "CM.xml";

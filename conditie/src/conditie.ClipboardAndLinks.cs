@@ -60,7 +60,6 @@ namespace conditie {
             report.sTempFileName = tempFile;
             report.sReportName = reportName;
             report.Show();
-            report.Dispose();
         }
         private void OpenChangeForm(object sender, System.EventArgs e) {
             if (this.itemList.FocusedItem == null && this.itemList.Items.Count == 0) {
