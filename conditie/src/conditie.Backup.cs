@@ -40,7 +40,7 @@ namespace conditie
                 return "'NOT FOUND'";
             }
 
-            DataView dvData = new DataView(ds1.Tables[0], "", "num" , DataViewRowState.CurrentRows);
+            DataView dvData = new DataView(ds1.Tables[0], "", "Inspecteur" , DataViewRowState.CurrentRows);
 
             int iLocation = 0;
 
@@ -51,7 +51,7 @@ namespace conditie
             while(!bFound)
             {
                 sInspecteur = iLocation.ToString();
-                if (iLocation < 10) sInspecteur = "'NOT FOUND'" + iLocation.ToString();
+                if (iLocation < 10) sInspecteur = "0" + iLocation.ToString();
                 int iRet= dvData.Find(sInspecteur);
                 if (iRet == -1)
                 {

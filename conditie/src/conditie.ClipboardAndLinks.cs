@@ -520,8 +520,8 @@ namespace conditie {
             cm_and_mjp.Dispose();
         }
         /// <summary>
-        /// Deletes one tw1502 link per selected row. The text of subitem 9 must split on '.' into
-        /// at least five parts, e.g. "a.b.c.d.e", and the fifth part is the action gid.
+        /// Deletes one tw1502 link per selected row. The text of subitem 9 is the key with '.' for
+        /// '|', so it splits on '.' into the six fields deel.element.comp.event.risico.actie.
         /// </summary>
         private void ProcessSelectedRecords(object sender, System.EventArgs e) {
             if (this.ContextListView.SelectedItems.Count == 0) {
@@ -557,18 +557,18 @@ namespace conditie {
                 parts[5] = EscapeSqlLiteral(text2);
                 parts[6] = "' and MK_NUM='";
                 parts[7] = EscapeSqlLiteral(listViewItem.SubItems[0].Text);
-                parts[8] = "' and CD_ELEMENT='";
+                parts[8] = "' and CD_DEEL='";
                 parts[9] = EscapeSqlLiteral(array[0]);
                 parts[10] = "' and CD_ELEMENT='";
-                parts[11] = EscapeSqlLiteral(array[0]);
+                parts[11] = EscapeSqlLiteral(array[1]);
                 parts[12] = "' and CD_COMP='";
-                parts[13] = EscapeSqlLiteral(array[1]);
+                parts[13] = EscapeSqlLiteral(array[2]);
                 parts[14] = "' and CD_RISICO='";
-                parts[15] = EscapeSqlLiteral(array[2]);
+                parts[15] = EscapeSqlLiteral(array[4]);
                 parts[16] = "' and CD_EVENT='";
                 parts[17] = EscapeSqlLiteral(array[3]);
                 parts[18] = "' and GID_ACTIE='";
-                parts[19] = EscapeSqlLiteral(array[4]);
+                parts[19] = EscapeSqlLiteral(array[5]);
                 parts[20] = "'";
                 string oItem = string.Concat(parts);
                 Console.WriteLine(oItem);

@@ -421,17 +421,17 @@ namespace conditie
                                         sVrijcod, s[7].ToString(), s[4].ToString() + s[5].ToString() + s[7].ToString());
                                 }
                                 cmd.ExecuteNonQuery();
+                            }
 
-                                if (item["Datum object.obj_re_gpsdate"].ToString() != s[3].ToString())
+                            if (item["Datum object.obj_re_gpsdate"].ToString() != s[3].ToString())
+                            {
+                                string[] sTab = new string[] { "cm_parameter", "cm_historie", "cm_meting", "cm_herstel" };
+                                for (int ii = 0; ii < sTab.Length; ii++)
                                 {
-                                    string[] sTab = new string[] { "cm_parameter", "cm_historie", "cm_meting", "cm_herstel" };
-                                    for (int ii = 0; ii < sTab.Length; ii++)
-                                    {
-                                        cmd.CommandText = "UPDATE " + sTab[ii] + " SET datum=?, objvrijcode=?" + sWhere;
-                                        VulParameters(cmd, item["Datum object.obj_re_gpsdate"].ToString(), sVrijcod,
-                                            this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), s[6].ToString(), s[7].ToString());
-                                        cmd.ExecuteNonQuery();
-                                    }
+                                    cmd.CommandText = "UPDATE " + sTab[ii] + " SET datum=?, objvrijcode=?" + sWhere;
+                                    VulParameters(cmd, item["Datum object.obj_re_gpsdate"].ToString(), sVrijcod,
+                                        this.clientName, s[0].ToString(), s[1].ToString(), s[2].ToString(), s[3].ToString(), s[4].ToString(), s[5].ToString(), s[6].ToString(), s[7].ToString());
+                                    cmd.ExecuteNonQuery();
                                 }
                             }
                             objTrans.Commit();

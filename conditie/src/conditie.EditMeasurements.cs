@@ -575,10 +575,11 @@ namespace conditie
 				}
 				myOdbcTransaction.Commit();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
 				myOdbcTransaction.Rollback();
 				myConnection.Close();
+				MessageBox.Show(ex.Message);
 			}
 		}
     }
