@@ -23,13 +23,7 @@ namespace conditie
             };
 
             OdbcDataAdapter adap = OpenAdapter(String.Concat(sSelect));
-            adap.SelectCommand.Parameters.AddWithValue("@Samengesteld_nummer", sParameters[0]);
-            adap.SelectCommand.Parameters.AddWithValue("@Nr_provincie", sParameters[1]);
-            adap.SelectCommand.Parameters.AddWithValue("@Nr_gemeente", sParameters[2]);
-            adap.SelectCommand.Parameters.AddWithValue("@Plaats", sConn);
-            adap.SelectCommand.Parameters.AddWithValue("@Eigenaar", sParameters[4]);
-            adap.SelectCommand.Parameters.AddWithValue("@Nummer", sParameters[5]);
-            adap.SelectCommand.Parameters.AddWithValue("@Conditie_datum", sDatum1);
+            AddQueryParameters(adap, sParameters[0], sParameters[1], sParameters[2], sConn, sParameters[4], sParameters[5], sDatum1);
             DataSet ds1 = new DataSet();
             adap.Fill(ds1);
             adap.Dispose();
@@ -88,17 +82,8 @@ namespace conditie
                         String[] sInspecteur = dRow[9].ToString().Split(new Char[] { '|' });
 
                         // The five deletes below take these values, in this order.
-                        cmd.Parameters.Clear();
-                        cmd.Parameters.AddWithValue("@Nr_provincie_conditie", sInspecteur[7].ToString());
-                        cmd.Parameters.AddWithValue("@Nr_gemeente_conditie", sInspecteur[13].ToString());
-                        cmd.Parameters.AddWithValue("@Conditiedatum", clientName);
-                        cmd.Parameters.AddWithValue("@Nr_provincie", sParameters[0]);
-                        cmd.Parameters.AddWithValue("@Nr_gemeente", sParameters[1]);
-                        cmd.Parameters.AddWithValue("@Plaats", sParameters[3]);
-                        cmd.Parameters.AddWithValue("@Eigenaar", sParameters[4]);
-                        cmd.Parameters.AddWithValue("@Nummer", sParameters[5]);
-                        cmd.Parameters.AddWithValue("@Meetpunt", sParameters[6]);
-                        cmd.Parameters.AddWithValue("@Opstelpunt", sParameters[7]);
+                        VulParameters(cmd, sInspecteur[7].ToString(), sInspecteur[13].ToString(), clientName, sParameters[0], sParameters[1],
+                            sParameters[3], sParameters[4], sParameters[5], sParameters[6], sParameters[7]);
                         cmd.CommandText = "delete Inspecteur from Conditiepunten where Nr_provincie_conditie = ? and Nr_gemeente_conditie = ? and Conditiedatum = ?" +
                             " and Nr_provincie = ? and Nr_gemeente = ? and Plaats = ? and Eigenaar = ? and Nummer = ? and Meetpunt = ? and Opstelpunt = ?";
                         
@@ -154,14 +139,7 @@ namespace conditie
             {
                 return null;
             }
-            adap.SelectCommand.Parameters.AddWithValue("@Samengesteld_nummer", sNummer[0]);
-            adap.SelectCommand.Parameters.AddWithValue("@Nr_provincie", sNummer[1]);
-            adap.SelectCommand.Parameters.AddWithValue("@Nr_gemeente", sNummer[2]);
-            adap.SelectCommand.Parameters.AddWithValue("@Plaats", sNummer[3]);
-            adap.SelectCommand.Parameters.AddWithValue("@Eigenaar", sNummer[4]);
-            adap.SelectCommand.Parameters.AddWithValue("@Nummer", sNummer[5]);
-            adap.SelectCommand.Parameters.AddWithValue("@Meetpunt", sNummer[6]);
-            adap.SelectCommand.Parameters.AddWithValue("@Opstelpunt", sNummer[7]);
+            AddQueryParameters(adap, sNummer[0], sNummer[1], sNummer[2], sNummer[3], sNummer[4], sNummer[5], sNummer[6], sNummer[7]);
 
             DataSet ds1 = new DataSet();
             adap.Fill(ds1);
